@@ -1,0 +1,8 @@
+using System;
+
+namespace EN
+{
+	public class MeowException : ApplicationException
+	{
+	}
+}

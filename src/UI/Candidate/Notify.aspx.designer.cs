@@ -1,0 +1,7 @@
+namespace UI.Candidate
+{
+    public partial class Notify
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,49 @@
+namespace UI.Candidate
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	using BrilaBex.CommonClasses;
+
+	/// <summary>
+	/// Summary description for EmailCollection.
+	/// </summary>
+	public class EmailCollection : System.Web.UI.Page
+	{
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// Put user code to initialize the page here
+			if (!IsPostBack)
+			{
+
+			}
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+
+
+
+	}
+}

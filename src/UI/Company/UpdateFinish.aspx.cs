@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace UI.Company
+{
+	/// <summary>
+	/// Summary description for UpdateFinish.
+	/// </summary>
+	public class UpdateFinish : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.Localize resources1;
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected BrilaBex.UI.Templates.Template_Top Template_Top1;
+		protected BrilaBex.UI.Templates.Template_Bottom Template_Bottom1;
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+	}
+}
