@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 
 namespace UI

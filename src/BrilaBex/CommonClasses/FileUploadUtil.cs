@@ -11,7 +11,7 @@ using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.BusinessRules;
-using BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
 
 namespace BrilaBex.CommonClasses

@@ -1,7 +1,7 @@
 using System;
 using System.Web.SessionState;
 using Brilabex.Admin.Biz.Entity;
-using BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
 using System.Collections;
 

@@ -6,7 +6,7 @@ using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.UI.Templates;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 
 namespace BrilaBex.UI

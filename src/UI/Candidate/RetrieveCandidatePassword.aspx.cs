@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 using Microsoft.ApplicationBlocks.Data;
 
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.BusinessObject;
 using BrilaBex.DBUtils;

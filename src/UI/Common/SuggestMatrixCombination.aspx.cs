@@ -11,7 +11,7 @@ using Microsoft.ApplicationBlocks.Data;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using BrilaBex.Exception;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.BusinessObject;
 

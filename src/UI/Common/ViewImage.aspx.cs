@@ -4,7 +4,7 @@ using System.Collections;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 //enh10 end
 using System.Web;
 using System.Web.Security;

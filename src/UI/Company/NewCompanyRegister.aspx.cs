@@ -10,7 +10,7 @@ using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses.Encryption;
 using Brilabex.Admin.SystemFramework;
 using Brilabex.Admin.Framework;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.UI.Templates;
 
 

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.CommonClasses;
 using BrilaBex.Facade;
 

@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 
 

@@ -6,7 +6,7 @@ using System.Text;
 using System.Collections;
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 

@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 using System.ComponentModel;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using System.Collections;

@@ -9,7 +9,7 @@ using Microsoft.ApplicationBlocks.Data;
 
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.Exception;
 namespace BrilaBex.UI.Candidate
 {

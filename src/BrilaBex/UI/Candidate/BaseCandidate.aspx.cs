@@ -10,7 +10,7 @@ using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.BusinessObject;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.Exception;
 
 namespace BrilaBex.UI.Candidate

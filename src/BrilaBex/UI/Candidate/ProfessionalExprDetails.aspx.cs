@@ -15,7 +15,7 @@ using Priremex.BrilaBex.DataAccess.Select;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using System.Xml.Xsl;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using WBR = ComponentArt.Web.UI.GridView;
 using CAComboBox = ComponentArt.Web.UI.ComboBox;
 

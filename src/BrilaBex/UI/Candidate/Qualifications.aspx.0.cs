@@ -14,7 +14,7 @@ using Brilabex.Admin.Biz.Entity;
 using BrilaBex.Interfaces;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 namespace BrilaBex.UI.Candidate
 {
 	/// <summary>

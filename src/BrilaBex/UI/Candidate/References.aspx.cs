@@ -14,7 +14,7 @@ using System.Web.UI.WebControls;
 
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 using com.brilabex;
 

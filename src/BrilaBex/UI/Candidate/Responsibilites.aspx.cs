@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Resources;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
 using BrilaBex.Interfaces;
 

@@ -12,7 +12,7 @@ using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 using scirecdotnet.DataClasses.Admin.Parameters;
 using scirecdotnet.DataClasses.Admin.StoredProcedures;

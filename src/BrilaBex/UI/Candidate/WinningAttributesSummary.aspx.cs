@@ -12,7 +12,7 @@ using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.BusinessObject;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
 using BrilaBex.Exception;
 using System.Resources;

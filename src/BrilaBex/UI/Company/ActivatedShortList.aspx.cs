@@ -10,7 +10,7 @@ using Brilabex.Admin.Biz.Entity;
 
 using com.brilabex.template;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 namespace BrilaBex.UI.Company
 {

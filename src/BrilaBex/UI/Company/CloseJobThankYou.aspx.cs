@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using Template = com.brilabex.template;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
 
 #endregion

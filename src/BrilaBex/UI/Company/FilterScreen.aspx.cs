@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.XPath;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 
 namespace BrilaBex.UI.Company

@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using com.brilabex.template;
 
 
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.Facade;
 using BrilaBex.CommonClasses;

@@ -13,7 +13,7 @@ namespace BrilaBex.UI.Company
 	using BrilaBex.CommonClasses;
 	using BrilaBex.DBUtils;
 	using BrilaBex.UI.Templates;
-	using BrilaBex.CommonClasses.BrilaBexCommonSession;
+	using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 	/// <summary>
 	/// Summary description for NotRetentionReason.

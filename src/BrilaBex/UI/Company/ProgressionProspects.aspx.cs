@@ -4,7 +4,7 @@ using System.Collections;
 
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 namespace BrilaBex.UI.Company
 {

@@ -10,7 +10,7 @@ using System.Xml.XPath;
 
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 
 namespace BrilaBex.UI.Company

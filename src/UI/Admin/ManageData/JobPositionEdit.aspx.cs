@@ -13,7 +13,7 @@ using scirecdotnet.DataClasses.Admin.Parameters;
 using scirecdotnet.DataClasses.Admin.StoredProcedures;
 using BrilaBex.CommonClasses;
 using UI.Admin.NewData;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
 namespace UI.Admin.ManageData
 {

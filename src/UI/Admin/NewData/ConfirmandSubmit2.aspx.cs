@@ -7,7 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using scirecdotnet.DataClasses.Admin;
 using scirecdotnet.DataClasses.Admin.Parameters;
 using scirecdotnet.DataClasses.Admin.StoredProcedures;

@@ -18,7 +18,7 @@ namespace UI.Candidate.SearchJob
     using System.Data.SqlClient;
     using com.brilabex.template;
     using BrilaBex.Resources.LocalRes;
-    using BrilaBex.CommonClasses.BrilaBexCommonSession;
+    using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
     public class CandidateJobSearchResults : System.Web.UI.Page
     {

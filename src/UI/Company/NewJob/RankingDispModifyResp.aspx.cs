@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBexExceptionHandler;
 using Gensx.Web.UI;
 

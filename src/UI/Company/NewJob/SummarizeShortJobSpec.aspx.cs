@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.BrilaBexCommonSession;
+using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 
 namespace UI.Company.NewJob

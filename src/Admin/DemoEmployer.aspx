@@ -1,0 +1,8 @@
+<%@ Page Language="C#" Inherits="Admin.DemoEmployer" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title>BrilaBex</title></head>
+<body>
+  <p>Thank you for your interest in BrilaBex.</p>
+</body>
+</html>

@@ -1,0 +1,46 @@
+#!/usr/bin/env bash
+# Starts the whole program on 127.0.0.1: the stand-ins in stubs/, fastcgi-mono-server4 with the
+# site (src/, at /en) and nginx. Ctrl-C (or SIGTERM) stops them all.
+# Settings (environment): PORT (web, 8080), DB_PORT (14330), SMTP_PORT (2525), FCGI_PORT (9000),
+# DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build.
+set -euo pipefail
+cd "$(dirname "$(readlink -f "$0")")"
+ROOT=$PWD
+PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-14330}; SMTP_PORT=${SMTP_PORT:-2525}; FCGI_PORT=${FCGI_PORT:-9000}
+DATA=${DATA:-/tmp/brilabex}
+if [ "${NO_BUILD:-}" != 1 ]; then bash build.sh >/dev/null; fi
+mkdir -p "$DATA"/{ResumeViewed,ResumeSaved,CompanyImages,Temp,mail,nginx-body,nginx-fastcgi,nginx-proxy}
+pids=()
+trap 'kill "${pids[@]}" 2>/dev/null; wait 2>/dev/null' EXIT INT TERM
+wait_line() { # file, text: wait until a stand-in says it listens
+  for _ in $(seq 200); do grep -q "$2" "$1" 2>/dev/null && return 0; sleep 0.1; done
+  echo "not started: $1" >&2; cat "$1" >&2; exit 1
+}
+dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$DB_PORT" --schema db/schema.sql \
+  --db "$DATA/brilabex.db" >"$DATA/sqlserver.log" 2>&1 & pids+=($!)
+dotnet stubs/SmtpSink/bin/Release/net10.0/SmtpSink.dll --port "$SMTP_PORT" --dir "$DATA/mail" \
+  >"$DATA/smtp.log" 2>&1 & pids+=($!)
+wait_line "$DATA/sqlserver.log" listening
+wait_line "$DATA/smtp.log" listening
+SITE="http://127.0.0.1:$PORT"
+cat >src/local.config <<XML
+<appSettings>
+  <add key="SiteURL" value="$SITE" />
+  <add key="RedirectSiteURL" value="$SITE" />
+  <add key="ConnectionString" value="Data Source=127.0.0.1,$DB_PORT;Initial Catalog=BrilaBex;User ID=sa;Password=brilabex" />
+  <add key="smtpServerName" value="127.0.0.1:$SMTP_PORT" />
+  <add key="ResumeViewedPath" value="$DATA/ResumeViewed" />
+  <add key="ResumeSavedPath" value="$DATA/ResumeSaved" />
+  <add key="CompanyImagePath" value="$DATA/CompanyImages/" />
+  <add key="TempFileLocation" value="$DATA/Temp" />
+</appSettings>
+XML
+export MONO_IOMAP=all
+fastcgi-mono-server4 /applications=/en:"$ROOT/src" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
+  >"$DATA/mono.log" 2>&1 & pids+=($!)
+sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@DATA@#$DATA#g; s#@SRC@#$ROOT/src#" \
+  host/nginx.conf >"$DATA/nginx.conf"
+nginx -c "$DATA/nginx.conf" -p "$DATA" >"$DATA/nginx.log" 2>&1 & pids+=($!)
+for _ in $(seq 100); do curl -s -o /dev/null "$SITE/" && break; sleep 0.1; done
+echo "BrilaBex is ready: $SITE/en/default.aspx"
+wait -n "${pids[@]}"
