@@ -28,7 +28,8 @@ cat >src/local.config <<XML
   <add key="SiteURL" value="$SITE" />
   <add key="RedirectSiteURL" value="$SITE" />
   <add key="ConnectionString" value="Data Source=127.0.0.1,$DB_PORT;Initial Catalog=BrilaBex;User ID=sa;Password=brilabex" />
-  <add key="smtpServerName" value="127.0.0.1:$SMTP_PORT" />
+  <add key="smtpServerName" value="127.0.0.1" />
+  <add key="smtpPort" value="$SMTP_PORT" />
   <add key="ResumeViewedPath" value="$DATA/ResumeViewed" />
   <add key="ResumeSavedPath" value="$DATA/ResumeSaved" />
   <add key="CompanyImagePath" value="$DATA/CompanyImages/" />

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Globalization;
 using System.Threading;
 
-using SecureSessionState;
 
 public class BrowserNotSupported : System.Web.UI.Page
 {

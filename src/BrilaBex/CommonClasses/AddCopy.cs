@@ -2,7 +2,6 @@ using Microsoft.ApplicationBlocks.Data;
 using Brilabex.AccessControl;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
-using SecureSessionState;
 using System;
 using System.Collections;
 using System.Configuration;

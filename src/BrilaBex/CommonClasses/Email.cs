@@ -129,14 +129,14 @@ namespace BrilaBex.CommonClasses
         private static void SendHtmlMail1(string mailTo, string mailSubject, string mailBody, string mailBcc, int mailServerType)
         {
             string strFrom = "info@jobsite.example"; //From
-            string strHost = "smtpout.secureserver.net"; //Host
+            string strHost = System.Configuration.ConfigurationManager.AppSettings["smtpServerName"]; //Host
             string strUserName = "info@jobsite.example"; //user name
             string strPassword = "<smtp-password>"; //password
 
             if (mailServerType == SMTP_PELBERO_ORG)
             {
                 strFrom = "info@jobsite-org.example"; //From
-                strHost = "smtp.jobsite-org.example"; //Host
+                strHost = System.Configuration.ConfigurationManager.AppSettings["smtpServerName"]; //Host
                 strUserName = "info@jobsite-org.example"; //user name
                 strPassword = "<org-smtp-password>"; //password
             }
@@ -164,6 +164,7 @@ namespace BrilaBex.CommonClasses
                 {
                     System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient();
                     smtpClient.Host = strHost;
+                    smtpClient.Port = System.Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["smtpPort"]);
 
                     if (strUserName != null && strPassword != null)
                     {

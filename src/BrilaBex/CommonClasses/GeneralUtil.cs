@@ -10,7 +10,6 @@ using System.Web.Caching;
 using System.Web.UI;
 using System.Web.SessionState;
 using System.Text;
-using LoudCarrot.WebControls.NavPath;
 using System.Web.Mail;
 
 using BrilaBex.DBUtils;

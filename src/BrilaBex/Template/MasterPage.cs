@@ -6,8 +6,9 @@ namespace com.brilabex.template
 {
 	/// <summary>
 	/// Lays a page out in a template user control (TemplateFile): in OnInit it loads the template and
-	/// moves the children of each of its ContentRegions into the template's ContentRegion of the same
-	/// id. Template regions the page does not fill keep their own content.
+	/// puts each of its ContentRegions in the place of the template's ContentRegion of the same id
+	/// (the whole region moves, so code blocks in it still render). Template regions the page does
+	/// not fill keep their own content.
 	/// </summary>
 	[ParseChildren(false)]
 	public class MasterPage : Control, INamingContainer
@@ -27,17 +28,18 @@ namespace com.brilabex.template
 			{
 				ContentRegion target = template.FindControl(region.ID) as ContentRegion;
 				if (target == null) continue;
-				target.Controls.Clear();
-				while (region.Controls.Count > 0)
-					target.Controls.Add(region.Controls[0]);
+				Control parent = target.Parent;
+				int index = parent.Controls.IndexOf(target);
+				parent.Controls.Remove(target);
+				parent.Controls.AddAt(index, region);
 			}
 			base.OnInit(e);
 		}
 	}
 
-	/// <summary>A named part of a page or template that holds any markup.</summary>
+	/// <summary>A named part of a page or template that holds any markup; the ids in it are its own.</summary>
 	[ParseChildren(false)]
-	public class ContentRegion : Control
+	public class ContentRegion : Control, INamingContainer
 	{
 	}
 }

@@ -11,12 +11,10 @@ using System.Text.RegularExpressions;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using BrilaBex.DBUtils.SqlHelpers;
-using BrilaBex.Exceptions;
 using System.Text;
 using System.IO;
 using System.Data.SqlClient;
 using System.Net.Mail;
-using BrilaBex.Data;
 
 namespace UI.Candidate
 {

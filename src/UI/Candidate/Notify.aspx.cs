@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Net;
 using System.Text;
 using System.IO;
-using BrilaBex.Data;
 using BrilaBex.CommonClasses;
 
 using System.Data.SqlClient;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using BrilaBex.Data;
 using System.Configuration;
 using System.Collections;
 using AlipayClass;

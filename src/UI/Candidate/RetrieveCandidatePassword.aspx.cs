@@ -11,10 +11,8 @@ using Microsoft.ApplicationBlocks.Data;
 
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Biz.BusinessObject;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
-using BrilaBex.Exception;
 
 namespace UI.Candidate
 {

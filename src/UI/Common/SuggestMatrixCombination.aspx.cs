@@ -10,10 +10,8 @@ using Microsoft.ApplicationBlocks.Data;
 
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.Exception;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Biz.BusinessObject;
 
 namespace UI.Common
 {

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using Admin;
-using Common;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using Gensx.Web.UI;

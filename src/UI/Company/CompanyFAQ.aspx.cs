@@ -13,7 +13,6 @@ using BrilaBex.DBUtils;
 using com.brilabex.template;
 
 using Brilabex.Admin.Biz.Entity;
-using com.brilabex.navigation;
 
 namespace UI.Company
 {

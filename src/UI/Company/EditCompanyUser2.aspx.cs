@@ -8,8 +8,6 @@ using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.Encryption;
-using Brilabex.Admin.SystemFramework;
 using Brilabex.Admin.Framework;
 
 

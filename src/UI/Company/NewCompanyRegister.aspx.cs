@@ -7,8 +7,6 @@ using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.CommonClasses.Encryption;
-using Brilabex.Admin.SystemFramework;
 using Brilabex.Admin.Framework;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.UI.Templates;

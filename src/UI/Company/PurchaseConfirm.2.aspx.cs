@@ -2,7 +2,6 @@ using System;
 using BrilaBex.CommonClasses;
 using System.Web;
 using System.Security;
-using com.alipay;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 

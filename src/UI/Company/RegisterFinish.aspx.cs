@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Brilabex.Admin.Biz.Logic;
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Framework.Builder;
 

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using com.brilabex.admin.en.db;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Biz.Entity;

@@ -5,7 +5,6 @@ namespace UI.Templates
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using wwwroot.Brilabex.Admin.UI;
 
 	/// <summary>
 	/// Left panel with no server logic.

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.CommonClasses;
-using BrilaBex.Facade;
 
 namespace UI.Templates
 {

@@ -9,7 +9,6 @@ namespace UI.Templates
     using System.Web.UI.HtmlControls;
     using com.brilabex.template;
     using System.Web.Security;
-    using BrilaBex.UserPermissions.UserAccess;
     using BrilaBex.CommonClasses;
     using Brilabex.Admin.Biz.Entity;
 

@@ -10,11 +10,8 @@ using System.Data.SqlClient;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Framework;
-using Brilabex.Admin.SystemFramework;
-using Common;
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.Facade;
 using Brilabex.Admin.Framework.Facades;
 
 

@@ -8,9 +8,6 @@ namespace UI.UserControls
 	using System.Web.UI;
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
-	using Brilabex.Admin.Framework.Common;
-	using Brilabex.Admin.Framework.CommonUI;
-	using wwwroot.Brilabex.Admin.UI;
 	using Brilabex.Admin.Framework.DataClasses;
 	using Brilabex.Admin.Framework.DataClasses.Parameters;
 	using Brilabex.Admin.Framework.DataClasses.StoredProcedures;

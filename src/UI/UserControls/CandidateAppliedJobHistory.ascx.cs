@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using BrilaBex.CommonClasses;
-using BrilaBex.Configuration;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 

@@ -10,7 +10,6 @@ using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
-using BrilaBex.Exception;
 namespace BrilaBex.UI.Candidate
 {
 	/// <summary>

@@ -7,11 +7,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Biz.BusinessObject;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
-using BrilaBex.Exception;
 
 namespace BrilaBex.UI.Candidate
 {

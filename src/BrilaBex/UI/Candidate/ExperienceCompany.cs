@@ -10,7 +10,6 @@ using System.Collections;
 
 using BrilaBex.Interfaces;
 using BrilaBex.DBUtils;
-using BrilaBex.Errors;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
 

@@ -16,8 +16,6 @@ using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using System.Xml.Xsl;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
-using WBR = ComponentArt.Web.UI.GridView;
-using CAComboBox = ComponentArt.Web.UI.ComboBox;
 
 
 namespace BrilaBex.UI.Candidate

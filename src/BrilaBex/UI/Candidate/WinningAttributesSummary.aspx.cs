@@ -9,12 +9,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Microsoft.ApplicationBlocks.Data;
-using Brilabex.Admin.Biz.BusinessObject;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
-using BrilaBex.Exception;
 using System.Resources;
 
 namespace BrilaBex.UI.Candidate

@@ -9,7 +9,6 @@ using System.Collections;
 
 using BrilaBex.CommonClasses;
 
-using BrilaBex.UserPermissions.UserAccess;
 
 using Gensx.Web.UI;
 

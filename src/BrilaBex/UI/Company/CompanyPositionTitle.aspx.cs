@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.Entity.Report;
-using Brilabex.Admin.Framework.Common;
 using Brilabex.Admin.Framework.Interfaces;
 using BrilaBex.BusinessRules;
 using Brilabex.Admin.Biz.Entity.Report.Metadata;

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 
 using BrilaBex.BusinessRules;
 using BrilaBex.DBUtils;
-using BrilaBex.Exceptions;
 using BrilaBex.CommonClasses;
 using BrilaBex.Interfaces;
 using BrilaBex.BestPractice;

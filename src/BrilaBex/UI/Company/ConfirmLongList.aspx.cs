@@ -7,7 +7,6 @@ using System.Configuration;
 
 using BrilaBex.CommonClasses;
 
-using BrilaBex.UserPermissions.UserAccess;
 using Brilabex.Admin.Biz.Entity;
 using System.Data.SqlClient;
 namespace BrilaBex.UI.Company

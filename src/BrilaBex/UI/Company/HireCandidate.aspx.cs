@@ -8,10 +8,8 @@ using com.brilabex.template;
 
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.Facade;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using Brilabex.Admin.SystemFramework;
 
 
 

@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
-using BrilaBex.UI.ApplicationLibrary.Print;
-using BrilaBex.Exceptions;
 
 namespace BrilaBex.UI.Company
 {

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 using System.IO;
 using Brilabex.Admin.Framework;
-using Common;
 using System.Web.UI;
 using Gensx.Web.UI;
 using BrilaBex.Interfaces;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Framework.Common;
 using BrilaBex.DBUtils;
 using BrilaBex.UI.Templates;
 

@@ -8,8 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using scirecdotnet.Web.ListBoxes;
 using BrilaBex.CommonClasses;
-using BrilaBex.Exceptions;
-using BrilaBex.UI.ApplicationLibrary.Print;
 
 namespace BrilaBex.UI.Company
 {

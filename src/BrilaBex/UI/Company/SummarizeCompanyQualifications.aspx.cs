@@ -7,7 +7,6 @@ using System.Collections;
 
 using BrilaBex.CommonClasses;
 
-using BrilaBex.UserPermissions.UserAccess;
 using Gensx.Web.UI;
 using Brilabex.Admin.Biz.Entity;
 

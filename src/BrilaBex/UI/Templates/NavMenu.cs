@@ -9,7 +9,6 @@ namespace BrilaBex.UI.Templates
 	using System.Xml.Xsl;
 	using BrilaBex.CommonClasses;
 	using BrilaBex.DBUtils;
-	using wwwroot.Brilabex.Admin.UI;
 	using ComponentArt.Web.UI;
     using System.Xml.Xsl;
 

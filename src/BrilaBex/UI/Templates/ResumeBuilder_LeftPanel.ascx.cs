@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using ComponentArt.Web.UI;
-using Gensx.Web.UI.Control;
 using BrilaBex.DBUtils;
 
 namespace BrilaBex.UI.Templates

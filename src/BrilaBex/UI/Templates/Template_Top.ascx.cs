@@ -5,14 +5,12 @@ using System.Web.UI.HtmlControls;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using System.Data.SqlClient;
-using Common;
 using System.Web.UI;
 using Gensx.Web.UI;
 using BrilaBex.Interfaces;
 using Brilabex.Admin.Framework;
 using Admin;
 using ComponentArt.Web.UI;
-using Marketera.BrilaBex.DataAccess;
 using BrilaBex.CommonClasses;
 
 

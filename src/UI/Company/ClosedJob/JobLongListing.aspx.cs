@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Security;
 
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Biz.Logic;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using ComponentArt.Web.UI;

@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Brilabex.Admin.Biz.Entity;
 using Admin;
-using Common;
 using System.Data.SqlClient;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;

@@ -5,13 +5,11 @@ using System.Web.UI.HtmlControls;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using System.Data.SqlClient;
-using Common;
 using System.Web.UI;
 using Gensx.Web.UI;
 using BrilaBex.Interfaces;
 using Brilabex.Admin.Framework;
 using ComponentArt.Web.UI;
-using Marketera.BrilaBex.DataAccess;
 
 namespace UI.Company.NewJob
 {
