@@ -2,12 +2,14 @@
 # Starts the whole program on 127.0.0.1: the stand-ins in stubs/, fastcgi-mono-server4 with the
 # site (src/, at /en) and nginx. Ctrl-C (or SIGTERM) stops them all.
 # Settings (environment): PORT (web, 8080), DB_PORT (14330), SMTP_PORT (2525), FCGI_PORT (9000),
-# DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build.
+# DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build,
+# LIMIT_BROWSER=true to send browsers other than IE and Firefox to BrowserNotSupported.aspx,
+# SITE (the site folder to serve, src/; the tests serve a copy of it).
 set -euo pipefail
 cd "$(dirname "$(readlink -f "$0")")"
 ROOT=$PWD
 PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-14330}; SMTP_PORT=${SMTP_PORT:-2525}; FCGI_PORT=${FCGI_PORT:-9000}
-DATA=${DATA:-/tmp/brilabex}
+DATA=${DATA:-/tmp/brilabex}; SITE=$(readlink -f "${SITE:-src}")
 if [ "${NO_BUILD:-}" != 1 ]; then bash build.sh >/dev/null; fi
 mkdir -p "$DATA"/{ResumeViewed,ResumeSaved,CompanyImages,Temp,mail,nginx-body,nginx-fastcgi,nginx-proxy}
 pids=()
@@ -22,11 +24,11 @@ dotnet stubs/SmtpSink/bin/Release/net10.0/SmtpSink.dll --port "$SMTP_PORT" --dir
   >"$DATA/smtp.log" 2>&1 & pids+=($!)
 wait_line "$DATA/sqlserver.log" listening
 wait_line "$DATA/smtp.log" listening
-SITE="http://127.0.0.1:$PORT"
-cat >src/local.config <<XML
+SITE_URL="http://127.0.0.1:$PORT"
+cat >"$SITE/local.config" <<XML
 <appSettings>
-  <add key="SiteURL" value="$SITE" />
-  <add key="RedirectSiteURL" value="$SITE" />
+  <add key="SiteURL" value="$SITE_URL" />
+  <add key="RedirectSiteURL" value="$SITE_URL" />
   <add key="ConnectionString" value="Data Source=127.0.0.1,$DB_PORT;Initial Catalog=BrilaBex;User ID=sa;Password=brilabex" />
   <add key="smtpServerName" value="127.0.0.1" />
   <add key="smtpPort" value="$SMTP_PORT" />
@@ -34,14 +36,15 @@ cat >src/local.config <<XML
   <add key="ResumeSavedPath" value="$DATA/ResumeSaved" />
   <add key="CompanyImagePath" value="$DATA/CompanyImages/" />
   <add key="TempFileLocation" value="$DATA/Temp" />
+  <add key="LimitBrowserToInternetExplorer" value="${LIMIT_BROWSER:-false}" />
 </appSettings>
 XML
 export MONO_IOMAP=all
-fastcgi-mono-server4 /applications=/en:"$ROOT/src" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
+fastcgi-mono-server4 /applications=/en:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
   >"$DATA/mono.log" 2>&1 & pids+=($!)
-sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@DATA@#$DATA#g; s#@SRC@#$ROOT/src#" \
+sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@DATA@#$DATA#g; s#@SRC@#$SITE#" \
   host/nginx.conf >"$DATA/nginx.conf"
 nginx -c "$DATA/nginx.conf" -p "$DATA" >"$DATA/nginx.log" 2>&1 & pids+=($!)
-for _ in $(seq 100); do curl -s -o /dev/null "$SITE/" && break; sleep 0.1; done
-echo "BrilaBex is ready: $SITE/en/default.aspx"
+for _ in $(seq 100); do curl -s -o /dev/null "$SITE_URL/" && break; sleep 0.1; done
+echo "BrilaBex is ready: $SITE_URL/en/default.aspx"
 wait -n "${pids[@]}"

@@ -19,16 +19,24 @@ namespace BrilaBex.Tests
         public readonly int Port = FreePort(), DbPort = FreePort();
         readonly Process process;
 
-        public Site()
+        public Site() : this(null) { }
+
+        /// <summary>Starts the stack with extra environment settings of start.sh (NAME=value).</summary>
+        internal Site(params string[] settings)
         {
             var psi = new ProcessStartInfo("bash", "start.sh")
             { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["NO_BUILD"] = "1";
             psi.EnvironmentVariables["DATA"] = Data;
+            psi.EnvironmentVariables["SITE"] = Path.Combine(Data, "site"); // a copy: each stack has its own local.config
+            Directory.CreateDirectory(Data);
+            Process.Start("cp", "-a " + Path.Combine(Root, "src") + " " + Path.Combine(Data, "site")).WaitForExit();
             psi.EnvironmentVariables["PORT"] = Port.ToString();
             psi.EnvironmentVariables["DB_PORT"] = DbPort.ToString();
             psi.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
             psi.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+            foreach (var setting in settings ?? new string[0])
+                psi.EnvironmentVariables[setting.Split('=')[0]] = setting.Split('=')[1];
             process = Process.Start(psi);
             process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.Error.WriteLine(e.Data); };
             process.BeginErrorReadLine();
@@ -52,6 +60,7 @@ namespace BrilaBex.Tests
         public void Dispose()
         {
             try { Process.Start("kill", process.Id.ToString()).WaitForExit(); process.WaitForExit(20000); } catch { }
+            try { Directory.Delete(Data, true); } catch { }
         }
 
         static int FreePort()
@@ -78,6 +87,8 @@ namespace BrilaBex.Tests
         readonly CookieContainer cookies = new CookieContainer();
         public Browser(Site site) { this.site = site; }
 
+        public string UserAgent = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1)";
+
         public Page Get(string path) => Send(WebRequest.CreateHttp(site.Url(path)), null);
 
         /// <summary>Posts the page's form back: its inputs as rendered, the given fields over them, and
@@ -100,6 +111,7 @@ namespace BrilaBex.Tests
         Page Send(HttpWebRequest req, byte[] body)
         {
             req.CookieContainer = cookies;
+            req.UserAgent = UserAgent;
             req.AllowAutoRedirect = true;
             if (body != null) using (var s = req.GetRequestStream()) s.Write(body, 0, body.Length);
             HttpWebResponse res;

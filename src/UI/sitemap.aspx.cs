@@ -5,9 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using BrilaBexDAL.InputObject;
-using BrilaBexDAL.ProcessDataObject;
-using BrilaBexDAL.OutputObject;
 using BrilaBex.CommonClasses;
 
 namespace UI
