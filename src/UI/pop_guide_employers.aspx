@@ -9,6 +9,7 @@
 <Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <p><asp:Localize runat="server" Text="<%$ Resources:Body %>" /></p>
+<asp:Localize ID="resources4b" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
