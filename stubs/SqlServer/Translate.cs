@@ -75,6 +75,7 @@ sealed partial class Session
             case "getdate" or "sysdatetime": return Now;
             case "getutcdate" or "sysutcdatetime": return "strftime('%Y-%m-%d %H:%M:%f','now')";
             case "newid": return NewId;
+            case "freetext" when args.Count == 2: return FreeText(A(0), Sql.Str(Eval(t.GetRange(args[1].S, args[1].E - args[1].S), c)));
             case "convert" when args.Count >= 2: return Cast(A(1), t.GetRange(args[0].S, args[0].E - args[0].S));
             case "cast":
                 int asAt = TopIndex(t, i + 2, m, x => x.Is("as"));

@@ -165,7 +165,7 @@ namespace UI.Admin.CompanyRegistration
 		}
 		#endregion
 
-		private void validateCompanyDescription_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+		protected void validateCompanyDescription_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
 			if (txtCompanyDescription.Text.Length > 1500)
 			{

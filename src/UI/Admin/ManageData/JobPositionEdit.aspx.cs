@@ -169,9 +169,9 @@ namespace UI.Admin.ManageData
 
 		private void btnKeysearch_Click(object sender, System.EventArgs e)
 		{
-			if(Request.QueryString["option"] == "response")
+			if(Request.QueryString["option"] == "Respose")
 			{
-				Server.Transfer("JobPositionEdit.aspx?option=response&jobposition=" + txtJobposition.Text);
+				Server.Transfer("JobPositionEdit.aspx?option=Respose&jobposition=" + txtJobposition.Text);
 			}
 			else
 			{
@@ -329,7 +329,7 @@ namespace UI.Admin.ManageData
 		private void dgAchievement_ItemDataBound(object sender,DataGridItemEventArgs e)
 		{
 			
-			if(e.Item.ItemIndex+1 < resultDS.Tables[0].Rows.Count - 1)
+			if(e.Item.ItemIndex+1 <= resultDS.Tables[0].Rows.Count - 1)
 			{
 				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[4])
 				{
@@ -355,7 +355,7 @@ namespace UI.Admin.ManageData
 		{
 		
 		
-			if(e.Item.ItemIndex+1 < resultDS.Tables[0].Rows.Count - 1)
+			if(e.Item.ItemIndex+1 <= resultDS.Tables[0].Rows.Count - 1)
 			{
 				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[3])
 				{

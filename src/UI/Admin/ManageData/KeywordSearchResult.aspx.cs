@@ -5,6 +5,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
 using scirecdotnet.DataClasses.Admin;
+using System.Web.UI;
+using Parameters = scirecdotnet.DataClasses.Admin.Parameters;
+using StoredProcedures = scirecdotnet.DataClasses.Admin.StoredProcedures;
 
 namespace UI.Admin.ManageData
 {
@@ -133,7 +136,7 @@ namespace UI.Admin.ManageData
 
 		private void dgAchievement_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			if (e.Item.ItemIndex+1 < (dsSearchResult.Tables[0].Rows.Count-1))
+			if (e.Item.ItemIndex+1 <= (dsSearchResult.Tables[0].Rows.Count-1))
 			{
 				if (!(System.DBNull.Value==dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[4]))
 				{
@@ -255,7 +258,7 @@ namespace UI.Admin.ManageData
 
 		private void dgResponsibility_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			if(e.Item.ItemIndex+1 < (dsSearchResult.Tables[0].Rows.Count-1))
+			if(e.Item.ItemIndex+1 <= (dsSearchResult.Tables[0].Rows.Count-1))
 			{
 				if( System.DBNull.Value!= dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[3])
 				{

@@ -6,9 +6,6 @@ namespace UI.Admin.NewData
     using System.Web.UI.HtmlControls;
     using Microsoft.ApplicationBlocks.Data;
     using Brilabex.Admin.Framework;
-    using Brilabex.Admin.Framework.AbstractClasses;
-    using Brilabex.Admin.Framework.DataClasses.Parameters;
-    using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 
 	/// <summary>
 	///		Summary description for JobPositionSearch.
