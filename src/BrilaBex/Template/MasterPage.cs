@@ -15,6 +15,18 @@ namespace com.brilabex.template
 	{
 		public string TemplateFile { get; set; }
 
+		/// <summary>
+		/// Mono renders the form action of a page reached by Server.Transfer relative to the site root
+		/// ("UI/x/Page.aspx" on /en/UI/x/Other.aspx): such a page posts back to its own absolute path.
+		/// </summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			System.Web.HttpRequest request = Page.Request;
+			if (Page.Form != null && string.IsNullOrEmpty(Page.Form.Action) && request.CurrentExecutionFilePath != request.FilePath)
+				Page.Form.Action = request.CurrentExecutionFilePath + (request.QueryString.Count > 0 ? "?" + request.QueryString : "");
+			base.OnPreRender(e);
+		}
+
 		protected override void OnInit(EventArgs e)
 		{
 			List<ContentRegion> regions = new List<ContentRegion>();
@@ -36,18 +48,6 @@ namespace com.brilabex.template
 				parent.Controls.AddAt(index, region);
 			}
 			base.OnInit(e);
-		}
-
-		/// <summary>
-		/// Mono renders the form action of a page reached by Server.Transfer relative to the site root
-		/// ("UI/x/Page.aspx" on /en/UI/x/Other.aspx): such a page posts back to its own absolute path.
-		/// </summary>
-		protected override void OnPreRender(EventArgs e)
-		{
-			System.Web.HttpRequest request = Page.Request;
-			if (Page.Form != null && string.IsNullOrEmpty(Page.Form.Action) && request.CurrentExecutionFilePath != request.FilePath)
-				Page.Form.Action = request.CurrentExecutionFilePath + (request.QueryString.Count > 0 ? "?" + request.QueryString : "");
-			base.OnPreRender(e);
 		}
 	}
 

@@ -175,7 +175,7 @@ namespace UI.Admin.ManageData
                         // int here, so a non-numeric value throws and is caught below. The
                         // selected item's text is overwritten rather than a matching item being
                         // selected.
-                        cmbJobposition.SelectedItem.Text = objEditrecord.getJobtitle(int.Parse(EditrecDR[2].ToString()));
+                        cmbJobposition.SelectedValue = objEditrecord.getJobtitle(int.Parse(EditrecDR[2].ToString()));
 						chkDisplay.Checked = EditrecDR.GetBoolean(4);
 						// The status list is matched on the string form of the flag, "True" or
 						// "False", so its item values must use exactly those spellings.

@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BrilaBex.Tests
+{
+    [Collection("site")]
+    public class AdminTests
+    {
+        readonly Site site;
+        public AdminTests(Site site) { this.site = site; }
+
+        /// <summary>Posts the form; fields are named by the end of their input name ("txtEntry"); button = the clicked button.</summary>
+        static Page Post(Browser b, Page page, string button, params string[] pairs)
+        {
+            var names = Regex.Matches(page.Html, "name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
+            string Name(string end) => names.First(n => n == end || n.EndsWith("$" + end));
+            var fields = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) fields[Name(pairs[i])] = pairs[i + 1];
+            if (button != null) fields[Name(button)] = "x";
+            return b.Post(page, fields);
+        }
+
+        /// <summary>A signed-in visitor (the admin pages ask for any login): a candidate signs in.</summary>
+        Browser Admin()
+        {
+            var b = new Browser(site);
+            string email = "admin" + System.Guid.NewGuid().ToString("N").Substring(0, 8) + "@c.example";
+            site.Scalar("INSERT INTO Candidate (emailAddress, password) VALUES (@p0, 'secret1')", email);
+            b.Post(b.Get("/en/UI/candidate/CandidateLoginForm.aspx"), new Dictionary<string, string> {
+                ["txtLoginEmail"] = email, ["txtPassword"] = "secret1", ["btnLogin.x"] = "5", ["btnLogin.y"] = "5" });
+            return b;
+        }
+
+        Page NewEntry(Browser b, string category, string subCategory)
+        {
+            var page = b.Get("/en/UI/admin/newdata/SelectCategory.aspx");
+            page = b.Post(page, new Dictionary<string, string> { ["MPContainer$Template$body$cmbCategory"] = category }, "MPContainer$Template$body$cmbCategory");
+            return Post(b, page, "btnNext", "cmbSubcategory", subCategory);
+        }
+
+        [Fact]
+        public void RegisterCompanyListsProvincesOfTheCountryAndGoesToTheUserStep()
+        {
+            var b = new Browser(site);
+            var page = b.Get("/en/UI/admin/CompanyRegistration/NewRegistration.aspx");
+            Assert.Contains(">China</option>", page.Html);
+            page = b.Post(page, new Dictionary<string, string> { ["MPContainer$Template$body$cmbCountry"] = "1" }, "MPContainer$Template$body$cmbCountry");
+            Assert.Contains("value=\"2\">Shanghai</option>", page.Html);
+            page = Post(b, page, "btnNext", "txtCompanyname", "Acme Trading", "txtAddress", "1 Nanjing Road", "txtCity", "Shanghai", "txtZip", "200000",
+                "txtPh1", "86", "txtPh2", "21", "txtPh3", "5550100", "cmbStates", "2");
+            Assert.Contains("Acme Trading", page.Html);
+            Assert.Contains("Shanghai, China 200000", page.Html);
+        }
+
+        [Fact]
+        public void ListsAreInChineseWhenTheLanguageIsChinese()
+        {
+            var page = new Browser(site).Get("/en/UI/admin/CompanyRegistration/NewRegistration.aspx?lingo=zh-CN");
+            Assert.Contains(">中国</option>", page.Html);
+            Assert.Contains(">-- 请选择 --</option>", page.Html);
+        }
+
+        [Fact]
+        public void AddPersonalityStrengthStoresItInItsSubCategory()
+        {
+            var b = Admin();
+            var page = Post(b, NewEntry(b, "Personality Strengths /Personal Character", "Leadership"), "btnSubmit", "txtEntry", "Keeps calm in a crisis");
+            page = Post(b, page, "btnConfirmSubmit");
+            Assert.Contains("The entry has been stored", page.Html);
+            Assert.Equal("Leadership", site.Scalar("SELECT s.subCategoryName FROM PersonalityStrengthsMaster p JOIN subCategoryPersonalityStrengthsMaster s " +
+                "ON s.subCategorySid = p.subCategorySid WHERE p.Strength = 'Keeps calm in a crisis' AND p.isActive = 1"));
+        }
+
+        [Fact]
+        public void AddAchievementOfAJobPositionStoresItForThatPosition()
+        {
+            var b = Admin();
+            var page = Post(b, NewEntry(b, "Achievements/Objectives", "Cost reduction"), "btnSearch", "txtJobposition", "accou");
+            page = Post(b, page, "btnSelect", "rbtSearchresult", "Accountant");
+            page = Post(b, page, "btnSubmit", "txtEntry", "Cut audit fees by a fifth");
+            Assert.Contains("The entry has been stored", Post(b, page, "btnConfirm").Html);
+            Assert.Equal("Accountant", site.Scalar("SELECT p.positionName FROM PositionAchievementsMaster a JOIN PositionNameMaster p " +
+                "ON p.positionNameSid = a.positionNameSid WHERE a.Achievement = 'Cut audit fees by a fifth'"));
+        }
+
+        [Fact]
+        public void KeywordSearchQuickUpdateSetsTheFlagsOfTheRow()
+        {
+            var b = Admin();
+            var page = Post(b, b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=achivement"), "btnKeysearch", "txtKeysearch", "largest customer");
+            Assert.Contains("Won the largest customer of the company", page.Html);
+            var fields = new Dictionary<string, string> { ["MPContainer$Template$body$dgAchievement$ctl01$ctl00"] = null,
+                ["MPContainer$Template$body$dgAchievement$ctl01$ctl01"] = "Suspended", ["MPContainer$Template$body$dgAchievement$ctl01$ctl04"] = "Process" };
+            b.Post(page, fields);
+            Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT isActive + isDisplayed FROM PositionAchievementsMaster WHERE Achievement LIKE 'Won the largest%'")));
+        }
+
+        [Fact]
+        public void JobPositionSearchListsEntriesThatCanBeViewedAndEdited()
+        {
+            var b = Admin();
+            var page = Post(b, b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=responsibilty"), "btnJobsearch", "txtJobposearch", "Software");
+            page = Post(b, page, "btnSelect", "rbtSearchresult", "Software Engineer");
+            Assert.Contains("Review code of the team", page.Html);
+            string sid = site.Scalar("SELECT positionResponsibilitySid FROM PositionResponsibilitiesMaster WHERE Description = 'Review code of the team'").ToString();
+            page = b.Get("/en/UI/admin/ManageData/ViewDataItem.aspx?option=Respose&sid=" + sid);
+            Assert.Contains("Software Engineer", page.Html);
+            Assert.Contains("Technical", page.Html);
+            page = Post(b, b.Get("/en/UI/admin/ManageData/EditItem.aspx?option=Respose&sid=" + sid), "btnProcess", "txtEntry", "Review all code of the team",
+                "cmbJobposition", "Software Engineer");
+            Assert.Contains("Entry updated", page.Html);
+            Assert.Equal("Review all code of the team", site.Scalar("SELECT Description FROM PositionResponsibilitiesMaster WHERE positionResponsibilitySid = " + sid));
+        }
+
+        [Fact]
+        public void SuggestPhrasesListsMatchesByRootWordAndNoiseOnlyQueryShowsTheErrorPanel()
+        {
+            var b = Admin();
+            var page = b.Get("/en/UI/Common/PopupCommonFreeForm.aspx?RespFlag=1&FromString=managing+projects0000x");
+            Assert.Contains(">Manage project schedules and budgets</option>", page.Html);
+            Assert.Contains(">Works well in a team</option>", b.Get("/en/UI/Common/PopupCommonFreeForm.aspx?RespFlag=4&FromString=team").Html);
+            page = b.Get("/en/UI/Common/PopupCommonFreeForm.aspx?RespFlag=2&FromString=the+and+of");
+            Assert.Contains("cannot accurately find a result", page.Html);
+            Assert.DoesNotContain("<select", page.Html);
+        }
+
+        [Fact]
+        public void SuggestMatrixCombinationListsMatchesAndPages()
+        {
+            var b = new Browser(site);
+            var page = Post(b, b.Get("/en/UI/Common/SuggestMatrixCombination.aspx"), "btnSearch", "txtJobFunction", "Sales", "txtIndustry", "Information");
+            Assert.Contains("Entry level", page.Html);
+            Assert.DoesNotContain("Vice President", page.Html);
+            page = b.Post(page, new Dictionary<string, string>(), Regex.Match(page.Html, "__doPostBack\\(&#39;(existingRelationship[^&]*)&#39;").Groups[1].Value);
+            Assert.Contains("Vice President", page.Html);
+            page = Post(b, page, "btnSearch", "txtJobFunction", "Plumbing", "txtIndustry", "Space");
+            Assert.Contains("No stored combination matches", page.Html);
+        }
+    }
+}
