@@ -183,7 +183,8 @@ CREATE TABLE Applicants (
     applicantSid int IDENTITY(1,1) PRIMARY KEY,
     CandidateSid int,
     DateApplied datetime,
-    JobPositionSid int
+    JobPositionSid int,
+    InvitationStatus nvarchar(50)
 )
 GO
 
@@ -277,4 +278,20 @@ CREATE TABLE Track (
     sid int NOT NULL,
     trackDate datetime NOT NULL
 )
+GO
+
+-- == candidate ==
+-- A company's own confirmation mail to applicants (company area owns it; the smallest form the candidate login reads).
+CREATE TABLE ConfirmationEmail (
+    confirmationEmailSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    Description nvarchar(4000),
+    UpdateDate datetime,
+    UserID int
+)
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery', 'Your BrilaBex password', 'Dear $userName$,<br>your password is: $password$<br>Log in at <a href="$loginSite$">$loginSite$</a>')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '您的 BrilaBex 密码', '尊敬的 $userName$：<br>您的密码是：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Confirmation Mail', 'Your application for $JobSpecTitle$ at $companyName$', 'Thank you for applying for $JobSpecTitle$ at $companyName$.<br>Log in at <a href="$loginSite$">$loginSite$</a> to follow your application.')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Confirmation Mail_zh_CN', '您申请 $companyName$ 的 $JobSpecTitle$ 职位', '感谢您申请 $companyName$ 的 $JobSpecTitle$ 职位。<br>登录 <a href="$loginSite$">$loginSite$</a> 查看申请进度。')
 GO

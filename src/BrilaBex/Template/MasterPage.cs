@@ -32,8 +32,15 @@ namespace com.brilabex.template
 				int index = parent.Controls.IndexOf(target);
 				parent.Controls.Remove(target);
 				parent.Controls.AddAt(index, region);
+				Register(region); // moving unloads the region, which takes its validators off the page
 			}
 			base.OnInit(e);
+		}
+
+		void Register(Control c)
+		{
+			if (c is IValidator && !Page.Validators.Contains((IValidator)c)) Page.Validators.Add((IValidator)c);
+			foreach (Control child in c.Controls) Register(child);
 		}
 	}
 
