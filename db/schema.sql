@@ -263,6 +263,7 @@ GO
 CREATE TABLE CurrencyMaster (
     currencySid int IDENTITY(1,1) PRIMARY KEY,
     currencyName nvarchar(50) NOT NULL,
+    currencyNameZhCn nvarchar(50) NULL,
     lingo nvarchar(10) NULL
 )
 GO
@@ -280,6 +281,702 @@ CREATE TABLE Track (
 )
 GO
 
+-- == admin ==
+-- Master lists behind the data-bound list controls (src/BrilaBex/Web): value = the sid, text = the
+-- English name or its ZhCn column by lingo. Seed rows: China is country 1.
+CREATE TABLE CountryMaster (
+    countrySid int IDENTITY(1,1) PRIMARY KEY,
+    countryName nvarchar(100) NOT NULL,
+    countryNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('China', N'中国')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('United States', N'美国')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Canada', N'加拿大')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('United Kingdom', N'英国')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Australia', N'澳大利亚')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Singapore', N'新加坡')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Japan', N'日本')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Germany', N'德国')
+GO
+CREATE TABLE ProvinceMaster (
+    provinceSid int IDENTITY(1,1) PRIMARY KEY,
+    countrySid int NOT NULL,
+    provinceName nvarchar(100) NOT NULL,
+    provinceNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Beijing', N'北京')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Shanghai', N'上海')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Tianjin', N'天津')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Chongqing', N'重庆')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Guangdong', N'广东')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Jiangsu', N'江苏')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Zhejiang', N'浙江')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Shandong', N'山东')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Sichuan', N'四川')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Hubei', N'湖北')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Fujian', N'福建')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Liaoning', N'辽宁')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Hong Kong', N'香港')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (2, 'California', N'加利福尼亚州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (2, 'New York', N'纽约州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (2, 'Texas', N'得克萨斯州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (3, 'Ontario', N'安大略省')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (3, 'British Columbia', N'不列颠哥伦比亚省')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (4, 'England', N'英格兰')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (5, 'New South Wales', N'新南威尔士州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (6, 'Singapore', N'新加坡')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (7, 'Tokyo', N'东京都')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (8, 'Bavaria', N'巴伐利亚州')
+GO
+CREATE TABLE CityMaster (
+    citySid int IDENTITY(1,1) PRIMARY KEY,
+    countrySid int NOT NULL,
+    provinceSid int NOT NULL,
+    cityName nvarchar(100) NOT NULL,
+    cityNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 1, 'Beijing', N'北京')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 2, 'Shanghai', N'上海')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 3, 'Tianjin', N'天津')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 4, 'Chongqing', N'重庆')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 5, 'Guangzhou', N'广州')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 5, 'Shenzhen', N'深圳')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 6, 'Nanjing', N'南京')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 6, 'Suzhou', N'苏州')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 7, 'Hangzhou', N'杭州')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 9, 'Chengdu', N'成都')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 10, 'Wuhan', N'武汉')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 13, 'Hong Kong', N'香港')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (2, 14, 'San Francisco', N'旧金山')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (2, 15, 'New York', N'纽约')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (3, 17, 'Toronto', N'多伦多')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (4, 19, 'London', N'伦敦')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (6, 21, 'Singapore', N'新加坡')
+GO
+CREATE TABLE DegreeMaster (
+    degreeSid int IDENTITY(1,1) PRIMARY KEY,
+    degreeName nvarchar(100) NOT NULL,
+    degreeNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('High School', N'高中')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Diploma', N'大专')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Bachelor', N'学士')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Master', N'硕士')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('MBA', N'工商管理硕士')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Doctorate', N'博士')
+GO
+-- Phone types in list order Home 1, Mobile 2, Fax 3, Work 4 (index 0 of a list is "-- Select --").
+CREATE TABLE PhoneTypeMaster (
+    phoneTypeSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Home', N'住宅')
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Mobile', N'手机')
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Fax', N'传真')
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Work', N'办公')
+GO
+CREATE TABLE EthnicityMaster (
+    ethnicitySid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Han', N'汉族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Zhuang', N'壮族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Hui', N'回族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Manchu', N'满族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Uyghur', N'维吾尔族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Miao', N'苗族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Mongol', N'蒙古族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Tibetan', N'藏族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Other', N'其他')
+GO
+UPDATE CurrencyMaster SET currencyNameZhCn = N'人民币' WHERE currencyName = 'RMB'
+UPDATE CurrencyMaster SET currencyNameZhCn = N'美元' WHERE currencyName = 'USD'
+UPDATE CurrencyMaster SET currencyNameZhCn = N'港币' WHERE currencyName = 'HKD'
+INSERT INTO CurrencyMaster (currencyName, currencyNameZhCn, lingo) VALUES ('EUR', N'欧元', 'en-us')
+INSERT INTO CurrencyMaster (currencyName, currencyNameZhCn, lingo) VALUES ('GBP', N'英镑', 'en-us')
+GO
+CREATE TABLE BonusBasisMaster (
+    bonusBasisSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Annual', N'年度')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Quarterly', N'季度')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Monthly', N'月度')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Performance based', N'按业绩')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Commission', N'佣金')
+GO
+CREATE TABLE StockPlanMaster (
+    stockPlanSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('None', N'无')
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('Stock options', N'股票期权')
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('Restricted stock', N'限制性股票')
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('Employee stock purchase plan', N'员工购股计划')
+GO
+CREATE TABLE IndustryMaster (
+    industrySid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Information Technology', N'信息技术')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Banking and Finance', N'银行与金融')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Manufacturing', N'制造业')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Pharmaceuticals', N'医药')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Retail', N'零售')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Telecommunications', N'电信')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Consulting', N'咨询')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Education', N'教育')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Energy', N'能源')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Real Estate', N'房地产')
+GO
+-- Admin-kept phrase masters. Sub-categories group the entries of each master.
+CREATE TABLE subCategoryPersonalityStrengthsMaster (
+    subCategorySid int IDENTITY(1,1) PRIMARY KEY,
+    subCategoryName nvarchar(200) NOT NULL
+)
+GO
+CREATE TABLE subCategoryPositionAchievementsMaster (
+    subCategorySid int IDENTITY(1,1) PRIMARY KEY,
+    subCategoryName nvarchar(200) NOT NULL
+)
+GO
+CREATE TABLE subCategoryPositionResponsibilitiesMaster (
+    subCategorySid int IDENTITY(1,1) PRIMARY KEY,
+    subCategoryName nvarchar(200) NOT NULL
+)
+GO
+CREATE TABLE PersonalityStrengthsMaster (
+    personalityStrengthSid int IDENTITY(1,1) PRIMARY KEY,
+    Strength nvarchar(400) NOT NULL,
+    StrengthZhCn nvarchar(400) NULL,
+    subCategorySid int NULL,
+    isTemp bit NOT NULL DEFAULT 0,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+CREATE TABLE PositionNameMaster (
+    positionNameSid int IDENTITY(1,1) PRIMARY KEY,
+    positionName nvarchar(200) NOT NULL,
+    positionNameZhCn nvarchar(200) NULL
+)
+GO
+CREATE TABLE PositionResponsibilitiesMaster (
+    positionResponsibilitySid int IDENTITY(1,1) PRIMARY KEY,
+    positionNameSid int NOT NULL,
+    Description nvarchar(1000) NOT NULL,
+    DescriptionZhCn nvarchar(1000) NULL,
+    subCategorySid int NULL,
+    isTemp bit NOT NULL DEFAULT 0,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+CREATE TABLE PositionAchievementsMaster (
+    positionAchievementSid int IDENTITY(1,1) PRIMARY KEY,
+    positionNameSid int NOT NULL,
+    Achievement nvarchar(1000) NOT NULL,
+    AchievementZhCn nvarchar(1000) NULL,
+    subCategorySid int NULL,
+    isTemp bit NOT NULL DEFAULT 0,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+CREATE TABLE WinningAttributesMaster (
+    winningAttributeSid int IDENTITY(1,1) PRIMARY KEY,
+    positionNameSid int NULL,
+    Description nvarchar(1000) NOT NULL,
+    DescriptionZhCn nvarchar(1000) NULL,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+-- Job matrix: management function (job function) x level x business function x industry.
+CREATE TABLE ManagementFunctionMaster (
+    managementFunctionSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Sales', N'销售')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Marketing', N'市场营销')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Finance', N'财务')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Human Resources', N'人力资源')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Engineering', N'工程')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Operations', N'运营')
+GO
+CREATE TABLE LevelMaster (
+    levelSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Entry level', N'初级')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Supervisor', N'主管')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Manager', N'经理')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Director', N'总监')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Vice President', N'副总裁')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Chief Executive', N'首席执行官')
+GO
+CREATE TABLE BusinessFunctionMaster (
+    businessFunctionSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO BusinessFunctionMaster (description, descriptionZhCn) VALUES ('Business to business', N'企业对企业')
+INSERT INTO BusinessFunctionMaster (description, descriptionZhCn) VALUES ('Business to consumer', N'企业对消费者')
+INSERT INTO BusinessFunctionMaster (description, descriptionZhCn) VALUES ('Government', N'政府')
+GO
+CREATE TABLE JobMatrix (
+    jobMatrixSid int IDENTITY(1,1) PRIMARY KEY,
+    managementFunctionSid int NOT NULL,
+    levelSid int NOT NULL,
+    businessFunctionSid int NOT NULL,
+    industrySid int NOT NULL
+)
+GO
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 1, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 2, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 3, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 4, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 5, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 3, 2, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 3, 2, 5)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (2, 3, 2, 5)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (3, 3, 1, 2)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (5, 3, 1, 1)
+GO
+-- Root words of the phrase searches (GRWCIndexingDBUtil.GetRootWords): a word form and its root.
+CREATE TABLE RootWordsMaster (
+    rootWordSid int IDENTITY(1,1) PRIMARY KEY,
+    word nvarchar(100) NOT NULL,
+    rootWord nvarchar(100) NOT NULL,
+    lingo nvarchar(10) NOT NULL
+)
+GO
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('managing', 'manage', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('managed', 'manage', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('manages', 'manage', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('leading', 'lead', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('led', 'lead', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('selling', 'sell', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('sold', 'sell', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('developing', 'develop', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('developed', 'develop', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('increased', 'increase', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('increasing', 'increase', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('reduced', 'reduce', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('reducing', 'reduce', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('teams', 'team', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('customers', 'customer', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('products', 'product', 'en-us')
+GO
+-- Seed rows of the phrase masters.
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Sales Manager', N'销售经理')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Software Engineer', N'软件工程师')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Accountant', N'会计')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Marketing Manager', N'市场经理')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Project Manager', N'项目经理')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Human Resources Manager', N'人力资源经理')
+GO
+INSERT INTO subCategoryPersonalityStrengthsMaster (subCategoryName) VALUES ('Interpersonal')
+INSERT INTO subCategoryPersonalityStrengthsMaster (subCategoryName) VALUES ('Leadership')
+INSERT INTO subCategoryPersonalityStrengthsMaster (subCategoryName) VALUES ('Work style')
+INSERT INTO subCategoryPositionAchievementsMaster (subCategoryName) VALUES ('Revenue growth')
+INSERT INTO subCategoryPositionAchievementsMaster (subCategoryName) VALUES ('Cost reduction')
+INSERT INTO subCategoryPositionAchievementsMaster (subCategoryName) VALUES ('Process improvement')
+INSERT INTO subCategoryPositionResponsibilitiesMaster (subCategoryName) VALUES ('People management')
+INSERT INTO subCategoryPositionResponsibilitiesMaster (subCategoryName) VALUES ('Technical')
+INSERT INTO subCategoryPositionResponsibilitiesMaster (subCategoryName) VALUES ('Customers')
+GO
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Works well in a team', N'善于团队合作', 1)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Good listener', N'善于倾听', 1)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Leads by example', N'以身作则', 2)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Makes decisions under pressure', N'能在压力下做决定', 2)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Detail oriented', N'注重细节', 3)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Self motivated', N'积极主动', 3)
+GO
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (1, 'Manage and coach a team of sales representatives', N'管理和辅导销售团队', 1)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (1, 'Develop new customer accounts in the region', N'开发区域内的新客户', 3)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (1, 'Set quarterly sales targets and forecasts', N'制定季度销售目标和预测', 1)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (2, 'Design and develop software modules', N'设计和开发软件模块', 2)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (2, 'Review code of the team', N'审查团队代码', 2)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (3, 'Prepare monthly financial statements', N'编制月度财务报表', 2)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (5, 'Manage project schedules and budgets', N'管理项目进度和预算', 1)
+GO
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (1, 'Increased regional sales by 30 percent', N'区域销售额增长百分之三十', 1)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (1, 'Won the largest customer of the company', N'赢得公司最大客户', 1)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (2, 'Reduced page load time by half', N'页面加载时间减少一半', 3)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (3, 'Reduced closing time of the books to three days', N'将结账时间缩短至三天', 2)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (5, 'Delivered every project of the year on budget', N'全年所有项目均在预算内交付', 3)
+GO
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (1, 'Strong network of customers in the industry', N'在行业内拥有广泛的客户网络')
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (1, 'Proven record of meeting sales targets', N'有完成销售目标的良好记录')
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (2, 'Deep knowledge of web technologies', N'精通网络技术')
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (5, 'Certified project management professional', N'持有项目管理专业认证')
+GO
+-- Procedures of the admin pages and the generated wrappers (scirecdotnet.DataClasses.Admin).
+CREATE PROCEDURE spGetSubCategory @categoryname nvarchar(200)
+AS
+    IF @categoryname = 'Personality Strengths /Personal Character'
+        SELECT subCategorySid, subCategoryName FROM subCategoryPersonalityStrengthsMaster ORDER BY subCategorySid
+    ELSE IF @categoryname = 'Achievements/Objectives'
+        SELECT subCategorySid, subCategoryName FROM subCategoryPositionAchievementsMaster ORDER BY subCategorySid
+    ELSE
+        SELECT subCategorySid, subCategoryName FROM subCategoryPositionResponsibilitiesMaster ORDER BY subCategorySid
+GO
+CREATE PROCEDURE getSubCategoryId @tablename nvarchar(100), @subcategoryname nvarchar(200)
+AS
+    IF @tablename = 'subCategoryPersonalityStrengthsMaster'
+        SELECT subCategorySid FROM subCategoryPersonalityStrengthsMaster WHERE subCategoryName = @subcategoryname
+    ELSE IF @tablename = 'subCategoryPositionAchievementsMaster'
+        SELECT subCategorySid FROM subCategoryPositionAchievementsMaster WHERE subCategoryName = @subcategoryname
+    ELSE
+        SELECT subCategorySid FROM subCategoryPositionResponsibilitiesMaster WHERE subCategoryName = @subcategoryname
+GO
+CREATE PROCEDURE spGetSubCategoryName @categoryname nvarchar(100), @sid int
+AS
+    IF @categoryname = 'Achievement'
+        SELECT subCategoryName FROM subCategoryPositionAchievementsMaster WHERE subCategorySid = @sid
+    ELSE IF @categoryname = 'Response'
+        SELECT subCategoryName FROM subCategoryPositionResponsibilitiesMaster WHERE subCategorySid = @sid
+    ELSE
+        SELECT subCategoryName FROM subCategoryPersonalityStrengthsMaster WHERE subCategorySid = @sid
+GO
+CREATE PROCEDURE spI_PersonalityStrengthsMaster @Strength nvarchar(400), @isTemp bit, @subCategorySid int, @isDisplayed bit, @isActive bit
+AS
+    INSERT INTO PersonalityStrengthsMaster (Strength, isTemp, subCategorySid, isDisplayed, isActive)
+    VALUES (@Strength, @isTemp, @subCategorySid, @isDisplayed, @isActive)
+GO
+CREATE PROCEDURE spI_PositionAchievementsMaster @Achievement nvarchar(1000), @positionNameSid int, @isTemp bit, @isActive bit, @isDisplayed bit, @subCategorySid int
+AS
+    INSERT INTO PositionAchievementsMaster (Achievement, positionNameSid, isTemp, isActive, isDisplayed, subCategorySid)
+    VALUES (@Achievement, @positionNameSid, @isTemp, @isActive, @isDisplayed, @subCategorySid)
+GO
+CREATE PROCEDURE spI_PositionResponsibilitiesMaster @Description nvarchar(1000), @positionNameSid int, @isTemp bit, @isActive bit, @isDisplayed bit, @subCategorySid int
+AS
+    INSERT INTO PositionResponsibilitiesMaster (Description, positionNameSid, isTemp, isActive, isDisplayed, subCategorySid)
+    VALUES (@Description, @positionNameSid, @isTemp, @isActive, @isDisplayed, @subCategorySid)
+GO
+CREATE PROCEDURE spU_PersonalityStrengthsMaster @Strength nvarchar(400), @isActive bit, @isDisplayed bit, @Sid int
+AS
+    UPDATE PersonalityStrengthsMaster SET Strength = @Strength, isActive = @isActive, isDisplayed = @isDisplayed
+    WHERE personalityStrengthSid = @Sid
+GO
+CREATE PROCEDURE spU_PositionAchievementsMaster @Achievement nvarchar(1000), @isActive bit, @isDisplayed bit, @Sid int, @positionNameSid int
+AS
+    UPDATE PositionAchievementsMaster SET Achievement = @Achievement, isActive = @isActive, isDisplayed = @isDisplayed,
+        positionNameSid = ISNULL(@positionNameSid, positionNameSid)
+    WHERE positionAchievementSid = @Sid
+GO
+CREATE PROCEDURE spU_PositionResponsibilitiesMaster @Description nvarchar(1000), @isActive bit, @isDisplayed bit, @Sid int, @positionNameSid int
+AS
+    UPDATE PositionResponsibilitiesMaster SET Description = @Description, isActive = @isActive, isDisplayed = @isDisplayed,
+        positionNameSid = ISNULL(@positionNameSid, positionNameSid)
+    WHERE positionResponsibilitySid = @Sid
+GO
+CREATE PROCEDURE spS_PersonalityStrengthsMaster @Sid int
+AS
+    SELECT personalityStrengthSid, Strength, subCategorySid, isActive, isDisplayed
+    FROM PersonalityStrengthsMaster WHERE personalityStrengthSid = @Sid
+GO
+CREATE PROCEDURE spS_PositionAchievementsMaster @Sid int
+AS
+    SELECT positionAchievementSid, Achievement, positionNameSid, subCategorySid, isDisplayed, isActive
+    FROM PositionAchievementsMaster WHERE positionAchievementSid = @Sid
+GO
+CREATE PROCEDURE spS_PositionResponsibilitiesMaster @Sid int
+AS
+    SELECT positionResponsibilitySid, Description, positionNameSid, subCategorySid, isDisplayed, isActive
+    FROM PositionResponsibilitiesMaster WHERE positionResponsibilitySid = @Sid
+GO
+CREATE PROCEDURE spS_PositionNameMaster
+AS
+    SELECT positionName FROM PositionNameMaster ORDER BY positionNameSid
+GO
+CREATE PROCEDURE spGetPositionId @positionname nvarchar(200)
+AS
+    SELECT positionNameSid FROM PositionNameMaster WHERE positionName = @positionname
+GO
+CREATE PROCEDURE spJobpositionName @sid int
+AS
+    SELECT positionName FROM PositionNameMaster WHERE positionNameSid = @sid
+GO
+CREATE PROCEDURE spSearchpositionname @positionname nvarchar(200)
+AS
+    SELECT positionName, positionNameSid FROM PositionNameMaster
+    WHERE positionName LIKE '%' + @positionname + '%' ORDER BY positionName
+GO
+-- Rows: responsibilities (text, position, Sid, isActive, isDisplayed), achievements (text, position,
+-- Sid, isDisplayed, isActive), personality strengths (text, Sid, isActive, isDisplayed), as the pages read them.
+CREATE PROCEDURE spKeywordsearch @option nvarchar(50), @keyword nvarchar(400)
+AS
+    IF @option = 'Responsibiltes'
+        SELECT r.Description, p.positionName, r.positionResponsibilitySid AS Sid, r.isActive, r.isDisplayed
+        FROM PositionResponsibilitiesMaster r JOIN PositionNameMaster p ON p.positionNameSid = r.positionNameSid
+        WHERE r.Description LIKE '%' + @keyword + '%' ORDER BY r.positionResponsibilitySid
+    ELSE IF @option = 'Achievement'
+        SELECT a.Achievement, p.positionName, a.positionAchievementSid AS Sid, a.isDisplayed, a.isActive
+        FROM PositionAchievementsMaster a JOIN PositionNameMaster p ON p.positionNameSid = a.positionNameSid
+        WHERE a.Achievement LIKE '%' + @keyword + '%' ORDER BY a.positionAchievementSid
+    ELSE
+        SELECT Strength, personalityStrengthSid AS Sid, isActive, isDisplayed
+        FROM PersonalityStrengthsMaster WHERE Strength LIKE '%' + @keyword + '%' ORDER BY personalityStrengthSid
+GO
+CREATE PROCEDURE spJobpositionsearch @option nvarchar(50), @jobposition nvarchar(200)
+AS
+    IF @option = 'Responsibiltes'
+        SELECT r.Description, p.positionName, r.positionResponsibilitySid AS Sid, r.isActive, r.isDisplayed
+        FROM PositionResponsibilitiesMaster r JOIN PositionNameMaster p ON p.positionNameSid = r.positionNameSid
+        WHERE p.positionName = @jobposition ORDER BY r.positionResponsibilitySid
+    ELSE
+        SELECT a.Achievement, p.positionName, a.positionAchievementSid AS Sid, a.isDisplayed, a.isActive
+        FROM PositionAchievementsMaster a JOIN PositionNameMaster p ON p.positionNameSid = a.positionNameSid
+        WHERE p.positionName = @jobposition ORDER BY a.positionAchievementSid
+GO
+CREATE PROCEDURE spI_Candidate @firstName nvarchar(400), @lastName nvarchar(400), @middleName nvarchar(400),
+    @password nvarchar(400), @emailAddress nvarchar(100), @candidateSid int OUTPUT
+AS
+    INSERT INTO Candidate (firstName, lastName, middleName, password, emailAddress)
+    VALUES (@firstName, @lastName, @middleName, @password, @emailAddress)
+    SET @candidateSid = SCOPE_IDENTITY()
+GO
+
+-- == resume ==
+-- The candidate's resume: qualifications, professional certifications, compensation, references,
+-- dialects, wished-for provinces, job function, builder steps, hidden employers, experience chains,
+-- summaries and character attributes.
+CREATE TABLE CandidateQualification (
+    candidateQualificationSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    city nvarchar(400),
+    countrySid int,
+    provinceSid int,
+    degreeSid int,
+    gradYear smallint,
+    isAuthenticate bit NOT NULL DEFAULT 0,
+    major nvarchar(400),
+    schoolProgName nvarchar(400),
+    profCertSid int,
+    attainedYearCert smallint
+)
+GO
+CREATE TABLE ProfessionalCertification (
+    professionalCertificationSid int IDENTITY(1,1) PRIMARY KEY,
+    certificationName nvarchar(400) NOT NULL,
+    candidateSid int,
+    isCandidateEntered bit NOT NULL DEFAULT 0,
+    isApproved bit NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE CandidateReference (
+    candidateReferenceSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    referenceName nvarchar(400),
+    relationship nvarchar(400),
+    company nvarchar(400),
+    position nvarchar(400),
+    addressLine1 nvarchar(400),
+    addressLine2 nvarchar(400),
+    city nvarchar(400),
+    zipcode nvarchar(50),
+    referenceCountrySid int,
+    referenceProvinceSid int,
+    phone nvarchar(100),
+    email nvarchar(200)
+)
+GO
+CREATE TABLE CandidateCompensation (
+    candidateCompensationSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL UNIQUE,
+    currencySid int,
+    annualBaseSalary int,
+    overMonths int,
+    fixedBonus int,
+    variableBonus int,
+    bonusBasisSid int,
+    fixedCashAllowance int,
+    variableCashAllowance int,
+    housing int,
+    housingAllowance int,
+    optionsSid int,
+    isMedicalInsurance bit NOT NULL DEFAULT 0,
+    isDentalInsurance bit NOT NULL DEFAULT 0,
+    isLifeInsurance bit NOT NULL DEFAULT 0,
+    isDisabilityInsurance bit NOT NULL DEFAULT 0,
+    otherBenefits nvarchar(4000),
+    expectSalary float
+)
+GO
+CREATE TABLE CandidateJobFunction (
+    candidateSid int NOT NULL PRIMARY KEY,
+    jobFunctionSid int,
+    industrySid int
+)
+GO
+CREATE TABLE CandidateDialects (
+    candidateDialectSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    dialect nvarchar(400) NOT NULL
+)
+GO
+CREATE TABLE CandidateAspirationGeoMarket (
+    candidateAspirationGeoMarketSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    provinceSid int NOT NULL,
+    geoName nvarchar(400)
+)
+GO
+CREATE TABLE AdvancedResumeStep (
+    advancedResumeStepSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    stepTitle nvarchar(100) NOT NULL,
+    completionStatus bit NOT NULL DEFAULT 0,
+    profExpSid int,
+    lingo nvarchar(10),
+    completedDate datetime
+)
+GO
+CREATE TABLE CandidateHiddenCompany (
+    candidateHiddenCompanySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    companyName nvarchar(400) NOT NULL
+)
+GO
+CREATE TABLE CandidateProExperience (
+    candidateProExperienceSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    positionName nvarchar(400),
+    positionSid int,
+    JobMatrixSID int,
+    Current bit NOT NULL DEFAULT 0,
+    fromMonth nvarchar(10),
+    fromYear nvarchar(10),
+    toMonth nvarchar(10),
+    toYear nvarchar(10),
+    hideCompanyName bit NOT NULL DEFAULT 0,
+    hiringDeptName nvarchar(400),
+    hiringDeptCity nvarchar(400),
+    hiringCountrySid int,
+    hiringProvinceSid int,
+    hiringDeptCounrty nvarchar(400),
+    hiringDeptProvince nvarchar(400),
+    parentCompanyName nvarchar(400),
+    parentCompanyCity nvarchar(400),
+    parentCoCountrySid int,
+    parentCoProvinceSid int,
+    parentCompanyCountry nvarchar(400),
+    parentCompanyProvince nvarchar(400),
+    directSupervisor nvarchar(400),
+    otherdirectSupervisor nvarchar(400),
+    firstLineReports nvarchar(400),
+    firstLineReport2 nvarchar(400),
+    firstLineReport3 nvarchar(400),
+    firstLineReport4 nvarchar(400),
+    firstLineReport5 nvarchar(400),
+    firstLineReport6 nvarchar(400),
+    firstLineReport7 nvarchar(400),
+    firstLineReport8 nvarchar(400),
+    firstLineReport9 nvarchar(400),
+    firstLineReport10 nvarchar(400),
+    totalNumberOfReports nvarchar(50),
+    reasonForLeaving nvarchar(4000)
+)
+GO
+CREATE TABLE OtherKeyRelationships (
+    otherKeyRelationshipsSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateProExpSid int NOT NULL,
+    KeyRelationships nvarchar(400)
+)
+GO
+CREATE TABLE ProExpFunctionalSpeciality (
+    proExpFunctionalSpecialitySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateProExpSid int NOT NULL,
+    PositionNameSid int,
+    isNoneOfTheAbove bit NOT NULL DEFAULT 0
+)
+GO
+-- Items chosen per experience (kind: R responsibility, A achievement, W winning attribute) and in
+-- the candidate's summaries (kind: SR, SA, SW), each pointing at its master row.
+CREATE TABLE CandidateResumeItem (
+    candidateResumeItemSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int,
+    candidateProExpSid int,
+    kind nvarchar(2) NOT NULL,
+    itemSid int NOT NULL
+)
+GO
+CREATE TABLE CandidateProExperienceSummary (
+    candidateProExperienceSummarySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL UNIQUE
+)
+GO
+CREATE TABLE CandidatePersonality (
+    candidatePersonalitySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    strengthSid int NOT NULL,
+    rank int
+)
+GO
+-- Points a builder step earns under a reward program keyword (none by default).
+CREATE TABLE ResumeStepReward (
+    resumeStepRewardSid int IDENTITY(1,1) PRIMARY KEY,
+    stepTitle nvarchar(100) NOT NULL,
+    rtpKeyword nvarchar(50) NOT NULL,
+    points int NOT NULL
+)
+GO
+
+-- (copy of the jobspec section's language tables, which the registration page's Language control uses)
+CREATE TABLE LanguageDialectMaster (
+    languageDialectSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('English', N'英语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Mandarin', N'普通话')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Cantonese', N'粤语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('French', N'法语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Japanese', N'日语')
+GO
+CREATE TABLE LanguageProficiency (
+    languageProficiencySid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL DEFAULT 0,
+    CompanySid int NOT NULL DEFAULT 0,
+    JobPositionSid int NOT NULL DEFAULT 0,
+    PlaceInList int NOT NULL,
+    LanguageDialectSid int NOT NULL,
+    WrittenCompetencySid int NOT NULL DEFAULT 0,
+    SpokenCompetencySid int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE LanguageCompetencyMaster (
+    competencySid int PRIMARY KEY,
+    Description nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (0, 'Select')
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (1, 'Fair')
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (2, 'Good')
+GO
+
 -- == candidate ==
 -- A company's own confirmation mail to applicants (company area owns it; the smallest form the candidate login reads).
 CREATE TABLE ConfirmationEmail (
@@ -294,4 +991,32 @@ INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordR
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '您的 BrilaBex 密码', '尊敬的 $userName$：<br>您的密码是：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Confirmation Mail', 'Your application for $JobSpecTitle$ at $companyName$', 'Thank you for applying for $JobSpecTitle$ at $companyName$.<br>Log in at <a href="$loginSite$">$loginSite$</a> to follow your application.')
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Confirmation Mail_zh_CN', '您申请 $companyName$ 的 $JobSpecTitle$ 职位', '感谢您申请 $companyName$ 的 $JobSpecTitle$ 职位。<br>登录 <a href="$loginSite$">$loginSite$</a> 查看申请进度。')
+GO
+-- Uploaded resumes and cover letters per candidate and resume language ("Eng", "Chin").
+CREATE TABLE CandidateResumeUploadStatus (
+    candidateResumeUploadStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    jobFunctionSid int,
+    isUploaded bit NOT NULL DEFAULT 0,
+    language nvarchar(10) NOT NULL,
+    OriginalResumeName nvarchar(400),
+    OriginalCoverletterName nvarchar(400),
+    LatestResumeUploadTime datetime,
+    LatestCoverLtUploadTime datetime
+)
+GO
+-- Visits of tracked pages (En.InsertInfo): registration pages and clicked links.
+CREATE TABLE VisitInfo (
+    visitInfoSid int IDENTITY(1,1) PRIMARY KEY,
+    kind nvarchar(20) NOT NULL,
+    page nvarchar(400),
+    referrer nvarchar(1000),
+    userAgent nvarchar(1000),
+    address nvarchar(100),
+    lingo nvarchar(10),
+    visitDate datetime NOT NULL
+)
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome', 'Welcome to BrilaBex', 'Welcome to BrilaBex!<br>Your user name: $userName$<br>Your password: $password$<br>Log in at <a href="$loginSite$">$loginSite$</a>')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome_zh_CN', '欢迎加入 BrilaBex', '欢迎加入 BrilaBex！<br>用户名：$userName$<br>密码：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
 GO

@@ -450,7 +450,7 @@ namespace BrilaBex.UI.Candidate
             if (Session["CandidateLogined"] == null)
                 return;
 
-            candidate = (Brilabex.Admin.Biz.Entity.Candidate)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCandidateItem(BrilaBex.CommonClasses.BrilaBexCommonSession.CANDIDATE, Session);
+            candidate = (Brilabex.Admin.Biz.Entity.Candidate)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE, Session);
             if (candidate != null)
             {
                 if (lingo.ToLower() == lingoEnglish)
@@ -625,14 +625,14 @@ namespace BrilaBex.UI.Candidate
         {
             try
             {
-                candidate = (Brilabex.Admin.Biz.Entity.Candidate)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCandidateItem(BrilaBex.CommonClasses.BrilaBexCommonSession.CANDIDATE, Session);
+                candidate = (Brilabex.Admin.Biz.Entity.Candidate)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE, Session);
                 if (candidate == null)
                 {
                     candidate = new Brilabex.Admin.Biz.Entity.Candidate();
                     this.BuildEntityFromGUI();
                     candidate.status = (int)BrilaBex.DBUtils.enumCandidateStatus.INACTIVE;// candidate status = 0, inactive
                     candidate.firstName = candidate.firstName.Trim();
-                    candidate.middleName = candidate.middleName.Trim();
+                    candidate.middleName = (candidate.middleName ?? "").Trim();
                     candidate.lastName = candidate.lastName.Trim();
                     BrilaBex.DBUtils.CandidateDBUtil.InsertCandidate(candidate);
                 }
@@ -641,19 +641,19 @@ namespace BrilaBex.UI.Candidate
                     this.BuildEntityFromGUI();
                     candidate.status = (int)BrilaBex.DBUtils.enumCandidateStatus.INACTIVE;// candidate status = 0, inactive
                     candidate.firstName = candidate.firstName.Trim();
-                    candidate.middleName = candidate.middleName.Trim();
+                    candidate.middleName = (candidate.middleName ?? "").Trim();
                     candidate.lastName = candidate.lastName.Trim();
                     BrilaBex.DBUtils.CandidateDBUtil.UpdateCandidate(candidate);
                     isPageUpdating = true;
                 }
                 BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("RESUME_PUBLISHED", Session, 0);
                 candidateSid = candidate.Sid;
-                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexCommonSession.CANDIDATE_SID, Session, candidate.Sid);
+                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE_SID, Session, candidate.Sid);
                 this.Session["LOGIN_USERNAME"] = this.txtFirstMidName.Text.Trim() + " " + this.txtLastName.Text;
                 this.Session["CandidateLogined"] = candidate.Sid;
-                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexCommonSession.IS_LOGGEDIN, Session, true);
+                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.IS_LOGGEDIN, Session, true);
                 BrilaBex.DBUtils.CandidateDBUtil.InsertCandidateJobFunction(candidate.Sid, Convert.ToInt32(this.ddnJobFunction.SelectedValue), Convert.ToInt32(this.ddnIndustryList.SelectedValue));
-                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexCommonSession.CANDIDATE, Session, candidate);
+                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE, Session, candidate);
             }
             catch (System.Data.SqlClient.SqlException sqlEx)
             {

@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
 using KWLApp.REView;
-using BrilaBexExceptionHandler;
 
 
 
