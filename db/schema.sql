@@ -183,7 +183,8 @@ CREATE TABLE Applicants (
     applicantSid int IDENTITY(1,1) PRIMARY KEY,
     CandidateSid int,
     DateApplied datetime,
-    JobPositionSid int
+    JobPositionSid int,
+    InvitationStatus nvarchar(50)
 )
 GO
 
@@ -755,4 +756,267 @@ AS
     INSERT INTO Candidate (firstName, lastName, middleName, password, emailAddress)
     VALUES (@firstName, @lastName, @middleName, @password, @emailAddress)
     SET @candidateSid = SCOPE_IDENTITY()
+GO
+
+-- == resume ==
+-- The candidate's resume: qualifications, professional certifications, compensation, references,
+-- dialects, wished-for provinces, job function, builder steps, hidden employers, experience chains,
+-- summaries and character attributes.
+CREATE TABLE CandidateQualification (
+    candidateQualificationSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    city nvarchar(400),
+    countrySid int,
+    provinceSid int,
+    degreeSid int,
+    gradYear smallint,
+    isAuthenticate bit NOT NULL DEFAULT 0,
+    major nvarchar(400),
+    schoolProgName nvarchar(400),
+    profCertSid int,
+    attainedYearCert smallint
+)
+GO
+CREATE TABLE ProfessionalCertification (
+    professionalCertificationSid int IDENTITY(1,1) PRIMARY KEY,
+    certificationName nvarchar(400) NOT NULL,
+    candidateSid int,
+    isCandidateEntered bit NOT NULL DEFAULT 0,
+    isApproved bit NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE CandidateReference (
+    candidateReferenceSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    referenceName nvarchar(400),
+    relationship nvarchar(400),
+    company nvarchar(400),
+    position nvarchar(400),
+    addressLine1 nvarchar(400),
+    addressLine2 nvarchar(400),
+    city nvarchar(400),
+    zipcode nvarchar(50),
+    referenceCountrySid int,
+    referenceProvinceSid int,
+    phone nvarchar(100),
+    email nvarchar(200)
+)
+GO
+CREATE TABLE CandidateCompensation (
+    candidateCompensationSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL UNIQUE,
+    currencySid int,
+    annualBaseSalary int,
+    overMonths int,
+    fixedBonus int,
+    variableBonus int,
+    bonusBasisSid int,
+    fixedCashAllowance int,
+    variableCashAllowance int,
+    housing int,
+    housingAllowance int,
+    optionsSid int,
+    isMedicalInsurance bit NOT NULL DEFAULT 0,
+    isDentalInsurance bit NOT NULL DEFAULT 0,
+    isLifeInsurance bit NOT NULL DEFAULT 0,
+    isDisabilityInsurance bit NOT NULL DEFAULT 0,
+    otherBenefits nvarchar(4000),
+    expectSalary float
+)
+GO
+CREATE TABLE CandidateJobFunction (
+    candidateSid int NOT NULL PRIMARY KEY,
+    jobFunctionSid int,
+    industrySid int
+)
+GO
+CREATE TABLE CandidateDialects (
+    candidateDialectSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    dialect nvarchar(400) NOT NULL
+)
+GO
+CREATE TABLE CandidateAspirationGeoMarket (
+    candidateAspirationGeoMarketSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    provinceSid int NOT NULL,
+    geoName nvarchar(400)
+)
+GO
+CREATE TABLE AdvancedResumeStep (
+    advancedResumeStepSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    stepTitle nvarchar(100) NOT NULL,
+    completionStatus bit NOT NULL DEFAULT 0,
+    profExpSid int,
+    lingo nvarchar(10),
+    completedDate datetime
+)
+GO
+CREATE TABLE CandidateHiddenCompany (
+    candidateHiddenCompanySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    companyName nvarchar(400) NOT NULL
+)
+GO
+CREATE TABLE CandidateProExperience (
+    candidateProExperienceSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    positionName nvarchar(400),
+    positionSid int,
+    JobMatrixSID int,
+    Current bit NOT NULL DEFAULT 0,
+    fromMonth nvarchar(10),
+    fromYear nvarchar(10),
+    toMonth nvarchar(10),
+    toYear nvarchar(10),
+    hideCompanyName bit NOT NULL DEFAULT 0,
+    hiringDeptName nvarchar(400),
+    hiringDeptCity nvarchar(400),
+    hiringCountrySid int,
+    hiringProvinceSid int,
+    hiringDeptCounrty nvarchar(400),
+    hiringDeptProvince nvarchar(400),
+    parentCompanyName nvarchar(400),
+    parentCompanyCity nvarchar(400),
+    parentCoCountrySid int,
+    parentCoProvinceSid int,
+    parentCompanyCountry nvarchar(400),
+    parentCompanyProvince nvarchar(400),
+    directSupervisor nvarchar(400),
+    otherdirectSupervisor nvarchar(400),
+    firstLineReports nvarchar(400),
+    firstLineReport2 nvarchar(400),
+    firstLineReport3 nvarchar(400),
+    firstLineReport4 nvarchar(400),
+    firstLineReport5 nvarchar(400),
+    firstLineReport6 nvarchar(400),
+    firstLineReport7 nvarchar(400),
+    firstLineReport8 nvarchar(400),
+    firstLineReport9 nvarchar(400),
+    firstLineReport10 nvarchar(400),
+    totalNumberOfReports nvarchar(50),
+    reasonForLeaving nvarchar(4000)
+)
+GO
+CREATE TABLE OtherKeyRelationships (
+    otherKeyRelationshipsSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateProExpSid int NOT NULL,
+    KeyRelationships nvarchar(400)
+)
+GO
+CREATE TABLE ProExpFunctionalSpeciality (
+    proExpFunctionalSpecialitySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateProExpSid int NOT NULL,
+    PositionNameSid int,
+    isNoneOfTheAbove bit NOT NULL DEFAULT 0
+)
+GO
+-- Items chosen per experience (kind: R responsibility, A achievement, W winning attribute) and in
+-- the candidate's summaries (kind: SR, SA, SW), each pointing at its master row.
+CREATE TABLE CandidateResumeItem (
+    candidateResumeItemSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int,
+    candidateProExpSid int,
+    kind nvarchar(2) NOT NULL,
+    itemSid int NOT NULL
+)
+GO
+CREATE TABLE CandidateProExperienceSummary (
+    candidateProExperienceSummarySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL UNIQUE
+)
+GO
+CREATE TABLE CandidatePersonality (
+    candidatePersonalitySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    strengthSid int NOT NULL,
+    rank int
+)
+GO
+-- Points a builder step earns under a reward program keyword (none by default).
+CREATE TABLE ResumeStepReward (
+    resumeStepRewardSid int IDENTITY(1,1) PRIMARY KEY,
+    stepTitle nvarchar(100) NOT NULL,
+    rtpKeyword nvarchar(50) NOT NULL,
+    points int NOT NULL
+)
+GO
+
+-- (copy of the jobspec section's language tables, which the registration page's Language control uses)
+CREATE TABLE LanguageDialectMaster (
+    languageDialectSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('English', N'英语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Mandarin', N'普通话')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Cantonese', N'粤语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('French', N'法语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Japanese', N'日语')
+GO
+CREATE TABLE LanguageProficiency (
+    languageProficiencySid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL DEFAULT 0,
+    CompanySid int NOT NULL DEFAULT 0,
+    JobPositionSid int NOT NULL DEFAULT 0,
+    PlaceInList int NOT NULL,
+    LanguageDialectSid int NOT NULL,
+    WrittenCompetencySid int NOT NULL DEFAULT 0,
+    SpokenCompetencySid int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE LanguageCompetencyMaster (
+    competencySid int PRIMARY KEY,
+    Description nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (0, 'Select')
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (1, 'Fair')
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (2, 'Good')
+GO
+
+-- == candidate ==
+-- A company's own confirmation mail to applicants (company area owns it; the smallest form the candidate login reads).
+CREATE TABLE ConfirmationEmail (
+    confirmationEmailSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    Description nvarchar(4000),
+    UpdateDate datetime,
+    UserID int
+)
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery', 'Your BrilaBex password', 'Dear $userName$,<br>your password is: $password$<br>Log in at <a href="$loginSite$">$loginSite$</a>')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '您的 BrilaBex 密码', '尊敬的 $userName$：<br>您的密码是：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Confirmation Mail', 'Your application for $JobSpecTitle$ at $companyName$', 'Thank you for applying for $JobSpecTitle$ at $companyName$.<br>Log in at <a href="$loginSite$">$loginSite$</a> to follow your application.')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Confirmation Mail_zh_CN', '您申请 $companyName$ 的 $JobSpecTitle$ 职位', '感谢您申请 $companyName$ 的 $JobSpecTitle$ 职位。<br>登录 <a href="$loginSite$">$loginSite$</a> 查看申请进度。')
+GO
+-- Uploaded resumes and cover letters per candidate and resume language ("Eng", "Chin").
+CREATE TABLE CandidateResumeUploadStatus (
+    candidateResumeUploadStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    jobFunctionSid int,
+    isUploaded bit NOT NULL DEFAULT 0,
+    language nvarchar(10) NOT NULL,
+    OriginalResumeName nvarchar(400),
+    OriginalCoverletterName nvarchar(400),
+    LatestResumeUploadTime datetime,
+    LatestCoverLtUploadTime datetime
+)
+GO
+-- Visits of tracked pages (En.InsertInfo): registration pages and clicked links.
+CREATE TABLE VisitInfo (
+    visitInfoSid int IDENTITY(1,1) PRIMARY KEY,
+    kind nvarchar(20) NOT NULL,
+    page nvarchar(400),
+    referrer nvarchar(1000),
+    userAgent nvarchar(1000),
+    address nvarchar(100),
+    lingo nvarchar(10),
+    visitDate datetime NOT NULL
+)
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome', 'Welcome to BrilaBex', 'Welcome to BrilaBex!<br>Your user name: $userName$<br>Your password: $password$<br>Log in at <a href="$loginSite$">$loginSite$</a>')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome_zh_CN', '欢迎加入 BrilaBex', '欢迎加入 BrilaBex！<br>用户名：$userName$<br>密码：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
 GO
