@@ -27,9 +27,11 @@ namespace BrilaBex.Tests
         {
             var b = new Browser(site);
             string email = "admin" + System.Guid.NewGuid().ToString("N").Substring(0, 8) + "@c.example";
-            site.Scalar("INSERT INTO Candidate (emailAddress, password) VALUES (@p0, 'secret1')", email);
-            b.Post(b.Get("/en/UI/candidate/CandidateLoginForm.aspx"), new Dictionary<string, string> {
-                ["txtLoginEmail"] = email, ["txtPassword"] = "secret1", ["btnLogin.x"] = "5", ["btnLogin.y"] = "5" });
+            site.Scalar("INSERT INTO Candidate (emailAddress, password, status) VALUES (@p0, 'secret1', 1)", email);
+            var page = b.Get("/en/UI/candidate/CandidateLoginForm.aspx");
+            string prefix = Regex.Match(page.Html, "name=\"([^\"]*)txtLoginEmail\"").Groups[1].Value;
+            b.Post(page, new Dictionary<string, string> { [prefix + "txtLoginEmail"] = email, [prefix + "txtPassword"] = "secret1",
+                [prefix + "btnLogin.x"] = "5", [prefix + "btnLogin.y"] = "5" });
             return b;
         }
 
