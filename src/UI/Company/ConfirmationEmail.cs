@@ -4,10 +4,8 @@ namespace UI.Company
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using BrilaBex.Constants;
 	using BrilaBex.CommonClasses;
 	using BrilaBex.DBUtils;
-	using BrilaBex.WebUtils;
 	using Brilabex.Admin.Biz.Entity;
 	
 	/// <summary>

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using BrilaBex.CommonClasses;
-using BrilaBex.UI.UserControls;
 
 namespace UI.Company
 {

@@ -11,7 +11,6 @@ using Brilabex.Admin.Biz.Entity;
 
 using BrilaBex.CommonClasses;
 
-using scirecdotnet;
 
 
 namespace UI.Company
@@ -127,7 +126,7 @@ namespace UI.Company
 		{
 			System.Collections.Hashtable result = new System.Collections.Hashtable();
 
-			if(moduleBrowseCompany.DeleteSelected(out result))
+			if(moduleBrowseCompany.DeleteSelected(ref result))
 			{
 			}
 		}

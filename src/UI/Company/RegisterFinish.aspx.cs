@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Framework.Builder;
 
 using Gensx.Web.UI;
 

@@ -9,7 +9,7 @@ namespace UI.Templates
     using System.Web.UI.HtmlControls;
     using com.brilabex.template;
     using System.Web.Security;
-    using BrilaBex.CommonClasses;
+    using global::BrilaBex.CommonClasses;
     using Brilabex.Admin.Biz.Entity;
 
     public class CompanyTop : System.Web.UI.UserControl
@@ -48,7 +48,7 @@ namespace UI.Templates
                     if (null != Session["LOGIN_USERNAME"])
                     {
                         lblUser.Text = GetGlobalResourceObject("Resources", "LoginAs") + (string)Session["LOGIN_USERNAME"];
-                        CompanyUsers _Comp = (CompanyUsers)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("COMPANY", Session);
+                        CompanyUsers _Comp = (CompanyUsers)global::BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("COMPANY", Session);
                         if (null != _Comp)
                         {
                             lnkMyHome.Text = _Comp.CompanyName + " Home";
@@ -71,7 +71,7 @@ namespace UI.Templates
             }
             catch (Exception exception)
             {
-                BrilaBex.CommonClasses.ErrorHandler.HandleError(exception);
+                global::BrilaBex.CommonClasses.ErrorHandler.HandleError(exception);
             }
         }
 

@@ -11,7 +11,6 @@ namespace UI.UserControls
 	using Brilabex.Admin.Framework.DataClasses;
 	using Brilabex.Admin.Framework.DataClasses.Parameters;
 	using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
-	using Brilabex.Admin.Framework.CSLAObjects;
 	 
 
 

@@ -10,7 +10,6 @@ using System.Web.Security;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
-using BrilaBex.BusinessRules;
 using BrilaBex.DES;
 
 namespace BrilaBex.UI.Company

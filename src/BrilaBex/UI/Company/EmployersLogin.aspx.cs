@@ -10,7 +10,6 @@ using System.Xml.Linq;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 using BrilaBex.Interfaces;
-using BrilaBex.BusinessRules;
 
 
 
