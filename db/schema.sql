@@ -514,8 +514,8 @@ CREATE TABLE UserType (
 )
 GO
 INSERT INTO UserType (userTypeSid, UserType) VALUES (1, 'CompanyManualInputUser')
-INSERT INTO UserType (userTypeSid, UserType) VALUES (2, 'CompanyAdminUser')
-INSERT INTO UserType (userTypeSid, UserType) VALUES (3, 'CompanyUser')
+INSERT INTO UserType (userTypeSid, UserType) VALUES (2, 'CompanyUser')
+INSERT INTO UserType (userTypeSid, UserType) VALUES (3, 'CompanyAdminUser')
 GO
 
 CREATE PROCEDURE spS_CompanyUsers

@@ -147,5 +147,5 @@ namespace Brilabex.Admin.Framework.AbstractClasses
 namespace Brilabex.Admin.Framework.Helper
 {
 	/// <summary>Kinds of company user (UserType.userTypeSid).</summary>
-	public enum UserType { CompanyManualInputUser = 1, CompanyAdminUser = 2, CompanyUser = 3 }
+	public enum UserType { CompanyManualInputUser = 1, CompanyUser = 2, CompanyAdminUser = 3 }
 }

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Templates.Template_Bottom" %>
