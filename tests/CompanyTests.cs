@@ -38,20 +38,20 @@ namespace BrilaBex.Tests
         [Fact]
         public void RegisterCreatesCompanyAndAdminUserThenLoginGoesToManageCompany()
         {
-            var page = Register(new Browser(site), "reg@acme.example");
+            var page = Register(new Browser(site), "reg@acme.com");
             Assert.EndsWith("/UI/Company/RegisterFinish.aspx", page.Url.AbsolutePath);
-            Assert.Equal("Acme", site.Scalar("SELECT c.Name FROM Company c JOIN CompanyUsers u ON u.CompanySid = c.companySid WHERE u.EmailAddress = 'reg@acme.example'"));
-            Assert.Equal(EncryptService.Encrypt("secret1"), site.Scalar("SELECT Password FROM CompanyUsers WHERE EmailAddress = 'reg@acme.example'"));
-            Assert.EndsWith("/UI/Company/ManageCompany.aspx", Login(new Browser(site), "reg@acme.example", "secret1").Url.AbsolutePath);
+            Assert.Equal("Acme", site.Scalar("SELECT c.Name FROM Company c JOIN CompanyUsers u ON u.CompanySid = c.companySid WHERE u.EmailAddress = 'reg@acme.com'"));
+            Assert.Equal(EncryptService.Encrypt("secret1"), site.Scalar("SELECT Password FROM CompanyUsers WHERE EmailAddress = 'reg@acme.com'"));
+            Assert.EndsWith("/UI/Company/ManageCompany.aspx", Login(new Browser(site), "reg@acme.com", "secret1").Url.AbsolutePath);
         }
 
         [Fact]
         public void RegisterRefusesDuplicateEmail()
         {
-            Register(new Browser(site), "dup@acme.example");
-            var page = Register(new Browser(site), "dup@acme.example");
+            Register(new Browser(site), "dup@acme.com");
+            var page = Register(new Browser(site), "dup@acme.com");
             Assert.Contains("already registered", page.Html);
-            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'dup@acme.example'"));
+            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'dup@acme.com'"));
         }
 
         string Active(string email)
@@ -64,7 +64,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void LoginOfActiveCompanyGoesHomeAndWrongPasswordIsRefused()
         {
-            string email = Active("home@acme.example");
+            string email = Active("home@acme.com");
             Assert.Contains("Wrong e-mail or password", Login(new Browser(site), email, "nope12").Html);
             Assert.EndsWith("/UI/Company/CompanyHome.aspx", Login(new Browser(site), email, "secret1").Url.AbsolutePath);
         }
@@ -73,7 +73,7 @@ namespace BrilaBex.Tests
         public void ChangePasswordChecksOldPassword()
         {
             var b = new Browser(site);
-            string email = Active("pw@acme.example");
+            string email = Active("pw@acme.com");
             Login(b, email, "secret1");
             var page = b.Get("/en/UI/Company/ChangePassword.aspx");
             Assert.Contains("old password is wrong", Post(b, page, "btnSave", "oldPassword", "bad", "newPassword1", "newpass1", "newPassword2", "newpass1").Html);
@@ -84,7 +84,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void RecoverPasswordMailsDecryptedPassword()
         {
-            string email = Active("lost@acme.example");
+            string email = Active("lost@acme.com");
             var b = new Browser(site);
             var page = Post(b, b.Get("/en/UI/Company/RetrieveCompanyPassword.aspx"), "btnSubmit", "txtLoginEmail", email);
             Assert.Contains("has been sent", page.Html);
@@ -95,18 +95,18 @@ namespace BrilaBex.Tests
         public void ManageUsersAddsListsAndDeletes()
         {
             var b = new Browser(site);
-            string email = Active("boss@acme.example");
+            string email = Active("boss@acme.com");
             Login(b, email, "secret1");
             var page = Post(b, b.Get("/en/UI/Company/ManageCompanyUser.aspx"), "addUser");
             Assert.EndsWith("ManageCompanyUser.aspx", page.Url.AbsolutePath);
-            page = Post(b, page, "btnUpdate", "txtFName", "Bob", "txtLname", "Ng", "txtEmail", "bob@acme.example", "txtPassword", "bobpass", "txtConfirmpass", "bobpass");
+            page = Post(b, page, "btnUpdate", "txtFName", "Bob", "txtLname", "Ng", "txtEmail", "bob@acme.com", "txtPassword", "bobpass", "txtConfirmpass", "bobpass");
             Assert.Contains("User Bob was added", page.Html);
-            Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.example", "bobpass").Url.AbsolutePath);
+            Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.com", "bobpass").Url.AbsolutePath);
             page = b.Get("/en/UI/Company/ManageCompanyUser.aspx");
-            Assert.Contains("bob@acme.example", page.Html);
+            Assert.Contains("bob@acme.com", page.Html);
             var check = Regex.Matches(page.Html, "name=\"([^\"]*isDeleted)\"").Cast<Match>().Last().Groups[1].Value;
             Post(b, page, "btnDelete", check, "on");
-            Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'bob@acme.example'"));
+            Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
         }
     }
 }
