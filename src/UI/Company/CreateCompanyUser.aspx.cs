@@ -38,7 +38,7 @@ namespace UI.Company
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			PopulateUserTypeList();
+			if (!IsPostBack) PopulateUserTypeList();
 		}
 
 		private void PopulateUserTypeList()
@@ -73,7 +73,7 @@ namespace UI.Company
 				Parameters.Param_middleName = txtMname.Text;
 				Parameters.Param_lastName = txtLname.Text;
 				Parameters.Param_emailAddress = txtEmail.Text;
-				Parameters.Param_password = txtPassword.Text;
+				Parameters.Param_password = BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text);
 				Parameters.Param_userType = Convert.ToInt32(ddnUserType.SelectedValue);
                 Parameters.Param_isAdmin = chkAdmin.Checked;
 			
@@ -104,7 +104,7 @@ namespace UI.Company
 				Parameters.Param_middleName = txtMname.Text;
 				Parameters.Param_lastName = txtLname.Text;
 				Parameters.Param_emailAddress = txtEmail.Text;
-				Parameters.Param_password = txtPassword.Text;
+				Parameters.Param_password = BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text);
 				Parameters.Param_userType = Convert.ToInt32(ddnUserType.SelectedValue);
                 Parameters.Param_isAdmin = chkAdmin.Checked;
 			

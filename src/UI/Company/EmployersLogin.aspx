@@ -4,11 +4,11 @@
 <head runat="server"><title>BrilaBex</title></head>
 <body>
 <form id="Form1" runat="server">
-<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
 <asp:TextBox ID="txtEmail" runat="server" />
-<asp:RequiredFieldValidator ID="requiredEmailValidator" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="regularExpressionEmail" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="requiredEmailValidator" runat="server" ControlToValidate="txtEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="regularExpressionEmail" runat="server" ControlToValidate="txtEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
 <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
 <asp:RequiredFieldValidator ID="requiredPasswordValidator" runat="server" ControlToValidate="txtPassword" ErrorMessage="*" />
 <asp:Button ID="btnEmployerLogin" runat="server" Text="Employer Login" />

@@ -14,15 +14,15 @@
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtFName" ErrorMessage="*" />
 <asp:TextBox ID="txtMname" runat="server" />
 <asp:TextBox ID="txtLname" runat="server" />
-<asp:RequiredFieldValidator ID="Requiredfieldvalidator7" runat="server" ControlToValidate="txtFName" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="Requiredfieldvalidator7" runat="server" ControlToValidate="txtLname" ErrorMessage="*" />
 <asp:TextBox ID="txtEmail" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtFName" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtFName" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
 <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtFName" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtPassword" ErrorMessage="*" />
 <asp:TextBox ID="txtConfirmpass" runat="server" TextMode="Password" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator6" runat="server" ControlToValidate="txtFName" ErrorMessage="*" />
-<asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="txtConfirmpass" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator6" runat="server" ControlToValidate="txtConfirmpass" ErrorMessage="*" />
+<asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="txtConfirmpass" ControlToCompare="txtPassword" ErrorMessage="*" />
 <asp:CheckBox ID="chkAdmin" runat="server" />
 <asp:DropDownList ID="ddnUserType" runat="server" />
 <asp:Button ID="btnUpdate" runat="server" Text="Update" OnClick="btnUpdate_Click" />

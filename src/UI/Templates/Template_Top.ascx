@@ -1,0 +1,5 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Templates.Template_Top" %>
+<a id="toggleLoginLogout" runat="server" href="#">toggle Login Logout</a>
+<asp:Label ID="Label1" runat="server" />
+<asp:Label ID="lblUser" runat="server" />
+<asp:HyperLink ID="lnkMyHome" runat="server" Text="My Home" />
