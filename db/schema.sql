@@ -565,3 +565,22 @@ GO
 IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery', '2030Rx: your password', 'Dear user,<br>your login is $userName$ and your password is $password$.<br>Log in at <a href="$loginSite$">$loginSite$</a>.')
 IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery_zh_CN') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '2030Rx: 您的密码', '您好，<br>您的登录名是 $userName$，密码是 $password$。<br>请在 <a href="$loginSite$">$loginSite$</a> 登录。')
 GO
+
+-- Copies of tables that other areas' sections define (candidate: ConfirmationEmail; jobspec: PostingStatus),
+-- here until those sections are merged: keep one copy of each.
+CREATE TABLE ConfirmationEmail (
+    confirmationEmailSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    Description nvarchar(4000),
+    UpdateDate datetime,
+    UserID int
+)
+GO
+CREATE TABLE PostingStatus (
+    postingStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    JobID int, PlanPurchase int NOT NULL DEFAULT 0, UserID int, UserName nvarchar(400), JobTitle nvarchar(400),
+    Kind int NOT NULL,
+    PostingDate datetime
+)
+GO

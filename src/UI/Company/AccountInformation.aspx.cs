@@ -17,7 +17,6 @@ using System.Configuration;
 using System.Collections.Generic;
 
 using BrilaBex.DBUtils;
-using BrilaBex.Common;
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Framework.DataClasses.Parameters;
 using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
@@ -227,7 +226,7 @@ namespace UI.Company
 				dbReqUser.Param_middleName= new SqlString(txtMname.Text); 
 				dbReqUser.Param_lastName= new SqlString(txtLname.Text) ;
 				dbReqUser.Param_emailAddress = new SqlString(txtEmail.Text);
-				dbReqUser.Param_password= new SqlString(txtPassword.Text); 
+				dbReqUser.Param_password= new SqlString(BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text)); 
 				DBLoader.Execute(ref dbReqUser);
                 //Updating session with the current values
                 companyUser.FirstName = txtFName.Text;
@@ -340,7 +339,7 @@ namespace UI.Company
                         {
                             byte[] bitmapInBytes = UI.UserControls.SerializationHelper.ObjectToByteArray(companyLogo);
                             dynamicImage.BitmapImage = companyLogo;
-                            Session["companyLogo"] = companyLogo;
+                            Session["companyLogo"] = bitmapInBytes;
                             dynamicImage.Visible = true;
                             return bitmapInBytes;
                         }
@@ -393,14 +392,14 @@ namespace UI.Company
                             {
                                 byte[] bitmapInBytes = UI.UserControls.SerializationHelper.ObjectToByteArray(companyMiniLogo);
                                 minidynamicImage.BitmapImage = companyMiniLogo;
-                                Session["companyMiniLogo"] = companyMiniLogo;
+                                Session["companyMiniLogo"] = bitmapInBytes;
                                 minidynamicImage.Visible = true;
 
                                 return bitmapInBytes;
                             }
                             else
                             {
-                                IncorrectSpecs.IsValid = false;
+                                IncorrectMiniSpecs.IsValid = false;
                             }
                         }
                         catch (Exception ex)

@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.DBManagers.ExceptionHandling;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 namespace UI.UserControls

@@ -9,13 +9,10 @@ namespace UI.UserControls
 	using System.Web.UI.WebControls;
 
 	using BrilaBex.CommonClasses;
-	using BrilaBex.DataAccess;
 	using BrilaBex.DBUtils;
 	using BrilaBex.Web.DropDownLists;
 
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.DBUtils;
-	using LanguageHandler;
     public class CompanyAccountZhCn : System.Web.UI.UserControl
     {
 
