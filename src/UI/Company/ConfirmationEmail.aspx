@@ -15,7 +15,7 @@ Confirmation Email
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Label ID="message" runat="server" />
-<asp:TextBox ID="content" runat="server" />
+<asp:TextBox ID="content" runat="server" TextMode="MultiLine" />
 <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
 <asp:Button ID="btnCancel" runat="server" Text="Cancel" OnClick="btnCancel_Click" />
 </Template:ContentRegion>

@@ -11,7 +11,7 @@
 <asp:Localize ID="resources1" runat="server" />
 <asp:Label ID="lblMessage" runat="server" />
 <asp:Label ID="lblException" runat="server" />
-<uc:CompanyUserAccount ID="userAccount" runat="server" />
+<uc:CompanyUserAccount ID="userAccount" runat="server" EditMode="true" />
 <uc:Template_Bottom ID="Template_Bottom1" runat="server" />
 </form>
 </body>

@@ -398,7 +398,7 @@ namespace UI.UserControls
 				{
 					rdoListIndustryType.SelectedValue = company.TypeOfIndustry.ToString();
 				}
-                if (company.BlindAdName.Length > 0) txtBlindAdName.Text = company.BlindAdName;
+                if (company.BlindAdName != null && company.BlindAdName.Length > 0) txtBlindAdName.Text = company.BlindAdName;
 
 				chkBold.Checked = company.IsApplyBold;
 				chkColor.Checked = company.IsApplyColor;
@@ -411,7 +411,7 @@ namespace UI.UserControls
 			}                        
 		}
 
-		private void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
+		protected void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -425,7 +425,7 @@ namespace UI.UserControls
 			}
 		}
 
-		private void btnNext_Click(object sender, System.EventArgs e){}
+		protected void btnNext_Click(object sender, System.EventArgs e){}
 
 		public void btnUpdate_Click(object sender, System.EventArgs e)
 		{

@@ -512,7 +512,7 @@ namespace UI.UserControls
 					this.rdoListIndustryType.SelectedValue = company.TypeOfIndustry.ToString() ;
 				}
 
-				if (company.BlindAdName.Length > 0 )
+				if (company.BlindAdName != null && company.BlindAdName.Length > 0 )
 					this.txtBlindAdName.Text = company.BlindAdName ;
 
 
@@ -538,7 +538,7 @@ namespace UI.UserControls
            
 		}
 
-		private void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
+		protected void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -548,7 +548,7 @@ namespace UI.UserControls
 			catch(Exception ex){lblException.Text = ex.Message;}
 		}
 
-		private void btnNext_Click(object sender, System.EventArgs e)
+		protected void btnNext_Click(object sender, System.EventArgs e)
 		{
 
 		}
