@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Text;
 using System.Linq;
 using System.Text.RegularExpressions;
 using BrilaBex.DES;
@@ -21,6 +26,35 @@ namespace BrilaBex.Tests
             for (int i = 0; i < pairs.Length; i += 2) fields[Name(pairs[i])] = pairs[i + 1];
             if (button != null) fields[Name(button)] = "x";
             return b.Post(page, fields);
+        }
+
+        static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
+
+        /// <summary>Posts the form as multipart/form-data with one file per field (for the logo uploads).</summary>
+        static string PostFiles(Browser b, Page page, string button, Dictionary<string, byte[]> files, params string[] pairs)
+        {
+            var names = Regex.Matches(page.Html, "name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
+            string Name(string end) => names.First(n => n == end || n.EndsWith("$" + end));
+            var form = page.FormFields();
+            for (int i = 0; i < pairs.Length; i += 2) form[Name(pairs[i])] = pairs[i + 1];
+            form[Name(button)] = "x";
+            string boundary = Guid.NewGuid().ToString("N");
+            var body = new MemoryStream();
+            void Write(string text) { var bytes = Encoding.UTF8.GetBytes(text); body.Write(bytes, 0, bytes.Length); }
+            foreach (var f in form.Where(f => f.Value != null)) Write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+            foreach (var f in files)
+            {
+                Write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Name(f.Key) + "\"; filename=\"logo.gif\"\r\nContent-Type: image/gif\r\n\r\n");
+                body.Write(f.Value, 0, f.Value.Length);
+                Write("\r\n");
+            }
+            Write("--" + boundary + "--\r\n");
+            var req = WebRequest.CreateHttp(new Uri(page.Url, page.FormAction()));
+            req.Method = "POST";
+            req.ContentType = "multipart/form-data; boundary=" + boundary;
+            req.CookieContainer = (CookieContainer)typeof(Browser).GetField("cookies", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            using (var s = req.GetRequestStream()) body.WriteTo(s);
+            using (var res = req.GetResponse()) using (var r = new StreamReader(res.GetResponseStream())) return r.ReadToEnd();
         }
 
         Page Register(Browser b, string email)
@@ -107,6 +141,61 @@ namespace BrilaBex.Tests
             var check = Regex.Matches(page.Html, "name=\"([^\"]*isDeleted)\"").Cast<Match>().Last().Groups[1].Value;
             Post(b, page, "btnDelete", check, "on");
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
+        }
+        [Fact]
+        public void ManageCompanySavesTheProfile()
+        {
+            var b = new Browser(site);
+            Register(b, "prof@acme.com");
+            var page = Login(b, "prof@acme.com", "secret1");
+            page = Post(b, page, "btnUpdate", "txtCompanyDescription", "We make widgets", "txtCity", "Suzhou", "rdoListComSize", "2");
+            Assert.Contains("Update successful", page.Html);
+            Assert.Equal("We make widgets", site.Scalar("SELECT Description FROM Company WHERE ContactEmail = 'prof@acme.com'"));
+            Assert.Equal(2, Convert.ToInt32(site.Scalar("SELECT Size FROM Company WHERE ContactEmail = 'prof@acme.com'")));
+        }
+
+        [Fact]
+        public void AccountInformationUploadsLogosAndRefusesLargeOnes()
+        {
+            var b = new Browser(site);
+            string email = Active("logo@acme.com");
+            Login(b, email, "secret1");
+            string[] fields = { "txtDivision", "Sales", "txtCity", "Suzhou", "txtPh1", "86", "txtPh3", "555", "cmbCountry", "1" };
+            string html = PostFiles(b, b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate", new Dictionary<string, byte[]> { { "txtLogo", Gif }, { "txtMiniLogo", Gif } }, fields);
+            Assert.Contains("data:image/gif;base64,", html);
+            Assert.Equal("Sales", site.Scalar("SELECT Division FROM Company WHERE ContactEmail = @p0", email));
+            Assert.Equal(1L, Convert.ToInt64(site.Scalar("SELECT CASE WHEN Logo IS NULL OR MiniLogo IS NULL THEN 0 ELSE 1 END FROM Company WHERE ContactEmail = @p0", email)));
+            var big = new byte[10001]; Array.Copy(Gif, big, Gif.Length);
+            html = PostFiles(b, b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate", new Dictionary<string, byte[]> { { "txtLogo", big } }, fields);
+            Assert.Contains("The logo must be a GIF of at most 10 KB", html);
+        }
+
+        [Fact]
+        public void MailLanguagePagesChangeTheUsersMailLanguage()
+        {
+            var b = new Browser(site);
+            string email = Active("lang@acme.com");
+            Login(b, email, "secret1");
+            Assert.Contains("has been changed", Post(b, b.Get("/en/UI/Company/CompanyTrafficLightMailLanguage.aspx"), "btnUpdate", "ddnMailLanguagelist", "zh-CN").Html);
+            Assert.Equal("zh-CN", site.Scalar("SELECT MailLanguage FROM CompanyUsers WHERE EmailAddress = @p0", email));
+            Post(b, b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate2", "ddnMailLanguagelist", "en-US");
+            Assert.Equal("en-US", site.Scalar("SELECT MailLanguage FROM CompanyUsers WHERE EmailAddress = @p0", email));
+        }
+
+        [Fact]
+        public void ConfirmationEmailIsSavedAndShownAgain()
+        {
+            var b = new Browser(site);
+            Login(b, Active("conf@acme.com"), "secret1");
+            Post(b, b.Get("/en/UI/Company/ConfirmationEmail.aspx"), "btnSave", "content", "Thank you for applying to Acme.");
+            Assert.Contains("Thank you for applying to Acme.", b.Get("/en/UI/Company/ConfirmationEmail.aspx").Html);
+        }
+
+        [Fact]
+        public void FaqPagesOpen()
+        {
+            Assert.Contains("Employer FAQ", new Browser(site).Get("/en/UI/Company/CompanyFAQ.aspx").Html);
+            Assert.Contains("雇主常见问题", new Browser(site).Get("/en/UI/Company/CompanyFAQzh-cn.aspx").Html);
         }
     }
 }

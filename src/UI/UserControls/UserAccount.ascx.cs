@@ -72,7 +72,7 @@ namespace UI.UserControls
                          companyUserSid = Context.Items["companyusersid"].ToString();
                          hdCompanyUserSid.Value = companyUserSid;
                          companyUserType = Context.Items["companyUserType"].ToString();
-                         hdUserType.Value = companyUserType.ToLower().Equals("companyadminuser") ? "2" : "3";
+                         hdUserType.Value = companyUserType.ToLower().Equals("companyadminuser") ? "3" : "2"; // UserType: 3 CompanyAdminUser (as NewCompanyRegister stores it), 2 CompanyUser
 
                         PopulateCompanyInformation();
                     }
