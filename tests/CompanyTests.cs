@@ -138,6 +138,12 @@ namespace BrilaBex.Tests
             Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.com", "bobpass").Url.AbsolutePath);
             page = b.Get("/en/UI/Company/ManageCompanyUser.aspx");
             Assert.Contains("bob@acme.com", page.Html);
+            var link = Regex.Matches(page.Html, "__doPostBack\\(&#39;([^&]*lnkUpdate)&#39;").Cast<Match>().Last().Groups[1].Value;
+            var edit = b.Post(page, new Dictionary<string, string>(), link.Replace('_', '$'));
+            Post(b, edit, "btnUpdate", "txtFName", "Robert", "txtPassword", "bobpass2", "txtConfirmpass", "bobpass2");
+            Assert.Equal("Robert", site.Scalar("SELECT FirstName FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
+            Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.com", "bobpass2").Url.AbsolutePath);
+            page = b.Get("/en/UI/Company/ManageCompanyUser.aspx");
             var check = Regex.Matches(page.Html, "name=\"([^\"]*isDeleted)\"").Cast<Match>().Last().Groups[1].Value;
             Post(b, page, "btnDelete", check, "on");
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
