@@ -122,6 +122,7 @@ namespace BrilaBex.Tests
             var b = new Browser(site);
             var page = Post(b, b.Get("/en/UI/Company/RetrieveCompanyPassword.aspx"), "btnSubmit", "txtLoginEmail", email);
             Assert.Contains("has been sent", page.Html);
+            for (int i = 0; i < 50 && !site.Mails().Any(m => m.Contains(email) && m.Contains("secret1")); i++) System.Threading.Thread.Sleep(100); // mail goes out on the thread pool
             Assert.Contains(site.Mails(), m => m.Contains(email) && m.Contains("secret1"));
         }
 
@@ -158,6 +159,16 @@ namespace BrilaBex.Tests
             Assert.Contains("Update successful", page.Html);
             Assert.Equal("We make widgets", site.Scalar("SELECT Description FROM Company WHERE ContactEmail = 'prof@acme.com'"));
             Assert.Equal(2, Convert.ToInt32(site.Scalar("SELECT Size FROM Company WHERE ContactEmail = 'prof@acme.com'")));
+        }
+
+        [Fact]
+        public void ManageCompanyChineseFormSavesTheChineseProfile()
+        {
+            var b = new Browser(site);
+            Register(b, "zh@acme.com");
+            var page = Post(b, b.Get("/en/UI/Company/EmployersLogin.aspx?lingo=zh-CN"), "btnEmployerLogin", "txtEmail", "zh@acme.com", "txtPassword", "secret1");
+            Post(b, page, "btnUpdate", "txtCompanynameZhCn", "艾克米", "txtCompanyDescriptionZhCn", "我们制造", "txtFirstNameZhCn", "安", "txtLastNameZhCn", "李");
+            Assert.Equal("我们制造", site.Scalar("SELECT DescriptionZhCn FROM Company WHERE ContactEmail = 'zh@acme.com'"));
         }
 
         [Fact]

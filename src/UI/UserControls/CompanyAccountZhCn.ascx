@@ -31,7 +31,7 @@
 <asp:TextBox ID="txtWebsite" runat="server" />
 <asp:Localize ID="Localize7" runat="server" />
 <asp:TextBox ID="txtRegNo" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtRegNo" ErrorMessage="*" />
 <asp:Localize ID="Localize8" runat="server" />
 <asp:TextBox ID="txtBlindAdNameZhCn" runat="server" />
 <asp:Localize ID="Localize9" runat="server" />
@@ -80,30 +80,30 @@
 <asp:TextBox ID="txtPositionTitle" runat="server" />
 <asp:TextBox ID="txtMob" runat="server" />
 <asp:TextBox ID="txtFax1" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtFax1" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtFax2" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtFax2" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtFax3" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator9" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator9" runat="server" ControlToValidate="txtFax3" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:Localize ID="Localize25" runat="server" />
 <asp:Localize ID="Localize26" runat="server" />
 <asp:TextBox ID="txtContactName" runat="server" />
 <asp:TextBox ID="txtFirstNameZhCn" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator10" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator10" runat="server" ControlToValidate="txtFirstNameZhCn" ErrorMessage="*" />
 <asp:TextBox ID="txtMiddleNameZhCn" runat="server" />
 <asp:TextBox ID="txtLastNameZhCn" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator13" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator13" runat="server" ControlToValidate="txtLastNameZhCn" ErrorMessage="*" />
 <asp:TextBox ID="txtEmail" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator12" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator10" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator12" runat="server" ControlToValidate="txtEmail" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator10" runat="server" ControlToValidate="txtEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
 <asp:TextBox ID="txtPh1" runat="server" />
-<asp:RegularExpressionValidator ID="RegularexpressionvalidatortxtPh1" runat="server" ControlToValidate="txtPh1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularexpressionvalidatortxtPh1" runat="server" ControlToValidate="txtPh1" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtPh2" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtPh2" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtPh3" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator5" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator5" runat="server" ControlToValidate="txtPh3" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtExt" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator6" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator6" runat="server" ControlToValidate="txtExt" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:HiddenField ID="HiddenField1ZhCn" runat="server" />
 <asp:TextBox ID="txtCompanyname" runat="server" />
 <asp:TextBox ID="txtAddress" runat="server" />
@@ -136,31 +136,31 @@
 <asp:TextBox ID="txtPositionTitleZhCn" runat="server" />
 <asp:TextBox ID="txtMobZhCn" runat="server" />
 <asp:TextBox ID="txtFax1ZhCn" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator7ZhCn" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator7ZhCn" runat="server" ControlToValidate="txtFax1ZhCn" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtFax2ZhCn" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator8ZhCn" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator8ZhCn" runat="server" ControlToValidate="txtFax2ZhCn" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtFax3ZhCn" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator9ZhCn" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator9ZhCn" runat="server" ControlToValidate="txtFax3ZhCn" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:TextBox ID="txtContactNameZhCn" runat="server" />
 <asp:TextBox ID="txtFirstName" runat="server" />
 <asp:TextBox ID="txtMiddleName" runat="server" />
 <asp:TextBox ID="txtLastName" runat="server" />
-<asp:DropDownList ID="rdoListComSize" runat="server" />
+<asp:DropDownList ID="rdoListComSize" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:DropDownList>
 <asp:Localize ID="Localize42" runat="server" />
 <asp:TextBox ID="txtPostingNo" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtCompanynameZhCn" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtPostingNo" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtPostingNo" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:CustomValidator ID="CustomValidatePlanAddition2" runat="server" ErrorMessage="*" />
 <asp:PlaceHolder ID="plhPlanAddition" runat="server" />
 <asp:CheckBox ID="chkPlanAddition" runat="server" />
 <asp:CustomValidator ID="CustomValidatePlanAddition1" runat="server" ErrorMessage="*" />
-<asp:DropDownList ID="rdoListOrganizStage" runat="server" />
-<asp:DropDownList ID="rdoListOrganizStyle" runat="server" />
-<asp:DropDownList ID="rdoListCoverage" runat="server" />
-<asp:DropDownList ID="rdoListIndustryType" runat="server" />
+<asp:DropDownList ID="rdoListOrganizStage" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListOrganizStyle" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListCoverage" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListIndustryType" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:DropDownList>
 <asp:Panel ID="pnlPostingStatus" runat="server" />
 <asp:GridView ID="PostingStatusGridView" runat="server" AutoGenerateColumns="true" />
 <asp:Panel ID="pnlNext" runat="server" />
-<asp:Button ID="btnNext" runat="server" Text="Next" OnClick="btnNext_Click" />
+<asp:Button ID="btnNext" runat="server" Text="Next" OnClick="btnNext_Click" Visible="false" />
 <asp:Panel ID="pnlUpdate" runat="server" />
 <asp:Button ID="btnUpdate" runat="server" Text="Update" />
