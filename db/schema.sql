@@ -1020,3 +1020,73 @@ GO
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome', 'Welcome to BrilaBex', 'Welcome to BrilaBex!<br>Your user name: $userName$<br>Your password: $password$<br>Log in at <a href="$loginSite$">$loginSite$</a>')
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome_zh_CN', '欢迎加入 BrilaBex', '欢迎加入 BrilaBex！<br>用户名：$userName$<br>密码：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
 GO
+
+-- == company ==
+-- Kinds of company user; CompanyUsers.UserType holds the userTypeSid.
+CREATE TABLE UserType (
+    userTypeSid int PRIMARY KEY,
+    UserType nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO UserType (userTypeSid, UserType) VALUES (1, 'CompanyManualInputUser')
+INSERT INTO UserType (userTypeSid, UserType) VALUES (2, 'CompanyUser')
+INSERT INTO UserType (userTypeSid, UserType) VALUES (3, 'CompanyAdminUser')
+GO
+
+CREATE PROCEDURE spS_CompanyUsers
+    @companySid int,
+    @companyUserSid int
+AS
+    SELECT u.companyUserSid, u.companySid, u.firstName, u.middleName, u.lastName, u.emailAddress, u.password, u.UserType AS userTypeSid,
+        t.UserType AS userType, u.isAdmin
+    FROM CompanyUsers u LEFT JOIN UserType t ON t.userTypeSid = u.UserType
+    WHERE (@companySid IS NULL OR u.companySid = @companySid) AND (@companyUserSid IS NULL OR u.companyUserSid = @companyUserSid)
+    ORDER BY u.companyUserSid
+GO
+
+CREATE PROCEDURE spI_CompanyUsers
+    @companySid int, @firstName nvarchar(400), @middleName nvarchar(400), @lastName nvarchar(400), @emailAddress nvarchar(100),
+    @password nvarchar(400), @userType int, @isAdmin bit
+AS
+    INSERT INTO CompanyUsers (CompanySid, CompanyName, FirstName, MiddleName, LastName, EmailAddress, Password, UserType, IsAdmin, MailLanguage)
+    SELECT @companySid, Name, @firstName, @middleName, @lastName, @emailAddress, @password, @userType, ISNULL(@isAdmin, 0), MailLanguage
+    FROM Company WHERE companySid = @companySid
+GO
+
+CREATE PROCEDURE spU_CompanyUsers
+    @companyUserSid int, @firstName nvarchar(400), @middleName nvarchar(400), @lastName nvarchar(400), @emailAddress nvarchar(100),
+    @password nvarchar(400), @userType int, @isAdmin bit
+AS
+    UPDATE CompanyUsers SET FirstName = @firstName, MiddleName = @middleName, LastName = @lastName, EmailAddress = @emailAddress,
+        Password = @password, UserType = ISNULL(@userType, UserType), IsAdmin = ISNULL(@isAdmin, IsAdmin)
+    WHERE companyUserSid = @companyUserSid
+GO
+
+CREATE PROCEDURE spU_Company
+    @companySid int, @Address1 nvarchar(400), @Address2 nvarchar(400), @Address3 nvarchar(400), @city nvarchar(400), @countrySid int,
+    @description nvarchar(4000), @logo image, @minilogo image, @Division nvarchar(400), @Fax1Countrycode nvarchar(400),
+    @Fax2Areacode nvarchar(400), @Fax3Fax nvarchar(400), @name nvarchar(400), @Phone1Countrycode nvarchar(400),
+    @Phone2Areacode nvarchar(400), @Phone3Phone nvarchar(400), @PhoneExt nvarchar(400), @ProvinceSid int, @ZipCode nvarchar(400),
+    @size tinyint, @environment tinyint
+AS
+    UPDATE Company SET Address1 = @Address1, Address2 = @Address2, Address3 = @Address3, City = @city, CountrySid = @countrySid,
+        Description = @description, Logo = ISNULL(@logo, Logo), MiniLogo = ISNULL(@minilogo, MiniLogo), Division = @Division,
+        Fax1Countrycode = @Fax1Countrycode, Fax2Areacode = @Fax2Areacode, Fax3Fax = @Fax3Fax, Name = ISNULL(@name, Name),
+        Phone1Countrycode = @Phone1Countrycode, Phone2Areacode = @Phone2Areacode, Phone3Phone = @Phone3Phone, PhoneExt = @PhoneExt,
+        ProvinceSid = @ProvinceSid, ZipCode = @ZipCode, Size = ISNULL(@size, Size), Environment = ISNULL(@environment, Environment)
+    WHERE companySid = @companySid
+GO
+
+IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery', '2030Rx: your password', 'Dear user,<br>your login is $userName$ and your password is $password$.<br>Log in at <a href="$loginSite$">$loginSite$</a>.')
+IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery_zh_CN') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '2030Rx: 您的密码', '您好，<br>您的登录名是 $userName$，密码是 $password$。<br>请在 <a href="$loginSite$">$loginSite$</a> 登录。')
+GO
+
+-- Copy of the jobspec section's PostingStatus (not merged yet): keep one copy.
+CREATE TABLE PostingStatus (
+    postingStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    JobID int, PlanPurchase int NOT NULL DEFAULT 0, UserID int, UserName nvarchar(400), JobTitle nvarchar(400),
+    Kind int NOT NULL,
+    PostingDate datetime
+)
+GO

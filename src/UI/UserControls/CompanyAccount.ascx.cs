@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.DBManagers.ExceptionHandling;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 namespace UI.UserControls
@@ -399,7 +398,7 @@ namespace UI.UserControls
 				{
 					rdoListIndustryType.SelectedValue = company.TypeOfIndustry.ToString();
 				}
-                if (company.BlindAdName.Length > 0) txtBlindAdName.Text = company.BlindAdName;
+                if (company.BlindAdName != null && company.BlindAdName.Length > 0) txtBlindAdName.Text = company.BlindAdName;
 
 				chkBold.Checked = company.IsApplyBold;
 				chkColor.Checked = company.IsApplyColor;
@@ -412,7 +411,7 @@ namespace UI.UserControls
 			}                        
 		}
 
-		private void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
+		protected void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -426,7 +425,7 @@ namespace UI.UserControls
 			}
 		}
 
-		private void btnNext_Click(object sender, System.EventArgs e){}
+		protected void btnNext_Click(object sender, System.EventArgs e){}
 
 		public void btnUpdate_Click(object sender, System.EventArgs e)
 		{

@@ -9,13 +9,10 @@ namespace UI.UserControls
 	using System.Web.UI.WebControls;
 
 	using BrilaBex.CommonClasses;
-	using BrilaBex.DataAccess;
 	using BrilaBex.DBUtils;
 	using BrilaBex.Web.DropDownLists;
 
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.DBUtils;
-	using LanguageHandler;
     public class CompanyAccountZhCn : System.Web.UI.UserControl
     {
 
@@ -515,7 +512,7 @@ namespace UI.UserControls
 					this.rdoListIndustryType.SelectedValue = company.TypeOfIndustry.ToString() ;
 				}
 
-				if (company.BlindAdName.Length > 0 )
+				if (company.BlindAdName != null && company.BlindAdName.Length > 0 )
 					this.txtBlindAdName.Text = company.BlindAdName ;
 
 
@@ -541,7 +538,7 @@ namespace UI.UserControls
            
 		}
 
-		private void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
+		protected void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -551,7 +548,7 @@ namespace UI.UserControls
 			catch(Exception ex){lblException.Text = ex.Message;}
 		}
 
-		private void btnNext_Click(object sender, System.EventArgs e)
+		protected void btnNext_Click(object sender, System.EventArgs e)
 		{
 
 		}
