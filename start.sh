@@ -2,6 +2,7 @@
 # Starts the whole program on 127.0.0.1: the stand-ins in stubs/, fastcgi-mono-server4 with the
 # site (src/, at /en) and nginx. Ctrl-C (or SIGTERM) stops them all.
 # Settings (environment): PORT (web, 8080), DB_PORT (14330), SMTP_PORT (2525), FCGI_PORT (9000),
+# OPENJOBS_PORT (8090, the open-jobs web-service stand-in; its URL goes into $SITE/Web.config),
 # DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build,
 # LIMIT_BROWSER=true to send browsers other than IE and Firefox to BrowserNotSupported.aspx,
 # SITE (the site folder to serve, src/; the tests serve a copy of it).
@@ -9,6 +10,7 @@ set -euo pipefail
 cd "$(dirname "$(readlink -f "$0")")"
 ROOT=$PWD
 PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-14330}; SMTP_PORT=${SMTP_PORT:-2525}; FCGI_PORT=${FCGI_PORT:-9000}
+OPENJOBS_PORT=${OPENJOBS_PORT:-8090}
 DATA=${DATA:-/tmp/brilabex}; SITE=$(readlink -f "${SITE:-src}")
 if [ "${NO_BUILD:-}" != 1 ]; then bash build.sh >/dev/null; fi
 mkdir -p "$DATA"/{ResumeViewed,ResumeSaved,CompanyImages,Temp,mail,nginx-body,nginx-fastcgi,nginx-proxy}
@@ -22,8 +24,14 @@ dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$DB_PORT" --sch
   --db "$DATA/brilabex.db" >"$DATA/sqlserver.log" 2>&1 & pids+=($!)
 dotnet stubs/SmtpSink/bin/Release/net10.0/SmtpSink.dll --port "$SMTP_PORT" --dir "$DATA/mail" \
   >"$DATA/smtp.log" 2>&1 & pids+=($!)
+dotnet stubs/OpenJobService/bin/Release/net10.0/OpenJobService.dll --port "$OPENJOBS_PORT" --db "$DATA/brilabex.db" \
+  >"$DATA/openjobs.log" 2>&1 & pids+=($!)
 wait_line "$DATA/sqlserver.log" listening
 wait_line "$DATA/smtp.log" listening
+wait_line "$DATA/openjobs.log" listening
+OPENJOBS_URL="http://127.0.0.1:$OPENJOBS_PORT/OpenJobWebService/service1.asmx" # applicationSettings can't go in local.config
+grep -q "<value>$OPENJOBS_URL</value>" "$SITE/Web.config" ||
+  sed -i "s#<value>http://[^<]*/OpenJobWebService/service1.asmx</value>#<value>$OPENJOBS_URL</value>#" "$SITE/Web.config"
 SITE_URL="http://127.0.0.1:$PORT"
 cat >"$SITE/local.config" <<XML
 <appSettings>

@@ -18,7 +18,7 @@ namespace com.brilabex.www1 {
         private bool useDefaultCredentialsSetExplicitly;
         
         public GetCompanyOpenJobService() {
-            this.Url = global::Test_BrilaBex.Properties.Settings.Default.en_com_brilabex_www1_GetCompanyOpenJobService;
+            this.Url = global::Properties.Settings.Default.en_com_brilabex_www1_GetCompanyOpenJobService;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
