@@ -33,6 +33,16 @@ namespace BrilaBex.Tests
             Assert.Equal("http://127.0.0.1/en/UI/candidate/CandidateRegistration.aspx?positionSid=" + open, Redirect(page, view.Replace("lnkView", "lnkApply")));
         }
 
+        [Fact]
+        public void OctopusJobFeedShowsPostedJobs()
+        {
+            string open = "Feed Open " + Guid.NewGuid().ToString("N"), draft = "Feed Draft " + Guid.NewGuid().ToString("N");
+            int sid = Position(1, open, "Posted"); Position(1, draft, "Not Posted");
+            var html = new Browser(site).Get("/en/Partner/OctopusJobFeed.aspx").Html;
+            Assert.Contains("JobSummary.aspx?positionsid=" + sid + "\">" + open, html);
+            Assert.DoesNotContain(draft, html);
+        }
+
         /// <summary>Posts the page back with the event target and gives the redirect's address (not followed:
         /// the control's links drop the port).</summary>
         string Redirect(Page page, string target)
