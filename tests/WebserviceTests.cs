@@ -43,6 +43,18 @@ namespace BrilaBex.Tests
             Assert.DoesNotContain(draft, html);
         }
 
+        [Fact]
+        public void JobSummaryShowsTheJobsCompanyOrThatItIsClosed()
+        {
+            int company = Convert.ToInt32(site.Scalar("INSERT INTO Company (Name) VALUES ('Buffer Co'); SELECT SCOPE_IDENTITY()"));
+            var html = new Browser(site).Get("/en/UI/Company/Buffer/JobSummary.aspx?positionsid=" + Position(company, "Tester", "Active")).Html;
+            Assert.Contains("Buffer Co", html);
+            Assert.DoesNotContain("This position is closed.", html);
+            html = new Browser(site).Get("/en/UI/Company/Buffer/JobSummary.aspx?positionSid=" + Position(company, "Tester", "Closed")).Html;
+            Assert.Contains("This position is closed.", html);
+            Assert.DoesNotContain("Buffer Co", html);
+        }
+
         /// <summary>Posts the page back with the event target and gives the redirect's address (not followed:
         /// the control's links drop the port).</summary>
         string Redirect(Page page, string target)

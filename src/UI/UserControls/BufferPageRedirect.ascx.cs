@@ -82,7 +82,7 @@ namespace UI.UserControls
 			if (positionArray.Count > 0)
 			{
 				Position position = (Position) positionArray[0];
-				bool closedPosition = position.Status == "Close";
+				bool closedPosition = position.Status == "Closed";
 				
 				System.Collections.ArrayList company = BrilaBex.DBUtils.CompanyDBUtil.RetrieveCompany(position.CompanySid, lingo);
 				if (null == company) return;
