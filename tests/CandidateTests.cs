@@ -1,9 +1,33 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using Xunit;
 
 namespace BrilaBex.Tests
 {
+    public sealed partial class Browser
+    {
+        /// <summary>Posts the page's form as multipart/form-data with the given files (field name -> file name, content).</summary>
+        public Page PostFiles(Page page, IDictionary<string, string> fields, IDictionary<string, (string name, string content)> files)
+        {
+            var form = page.FormFields();
+            form["__EVENTTARGET"] = form["__EVENTARGUMENT"] = "";
+            foreach (var f in fields) form[f.Key] = f.Value;
+            string boundary = "----b" + Guid.NewGuid().ToString("N"), body = "";
+            foreach (var f in form.Where(f => f.Value != null))
+                body += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n";
+            foreach (var f in files)
+                body += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"; filename=\"" + f.Value.name + "\"\r\nContent-Type: text/plain\r\n\r\n" + f.Value.content + "\r\n";
+            var req = WebRequest.CreateHttp(new Uri(page.Url, page.FormAction()));
+            req.Method = "POST";
+            req.ContentType = "multipart/form-data; boundary=" + boundary;
+            return Send(req, Encoding.UTF8.GetBytes(body + "--" + boundary + "--\r\n"));
+        }
+    }
+
     [Collection("site")]
     public class CandidateTests
     {
@@ -35,6 +59,43 @@ namespace BrilaBex.Tests
         {
             var page = b.Get("/en/UI/candidate/CandidateLoginForm.aspx" + query);
             return b.Post(page, Fields("txtLoginEmail", email, "txtPassword", password, "btnLogin.x", "5", "btnLogin.y", "5"));
+        }
+
+        Page Register(Browser b, string email, string query = "")
+        {
+            var page = b.Get("/en/UI/candidate/CandidateResumeUpload.aspx" + query);
+            return b.PostFiles(page, Fields("txtFirstMidName", "Ann", "txtLastName", "Lee", "txtCountryCode", "86", "txtAreaCode", "21", "txtPhoneNumber", "5551234",
+                "txtExt", "1", "txtEmail", email, "txtPassword", "secret1", "txtConfirmPassword", "secret1", "ddnJobFunction", "1", "ddnIndustryList", "1",
+                "ddnHeardFromList", "Friend", "txtJobTitle1", "Sales Manager", "txtNameOfHiringDept1", "Acme", "chkAgreement", "on", "btnSubmit", "Submit",
+                "language$LanguageList0", "1", "language$writtenCompetency0", "1", "language$spokenCompetency0", "1"),
+                new Dictionary<string, (string, string)> { [B + "resumePath"] = ("resume.txt", "Ann Lee, sales manager at Acme"), [B + "resumeChinPath"] = ("", "") });
+        }
+
+        [Fact]
+        public void RegisterUploadsResumeAndScores()
+        {
+            var b = new Browser(site);
+            var page = Register(b, "reg@c.example");
+            Assert.EndsWith("/ProcessBar.aspx", page.Url.AbsolutePath);
+            int sid = System.Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = 'reg@c.example'"));
+            Assert.Equal("resume.txt", site.Scalar("SELECT OriginalResumeName FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = 'Eng'", sid));
+            Assert.True(File.Exists(Path.Combine(site.Data, "ResumeSaved", sid + "_Eng.txt")));
+            Assert.Equal("Sales Manager", site.Scalar("SELECT positionName FROM CandidateProExperience WHERE candidateSid = @p0", sid));
+            Assert.Contains("secret1", MailTo("reg@c.example"));
+            for (int i = 0; i < 20 && page.Url.AbsolutePath.EndsWith("/ProcessBar.aspx"); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                page = b.Post(page, new Dictionary<string, string>());
+            }
+            Assert.EndsWith("/CandidateRegistrationSummarizeExperience.aspx", page.Url.AbsolutePath);
+            Assert.Contains("Email or Password entered is incorrect", LogIn(new Browser(site), "reg@c.example", "wrong").Html);
+            Assert.Contains("already registered", Register(new Browser(site), "reg@c.example").Html);
+        }
+
+        [Fact]
+        public void OldRegistrationPageRedirectsToUpload()
+        {
+            Assert.EndsWith("/CandidateResumeUpload.aspx", new Browser(site).Get("/en/UI/candidate/CandidateRegistration.aspx").Url.AbsolutePath);
         }
 
         [Fact]

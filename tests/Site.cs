@@ -72,7 +72,7 @@ namespace BrilaBex.Tests
     public class SiteCollection : ICollectionFixture<Site> { }
 
     /// <summary>One visitor: cookies, redirects followed, Web Forms postbacks.</summary>
-    public sealed class Browser
+    public sealed partial class Browser
     {
         readonly Site site;
         readonly CookieContainer cookies = new CookieContainer();

@@ -759,7 +759,7 @@ namespace BrilaBex.UI.Candidate
             catch (System.Data.SqlClient.SqlException sqlEx)
             {
                 Application["progress_isrunning_" + Session.SessionID] = false;
-                if (sqlEx.Number == 2601)
+                if (sqlEx.Number == 2601 || sqlEx.Number == 2627) // unique index or unique constraint
                 {
                     this.lblException.Text = this.GetLocalResourceObject("emailExist.Text").ToString();
                 }
