@@ -116,6 +116,20 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void MailLanguageIsChangedAndWelcomePagesOpen()
+        {
+            NewCandidate("lang@c.example");
+            var b = new Browser(site);
+            LogIn(b, "lang@c.example", "secret1");
+            var page = b.Get("/en/UI/Candidate/CandidateMailLanguage.aspx");
+            page = b.Post(page, Fields("CandidateMailLanguage1$ddnMailLanguagelist", "zh-CN", "CandidateMailLanguage1$btnUpdate", "Update"));
+            Assert.Contains("Your mail language has been updated", page.Html);
+            Assert.Equal("zh-CN", site.Scalar("SELECT mailLanguage FROM Candidate WHERE emailAddress = 'lang@c.example'"));
+            Assert.Contains("Welcome to BrilaBex", b.Get("/en/UI/candidate/CandidateWelComepage.aspx").Html);
+            Assert.Contains("Thank you", b.Get("/en/UI/candidate/CandidateThanksForm.aspx").Html);
+        }
+
+        [Fact]
         public void PasswordRecoveryMailsInCandidatesLanguage()
         {
             NewCandidate("forgot@c.example", "zh-CN");
