@@ -944,7 +944,122 @@ CREATE TABLE ResumeStepReward (
 )
 GO
 
--- (copy of the jobspec section's language tables, which the registration page's Language control uses)
+-- == jobspec ==
+-- A position's job specification (the company wizard): organisational attributes with industry and
+-- location, key relationships, responsibilities, compensation; posting credits; the job matrix.
+CREATE TABLE PositionCompany (
+    positionCompanySid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    Coverage tinyint, Environment tinyint, NumOfEmployees int, Size tinyint, Stage tinyint, Style tinyint,
+    TypeOfIndustry tinyint, MarketSector tinyint
+)
+GO
+CREATE TABLE PositionCompanyIndustry (
+    positionCompanyIndustrySid int IDENTITY(1,1) PRIMARY KEY,
+    PositionCompanySid int NOT NULL,
+    IndustrySid int NOT NULL,
+    IndustryName nvarchar(200)
+)
+GO
+CREATE TABLE PositionCompanyGeographies (
+    positionCompanyGeographiesSid int IDENTITY(1,1) PRIMARY KEY,
+    PositionCompanySid int NOT NULL,
+    GeogCoverageSid int NOT NULL,
+    Province nvarchar(200)
+)
+GO
+CREATE TABLE PositionOtherKeyRelationships (
+    positionOtherKeyRelationshipsSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    KeyRelationships nvarchar(400)
+)
+GO
+CREATE TABLE PositionResponsibilities (
+    positionResponsibilitiesSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    ResponsibilitySid int,
+    ResponsibilitySidDescription nvarchar(1000),
+    PlaceInList int,
+    Type nvarchar(20),
+    Percentage float
+)
+GO
+CREATE TABLE PositionBenefits (
+    positionBenefitsSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    AnnualBaseSalary int, AnnualBaseSalaryTo int, CurrencyName nvarchar(50), CurrencyNameSid int, FixedBonus int,
+    FixedCashAllowance int, Housing nvarchar(400), HousingAllowance int, IsDentalInsurance bit, IsDisabilityInsurance bit,
+    IsLifeInsurance bit, IsMedInsurance bit, isSalaryforAdCopy bit, Notes nvarchar(2000), OptionsSid int,
+    OptionStockPlan nvarchar(100), OverMonths int, usEquivalent float, VariableBonusBasisName nvarchar(100),
+    VariableBonusBasisSid int, VariableBonusRate int, VariableCashAllowance int
+)
+GO
+CREATE TABLE PositionResponsibilitySummary (
+    positionResponsibilitySummarySid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    ResponsibilitySid int,
+    Responsibility nvarchar(1000)
+)
+GO
+CREATE TABLE PositionFuncSpeciality (
+    positionFuncSpecialitySid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    Speciality nvarchar(400)
+)
+GO
+CREATE TABLE PositionCharacter (
+    positionCharacterSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    strengthSid int NOT NULL,
+    strength nvarchar(400),
+    placeInList int,
+    Percentage decimal(9,4)
+)
+GO
+CREATE TABLE PositionQualifications (
+    positionQualificationsSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    DegreeSid int, DegreeName nvarchar(200), PrefMajor nvarchar(400), ProfessionalCertificate nvarchar(400), ProfCertSid int, Other nvarchar(2000)
+)
+GO
+CREATE TABLE PositionCertification (
+    positionCertificationSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    PositionQualificationsSid int,
+    certificationName nvarchar(400) NOT NULL,
+    isCandidateEntered bit NOT NULL DEFAULT 0,
+    isApproved bit NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE ShortJobSummary (
+    shortJobSummarySid int IDENTITY(1,1) PRIMARY KEY,
+    PositionId int NOT NULL,
+    CompanyId int,
+    CompDescription nvarchar(2000), GoalsAndRequirements nvarchar(2000), QualificationAndRequirement nvarchar(2000), OtherInfo nvarchar(2000)
+)
+GO
+CREATE TABLE PositionWinningAttributes (
+    positionWinningAttributesSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    WinningAttributesSid int,
+    WinningAttributesSidDescription nvarchar(1000),
+    OrderInList int,
+    TypeRatingSid int,
+    Percentage decimal(9,4)
+)
+GO
+-- Languages of a candidate (CandidateSid) or of a company's position (CompanySid, JobPositionSid); slot PlaceInList 0-2.
+CREATE TABLE LanguageProficiency (
+    languageProficiencySid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL DEFAULT 0,
+    CompanySid int NOT NULL DEFAULT 0,
+    JobPositionSid int NOT NULL DEFAULT 0,
+    PlaceInList int NOT NULL,
+    LanguageDialectSid int NOT NULL,
+    WrittenCompetencySid int NOT NULL DEFAULT 0,
+    SpokenCompetencySid int NOT NULL DEFAULT 0
+)
+GO
 CREATE TABLE LanguageDialectMaster (
     languageDialectSid int IDENTITY(1,1) PRIMARY KEY,
     description nvarchar(100) NOT NULL,
@@ -957,15 +1072,73 @@ INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Canton
 INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('French', N'法语')
 INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Japanese', N'日语')
 GO
-CREATE TABLE LanguageProficiency (
-    languageProficiencySid int IDENTITY(1,1) PRIMARY KEY,
-    CandidateSid int NOT NULL DEFAULT 0,
-    CompanySid int NOT NULL DEFAULT 0,
+CREATE TABLE PositionFilters (
+    positionFiltersSid int IDENTITY(1,1) PRIMARY KEY,
+    DialectSid0Id int NOT NULL DEFAULT 0,
+    DialectSid1Id int NOT NULL DEFAULT 0,
+    DialectSid2Id int NOT NULL DEFAULT 0,
+    GeographicalCoverageId1 int NOT NULL DEFAULT 0,
+    GeographicalCoverageId2 int NOT NULL DEFAULT 0,
+    GeographicalCoverageId3 int NOT NULL DEFAULT 0,
+    HiringCompanySizeId int NOT NULL DEFAULT 0,
+    HiringDepartmentId int NOT NULL DEFAULT 0,
+    IndustryId1 int NOT NULL DEFAULT 0,
+    IndustryId2 int NOT NULL DEFAULT 0,
+    IndustryId3 int NOT NULL DEFAULT 0,
+    IndustryTypeId int NOT NULL DEFAULT 0,
+    IsDialectSid0 bit NOT NULL DEFAULT 0,
+    IsDialectSid1 bit NOT NULL DEFAULT 0,
+    IsDialectSid2 bit NOT NULL DEFAULT 0,
+    IsGeographicalCoverage1 bit NOT NULL DEFAULT 0,
+    IsGeographicalCoverage2 bit NOT NULL DEFAULT 0,
+    IsGeographicalCoverage3 bit NOT NULL DEFAULT 0,
+    IsHiringCompanySize bit NOT NULL DEFAULT 0,
+    IsHiringDepartment bit NOT NULL DEFAULT 0,
+    IsIndustry1 bit NOT NULL DEFAULT 0,
+    IsIndustry2 bit NOT NULL DEFAULT 0,
+    IsIndustry3 bit NOT NULL DEFAULT 0,
+    IsIndustryType bit NOT NULL DEFAULT 0,
+    IsLanguageSid0 bit NOT NULL DEFAULT 0,
+    IsLanguageSid1 bit NOT NULL DEFAULT 0,
+    IsLanguageSid2 bit NOT NULL DEFAULT 0,
+    IsMarketSector bit NOT NULL DEFAULT 0,
+    IsOrganizationCoverage bit NOT NULL DEFAULT 0,
+    IsOrganizationEnvironment bit NOT NULL DEFAULT 0,
+    IsOrganizationStage bit NOT NULL DEFAULT 0,
+    IsOrganizationStyle bit NOT NULL DEFAULT 0,
+    IsSalaryRange bit NOT NULL DEFAULT 0,
     JobPositionSid int NOT NULL DEFAULT 0,
-    PlaceInList int NOT NULL,
-    LanguageDialectSid int NOT NULL,
-    WrittenCompetencySid int NOT NULL DEFAULT 0,
-    SpokenCompetencySid int NOT NULL DEFAULT 0
+    LanguageSid0Id int NOT NULL DEFAULT 0,
+    LanguageSid1Id int NOT NULL DEFAULT 0,
+    LanguageSid2Id int NOT NULL DEFAULT 0,
+    MarketSectorId int NOT NULL DEFAULT 0,
+    OrganizationCoverageId int NOT NULL DEFAULT 0,
+    OrganizationEnvironmentId int NOT NULL DEFAULT 0,
+    OrganizationStageId int NOT NULL DEFAULT 0,
+    OrganizationStyleId int NOT NULL DEFAULT 0,
+    SalaryRangeId int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE PositionQualificationFilters (
+    positionQualificationFiltersSid int IDENTITY(1,1) PRIMARY KEY,
+    PositionFiltersSid int NOT NULL,
+    DegreeSid int, IsDegree bit, IsPrefMajor bit, IsProfCert bit, PrefMajor nvarchar(400), ProfCertId int
+)
+GO
+CREATE TABLE PositionWinningAttributesFilters (
+    positionWinningAttributesFiltersSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    WinningAttributesSid int NOT NULL,
+    YearsOfExperience int NOT NULL DEFAULT 0
+)
+GO
+-- Posting credits: Kind 1 = a purchase of PlanPurchase credits, Kind 0 = a job posted (one credit spent).
+CREATE TABLE PostingStatus (
+    postingStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    JobID int, PlanPurchase int NOT NULL DEFAULT 0, UserID int, UserName nvarchar(400), JobTitle nvarchar(400),
+    Kind int NOT NULL,
+    PostingDate datetime
 )
 GO
 CREATE TABLE LanguageCompetencyMaster (
@@ -976,6 +1149,18 @@ GO
 INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (0, 'Select')
 INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (1, 'Fair')
 INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (2, 'Good')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('NewJobNotice', 'New job posted: $JobSpecTitle$', '$companyusername$ of $companyName$ posted job $JobSpecID$ "$JobSpecTitle$" on $activationDate$.')
+GO
+-- Copy of the company section's UserType table (the login joins it); drop on merge.
+CREATE TABLE UserType (
+    userTypeSid int PRIMARY KEY,
+    UserType nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO UserType (userTypeSid, UserType) VALUES (1, 'CompanyManualInputUser')
+INSERT INTO UserType (userTypeSid, UserType) VALUES (2, 'CompanyAdminUser')
+INSERT INTO UserType (userTypeSid, UserType) VALUES (3, 'CompanyUser')
 GO
 
 -- == candidate ==
@@ -1020,4 +1205,41 @@ CREATE TABLE VisitInfo (
 GO
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome', 'Welcome to BrilaBex', 'Welcome to BrilaBex!<br>Your user name: $userName$<br>Your password: $password$<br>Log in at <a href="$loginSite$">$loginSite$</a>')
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Welcome_zh_CN', '欢迎加入 BrilaBex', '欢迎加入 BrilaBex！<br>用户名：$userName$<br>密码：$password$<br>登录：<a href="$loginSite$">$loginSite$</a>')
+GO
+
+-- Answers of applicants to a position's key selection criteria and winning-attribute questions.
+CREATE TABLE KeyCriteriaQuestionAnswer (
+    keyCriteriaQuestionAnswerSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL,
+    PositionSid int NOT NULL,
+    DegreeSid int,
+    PrefMajor nvarchar(400),
+    ProfCertId int,
+    SalaryRangeId float,
+    GeographicalCoverageId1 int,
+    LanguageSid0 int,
+    LanguageSid1 int,
+    LanguageSid2 int
+)
+GO
+CREATE TABLE CandidateWinningAttributesKSCAnswers (
+    candidateWinningAttributesKSCAnswersSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    positionSid int NOT NULL,
+    attributeSid int NOT NULL,
+    yearsOfExperience int,
+    answer bit NOT NULL
+)
+GO
+-- Where applicants heard of a position (the questionnaire's list).
+CREATE TABLE MediaSourceMaster (
+    mediaSourceSid int PRIMARY KEY,
+    mediaSource nvarchar(100) NOT NULL
+)
+GO
+INSERT INTO MediaSourceMaster (mediaSourceSid, mediaSource) VALUES (0, 'Select')
+INSERT INTO MediaSourceMaster (mediaSourceSid, mediaSource) VALUES (1, 'BrilaBex')
+INSERT INTO MediaSourceMaster (mediaSourceSid, mediaSource) VALUES (2, 'Newspaper')
+INSERT INTO MediaSourceMaster (mediaSourceSid, mediaSource) VALUES (3, 'Friend')
+INSERT INTO MediaSourceMaster (mediaSourceSid, mediaSource) VALUES (4, 'Others')
 GO

@@ -92,6 +92,44 @@ namespace BrilaBex.Tests
             Assert.Contains("already registered", Register(new Browser(site), "reg@c.example").Html);
         }
 
+        int NewPosition(string name) =>
+            System.Convert.ToInt32(site.Scalar("INSERT INTO Company (Name) VALUES ('Acme'); INSERT INTO Position (CompanySid, positionName, Status) VALUES (SCOPE_IDENTITY(), @p0, 'Open'); SELECT SCOPE_IDENTITY()", name));
+
+        static Dictionary<string, string> Choices() => new Dictionary<string, string> { ["canAchievements"] = "1#a", ["canResponsibilities"] = "2#b***3#c",
+            ["canWinningAttributes"] = "1#d", ["hdRank"] = "2#e***1#f", ["btnSubmit"] = "Submit" };
+
+        [Fact]
+        public void RegistrationPage2SavesChoicesAndApplication()
+        {
+            int position = NewPosition("Page Two Manager");
+            var b = new Browser(site);
+            Register(b, "page2@c.example", "?positionSid=" + position);
+            var page = b.Post(b.Get("/en/UI/candidate/CandidateSummaryExperienceUpdated.aspx"), Choices());
+            int sid = System.Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = 'page2@c.example'"));
+            Assert.Equal(1, site.Scalar("SELECT status FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Equal(2, site.Scalar("SELECT COUNT(*) FROM CandidateResumeItem WHERE candidateSid = @p0 AND kind = 'SR' AND itemSid IN (2, 3)", sid));
+            Assert.Equal(2, site.Scalar("SELECT COUNT(*) FROM CandidateResumeItem WHERE candidateSid = @p0 AND kind IN ('SA', 'SW') AND itemSid = 1", sid));
+            Assert.Equal(2, site.Scalar("SELECT strengthSid FROM CandidatePersonality WHERE candidateSid = @p0 AND rank = 1", sid));
+            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1", sid, position));
+        }
+
+        [Fact]
+        public void LogInToOpenPositionAppliesThroughQuestionnaire()
+        {
+            int position = NewPosition("Sales Director"), sid = NewCandidate("apply@c.example");
+            site.Scalar("INSERT INTO LanguageProficiency (CandidateSid, PlaceInList, LanguageDialectSid, WrittenCompetencySid, SpokenCompetencySid) VALUES (@p0, 0, 1, 1, 1)", sid);
+            var b = new Browser(site);
+            var page = LogIn(b, "apply@c.example", "secret1", "?positionSid=" + position);
+            Assert.EndsWith("/QualificationQuestionnaire.aspx", page.Url.AbsolutePath);
+            Assert.Equal("Active", site.Scalar("SELECT InvitationStatus FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1", sid, position));
+            Assert.Contains("Sales Director", MailTo("apply@c.example"));
+            page = b.Post(page, Fields("btnNext", "Next"));
+            Assert.EndsWith("/CandidateSummaryExperienceUpdated.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, Choices());
+            Assert.Contains("Thank you for your application", page.Html);
+            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM LanguageProficiency WHERE CandidateSid = @p0 AND LanguageDialectSid = 1", sid));
+        }
+
         [Fact]
         public void OldRegistrationPageRedirectsToUpload()
         {

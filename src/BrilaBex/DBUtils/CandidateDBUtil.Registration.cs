@@ -34,7 +34,11 @@ namespace BrilaBex.DBUtils
 				"SELECT m.positionResponsibilitySid AS Sid, m.Description, ISNULL(m.DescriptionZhCn, m.Description) AS DescriptionZh_Cn FROM CandidateResumeItem i JOIN PositionResponsibilitiesMaster m ON m.positionResponsibilitySid = i.itemSid WHERE i.kind = 'SR' AND i.candidateSid = @p0 ORDER BY i.candidateResumeItemSid",
 				"SELECT m.winningAttributeSid AS Sid, m.Description AS description, ISNULL(m.DescriptionZhCn, m.Description) AS descriptionZh_Cn FROM CandidateResumeItem i JOIN WinningAttributesMaster m ON m.winningAttributeSid = i.itemSid WHERE i.kind = 'SW' AND i.candidateSid = @p0 ORDER BY i.candidateResumeItemSid",
 				"SELECT m.personalityStrengthSid AS Sid, m.Strength, ISNULL(m.StrengthZhCn, m.Strength) AS StrengthZh_Cn FROM CandidatePersonality p JOIN PersonalityStrengthsMaster m ON m.personalityStrengthSid = p.strengthSid WHERE p.candidateSid = @p0 ORDER BY p.rank" })
-				ds.Tables.Add(DbAccess.Table(sql, candidateSid).Copy());
+			{
+				DataTable table = DbAccess.Table(sql, candidateSid).Copy();
+				table.TableName = "Table" + ds.Tables.Count;
+				ds.Tables.Add(table);
+			}
 			return ds;
 		}
 
@@ -50,11 +54,48 @@ namespace BrilaBex.DBUtils
 
 	public partial class CompanyDBUtil
 	{
+		/// <summary>Stores the candidate's answers to the position's key selection criteria (one row per candidate and position).</summary>
+		public static void InsertKeyCriteriaAnswers(KeyCriteriaQuestionAnswer a)
+		{
+			DbAccess.Execute("DELETE FROM KeyCriteriaQuestionAnswer WHERE CandidateSid = @p0 AND PositionSid = @p1", a.CandidateSid, a.PositionSid);
+			a.Sid = Convert.ToInt32(DbAccess.Scalar("INSERT INTO KeyCriteriaQuestionAnswer (CandidateSid, PositionSid, DegreeSid, PrefMajor, ProfCertId, SalaryRangeId, GeographicalCoverageId1, LanguageSid0, LanguageSid1, LanguageSid2)"
+				+ " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9); SELECT SCOPE_IDENTITY()",
+				a.CandidateSid, a.PositionSid, a.DegreeSid, a.PrefMajor, a.ProfCertId, a.SalaryRangeId, a.GeographicalCoverageId1, a.LanguageSid0, a.LanguageSid1, a.LanguageSid2));
+		}
+
 		/// <summary>The position's type ("Standard" when it has none).</summary>
 		public static string GetPositionTypeInfo(int positionSid, string lingo)
 		{
 			object type = DbAccess.Scalar("SELECT PositionType FROM Position WHERE positionSid = @p0", positionSid);
 			return type == null || type is DBNull || ((string)type).Length == 0 ? "Standard" : (string)type;
+		}
+	}
+}
+
+namespace BrilaBex.DBUtils
+{
+	public partial class PositionFiltersDBUtil
+	{
+		/// <summary>Stores whether the candidate has the position's winning attribute (and for how many years).</summary>
+		public static void InsertCandidateWinningAttributesKSCAnswers(int candidateSid, int positionSid, int attributeSid, int yearsOfExperience, bool answer)
+		{
+			DbAccess.Execute("DELETE FROM CandidateWinningAttributesKSCAnswers WHERE candidateSid = @p0 AND positionSid = @p1 AND attributeSid = @p2", candidateSid, positionSid, attributeSid);
+			DbAccess.Execute("INSERT INTO CandidateWinningAttributesKSCAnswers (candidateSid, positionSid, attributeSid, yearsOfExperience, answer) VALUES (@p0, @p1, @p2, @p3, @p4)",
+				candidateSid, positionSid, attributeSid, yearsOfExperience, answer);
+		}
+	}
+}
+
+namespace Priremex.BrilaBex.DataAccess.MainDAL
+{
+	public partial class CandidateDAL
+	{
+		/// <summary>Where applicants heard of the position (Sid, mediaSource).</summary>
+		public DataSet GetApplicantMediaSource_All()
+		{
+			DataSet ds = new DataSet();
+			ds.Tables.Add(global::BrilaBex.DBUtils.DbAccess.Table("SELECT mediaSourceSid AS Sid, mediaSource FROM MediaSourceMaster ORDER BY mediaSourceSid").Copy());
+			return ds;
 		}
 	}
 }

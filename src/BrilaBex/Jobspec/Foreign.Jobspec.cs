@@ -41,7 +41,7 @@ namespace Common
 namespace Priremex.BrilaBex.DataAccess.MainDAL
 {
 	/// <summary>The language competency ratings (Sid, Description).</summary>
-	public class CandidateDAL
+	public partial class CandidateDAL
 	{
 		static DataSet Set(string sql) { DataSet ds = new DataSet(); ds.Tables.Add(DbAccess.Table(sql).Copy()); return ds; }
 		public DataSet GetApplicantWriteReport_All() { return Set("SELECT competencySid AS Sid, Description FROM LanguageCompetencyMaster ORDER BY competencySid"); }

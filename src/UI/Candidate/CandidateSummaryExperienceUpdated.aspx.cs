@@ -533,6 +533,8 @@ namespace UI.Candidate
                 CandidateProExperienceSummary candProObj = (CandidateProExperienceSummary)objBusinessObject;
 
                 candProObj = CandidateDBUtil.RetrieveCandidateProExperienceSummary(candidateSid, this.GetGlobalResourceObject("Resources", "Lingo").ToString());
+                if (candProObj == null) // a new candidate has no summary yet
+                    candProObj = CandidateDBUtil.InsertCandidateProExperienceSummary(new CandidateProExperienceSummary { candidateSid = candidateSid });
 
 
 

@@ -1,0 +1,1 @@
+CandidateSummaryExperienceUpdated.aspx

@@ -1,0 +1,1 @@
+../Candidate/CandidateRegistrationSummarizeExperience.aspx
