@@ -105,6 +105,7 @@ namespace BrilaBex.Tests
             var b = new Browser(site);
             Register(b, "page2@c.example", "?positionSid=" + position);
             var page = b.Post(b.Get("/en/UI/candidate/CandidateSummaryExperienceUpdated.aspx"), Choices());
+            Assert.Equal(200, page.Status);
             int sid = System.Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = 'page2@c.example'"));
             Assert.Equal(1, site.Scalar("SELECT status FROM Candidate WHERE candidateSid = @p0", sid));
             Assert.Equal(2, site.Scalar("SELECT COUNT(*) FROM CandidateResumeItem WHERE candidateSid = @p0 AND kind = 'SR' AND itemSid IN (2, 3)", sid));

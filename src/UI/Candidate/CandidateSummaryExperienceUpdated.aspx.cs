@@ -660,7 +660,7 @@ namespace UI.Candidate
                     // try, so the catch does not log a ThreadAbortException. UrlEncode turns
                     // "Sales & Marketing" into "Sales+%26+Marketing".
                     Response.Redirect(String.Format("{0}?positionName={1}",
-                        destinationPage, HttpUtility.UrlEncode(positionName)), false);
+                        destinationPage.Length > 0 ? destinationPage : Request.Path, HttpUtility.UrlEncode(positionName)), false); // Mono resolves a bare "?..." to the folder
                     
                 }
             }
