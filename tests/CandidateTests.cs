@@ -1,9 +1,33 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using Xunit;
 
 namespace BrilaBex.Tests
 {
+    public sealed partial class Browser
+    {
+        /// <summary>Posts the page's form as multipart/form-data with the given files (field name -> file name, content).</summary>
+        public Page PostFiles(Page page, IDictionary<string, string> fields, IDictionary<string, (string name, string content)> files)
+        {
+            var form = page.FormFields();
+            form["__EVENTTARGET"] = form["__EVENTARGUMENT"] = "";
+            foreach (var f in fields) form[f.Key] = f.Value;
+            string boundary = "----b" + Guid.NewGuid().ToString("N"), body = "";
+            foreach (var f in form.Where(f => f.Value != null))
+                body += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n";
+            foreach (var f in files)
+                body += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"; filename=\"" + f.Value.name + "\"\r\nContent-Type: text/plain\r\n\r\n" + f.Value.content + "\r\n";
+            var req = WebRequest.CreateHttp(new Uri(page.Url, page.FormAction()));
+            req.Method = "POST";
+            req.ContentType = "multipart/form-data; boundary=" + boundary;
+            return Send(req, Encoding.UTF8.GetBytes(body + "--" + boundary + "--\r\n"));
+        }
+    }
+
     [Collection("site")]
     public class CandidateTests
     {
@@ -37,6 +61,82 @@ namespace BrilaBex.Tests
             return b.Post(page, Fields("txtLoginEmail", email, "txtPassword", password, "btnLogin.x", "5", "btnLogin.y", "5"));
         }
 
+        Page Register(Browser b, string email, string query = "")
+        {
+            var page = b.Get("/en/UI/candidate/CandidateResumeUpload.aspx" + query);
+            return b.PostFiles(page, Fields("txtFirstMidName", "Ann", "txtLastName", "Lee", "txtCountryCode", "86", "txtAreaCode", "21", "txtPhoneNumber", "5551234",
+                "txtExt", "1", "txtEmail", email, "txtPassword", "secret1", "txtConfirmPassword", "secret1", "ddnJobFunction", "1", "ddnIndustryList", "1",
+                "ddnHeardFromList", "Friend", "txtJobTitle1", "Sales Manager", "txtNameOfHiringDept1", "Acme", "chkAgreement", "on", "btnSubmit", "Submit",
+                "language$LanguageList0", "1", "language$writtenCompetency0", "1", "language$spokenCompetency0", "1"),
+                new Dictionary<string, (string, string)> { [B + "resumePath"] = ("resume.txt", "Ann Lee, sales manager at Acme"), [B + "resumeChinPath"] = ("", "") });
+        }
+
+        [Fact]
+        public void RegisterUploadsResumeAndScores()
+        {
+            var b = new Browser(site);
+            var page = Register(b, "reg@c.example");
+            Assert.EndsWith("/ProcessBar.aspx", page.Url.AbsolutePath);
+            int sid = System.Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = 'reg@c.example'"));
+            Assert.Equal("resume.txt", site.Scalar("SELECT OriginalResumeName FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = 'Eng'", sid));
+            Assert.True(File.Exists(Path.Combine(site.Data, "ResumeSaved", sid + "_Eng.txt")));
+            Assert.Equal("Sales Manager", site.Scalar("SELECT positionName FROM CandidateProExperience WHERE candidateSid = @p0", sid));
+            Assert.Contains("secret1", MailTo("reg@c.example"));
+            for (int i = 0; i < 20 && page.Url.AbsolutePath.EndsWith("/ProcessBar.aspx"); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                page = b.Post(page, new Dictionary<string, string>());
+            }
+            Assert.EndsWith("/CandidateRegistrationSummarizeExperience.aspx", page.Url.AbsolutePath);
+            Assert.Contains("Email or Password entered is incorrect", LogIn(new Browser(site), "reg@c.example", "wrong").Html);
+            Assert.Contains("already registered", Register(new Browser(site), "reg@c.example").Html);
+        }
+
+        int NewPosition(string name) =>
+            System.Convert.ToInt32(site.Scalar("INSERT INTO Company (Name) VALUES ('Acme'); INSERT INTO Position (CompanySid, positionName, Status) VALUES (SCOPE_IDENTITY(), @p0, 'Open'); SELECT SCOPE_IDENTITY()", name));
+
+        static Dictionary<string, string> Choices() => new Dictionary<string, string> { ["canAchievements"] = "1#a", ["canResponsibilities"] = "2#b***3#c",
+            ["canWinningAttributes"] = "1#d", ["hdRank"] = "2#e***1#f", ["btnSubmit"] = "Submit" };
+
+        [Fact]
+        public void RegistrationPage2SavesChoicesAndApplication()
+        {
+            int position = NewPosition("Page Two Manager");
+            var b = new Browser(site);
+            Register(b, "page2@c.example", "?positionSid=" + position);
+            var page = b.Post(b.Get("/en/UI/candidate/CandidateSummaryExperienceUpdated.aspx"), Choices());
+            Assert.Equal(200, page.Status);
+            int sid = System.Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = 'page2@c.example'"));
+            Assert.Equal(1, site.Scalar("SELECT status FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Equal(2, site.Scalar("SELECT COUNT(*) FROM CandidateResumeItem WHERE candidateSid = @p0 AND kind = 'SR' AND itemSid IN (2, 3)", sid));
+            Assert.Equal(2, site.Scalar("SELECT COUNT(*) FROM CandidateResumeItem WHERE candidateSid = @p0 AND kind IN ('SA', 'SW') AND itemSid = 1", sid));
+            Assert.Equal(2, site.Scalar("SELECT strengthSid FROM CandidatePersonality WHERE candidateSid = @p0 AND rank = 1", sid));
+            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1", sid, position));
+        }
+
+        [Fact]
+        public void LogInToOpenPositionAppliesThroughQuestionnaire()
+        {
+            int position = NewPosition("Sales Director"), sid = NewCandidate("apply@c.example");
+            site.Scalar("INSERT INTO LanguageProficiency (CandidateSid, PlaceInList, LanguageDialectSid, WrittenCompetencySid, SpokenCompetencySid) VALUES (@p0, 0, 1, 1, 1)", sid);
+            var b = new Browser(site);
+            var page = LogIn(b, "apply@c.example", "secret1", "?positionSid=" + position);
+            Assert.EndsWith("/QualificationQuestionnaire.aspx", page.Url.AbsolutePath);
+            Assert.Equal("Active", site.Scalar("SELECT InvitationStatus FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1", sid, position));
+            Assert.Contains("Sales Director", MailTo("apply@c.example"));
+            page = b.Post(page, Fields("btnNext", "Next"));
+            Assert.EndsWith("/CandidateSummaryExperienceUpdated.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, Choices());
+            Assert.Contains("Thank you for your application", page.Html);
+            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM LanguageProficiency WHERE CandidateSid = @p0 AND LanguageDialectSid = 1", sid));
+        }
+
+        [Fact]
+        public void OldRegistrationPageRedirectsToUpload()
+        {
+            Assert.EndsWith("/CandidateResumeUpload.aspx", new Browser(site).Get("/en/UI/candidate/CandidateRegistration.aspx").Url.AbsolutePath);
+        }
+
         [Fact]
         public void LogInGoesHome()
         {
@@ -52,6 +152,20 @@ namespace BrilaBex.Tests
             var page = LogIn(new Browser(site), "wrong@c.example", "nope");
             Assert.Contains("Email or Password entered is incorrect", page.Html);
             Assert.EndsWith("CandidateLoginForm.aspx", page.Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void MailLanguageIsChangedAndWelcomePagesOpen()
+        {
+            NewCandidate("lang@c.example");
+            var b = new Browser(site);
+            LogIn(b, "lang@c.example", "secret1");
+            var page = b.Get("/en/UI/Candidate/CandidateMailLanguage.aspx");
+            page = b.Post(page, Fields("CandidateMailLanguage1$ddnMailLanguagelist", "zh-CN", "CandidateMailLanguage1$btnUpdate", "Update"));
+            Assert.Contains("Your mail language has been updated", page.Html);
+            Assert.Equal("zh-CN", site.Scalar("SELECT mailLanguage FROM Candidate WHERE emailAddress = 'lang@c.example'"));
+            Assert.Contains("Welcome to BrilaBex", b.Get("/en/UI/candidate/CandidateWelComepage.aspx").Html);
+            Assert.Contains("Thank you", b.Get("/en/UI/candidate/CandidateThanksForm.aspx").Html);
         }
 
         [Fact]

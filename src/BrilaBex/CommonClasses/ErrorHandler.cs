@@ -17,5 +17,13 @@ namespace BrilaBex.CommonClasses
 			if (ex is System.Threading.ThreadAbortException abort)
 				System.Threading.Thread.CurrentThread.Abort(abort.ExceptionState);
 		}
+
+		/// <summary>Records the exception with what the page adds about it.</summary>
+		public static void HandleError(Exception ex, string additionalInfo)
+		{
+			Trace.WriteLine(additionalInfo);
+			Console.Error.WriteLine(additionalInfo);
+			HandleError(ex);
+		}
 	}
 }
