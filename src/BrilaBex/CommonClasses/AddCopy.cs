@@ -1,5 +1,4 @@
 using Microsoft.ApplicationBlocks.Data;
-using Brilabex.AccessControl;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using System;

@@ -2,7 +2,6 @@ using System.Web.UI;
 using System.Web;
 using System.Web.UI.WebControls;
 
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 using BrilaBexExceptionHandler;
 using Brilabex.Admin.Biz.Entity;
 

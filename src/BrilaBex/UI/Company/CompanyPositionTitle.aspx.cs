@@ -9,12 +9,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Biz.Entity.Report;
-using Brilabex.Admin.Framework.Interfaces;
 using BrilaBex.BusinessRules;
-using Brilabex.Admin.Biz.Entity.Report.Metadata;
 using BrilaBex.CommonClasses;
-using BrilaBex.CommonClasses.Report;
 using BrilaBex.DBUtils;
 
 using BrilaBex.UI.Templates;

@@ -9,7 +9,6 @@ using BrilaBex.BusinessRules;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using BrilaBex.Interfaces;
-using BrilaBex.BestPractice;
 using Brilabex.Admin.Biz.Entity;
 
 namespace BrilaBex.UI.Company

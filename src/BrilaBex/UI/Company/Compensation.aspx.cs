@@ -9,7 +9,6 @@ namespace BrilaBex.UI.Company
 	
 			using BrilaBex.Constants;
 	using BrilaBex.CommonClasses;
-	using BrilaBex.WebUtils;	
 	using BrilaBex.DBUtils;
 	using Interfaces;
 	using Brilabex.Admin.Biz.Entity;

@@ -14,7 +14,6 @@ using System.Resources;
 using BrilaBex.BusinessRules;
 using ComponentArt.Web.UI;
 using System.Data.SqlClient;
-using BrilaBex.UI.FlagIcon;
 using Brilabex.Admin.Framework;
 
 namespace BrilaBex.UI.Company
@@ -188,13 +187,13 @@ namespace BrilaBex.UI.Company
 			try
 			{
 				ArrayList alCharacter = null;
-				int iPositionSid=Convert.ToInt32(BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem(Constants.SC_SES_CMP_POSITION_SID,Session));
+				int iPositionSid=Convert.ToInt32(BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem(Constants.CompanySessionConstants.POSITION_SID,Session));
 
 				int ratingCount=0;
 				bool bExists=CompanyDBUtil.PositionCharacterSearchRatingExists(iPositionSid, ref ratingCount);
 
 				alCharacter = CompanyDBUtil.InsertPositionCharacter(hdRank.Value, iPositionSid, bExists, ratingCount, lingo);
-				BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCompanyItem(Constants.SC_SES_COMP_POSITION_CHARACTER,Session,alCharacter);
+				BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCompanyItem(Constants.CompanySessionConstants.POSITION_CHARACTER,Session,alCharacter);
 			}
 			catch(Exception E)
 			{

@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using Brilabex.Admin.Biz.Entity;
+using Brilabex.Admin.Biz.Entity.Common;
+
+namespace BrilaBex.DBUtils
+{
+	/// <summary>Positions (job specifications) and their position_* parts, written by the job-spec wizard.</summary>
+	public partial class CompanyDBUtil
+	{
+		static readonly string[] PositionColumns = { "ActivationTime", "ClosingDate", "CompanySid", "CreatedBy", "CreationDate", "CurPositionNameSid", "DirectSupervisor",
+			"FirstLineReports1", "FirstLineReports2", "FirstLineReports3", "FirstLineReports4", "FirstLineReports5", "FirstLineReports6", "FirstLineReports7",
+			"FirstLineReports8", "FirstLineReports9", "FirstLineReports10", "isBlindAdName", "IsFirstBillSent", "IsReadyToPublish", "JobMatrixSID", "NextPositionName",
+			"NumTotalReports", "OtherDirectSupervisor", "positionName", "PositionType", "Reward", "SearchAttempts", "Status", "SummaryPositionTitle", "YearsFrom" };
+		static readonly string[] BenefitsColumns = { "JobPositionSid", "AnnualBaseSalary", "AnnualBaseSalaryTo", "CurrencyName", "CurrencyNameSid", "FixedBonus", "FixedCashAllowance",
+			"Housing", "HousingAllowance", "IsDentalInsurance", "IsDisabilityInsurance", "IsLifeInsurance", "IsMedInsurance", "isSalaryforAdCopy", "Notes", "OptionsSid",
+			"OptionStockPlan", "OverMonths", "usEquivalent", "VariableBonusBasisName", "VariableBonusBasisSid", "VariableBonusRate", "VariableCashAllowance" };
+		static readonly string[] PositionCompanyColumns = { "JobPositionSid", "Coverage", "Environment", "NumOfEmployees", "Size", "Stage", "Style", "TypeOfIndustry", "MarketSector" };
+
+		static object Value(object o, string column)
+		{
+			object v = o.GetType().GetProperty(column).GetValue(o);
+			return v is DateTime d && d == DateTime.MinValue ? null : v;
+		}
+
+		/// <summary>Inserts the listed properties of o into table and sets o.Sid.</summary>
+		internal static void InsertEntity(string table, BaseBusinessObject o, string[] columns)
+		{
+			string sql = "INSERT INTO " + table + " (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", columns.Select((c, i) => "@p" + i)) + "); SELECT SCOPE_IDENTITY()";
+			o.Sid = Convert.ToInt32(DbAccess.Scalar(sql, columns.Select(c => Value(o, c)).ToArray()));
+		}
+
+		/// <summary>Writes the listed properties of o to its row (key column keyColumn = o.Sid).</summary>
+		internal static void UpdateEntity(string table, string keyColumn, BaseBusinessObject o, string[] columns)
+		{
+			string sql = "UPDATE " + table + " SET " + string.Join(", ", columns.Select((c, i) => c + " = @p" + i)) + " WHERE " + keyColumn + " = @p" + columns.Length;
+			DbAccess.Execute(sql, columns.Select(c => Value(o, c)).Concat(new object[] { o.Sid }).ToArray());
+		}
+
+		internal static ArrayList NullIfEmpty(ArrayList list) { return list.Count > 0 ? list : null; }
+
+		public static Position RetrievePosition(int positionSid, string unused, string lingo)
+		{
+			ArrayList list = retrievePosition(positionSid, lingo);
+			return list.Count > 0 ? (Position)list[0] : null;
+		}
+
+		/// <summary>Stores a new position (the wizard's first step) and sets its Sid and creation date.</summary>
+		public static Position InsertPositionForCompanyPostionTitle_B(Position position) { return insertPosition(position, ""); }
+
+		public static Position insertPosition(Position position, string lingo)
+		{
+			if (position.CreationDate == DateTime.MinValue) position.CreationDate = DateTime.Now;
+			InsertEntity("Position", position, PositionColumns);
+			return position;
+		}
+
+		public static Position updatePosition(Position position, string lingo)
+		{
+			UpdateEntity("Position", "positionSid", position, PositionColumns);
+			return position;
+		}
+
+		/// <summary>Removes the position and every part of its specification.</summary>
+		public static void DeletePosition(int positionSid)
+		{
+			DbAccess.Execute("DELETE FROM PositionCompanyIndustry WHERE PositionCompanySid IN (SELECT positionCompanySid FROM PositionCompany WHERE JobPositionSid = @p0)", positionSid);
+			DbAccess.Execute("DELETE FROM PositionCompanyGeographies WHERE PositionCompanySid IN (SELECT positionCompanySid FROM PositionCompany WHERE JobPositionSid = @p0)", positionSid);
+			foreach (string table in new[] { "PositionCompany", "PositionOtherKeyRelationships", "PositionBenefits", "PositionResponsibilities" })
+				DbAccess.Execute("DELETE FROM " + table + " WHERE JobPositionSid = @p0", positionSid);
+			DbAccess.Execute("DELETE FROM Position WHERE positionSid = @p0", positionSid);
+		}
+
+		public static ArrayList retrievePositionCompany(int positionSid, string lingo)
+		{
+			ArrayList list = DbAccess.List<PositionCompany>("SELECT * FROM PositionCompany WHERE JobPositionSid = @p0", positionSid);
+			foreach (PositionCompany pc in list)
+			{
+				pc.IndustryList = DbAccess.List<PositionCompanyIndustry>("SELECT * FROM PositionCompanyIndustry WHERE PositionCompanySid = @p0", pc.Sid);
+				pc.ProvinceList = DbAccess.List<PositionCompanyGeographies>("SELECT * FROM PositionCompanyGeographies WHERE PositionCompanySid = @p0", pc.Sid);
+			}
+			return NullIfEmpty(list);
+		}
+
+		public static PositionCompany insertPositionCompany(PositionCompany pc) { InsertEntity("PositionCompany", pc, PositionCompanyColumns); return pc; }
+		public static PositionCompany updatePositionCompany(PositionCompany pc) { UpdateEntity("PositionCompany", "positionCompanySid", pc, PositionCompanyColumns); return pc; }
+
+		/// <summary>Sets the industry of the position's company attributes ("sid#name"); returns the industries.</summary>
+		public static ArrayList InsertPositionCompanyIndustry(string industry, int positionCompanySid, string lingo)
+		{
+			string[] parts = industry.Split(new[] { '#' }, 2);
+			DbAccess.Execute("DELETE FROM PositionCompanyIndustry WHERE PositionCompanySid = @p0", positionCompanySid);
+			DbAccess.Execute("INSERT INTO PositionCompanyIndustry (PositionCompanySid, IndustrySid, IndustryName) VALUES (@p0, @p1, @p2)", positionCompanySid, Convert.ToInt32(parts[0]), parts.Length > 1 ? parts[1] : "");
+			return DbAccess.List<PositionCompanyIndustry>("SELECT * FROM PositionCompanyIndustry WHERE PositionCompanySid = @p0", positionCompanySid);
+		}
+
+		/// <summary>Sets the location (city, "citySid#name") of the position; returns the locations.</summary>
+		public static ArrayList InsertPositionCompanyGeographies(string city, int positionCompanySid, string lingo)
+		{
+			string[] parts = city.Split(new[] { '#' }, 2);
+			DbAccess.Execute("DELETE FROM PositionCompanyGeographies WHERE PositionCompanySid = @p0", positionCompanySid);
+			DbAccess.Execute("INSERT INTO PositionCompanyGeographies (PositionCompanySid, GeogCoverageSid, Province) VALUES (@p0, @p1, @p2)", positionCompanySid, Convert.ToInt32(parts[0]), parts.Length > 1 ? parts[1] : "");
+			return DbAccess.List<PositionCompanyGeographies>("SELECT * FROM PositionCompanyGeographies WHERE PositionCompanySid = @p0", positionCompanySid);
+		}
+
+		/// <summary>The city and country of the position, or null.</summary>
+		public static LocationEntity RetrievePositionLocation(int positionSid, string lingo)
+		{
+			DataTable t = DbAccess.Table(@"SELECT g.GeogCoverageSid, g.Province, c.countrySid, k.countryName FROM PositionCompanyGeographies g
+				JOIN PositionCompany pc ON pc.positionCompanySid = g.PositionCompanySid LEFT JOIN CityMaster c ON c.citySid = g.GeogCoverageSid
+				LEFT JOIN CountryMaster k ON k.countrySid = c.countrySid WHERE pc.JobPositionSid = @p0", positionSid);
+			if (t.Rows.Count == 0) return null;
+			DataRow r = t.Rows[0];
+			return new LocationEntity { CitySid = Convert.ToInt16(r["GeogCoverageSid"]), CityName = Convert.ToString(r["Province"]),
+				CountrySid = r.IsNull("countrySid") ? (short)0 : Convert.ToInt16(r["countrySid"]), CountryName = Convert.ToString(r["countryName"]) };
+		}
+
+		/// <summary>The other key relationships of the position (empty when none).</summary>
+		public static ArrayList RetrievePositionOtherKeyRelationships(int positionSid)
+		{
+			return DbAccess.List<PositionOtherKeyRelationships>("SELECT * FROM PositionOtherKeyRelationships WHERE JobPositionSid = @p0 ORDER BY positionOtherKeyRelationshipsSid", positionSid);
+		}
+
+		/// <summary>Adds a key relationship; an empty one clears those of the position.</summary>
+		public static void UpdatePositionOtherKeyRelations(PositionOtherKeyRelationships entity)
+		{
+			if (string.IsNullOrEmpty(entity.KeyRelationships))
+				DbAccess.Execute("DELETE FROM PositionOtherKeyRelationships WHERE JobPositionSid = @p0", entity.JobPositionSid);
+			else
+				InsertEntity("PositionOtherKeyRelationships", entity, new[] { "JobPositionSid", "KeyRelationships" });
+		}
+
+		public static ArrayList retrievePositionBenefits(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<PositionBenefits>("SELECT * FROM PositionBenefits WHERE JobPositionSid = @p0", positionSid));
+		}
+		public static PositionBenefits insertPositionBenefits(PositionBenefits b) { InsertEntity("PositionBenefits", b, BenefitsColumns); return b; }
+		public static PositionBenefits updatePositionBenefits(PositionBenefits b) { UpdateEntity("PositionBenefits", "positionBenefitsSid", b, BenefitsColumns); return b; }
+
+		/// <summary>How many goals and responsibilities the position has.</summary>
+		public static int GetGAndRInfo(int positionSid)
+		{
+			return Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM PositionResponsibilities WHERE JobPositionSid = @p0", positionSid));
+		}
+
+		/// <summary>Gives the position's responsibilities the default search weights (equal shares) where none are set.</summary>
+		public static void SetDefaultGRWCWeight(int positionSid)
+		{
+			int count = GetGAndRInfo(positionSid);
+			if (count > 0)
+				DbAccess.Execute("UPDATE PositionResponsibilities SET Percentage = @p1 WHERE JobPositionSid = @p0 AND (Percentage IS NULL OR Percentage = 0)", positionSid, 100.0 / count);
+		}
+
+		/// <summary>Posting credits left: purchased (kind 1 rows' PlanPurchase) less jobs posted (kind 0 rows).</summary>
+		public static int RetrieveJobPostingBalance(int companySid)
+		{
+			return Convert.ToInt32(DbAccess.Scalar("SELECT ISNULL(SUM(CASE WHEN Kind = 1 THEN PlanPurchase ELSE -1 END), 0) FROM PostingStatus WHERE CompanySid = @p0", companySid));
+		}
+
+		/// <summary>Records a purchase (kind 1) or a posted job (kind 0).</summary>
+		public static void insertPostingStatus(PostingStatus status, int kind)
+		{
+			DbAccess.Execute("INSERT INTO PostingStatus (CompanySid, JobID, PlanPurchase, UserID, UserName, JobTitle, Kind, PostingDate) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, GETDATE())",
+				status.CompanySid, status.JobID, status.PlanPurchase, status.UserID, status.UserName, status.JobTitle, kind);
+		}
+
+		/// <summary>The position's status and whether it has applicants, a long list, a short list.</summary>
+		public static CompanyOpenPositions GetCompanyOpenPositions(int positionSid)
+		{
+			return new CompanyOpenPositions
+			{
+				Sid = positionSid,
+				Status = Convert.ToString(DbAccess.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", positionSid)),
+				IsApplicantsExists = Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM Applicants WHERE JobPositionSid = @p0", positionSid)) > 0,
+			};
+		}
+	}
+
+	/// <summary>Earlier job specifications of a company.</summary>
+	public class JobSpecHistoryDBUtils
+	{
+		/// <summary>The positions of the user's company (all when positionSid is -1), newest first.</summary>
+		public static ArrayList GetJobSpecHistory(string email, int positionSid)
+		{
+			ArrayList list = new ArrayList();
+			foreach (DataRow r in DbAccess.Table(@"SELECT p.positionSid, p.positionName, p.Status, p.PositionType, p.ActivationTime, u.FirstName, u.LastName,
+				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS applicants FROM Position p
+				LEFT JOIN CompanyUsers u ON u.companyUserSid = p.CreatedBy
+				WHERE p.CompanySid = (SELECT CompanySid FROM CompanyUsers WHERE EmailAddress = @p0) AND (@p1 = -1 OR p.positionSid = @p1)
+				ORDER BY p.positionSid DESC", email, positionSid).Rows)
+				list.Add(new JobSpecHistoryEntity
+				{
+					Sid = (int)r["positionSid"], PostionSid = (int)r["positionSid"], PostionTitle = Convert.ToString(r["positionName"]), Status = Convert.ToString(r["Status"]),
+					PositionType = Convert.ToString(r["PositionType"]), PostingDate = r.IsNull("ActivationTime") ? DateTime.MinValue : (DateTime)r["ActivationTime"],
+					Submitter = r["FirstName"] + " " + r["LastName"], HasApplicant = Convert.ToInt32(r["applicants"]) > 0
+				});
+			return list;
+		}
+	}
+}
