@@ -1,0 +1,40 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.OrganizationalAttributes" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="slb" Namespace="scirecdotnet.Web.ListBoxes" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Organizational Attributes
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:TextBox ID="txtUnitSize" runat="server" />
+<asp:ListBox ID="lstPrioritize" runat="server" />
+<asp:Button ID="btnBack" runat="server" Text="Back" />
+<asp:Button ID="btnNext_org" runat="server" Text="Next org" />
+<asp:RegularExpressionValidator ID="regExpTotEmp" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" />
+<asp:DropDownList ID="rdoListComSize" runat="server" />
+<asp:DropDownList ID="rdoListOrganizEnviron" runat="server" />
+<asp:DropDownList ID="rdoListOrganizStage" runat="server" />
+<asp:DropDownList ID="rdoListOrganizStyle" runat="server" />
+<asp:DropDownList ID="rdoListCoverage" runat="server" />
+<asp:Button ID="btnAddCategory" runat="server" Text="Add Category" />
+<asp:Button ID="btnRemoveCategory" runat="server" Text="Remove Category" />
+<asp:ListBox ID="lstRank" runat="server" />
+<asp:RangeValidator ID="rngValUnitSize" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:ListBox ID="lstSelectedindustry" runat="server" />
+<asp:Image ID="imgQuestion" runat="server" />
+<input type="hidden" id="hdSelectedProvinces" runat="server" />
+<input type="hidden" id="hdSelectedIndustry" runat="server" />
+<asp:DropDownList ID="rdoListIndustryType" runat="server" />
+<slb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.ReportingStructure" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Reporting Structure
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:TextBox ID="txtDirectSupervisor" runat="server" />
+<asp:TextBox ID="txtTotalNoOfReports" runat="server" />
+<asp:Button ID="btnBack" runat="server" Text="Back" />
+<asp:Image ID="imgQuestion" runat="server" />
+<asp:TextBox ID="txtDirectSupervisor1" runat="server" />
+<asp:ListBox ID="lstSelectedFirstLineReports" runat="server" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtDirectSupervisor" ErrorMessage="*" />
+<asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" />
+<input type="hidden" id="hiddenOtherKeyRelationships" runat="server" />
+<asp:Label ID="positionName" runat="server" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
