@@ -68,7 +68,7 @@ namespace BrilaBex.DBUtils
 		{
 			DbAccess.Execute("DELETE FROM PositionCompanyIndustry WHERE PositionCompanySid IN (SELECT positionCompanySid FROM PositionCompany WHERE JobPositionSid = @p0)", positionSid);
 			DbAccess.Execute("DELETE FROM PositionCompanyGeographies WHERE PositionCompanySid IN (SELECT positionCompanySid FROM PositionCompany WHERE JobPositionSid = @p0)", positionSid);
-			foreach (string table in new[] { "PositionCompany", "PositionOtherKeyRelationships", "PositionBenefits", "PositionResponsibilities" })
+			foreach (string table in new[] { "PositionCompany", "PositionOtherKeyRelationships", "PositionBenefits", "PositionResponsibilities", "PositionResponsibilitySummary", "PositionCharacter", "PositionQualifications", "PositionWinningAttributes", "PositionFilters", "LanguageProficiency" })
 				DbAccess.Execute("DELETE FROM " + table + " WHERE JobPositionSid = @p0", positionSid);
 			DbAccess.Execute("DELETE FROM Position WHERE positionSid = @p0", positionSid);
 		}
@@ -175,6 +175,149 @@ namespace BrilaBex.DBUtils
 				Status = Convert.ToString(DbAccess.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", positionSid)),
 				IsApplicantsExists = Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM Applicants WHERE JobPositionSid = @p0", positionSid)) > 0,
 			};
+		}
+		// ---- goals and responsibilities, summary, characteristics, qualifications, short summary ----
+
+		/// <summary>Items of a wizard list as posted in its hidden field: "value#text***value#text***".</summary>
+		internal static string[][] HiddenItems(string hidden)
+		{
+			return (hidden ?? "").Split(new[] { "***" }, StringSplitOptions.RemoveEmptyEntries)
+				.Select(i => i.Split(new[] { '#' }, 2)).Where(p => p[0].Trim().Length > 0).ToArray();
+		}
+
+		/// <summary>The position's chosen goals (Type G) and responsibilities (Type R) in their order; null when none.</summary>
+		public static ArrayList retrievePositionResponsibilities_New(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<PositionResponsibilities>("SELECT * FROM PositionResponsibilities WHERE JobPositionSid = @p0 ORDER BY PlaceInList", positionSid));
+		}
+
+		public static ArrayList retrievePositionResponsibilities(int positionSid, string lingo) { return retrievePositionResponsibilities_New(positionSid, lingo); }
+
+		/// <summary>Replaces the position's goals and responsibilities by the posted items ("sidType#text***", Type G or R).</summary>
+		public static void InsertPositionResponsibilities_New(string hidden, int positionSid, string lingo)
+		{
+			DbAccess.Execute("DELETE FROM PositionResponsibilities WHERE JobPositionSid = @p0", positionSid);
+			int place = 0;
+			foreach (string[] item in HiddenItems(hidden))
+			{
+				string value = item[0].Trim();
+				string type = char.IsLetter(value[value.Length - 1]) ? value.Substring(value.Length - 1) : "R";
+				int sid; int.TryParse(type == "R" && !char.IsLetter(value[value.Length - 1]) ? value : value.Substring(0, value.Length - 1), out sid);
+				DbAccess.Execute("INSERT INTO PositionResponsibilities (JobPositionSid, ResponsibilitySid, ResponsibilitySidDescription, PlaceInList, Type) VALUES (@p0, @p1, @p2, @p3, @p4)",
+					positionSid, sid, item.Length > 1 ? item[1] : "", place++, type);
+			}
+		}
+
+		/// <summary>The key responsibilities chosen for the professional experience (Responsibility, PosResponsibilitySid); null when none.</summary>
+		public static ArrayList retrievePositionResponsibilitySummary(int positionSid, string lingo)
+		{
+			return NullIfEmpty(new ArrayList(DbAccess.Table("SELECT positionResponsibilitySummarySid AS PosResponsibilitySid, ResponsibilitySid, Responsibility FROM PositionResponsibilitySummary WHERE JobPositionSid = @p0 ORDER BY positionResponsibilitySummarySid", positionSid).DefaultView));
+		}
+
+		/// <summary>Replaces the key responsibilities by the posted items ("value#text***"); returns them.</summary>
+		public static ArrayList insertPositionResponsibilitySummary(string hidden, int positionSid, string lingo)
+		{
+			DbAccess.Execute("DELETE FROM PositionResponsibilitySummary WHERE JobPositionSid = @p0", positionSid);
+			foreach (string[] item in HiddenItems(hidden))
+				DbAccess.Execute("INSERT INTO PositionResponsibilitySummary (JobPositionSid, ResponsibilitySid, Responsibility) VALUES (@p0, @p1, @p2)", positionSid, new string(item[0].Where(char.IsDigit).ToArray()), item.Length > 1 ? item[1] : item[0]);
+			return retrievePositionResponsibilitySummary(positionSid, lingo);
+		}
+
+		/// <summary>The goals (Type G) each with the responsibilities (ObjectiveResp) that follow it; null when none.</summary>
+		public static ArrayList retrieveObjectivesAndResponsibilities(int positionSid, string lingo)
+		{
+			ArrayList result = new ArrayList();
+			PositionObjectives current = null;
+			foreach (PositionResponsibilities r in retrievePositionResponsibilities_New(positionSid, lingo) ?? new ArrayList())
+			{
+				if (r.Type == "G" || current == null)
+				{
+					current = new PositionObjectives { Sid = r.Sid, ObjectiveSidAchievement = r.Type == "G" ? r.ResponsibilitySidDescription : "", ObjectiveResp = new ArrayList(), Percentage = r.Percentage };
+					result.Add(current);
+					if (r.Type == "G") continue;
+				}
+				current.ObjectiveResp.Add(r);
+			}
+			return NullIfEmpty(result);
+		}
+
+		public static ArrayList retrievePositionObjectives(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<PositionResponsibilities>("SELECT * FROM PositionResponsibilities WHERE JobPositionSid = @p0 AND Type = 'G' ORDER BY PlaceInList", positionSid));
+		}
+
+		/// <summary>Stores the functional specialities of the position; returns them.</summary>
+		public static ArrayList InsertCompanyFuncSpeciality(ArrayList specialities, int positionSid)
+		{
+			DbAccess.Execute("DELETE FROM PositionFuncSpeciality WHERE JobPositionSid = @p0", positionSid);
+			foreach (object o in specialities)
+				DbAccess.Execute("INSERT INTO PositionFuncSpeciality (JobPositionSid, Speciality) VALUES (@p0, @p1)", positionSid, Convert.ToString(o));
+			return specialities;
+		}
+
+		/// <summary>The ranked personal characteristics of the position (strengthSid, strength, placeInList); null when none.</summary>
+		public static ArrayList RetrievePositionCharacter(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<PositionCharacter>("SELECT * FROM PositionCharacter WHERE JobPositionSid = @p0 ORDER BY placeInList", positionSid));
+		}
+
+		/// <summary>Whether the characteristics already carry search weights; count is how many do.</summary>
+		public static bool PositionCharacterSearchRatingExists(int positionSid, ref int count)
+		{
+			count = Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM PositionCharacter WHERE JobPositionSid = @p0 AND Percentage > 0", positionSid));
+			return count > 0;
+		}
+
+		/// <summary>Replaces the ranking ("strengthSid#text***" in rank order); weights are shared equally. Returns the ranking.</summary>
+		public static ArrayList InsertPositionCharacter(string hdRank, int positionSid, bool exists, int count, string lingo)
+		{
+			string[][] items = HiddenItems(hdRank);
+			DbAccess.Execute("DELETE FROM PositionCharacter WHERE JobPositionSid = @p0", positionSid);
+			for (int i = 0; i < items.Length; i++)
+				DbAccess.Execute("INSERT INTO PositionCharacter (JobPositionSid, strengthSid, strength, placeInList, Percentage) VALUES (@p0, @p1, @p2, @p3, @p4)",
+					positionSid, Convert.ToInt32(items[i][0]), items[i].Length > 1 ? items[i][1] : "", i + 1, 100.0m / items.Length);
+			return RetrievePositionCharacter(positionSid, lingo);
+		}
+
+		static readonly string[] QualificationColumns = { "JobPositionSid", "DegreeSid", "DegreeName", "PrefMajor", "ProfessionalCertificate", "ProfCertSid", "Other" };
+		public static ArrayList retrievePositionQualifications(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<PositionQualifications>("SELECT * FROM PositionQualifications WHERE JobPositionSid = @p0", positionSid));
+		}
+		public static PositionQualifications insertPositionQualifications(PositionQualifications q) { InsertEntity("PositionQualifications", q, QualificationColumns); return q; }
+		public static PositionQualifications updatePositionQualifications(PositionQualifications q) { UpdateEntity("PositionQualifications", "positionQualificationsSid", q, QualificationColumns); return q; }
+
+		static readonly string[] ShortJobSummaryColumns = { "PositionId", "CompanyId", "CompDescription", "GoalsAndRequirements", "QualificationAndRequirement", "OtherInfo" };
+		public static ArrayList retrieveShortJobSummary(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<ShortJobSummary>("SELECT * FROM ShortJobSummary WHERE PositionId = @p0", positionSid));
+		}
+		public static ShortJobSummary insertShortJobSummary(ShortJobSummary s) { InsertEntity("ShortJobSummary", s, ShortJobSummaryColumns); return s; }
+		public static ShortJobSummary updateShortJobSummary(ShortJobSummary s) { UpdateEntity("ShortJobSummary", "shortJobSummarySid", s, ShortJobSummaryColumns); return s; }
+
+		/// <summary>The position's winning attributes in their order; null when none.</summary>
+		public static ArrayList RetrievePositionWinningAttributes(int positionSid, string lingo)
+		{
+			return NullIfEmpty(DbAccess.List<PositionWinningAttributes>("SELECT * FROM PositionWinningAttributes WHERE JobPositionSid = @p0 ORDER BY OrderInList", positionSid));
+		}
+
+		/// <summary>Whether the job ad shows the company's blind name instead of its name.</summary>
+		public static bool UpdatePosition_isBlindAdName(int positionSid, bool isBlindAdName)
+		{
+			return DbAccess.Execute("UPDATE Position SET isBlindAdName = @p1 WHERE positionSid = @p0", positionSid, isBlindAdName) > 0;
+		}
+	}
+
+	public partial class CompanyDBUtil
+	{
+		/// <summary>The positions of the user's company that are not closed, newest first.</summary>
+		public static ArrayList ListCompanyOpenPositions(string email)
+		{
+			ArrayList list = new ArrayList();
+			foreach (DataRow r in DbAccess.Table(@"SELECT p.positionSid FROM Position p WHERE p.CompanySid = (SELECT CompanySid FROM CompanyUsers WHERE EmailAddress = @p0)
+				AND ISNULL(p.Status, '') <> 'Closed' ORDER BY p.positionSid DESC", email).Rows)
+				list.Add(GetCompanyOpenPositions(Convert.ToInt32(r[0])));
+			return list;
 		}
 	}
 

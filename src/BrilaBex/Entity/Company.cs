@@ -104,3 +104,13 @@ public class PostingStatus : BaseBusinessObject
     public string JobTitle { get; set; }
     public string UserName { get; set; }
 }
+
+/// <summary>The confirmation e-mail a company sends to its applicants.</summary>
+[Serializable]
+public class ConfirmationEmail : BaseBusinessObject
+{
+    public int CompanySid { get; set; }
+    public string Description { get; set; }
+    public DateTime UpdateDate { get; set; }
+    public int UserID { get; set; }
+}
