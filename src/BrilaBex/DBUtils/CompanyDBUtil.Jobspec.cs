@@ -21,7 +21,9 @@ namespace BrilaBex.DBUtils
 
 		static object Value(object o, string column)
 		{
-			object v = o.GetType().GetProperty(column).GetValue(o);
+			System.Reflection.PropertyInfo p = o.GetType().GetProperty(column);
+			object v = p.GetValue(o);
+			if (v == null && p.PropertyType == typeof(string)) { p.SetValue(o, ""); return ""; } // as a read-back would give it
 			return v is DateTime d && d == DateTime.MinValue ? null : v;
 		}
 

@@ -132,7 +132,8 @@ namespace BrilaBex.DBUtils
 				if (q.IsProfCert && pq != null) { k.IsProfCert = true; k.ProfCertId = pq.ProfCertSid; k.ProfessionalCertifications = pq.ProfessionalCertificate ?? ""; }
 				if (q.IsPrefMajor) { k.IsPrefMajor = true; k.PrefMajor = q.PrefMajor ?? ""; }
 			}
-			ArrayList languages = GeneralDBUtil.Language(0, 0, 0, positionSid, 0, 0, true, false, false, 0, lingo) ?? new ArrayList();
+			int companySid = Convert.ToInt32(DbAccess.Scalar("SELECT CompanySid FROM Position WHERE positionSid = @p0", positionSid));
+			ArrayList languages = GeneralDBUtil.Language(0, 0, companySid, positionSid, 0, 0, true, false, false, 0, lingo) ?? new ArrayList();
 			bool[] chosen = { f.IsLanguageSid0, f.IsLanguageSid1, f.IsLanguageSid2 };
 			for (int i = 0; i < 3 && i < languages.Count; i++)
 				if (chosen[i])

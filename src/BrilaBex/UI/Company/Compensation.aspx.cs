@@ -405,8 +405,7 @@ namespace BrilaBex.UI.Company
 					objPositionBenefits.VariableCashAllowance = 0;
 				}
 
-                // CurrencyName is always set to this literal, whatever currency is selected.
-                objPositionBenefits.CurrencyName="KRW million";
+                objPositionBenefits.CurrencyName=cmbCurrency.SelectedItem.Text.Trim();
 				objPositionBenefits.VariableBonusBasisName  = cmbVariableBonus.SelectedItem.Text.Trim();
 				objPositionBenefits.OptionStockPlan = cmbStockplan.SelectedItem.Text.Trim();
 

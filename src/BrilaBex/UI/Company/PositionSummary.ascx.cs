@@ -386,7 +386,6 @@ namespace BrilaBex.UI.Company
 			System.Collections.ArrayList arrProvinceList =null;
 			System.Collections.ArrayList arrIndustryList =null;
 			
-			chkPositionLocation=new System.Web.UI.WebControls.CheckBox();
 			
 			try 
 			{
@@ -798,7 +797,6 @@ namespace BrilaBex.UI.Company
                     {
                         arrayCompensation = (System.Collections.ArrayList)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("COMPANY_COMPENSATION", this.Session);
                     }
-                    chkUsEquivalent = new System.Web.UI.WebControls.CheckBox();
 
                     if (null != arrayCompensation)
                     {

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.CompanyPositionTitle" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.CompanyPositionTitle" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="uc" TagName="JobMatrixSelect" Src="~/UserControls/Common/JobMatrixSelect.ascx" %>
 <%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.OrganizationalAttributes" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.OrganizationalAttributes" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="slb" Namespace="scirecdotnet.Web.ListBoxes" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
@@ -18,11 +18,11 @@ Organizational Attributes
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext_org" runat="server" Text="Next org" />
 <asp:RegularExpressionValidator ID="regExpTotEmp" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" />
-<asp:DropDownList ID="rdoListComSize" runat="server" />
-<asp:DropDownList ID="rdoListOrganizEnviron" runat="server" />
-<asp:DropDownList ID="rdoListOrganizStage" runat="server" />
-<asp:DropDownList ID="rdoListOrganizStyle" runat="server" />
-<asp:DropDownList ID="rdoListCoverage" runat="server" />
+<asp:DropDownList ID="rdoListComSize" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">1-50</asp:ListItem><asp:ListItem Value="2">51-200</asp:ListItem><asp:ListItem Value="3">201-1000</asp:ListItem><asp:ListItem Value="4">1001-5000</asp:ListItem><asp:ListItem Value="5">5000+</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListOrganizEnviron" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Entrepreneurial</asp:ListItem><asp:ListItem Value="2">Corporate</asp:ListItem><asp:ListItem Value="3">Public sector</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListOrganizStage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Start-up</asp:ListItem><asp:ListItem Value="2">Growth</asp:ListItem><asp:ListItem Value="3">Mature</asp:ListItem><asp:ListItem Value="4">Turnaround</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListOrganizStyle" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Formal</asp:ListItem><asp:ListItem Value="2">Informal</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="rdoListCoverage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Local</asp:ListItem><asp:ListItem Value="2">National</asp:ListItem><asp:ListItem Value="3">Regional</asp:ListItem><asp:ListItem Value="4">Global</asp:ListItem></asp:DropDownList>
 <asp:Button ID="btnAddCategory" runat="server" Text="Add Category" />
 <asp:Button ID="btnRemoveCategory" runat="server" Text="Remove Category" />
 <asp:ListBox ID="lstRank" runat="server" />
@@ -31,7 +31,7 @@ Organizational Attributes
 <asp:Image ID="imgQuestion" runat="server" />
 <input type="hidden" id="hdSelectedProvinces" runat="server" />
 <input type="hidden" id="hdSelectedIndustry" runat="server" />
-<asp:DropDownList ID="rdoListIndustryType" runat="server" />
+<asp:DropDownList ID="rdoListIndustryType" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Product</asp:ListItem><asp:ListItem Value="2">Service</asp:ListItem><asp:ListItem Value="3">Product and Service</asp:ListItem></asp:DropDownList>
 <slb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

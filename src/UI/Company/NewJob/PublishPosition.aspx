@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.PublishPosition" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.PublishPosition" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
 <!DOCTYPE html>
@@ -12,8 +12,8 @@ Publish Position
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:RadioButton ID="radYes" runat="server" />
-<asp:RadioButton ID="radNo" runat="server" />
+<asp:RadioButton ID="radYes" runat="server" GroupName="publish" Text="Yes, publish the job now" />
+<asp:RadioButton ID="radNo" runat="server" GroupName="publish" Text="No, not yet" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />

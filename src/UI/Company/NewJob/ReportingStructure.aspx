@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.ReportingStructure" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.ReportingStructure" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
 <!DOCTYPE html>
@@ -23,6 +23,8 @@ Reporting Structure
 <input type="hidden" id="hiddenOtherKeyRelationships" runat="server" />
 <asp:Label ID="positionName" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Label ID="lblCurrentPosition" runat="server" />
+<input type="hidden" id="hiddenFirstLineReports" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

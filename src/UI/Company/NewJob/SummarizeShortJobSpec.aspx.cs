@@ -67,7 +67,7 @@ namespace UI.Company.NewJob
 			}
 			else
 			{
-				Control chkCtrl = this.FindControl("chkBlindAdName");
+				Control chkCtrl = chkBlindAdName; // the check box sits inside the template's naming containers
 				bool isBlindAdName = false;
 				if (chkCtrl != null)
 				{

@@ -1,0 +1,38 @@
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.JobSpecification" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="body" runat="server">
+<asp:TextBox ID="goalsAndRequirements" runat="server" />
+<asp:TextBox ID="qualifAndRequirements" runat="server" />
+<asp:CustomValidator ID="custValCompDesc" runat="server" ErrorMessage="*" />
+<asp:TextBox ID="txtCompanyDescription" runat="server" />
+<asp:TextBox ID="txtQualifAndRequirements" runat="server" />
+<asp:TextBox ID="txtOtherInfo" runat="server" />
+<asp:CustomValidator ID="cusValQualifAndRequire" runat="server" ErrorMessage="*" />
+<asp:CustomValidator ID="cusValOtherInfo" runat="server" ErrorMessage="*" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnBack" runat="server" Text="Back" />
+<asp:Image ID="imgQuestion" runat="server" />
+<asp:Label ID="lblJobTitle" runat="server" />
+<asp:TextBox ID="txtGoalsAndRequirements" runat="server" />
+<asp:CustomValidator ID="cusValGoalsAndResponsibilities" runat="server" ErrorMessage="*" />
+<asp:Repeater ID="ObjectivesResponsibilitiesRepeater" runat="server" />
+<asp:Repeater ID="ObjectivesCharactersRepeater" runat="server" />
+<asp:Repeater ID="ObjectivesWinningAttributesRepeater" runat="server" />
+<asp:TextBox ID="otherInfo" runat="server" />
+</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server">
+Job Specification
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /><asp:TextBox ID="companyDescription" runat="server" Visible="false" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

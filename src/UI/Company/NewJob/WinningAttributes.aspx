@@ -1,0 +1,19 @@
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="true" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server">Winning Attributes</Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<p>The winning attributes of the position are chosen with its key selection criteria.</p>
+<a href="/en/UI/Company/NewJob/CompanyProfessionalExp.aspx">Back</a> | <a href="/en/UI/Company/NewJob/PersonalCharacters.aspx">Next</a>
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

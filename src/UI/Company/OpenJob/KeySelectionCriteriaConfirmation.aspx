@@ -1,0 +1,83 @@
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.KeySelectionCriteriaConfirmation" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Key Selection Criteria Confirmation
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:Image ID="imgQuestion" runat="server" />
+<asp:Label ID="lblCurrentPosition" runat="server" />
+<asp:RadioButton ID="radYes" runat="server" GroupName="publish" />
+<asp:RadioButton ID="radNo" runat="server" GroupName="publish" />
+<asp:Button ID="btnBack" runat="server" Text="Back" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Label ID="lblLocation" runat="server" />
+<asp:Label ID="lblDegree" runat="server" />
+<asp:Label ID="lblProfCert" runat="server" />
+<asp:Label ID="lblPrefMajor" runat="server" />
+<asp:Label ID="lblLanguage0" runat="server" />
+<asp:Label ID="lblLanguage1" runat="server" />
+<asp:Label ID="lblLanguage2" runat="server" />
+<asp:Label ID="lblSalaryRange" runat="server" />
+<asp:Panel ID="pnlWinningAttributes" runat="server" />
+<asp:Panel ID="pnlWinningAttributes1" runat="server" />
+<asp:Panel ID="pnlWinningAttributes2" runat="server" />
+<asp:Panel ID="pnlWinningAttributes3" runat="server" />
+<asp:Panel ID="pnlWinningAttributes4" runat="server" />
+<asp:Panel ID="pnlWinningAttributes5" runat="server" />
+<asp:Panel ID="pnlWinningAttributes6" runat="server" />
+<asp:Panel ID="pnlWinningAttributes7" runat="server" />
+<asp:Panel ID="pnlWinningAttributes8" runat="server" />
+<asp:Panel ID="pnlYears1" runat="server" />
+<asp:Panel ID="pnlYears2" runat="server" />
+<asp:Panel ID="pnlYears3" runat="server" />
+<asp:Panel ID="pnlYears4" runat="server" />
+<asp:Panel ID="pnlYears5" runat="server" />
+<asp:Panel ID="pnlYears6" runat="server" />
+<asp:Panel ID="pnlYears7" runat="server" />
+<asp:Panel ID="pnlYears8" runat="server" />
+<asp:Label ID="lblWiningAttributes1" runat="server" />
+<asp:Label ID="lblWiningAttributes2" runat="server" />
+<asp:Label ID="lblWiningAttributes3" runat="server" />
+<asp:Label ID="lblWiningAttributes4" runat="server" />
+<asp:Label ID="lblWiningAttributes5" runat="server" />
+<asp:Label ID="lblWiningAttributes6" runat="server" />
+<asp:Label ID="lblWiningAttributes7" runat="server" />
+<asp:Label ID="lblWiningAttributes8" runat="server" />
+<asp:TextBox ID="txtYear1" runat="server" />
+<asp:TextBox ID="txtYear2" runat="server" />
+<asp:TextBox ID="txtYear3" runat="server" />
+<asp:TextBox ID="txtYear4" runat="server" />
+<asp:TextBox ID="txtYear5" runat="server" />
+<asp:TextBox ID="txtYear6" runat="server" />
+<asp:TextBox ID="txtYear7" runat="server" />
+<asp:TextBox ID="txtYear8" runat="server" />
+<asp:Label ID="lblYears1" runat="server" />
+<asp:Label ID="lblYears2" runat="server" />
+<asp:Label ID="lblYears3" runat="server" />
+<asp:Label ID="lblYears4" runat="server" />
+<asp:Label ID="lblYears5" runat="server" />
+<asp:Label ID="lblYears6" runat="server" />
+<asp:Label ID="lblYears7" runat="server" />
+<asp:Label ID="lblYears8" runat="server" />
+<asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator4" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator6" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator7" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator8" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+EmployersLogin.aspx

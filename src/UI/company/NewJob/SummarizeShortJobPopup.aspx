@@ -1,0 +1,1 @@
+../../Company/NewJob/SummarizeShortJobPopup.aspx
