@@ -945,6 +945,14 @@ CREATE TABLE PositionWinningAttributesFilters (
     YearsOfExperience int NOT NULL DEFAULT 0
 )
 GO
+-- Reward partners whose points a job ad shows (CandidateDBUtil.GetCandidateRTPInfo).
+CREATE TABLE RewardPartner (
+    rewardPartnerSid int IDENTITY(1,1) PRIMARY KEY,
+    ProviderName nvarchar(100) NOT NULL,
+    PointSymbol nvarchar(20),
+    PrimaryColor nvarchar(20)
+)
+GO
 -- Posting credits: Kind 1 = a purchase of PlanPurchase credits, Kind 0 = a job posted (one credit spent).
 CREATE TABLE PostingStatus (
     postingStatusSid int IDENTITY(1,1) PRIMARY KEY,

@@ -8,9 +8,6 @@ using System.Web.UI.HtmlControls;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.CommonClasses;
 
-using scirecdotnet.DataClasses.Applicant.Parametres;
-using scirecdotnet.DataClasses.Applicant.StoredProcedures;
-using scirecdotnet.DataClasses.Applicant.BusinessServices;
 
 namespace BrilaBex.CommonClasses {
 /// <summary>

@@ -22,6 +22,12 @@ namespace BrilaBex.DBUtils
 			return Convert.ToString(DbAccess.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", candidateSid));
 		}
 
+		/// <summary>The reward partner of the given name (ProviderName), as a one-item list; empty when unknown.</summary>
+		public static ArrayList GetCandidateRTPInfo(int candidateSid, string rtpName)
+		{
+			return DbAccess.List<RewardPartner>("SELECT rewardPartnerSid AS Sid, ProviderName, PointSymbol, PrimaryColor FROM RewardPartner WHERE ProviderName = @p0", rtpName ?? "");
+		}
+
 		/// <summary>The candidate, or null.</summary>
 		public static Candidate RetrieveCandidate(int candidateSid, string lingo)
 		{

@@ -49,6 +49,12 @@ namespace BrilaBex.DBUtils
 			return list.Count > 0 ? (Position)list[0] : null;
 		}
 
+		/// <summary>The position's type (e.g. "Express"); "" when unknown.</summary>
+		public static string GetPositionTypeInfo(int positionSid, string lingo)
+		{
+			return Convert.ToString(DbAccess.Scalar("SELECT PositionType FROM Position WHERE positionSid = @p0", positionSid));
+		}
+
 		/// <summary>Stores a new position (the wizard's first step) and sets its Sid and creation date.</summary>
 		public static Position InsertPositionForCompanyPostionTitle_B(Position position) { return insertPosition(position, ""); }
 

@@ -35,10 +35,11 @@ namespace BrilaBex.DBUtils
 			return ds;
 		}
 
-		/// <summary>Sets jobMatrix.Sid to the matrix row of its four choices, adding the row when new.</summary>
+		/// <summary>Sets jobMatrix.Sid to the matrix row of its four choices, adding the row when new; 0 when a choice is missing.</summary>
 		public static void GetJobMatrixSid(JobMatrix jobMatrix)
 		{
 			object[] v = { jobMatrix.IndustrySid, jobMatrix.BusinessFunctionSid, jobMatrix.LevelSid, jobMatrix.ManagementFunctionSid };
+			if (jobMatrix.IndustrySid <= 0 || jobMatrix.BusinessFunctionSid <= 0 || jobMatrix.LevelSid <= 0 || jobMatrix.ManagementFunctionSid <= 0) { jobMatrix.Sid = 0; return; }
 			object sid = DbAccess.Scalar("SELECT jobMatrixSid FROM JobMatrix WHERE IndustrySid = @p0 AND BusinessFunctionSid = @p1 AND LevelSid = @p2 AND ManagementFunctionSid = @p3", v);
 			jobMatrix.Sid = sid != null && sid != DBNull.Value ? Convert.ToInt32(sid)
 				: Convert.ToInt32(DbAccess.Scalar("INSERT INTO JobMatrix (IndustrySid, BusinessFunctionSid, LevelSid, ManagementFunctionSid) VALUES (@p0, @p1, @p2, @p3); SELECT SCOPE_IDENTITY()", v));

@@ -20,7 +20,7 @@ Company Qualifications
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Label ID="lblDegreeAttained" runat="server" />
 <sdl:WebDropDownList_DegreeMaster ID="cboDegreeRequired" runat="server" />
-<asp:RangeValidator ID="rngValDegree" runat="server" ControlToValidate="txtPreferredMajor" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="rngValDegree" runat="server" ControlToValidate="cboDegreeRequired" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Integer" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Label ID="lbl" runat="server" />
 <asp:Button ID="btnDel" runat="server" Text="Del" />

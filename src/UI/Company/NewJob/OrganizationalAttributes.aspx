@@ -17,7 +17,7 @@ Organizational Attributes
 <asp:ListBox ID="lstPrioritize" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext_org" runat="server" Text="Next org" />
-<asp:RegularExpressionValidator ID="regExpTotEmp" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="regExpTotEmp" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" ValidationExpression="\d*" />
 <asp:DropDownList ID="rdoListComSize" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">1-50</asp:ListItem><asp:ListItem Value="2">51-200</asp:ListItem><asp:ListItem Value="3">201-1000</asp:ListItem><asp:ListItem Value="4">1001-5000</asp:ListItem><asp:ListItem Value="5">5000+</asp:ListItem></asp:DropDownList>
 <asp:DropDownList ID="rdoListOrganizEnviron" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Entrepreneurial</asp:ListItem><asp:ListItem Value="2">Corporate</asp:ListItem><asp:ListItem Value="3">Public sector</asp:ListItem></asp:DropDownList>
 <asp:DropDownList ID="rdoListOrganizStage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Start-up</asp:ListItem><asp:ListItem Value="2">Growth</asp:ListItem><asp:ListItem Value="3">Mature</asp:ListItem><asp:ListItem Value="4">Turnaround</asp:ListItem></asp:DropDownList>

@@ -18,7 +18,7 @@ Reporting Structure
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:TextBox ID="txtDirectSupervisor1" runat="server" />
 <asp:ListBox ID="lstSelectedFirstLineReports" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtDirectSupervisor" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtDirectSupervisor" ErrorMessage="*" ValidationExpression="[^&lt;&gt;]{0,400}" />
 <asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" />
 <input type="hidden" id="hiddenOtherKeyRelationships" runat="server" />
 <asp:Label ID="positionName" runat="server" />

@@ -16,8 +16,8 @@ Compensation
 <Template:ContentRegion ID="body" runat="server">
 <asp:TextBox ID="txtBaseSalaryFrom" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:RegularExpressionValidator ID="regExpBaseSalaryTo" runat="server" ControlToValidate="txtBaseSalaryTo" ErrorMessage="*" />
-<asp:CompareValidator ID="comValSal" runat="server" ControlToValidate="txtChashAllowanceFix" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="regExpBaseSalaryTo" runat="server" ControlToValidate="txtBaseSalaryTo2" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:CompareValidator ID="comValSal" runat="server" ControlToValidate="txtChashAllowanceFix" ErrorMessage="*" Operator="DataTypeCheck" Type="Double" />
 <asp:ValidationSummary ID="ValSummary" runat="server" />
 <asp:TextBox ID="txtBaseSalaryTo" runat="server" />
 <asp:TextBox ID="txtBonusFixed" runat="server" />
@@ -37,31 +37,31 @@ Compensation
 <sdl:WebDropDownList_StockPlanMaster ID="cmbStockplan" runat="server" />
 <sdl:WebDropDownList_BonusBasisMaster ID="cmbVariableBonus" runat="server" />
 <sdl:WebDropDownList_CurrencyMaster ID="cmbCurrency" runat="server" />
-<asp:RangeValidator ID="rngValMonths" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="rngValMonths" runat="server" ControlToValidate="txtBaseSalaryTo" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:RangeValidator ID="regHousing" runat="server" ControlToValidate="txtHousing" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:RegularExpressionValidator ID="valAnnualBaseSalary" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" />
+<asp:RangeValidator ID="regHousing" runat="server" ControlToValidate="txtHousingAllowance" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RegularExpressionValidator ID="valAnnualBaseSalary" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" ValidationExpression="\d*" />
 <asp:CustomValidator ID="validatetxtBaseSalaryFrom" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="validatetxtOtherbenefits" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="bonusBasisMasterValidator" runat="server" ErrorMessage="*" />
-<asp:RangeValidator ID="fixedBonusValidator" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:RangeValidator ID="variableBonusValidator" runat="server" ControlToValidate="cmbVariableBonus" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:RangeValidator ID="housingValidator" runat="server" ControlToValidate="txtHousing" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:RangeValidator ID="fixCashAllowanceValidator" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:RangeValidator ID="varCashAloowanceValidator" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="fixedBonusValidator" runat="server" ControlToValidate="txtBonusFixed" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="variableBonusValidator" runat="server" ControlToValidate="txtBonusVariable" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="housingValidator" runat="server" ControlToValidate="txtHousingAllowance" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="fixCashAllowanceValidator" runat="server" ControlToValidate="txtChashAllowanceFix" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="varCashAloowanceValidator" runat="server" ControlToValidate="txtCashAllowanceVari" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
 <asp:Label ID="overDiv" runat="server" />
 <asp:RequiredFieldValidator ID="UsEquivalentValidator" runat="server" ControlToValidate="txtUSEquivalent" ErrorMessage="*" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:ValidationSummary ID="valSum" runat="server" />
-<asp:CompareValidator ID="valCompare" runat="server" ControlToValidate="txtChashAllowanceFix" ErrorMessage="*" />
+<asp:CompareValidator ID="valCompare" runat="server" ControlToValidate="txtCashAllowanceVari" ErrorMessage="*" Operator="DataTypeCheck" Type="Double" />
 <asp:TextBox ID="txtUSEquivalent" runat="server" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator1" runat="server" ControlToValidate="txtUSEquivalent" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator1" runat="server" ControlToValidate="txtUSEquivalent" ErrorMessage="*" ValidationExpression="\d*" />
 <asp:RangeValidator ID="baseSalaryValidator" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:RangeValidator ID="baseSalaryToValidator1" runat="server" ControlToValidate="txtBaseSalaryTo" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
+<asp:RangeValidator ID="baseSalaryToValidator1" runat="server" ControlToValidate="txtBaseSalaryTo2" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
 <asp:TextBox ID="txtBaseSalaryTo2" runat="server" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <asp:RequiredFieldValidator ID="BaseSalaryFromvalidator1" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" />
-<asp:RequiredFieldValidator ID="BaseSalaryTovalidator2" runat="server" ControlToValidate="txtBaseSalaryTo" ErrorMessage="*" />
+<asp:RequiredFieldValidator ID="BaseSalaryTovalidator2" runat="server" ControlToValidate="txtBaseSalaryTo2" ErrorMessage="*" />
 <asp:CheckBox ID="chkIsSalaryforAdCopy" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

@@ -68,14 +68,14 @@ Key Selection Criteria Confirmation
 <asp:Label ID="lblYears7" runat="server" />
 <asp:Label ID="lblYears8" runat="server" />
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator4" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator6" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator7" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator8" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtYear2" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtYear3" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator4" runat="server" ControlToValidate="txtYear4" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtYear5" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator6" runat="server" ControlToValidate="txtYear6" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator7" runat="server" ControlToValidate="txtYear7" ErrorMessage="*" ValidationExpression="\d*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator8" runat="server" ControlToValidate="txtYear8" ErrorMessage="*" ValidationExpression="\d*" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
