@@ -5,6 +5,7 @@
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
@@ -19,23 +20,23 @@ Job Goal Responsibilities
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
 <asp:Panel ID="pnlGoalsList" runat="server" />
-<asp:ListBox ID="lstJobObjectives" runat="server" />
+<asp:ListBox ID="lstJobObjectives" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Add goal" onclick="moveSelected('lstJobObjectives','lstSelectedResponsibilities','G')" />
 <asp:Panel ID="pnlGoalsTextBox" runat="server" />
 <asp:TextBox ID="txtAddGenricObjective" runat="server" />
 <asp:Panel ID="pnlAddOtherGoal" runat="server" />
-<asp:TextBox ID="txtOtherJobObjectives" runat="server" />
+<asp:TextBox ID="txtOtherJobObjectives" runat="server" ClientIDMode="Static" /> <input type="button" value="Add other goal" onclick="addText('txtOtherJobObjectives','lstSelectedResponsibilities','0G')" />
 <asp:Panel ID="pnlListResponsibilites" runat="server" />
-<asp:ListBox ID="lstResponsibilities" runat="server" />
+<asp:ListBox ID="lstResponsibilities" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Add responsibility" onclick="moveSelected('lstResponsibilities','lstSelectedResponsibilities','R')" />
 <asp:Panel ID="pnlGenericResponsibilites" runat="server" />
 <asp:TextBox ID="txtGenericResponsibilites" runat="server" />
 <asp:Panel ID="pnlAddOtherResp" runat="server" />
-<asp:TextBox ID="txtOtherResponsibility" runat="server" />
-<asp:ListBox ID="lstSelectedResponsibilities" runat="server" />
+<asp:TextBox ID="txtOtherResponsibility" runat="server" ClientIDMode="Static" /> <input type="button" value="Add other responsibility" onclick="addText('txtOtherResponsibility','lstSelectedResponsibilities','0R')" />
+<asp:ListBox ID="lstSelectedResponsibilities" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedResponsibilities')" />
 <asp:Panel ID="pnlRemoveResponsibility" runat="server" />
 <asp:Panel ID="pnlGenericRemoveResponsibility" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:LinkButton ID="btnNext" runat="server" Text="Next" OnClick="btnNext_Click" />
-<input type="hidden" id="positionResponsibilities" runat="server" />
+<asp:LinkButton ID="btnNext" runat="server" Text="Next" OnClick="btnNext_Click" OnClientClick="buildHiddenString('lstSelectedResponsibilities','positionResponsibilities')" />
+<input type="hidden" id="positionResponsibilities" runat="server" ClientIDMode="Static" />
 <input type="hidden" id="selectedList" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

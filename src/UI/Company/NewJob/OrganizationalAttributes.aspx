@@ -6,6 +6,7 @@
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
@@ -14,7 +15,7 @@ Organizational Attributes
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:TextBox ID="txtUnitSize" runat="server" />
-<asp:ListBox ID="lstPrioritize" runat="server" />
+<asp:ListBox ID="lstPrioritize" runat="server" ClientIDMode="Static" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext_org" runat="server" Text="Next org" />
 <asp:RegularExpressionValidator ID="regExpTotEmp" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" ValidationExpression="\d*" />
@@ -27,10 +28,10 @@ Organizational Attributes
 <asp:Button ID="btnRemoveCategory" runat="server" Text="Remove Category" />
 <asp:ListBox ID="lstRank" runat="server" />
 <asp:RangeValidator ID="rngValUnitSize" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:ListBox ID="lstSelectedindustry" runat="server" />
+<asp:ListBox ID="lstSelectedindustry" runat="server" ClientIDMode="Static" />
 <asp:Image ID="imgQuestion" runat="server" />
-<input type="hidden" id="hdSelectedProvinces" runat="server" />
-<input type="hidden" id="hdSelectedIndustry" runat="server" />
+<input type="hidden" id="hdSelectedProvinces" runat="server" ClientIDMode="Static" />
+<input type="hidden" id="hdSelectedIndustry" runat="server" ClientIDMode="Static" />
 <asp:DropDownList ID="rdoListIndustryType" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Product</asp:ListItem><asp:ListItem Value="2">Service</asp:ListItem><asp:ListItem Value="3">Product and Service</asp:ListItem></asp:DropDownList>
 <slb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" />
 </Template:ContentRegion>

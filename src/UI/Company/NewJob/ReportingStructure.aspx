@@ -5,6 +5,7 @@
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
@@ -17,14 +18,16 @@ Reporting Structure
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:TextBox ID="txtDirectSupervisor1" runat="server" />
-<asp:ListBox ID="lstSelectedFirstLineReports" runat="server" />
+<input type="text" id="txtFirstLine" /> <input type="button" value="Add first-line report" onclick="addText('txtFirstLine','lstSelectedFirstLineReports','')" />
+<asp:ListBox ID="lstSelectedFirstLineReports" runat="server" ClientIDMode="Static" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedFirstLineReports')" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtDirectSupervisor" ErrorMessage="*" ValidationExpression="[^&lt;&gt;]{0,400}" />
-<asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" />
-<input type="hidden" id="hiddenOtherKeyRelationships" runat="server" />
+<input type="text" id="txtKeyRelationship" /> <input type="button" value="Add key relationship" onclick="addText('txtKeyRelationship','lstSelectedOtherKeyRelationships','')" />
+<asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" ClientIDMode="Static" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedOtherKeyRelationships')" />
+<input type="hidden" id="hiddenOtherKeyRelationships" runat="server" ClientIDMode="Static" />
 <asp:Label ID="positionName" runat="server" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnNext" runat="server" Text="Next" OnClientClick="joinList('lstSelectedFirstLineReports','hiddenFirstLineReports','*');joinList('lstSelectedOtherKeyRelationships','hiddenOtherKeyRelationships','*');" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
-<input type="hidden" id="hiddenFirstLineReports" runat="server" />
+<input type="hidden" id="hiddenFirstLineReports" runat="server" ClientIDMode="Static" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

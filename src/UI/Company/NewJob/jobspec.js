@@ -1,0 +1,38 @@
+// List helpers of the job specification wizard pages: choices move between list boxes in the
+// browser and are posted in hidden fields.
+function byId(id) { return typeof id === 'string' ? document.getElementById(id) : id; }
+// hidden = "value#text***" for every option of the list (also into inputs named like the hidden id).
+function buildHiddenString(list, hidden) {
+  list = byId(list); hidden = byId(hidden);
+  if (!list || !hidden) return;
+  var v = '';
+  for (var i = 0; i < list.options.length; i++) v += list.options[i].value + '#' + list.options[i].text + '***';
+  hidden.value = v;
+  var named = document.getElementsByName(hidden.id);
+  for (var j = 0; j < named.length; j++) named[j].value = v;
+}
+// hidden = the texts of the list's options joined by sep.
+function joinList(list, hidden, sep) {
+  list = byId(list); hidden = byId(hidden);
+  var v = [];
+  for (var i = 0; i < list.options.length; i++) v.push(list.options[i].text);
+  hidden.value = v.join(sep);
+}
+// Moves the selected options of "from" to "to", adding suffix to their values.
+function moveSelected(from, to, suffix) {
+  from = byId(from); to = byId(to);
+  for (var i = from.options.length - 1; i >= 0; i--)
+    if (from.options[i].selected) { var o = from.options[i]; from.remove(i); to.add(new Option(o.text, o.value + (suffix || ''))); }
+  return false;
+}
+function removeSelected(list) {
+  list = byId(list);
+  for (var i = list.options.length - 1; i >= 0; i--) if (list.options[i].selected) list.remove(i);
+  return false;
+}
+// Adds the text box's text to the list with the given value.
+function addText(text, list, value) {
+  text = byId(text); list = byId(list);
+  if (text.value.replace(/\s/g, '') != '') { list.add(new Option(text.value, value)); text.value = ''; }
+  return false;
+}
