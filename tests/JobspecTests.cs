@@ -120,7 +120,7 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
-        public void RequiredChoicesAreRefused()
+        public void RequiredChoicesAreRefusedAndAStartedJobCanBeDiscarded()
         {
             var (b, company) = Employer(0);
             var page = b.Get("/en/UI/Company/NewJob/CompanyPositionTitle.aspx?AddNew=1");
@@ -132,6 +132,10 @@ namespace BrilaBex.Tests
             page = StartJob(b, "Analyst");
             page = b.Post(b.Get("/en/UI/Company/NewJob/CompanyProfessionalExp.aspx"), F("btnNext", "Next"));
             Assert.EndsWith("/NewJob/CompanyProfessionalExp.aspx", page.PathAndQuery);
+
+            page = b.Post(b.Get("/en/UI/Company/NewJob/EditJobSpec.aspx"), new Dictionary<string, string> { ["btnYes"] = "Yes" });
+            Assert.EndsWith("/NewJob/CompanyPositionTitle.aspx", page.PathAndQuery);
+            Assert.Null(Pos("positionSid", company));
         }
 
         Page PublishPage(Browser b, int company)

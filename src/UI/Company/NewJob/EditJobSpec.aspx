@@ -5,8 +5,9 @@
 <head runat="server"><title>BrilaBex</title></head>
 <body>
 <form id="Form1" runat="server">
-<asp:Button ID="btnNo" runat="server" Text="No" />
-<asp:Button ID="btnYes" runat="server" Text="Yes" />
+<p>Discard the job specification you are writing and start a new one?</p>
+<asp:Button ID="btnNo" runat="server" Text="No, go on with it" />
+<asp:Button ID="btnYes" runat="server" Text="Yes, start a new one" />
 </form>
 </body>
 </html>
