@@ -12,8 +12,9 @@ Thank You
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:HyperLink ID="lnkSearchCandidates" runat="server" Text="Search Candidates" />
-<a id="A1" runat="server" href="#">A1</a>
+<p>Thank you. Your job specification has been saved; once published it is listed with your open jobs.</p>
+<a id="A1" runat="server" href="/en/UI/Company/OpenJob/OpenPositions.aspx">Open jobs</a> |
+<asp:HyperLink ID="lnkSearchCandidates" runat="server" Text="Search candidates" NavigateUrl="~/UI/Company/OpenJob/SearchCandidate.aspx" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
