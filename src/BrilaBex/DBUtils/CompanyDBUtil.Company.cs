@@ -93,9 +93,9 @@ namespace BrilaBex.DBUtils
 			"Address2ZhCn", "Address3", "Address3ZhCn", "City", "BlindAdName", "BlindAdNameZhCn", "MobilePhone", "RegNo", "Website", "ContactName",
 			"ContactNameZhCn", "LastName", "LastNameZhCn", "MiddleName", "MiddleNameZhCn", "PositionTitle", "ContactEmail", "ZipCode", "Phone1Countrycode",
 			"Phone2Areacode", "Phone3Phone", "PhoneExt", "Fax1Countrycode", "Fax2Areacode", "Fax3Fax", "PostingNo", "CountrySid", "ProvinceSid", "Size",
-			"Environment", "Stage", "Style", "Coverage", "TypeOfIndustry", "MarketSector", "IsDeleted" };
+			"Environment", "Stage", "Style", "Coverage", "TypeOfIndustry", "MarketSector", "IsDeleted", "Logo", "MiniLogo" };
 
-		/// <summary>Saves the company's profile as the English or Chinese form edits it (the other form's texts are kept when null).</summary>
+		/// <summary>Saves the company's profile as the English or Chinese form edits it (texts and logos left null are kept).</summary>
 		public static void UpdateCompany(Company c, string lingo)
 		{
 			object[] values = new object[ProfileColumns.Length + 1];
@@ -103,7 +103,7 @@ namespace BrilaBex.DBUtils
 			for (int i = 0; i < ProfileColumns.Length; i++)
 			{
 				values[i] = typeof(Company).GetProperty(ProfileColumns[i]).GetValue(c);
-				sets += (i > 0 ? ", " : "") + ProfileColumns[i] + " = " + (values[i] is string || values[i] == null ? "ISNULL(@p" + i + ", " + ProfileColumns[i] + ")" : "@p" + i);
+				sets += (i > 0 ? ", " : "") + ProfileColumns[i] + " = " + (values[i] is string || values[i] is byte[] || values[i] == null ? "ISNULL(@p" + i + ", " + ProfileColumns[i] + ")" : "@p" + i);
 			}
 			values[ProfileColumns.Length] = c.Sid;
 			DbAccess.Execute("UPDATE Company SET " + sets + " WHERE companySid = @p" + ProfileColumns.Length, values);

@@ -13,7 +13,7 @@
 <asp:RequiredFieldValidator ID="requiredPasswordValidator" runat="server" ControlToValidate="txtPassword" ErrorMessage="*" />
 <asp:Button ID="btnEmployerLogin" runat="server" Text="Employer Login" />
 <asp:CustomValidator ID="customLoginValidator" runat="server" ErrorMessage="Wrong e-mail or password." />
-<asp:LinkButton ID="lnkPswRecovery" runat="server" Text="Psw Recovery" />
+<asp:LinkButton ID="lnkPswRecovery" runat="server" Text="Forgot your password?" CausesValidation="false" PostBackUrl="~/UI/Company/RetrieveCompanyPassword.aspx" />
 <asp:Literal ID="ltlStyleSheetLink" runat="server" />
 <asp:Label ID="message5" runat="server" />
 </form>
