@@ -63,12 +63,6 @@ namespace BrilaBex.DBUtils
 				a.CandidateSid, a.PositionSid, a.DegreeSid, a.PrefMajor, a.ProfCertId, a.SalaryRangeId, a.GeographicalCoverageId1, a.LanguageSid0, a.LanguageSid1, a.LanguageSid2));
 		}
 
-		/// <summary>The position's type ("Standard" when it has none).</summary>
-		public static string GetPositionTypeInfo(int positionSid, string lingo)
-		{
-			object type = DbAccess.Scalar("SELECT PositionType FROM Position WHERE positionSid = @p0", positionSid);
-			return type == null || type is DBNull || ((string)type).Length == 0 ? "Standard" : (string)type;
-		}
 	}
 }
 

@@ -1,0 +1,1 @@
+../NewData/AddNewEntry2.aspx

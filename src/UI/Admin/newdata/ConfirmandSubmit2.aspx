@@ -1,0 +1,1 @@
+../NewData/ConfirmandSubmit2.aspx

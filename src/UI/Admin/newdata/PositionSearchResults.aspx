@@ -1,0 +1,1 @@
+../NewData/PositionSearchResults.aspx

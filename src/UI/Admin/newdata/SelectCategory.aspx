@@ -1,0 +1,1 @@
+../NewData/SelectCategory.aspx

@@ -1,0 +1,1 @@
+../../Admin/ManageData/EditItem.aspx

@@ -1,0 +1,1 @@
+../../Admin/ManageData/ManageDataSearch.aspx

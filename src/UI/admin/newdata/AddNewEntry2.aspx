@@ -1,0 +1,1 @@
+../../Admin/NewData/AddNewEntry2.aspx
