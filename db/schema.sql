@@ -1160,16 +1160,6 @@ INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (2, 'Go
 GO
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('NewJobNotice', 'New job posted: $JobSpecTitle$', '$companyusername$ of $companyName$ posted job $JobSpecID$ "$JobSpecTitle$" on $activationDate$.')
 GO
--- Copy of the company section's UserType table (the login joins it); drop on merge.
-CREATE TABLE UserType (
-    userTypeSid int PRIMARY KEY,
-    UserType nvarchar(50) NOT NULL
-)
-GO
-INSERT INTO UserType (userTypeSid, UserType) VALUES (1, 'CompanyManualInputUser')
-INSERT INTO UserType (userTypeSid, UserType) VALUES (2, 'CompanyAdminUser')
-INSERT INTO UserType (userTypeSid, UserType) VALUES (3, 'CompanyUser')
-GO
 
 -- == candidate ==
 -- A company's own confirmation mail to applicants (company area owns it; the smallest form the candidate login reads).
@@ -1275,15 +1265,6 @@ IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery') I
 IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery_zh_CN') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '2030Rx: 您的密码', '您好，<br>您的登录名是 $userName$，密码是 $password$。<br>请在 <a href="$loginSite$">$loginSite$</a> 登录。')
 GO
 
--- Copy of the jobspec section's PostingStatus (not merged yet): keep one copy.
-CREATE TABLE PostingStatus (
-    postingStatusSid int IDENTITY(1,1) PRIMARY KEY,
-    CompanySid int NOT NULL,
-    JobID int, PlanPurchase int NOT NULL DEFAULT 0, UserID int, UserName nvarchar(400), JobTitle nvarchar(400),
-    Kind int NOT NULL,
-    PostingDate datetime
-)
-GO
 -- Answers of applicants to a position's key selection criteria and winning-attribute questions.
 CREATE TABLE KeyCriteriaQuestionAnswer (
     keyCriteriaQuestionAnswerSid int IDENTITY(1,1) PRIMARY KEY,
