@@ -182,6 +182,8 @@ namespace BrilaBex.Tests
             Assert.Contains("data:image/gif;base64,", html);
             Assert.Equal("Sales", site.Scalar("SELECT Division FROM Company WHERE ContactEmail = @p0", email));
             Assert.Equal(1L, Convert.ToInt64(site.Scalar("SELECT CASE WHEN Logo IS NULL OR MiniLogo IS NULL THEN 0 ELSE 1 END FROM Company WHERE ContactEmail = @p0", email)));
+            var sid = site.Scalar("SELECT companySid FROM Company WHERE ContactEmail = @p0", email);
+            Assert.StartsWith("GIF8", b.Get("/en/UI/Common/ViewImage.aspx?compSid=" + sid).Html);
             var big = new byte[10001]; Array.Copy(Gif, big, Gif.Length);
             html = PostFiles(b, b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate", new Dictionary<string, byte[]> { { "txtLogo", big } }, fields);
             Assert.Contains("The logo must be a GIF of at most 10 KB", html);

@@ -57,7 +57,7 @@ namespace com.brilabex.template
 			foreach (Control c in control.Controls)
 			{
 				if (c is IValidator && !Page.Validators.Contains((IValidator)c)) Page.Validators.Add((IValidator)c);
-				Register(c);
+				if (c.HasControls()) Register(c); // HasControls does not make a data control build its rows before its view state loads
 			}
 		}
 	}

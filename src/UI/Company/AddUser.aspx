@@ -6,7 +6,7 @@
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
-<form id="Form1" runat="server" action="AddUser.aspx">
+<form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
 Add User
