@@ -99,6 +99,7 @@ namespace BrilaBex.Tests
         public void LoginOfActiveCompanyGoesHomeAndWrongPasswordIsRefused()
         {
             string email = Active("home@acme.com");
+            Assert.Contains("btnEmployerLogin", new Browser(site).Get("/en/ui/company/employerslogin.aspx").Html); // Web.config's spelling
             Assert.Contains("Wrong e-mail or password", Login(new Browser(site), email, "nope12").Html);
             Assert.EndsWith("/UI/Company/CompanyHome.aspx", Login(new Browser(site), email, "secret1").Url.AbsolutePath);
         }
