@@ -2,13 +2,13 @@
 # Starts the whole program on 127.0.0.1: the stand-ins in stubs/, fastcgi-mono-server4 with the
 # site (src/, at /en) and nginx. Ctrl-C (or SIGTERM) stops them all.
 # Settings (environment): PORT (web, 8080), DB_PORT (14330), SMTP_PORT (2525), FCGI_PORT (9000),
-# DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build,
+# PAYMENT_PORT (billing stand-in, 8091), DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build,
 # LIMIT_BROWSER=true to send browsers other than IE and Firefox to BrowserNotSupported.aspx,
 # SITE (the site folder to serve, src/; the tests serve a copy of it).
 set -euo pipefail
 cd "$(dirname "$(readlink -f "$0")")"
 ROOT=$PWD
-PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-14330}; SMTP_PORT=${SMTP_PORT:-2525}; FCGI_PORT=${FCGI_PORT:-9000}
+PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-14330}; SMTP_PORT=${SMTP_PORT:-2525}; FCGI_PORT=${FCGI_PORT:-9000}; PAYMENT_PORT=${PAYMENT_PORT:-8091}
 DATA=${DATA:-/tmp/brilabex}; SITE=$(readlink -f "${SITE:-src}")
 if [ "${NO_BUILD:-}" != 1 ]; then bash build.sh >/dev/null; fi
 mkdir -p "$DATA"/{ResumeViewed,ResumeSaved,CompanyImages,Temp,mail,nginx-body,nginx-fastcgi,nginx-proxy}
@@ -22,6 +22,8 @@ dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$DB_PORT" --sch
   --db "$DATA/brilabex.db" >"$DATA/sqlserver.log" 2>&1 & pids+=($!)
 dotnet stubs/SmtpSink/bin/Release/net10.0/SmtpSink.dll --port "$SMTP_PORT" --dir "$DATA/mail" \
   >"$DATA/smtp.log" 2>&1 & pids+=($!)
+dotnet stubs/PaymentGateway/bin/Release/net10.0/PaymentGateway.dll "$PAYMENT_PORT" >"$DATA/payment.log" 2>&1 & pids+=($!)
+wait_line "$DATA/payment.log" listening
 wait_line "$DATA/sqlserver.log" listening
 wait_line "$DATA/smtp.log" listening
 SITE_URL="http://127.0.0.1:$PORT"
@@ -30,6 +32,8 @@ cat >"$SITE/local.config" <<XML
   <add key="SiteURL" value="$SITE_URL" />
   <add key="RedirectSiteURL" value="$SITE_URL" />
   <add key="ConnectionString" value="Data Source=127.0.0.1,$DB_PORT;Initial Catalog=BrilaBex;User ID=sa;Password=brilabex" />
+  <add key="PayPalUrl" value="http://127.0.0.1:$PAYMENT_PORT/cgi-bin/webscr" />
+  <add key="AlipayGateway" value="http://127.0.0.1:$PAYMENT_PORT/gateway.do?" />
   <add key="smtpServerName" value="127.0.0.1" />
   <add key="smtpPort" value="$SMTP_PORT" />
   <add key="ResumeViewedPath" value="$DATA/ResumeViewed" />

@@ -584,3 +584,20 @@ CREATE TABLE PostingStatus (
     PostingDate datetime
 )
 GO
+
+-- == payment ==
+-- Orders of posting credits: method A (Alipay, settled by its verified notify), M (manual transfer),
+-- B (PayPal, verified IPN), C (zero total); Custom is the plan as BrilaBex.CommonClasses.Payment writes it.
+CREATE TABLE CompanyOrder (
+    orderSid int IDENTITY(1,1) PRIMARY KEY,
+    CompanySid int NOT NULL,
+    Postings int NOT NULL,
+    IsFlash bit NOT NULL, IsStar bit NOT NULL, IsColor bit NOT NULL, IsBold bit NOT NULL,
+    Method nchar(1) NOT NULL,
+    TradeNo nvarchar(100),
+    Confirmed bit NOT NULL,
+    Settled bit NOT NULL,
+    Custom nvarchar(400),
+    OrderDate datetime
+)
+GO

@@ -35,6 +35,7 @@ namespace BrilaBex.Tests
             psi.EnvironmentVariables["DB_PORT"] = DbPort.ToString();
             psi.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
             psi.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+            psi.EnvironmentVariables["PAYMENT_PORT"] = FreePort().ToString();
             foreach (var setting in settings ?? new string[0])
                 psi.EnvironmentVariables[setting.Split('=')[0]] = setting.Split('=')[1];
             process = Process.Start(psi);

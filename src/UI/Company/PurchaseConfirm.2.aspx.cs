@@ -50,12 +50,12 @@ namespace UI.Company
         {
             if (System.Configuration.ConfigurationManager.AppSettings["PayPalUseSandbox"].ToString().Equals("true"))
             {
-                uRL = "https://www.sandbox.paypal.com/cgi-bin/webscr";
+                uRL = System.Configuration.ConfigurationManager.AppSettings["PayPalUrl"];
             }
 
             else
-                uRL = "https://www.paypal.com/cgi-bin/webscr";
-            Payment hp = new Payment(Session["custom"].ToString());
+                uRL = System.Configuration.ConfigurationManager.AppSettings["PayPalUrl"];
+            BrilaBex.CommonClasses.Payment hp = new BrilaBex.CommonClasses.Payment(Session["custom"].ToString());
             amount = Session["Amonut"].ToString();
             chkFlash.Checked = hp.Flash;
             chkAvator.Checked = hp.Star;
@@ -71,7 +71,7 @@ namespace UI.Company
 
         public void Purchase_Click(object sender, System.EventArgs e)
         {
-            Payment hp = new Payment(custom);
+            BrilaBex.CommonClasses.Payment hp = new BrilaBex.CommonClasses.Payment(custom);
 
             /*Update Posting Plan changes*/
             PostingStatus postStatus = new PostingStatus();

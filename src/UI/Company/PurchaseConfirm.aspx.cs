@@ -50,11 +50,11 @@ namespace UI.Company
             // Put user code to initialize the page here
             if(System.Configuration.ConfigurationManager.AppSettings["PayPalUseSandbox"].ToString().Equals("true"))
 			{
-				uRL="https://www.sandbox.paypal.com/cgi-bin/webscr";		
+				uRL=ConfigurationManager.AppSettings["PayPalUrl"];		
 			}	
 			else
 			{
-				uRL="https://www.paypal.com/cgi-bin/webscr";	
+				uRL=ConfigurationManager.AppSettings["PayPalUrl"];	
 			}
 
 			BrilaBex.CommonClasses.Payment  payment=new BrilaBex.CommonClasses.Payment(Session["custom"].ToString());
@@ -136,7 +136,7 @@ namespace UI.Company
 
             #region Generate the url for Alipay
             List<string> keys = new List<string>(sParaTemp.Keys);
-            string gateway = "https://www.alipay.com/cooperate/gateway.do?";
+            string gateway = ConfigurationManager.AppSettings["AlipayGateway"];
             string strParam = "";
             string json = "";
 

@@ -52,7 +52,7 @@ namespace UI.Payment
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            string partner = "https://www.alipay.com/cooperate/gateway.do?" + "service=notify_verify";
+            string partner = System.Configuration.ConfigurationManager.AppSettings["AlipayGateway"] + "service=notify_verify";
             string partner_id = "YOUR_PARTNER_ID";   //与卖家ID相对应（卖家的支付宝账号）
             string key = "YOUR_MD5_KEY";  //与卖家Key相对应（卖家的KEY）
 

@@ -26,7 +26,7 @@ namespace UI.Payment
 			CartsWriteFile("haha:"+DateTime.Now);
 			
 			// Post back to live
-			string strLive = "https://www.paypal.com/cgi-bin/webscr";
+			string strLive = System.Configuration.ConfigurationManager.AppSettings["PayPalUrl"];
 			
 			//Read stream from HTTP form post from PayPal using Binary property
 			string str = System.Text.Encoding.ASCII.GetString(this.Request.BinaryRead(this.Request.ContentLength));
@@ -100,7 +100,7 @@ namespace UI.Payment
 		private void ProcessReturnValues()
 		{
 			//Read post cert exchanged
-			string strSandbox = "https://www.sandbox.paypal.com/cgi-bin/webscr";
+			string strSandbox = System.Configuration.ConfigurationManager.AppSettings["PayPalUrl"];
 						
 			HttpWebRequest req = (HttpWebRequest)WebRequest.Create(strSandbox);	
 

@@ -7,7 +7,7 @@ namespace UI.Payment
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Brilabex.Admin.Framework.CSLAObjects;
+	using Payment = BrilaBex.CommonClasses.Payment;
     using Brilabex.Admin.Biz.Entity;
 	using BrilaBex;
 	using BrilaBex.CommonClasses;

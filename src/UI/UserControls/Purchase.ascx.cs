@@ -7,13 +7,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
-using BrilaBex.ControllerClasses;
 using BrilaBex.DBUtils;
 using Priremex.BrilaBex.DataAccess.MainDAL;
 using System.Collections;
 
 namespace UI.UserControls
 {
+    using Company = Brilabex.Admin.Biz.Entity.Company;
+    using Payment = BrilaBex.CommonClasses.Payment;
     /// <summary>
     ///		Summary description for Purchase.
     /// </summary>

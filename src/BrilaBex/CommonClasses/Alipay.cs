@@ -1,9 +1,10 @@
 using System.Text;
 using System.Security.Cryptography;
 
-namespace UI.Company
+namespace BrilaBex.CommonClasses
 {
-    public class AliPay
+    /// <summary>Alipay signing helpers (formerly UI.Company.AliPay).</summary>
+    public class Alipay
     {
         public static string GetMD5(string s, string _input_charset)
         {
