@@ -71,6 +71,7 @@ namespace UI.Company
 
         public void Purchase_Click(object sender, System.EventArgs e)
         {
+            if (amount != "0") return; // only a zero total is confirmed here; paid plans go through PurchaseConfirm.aspx
             BrilaBex.CommonClasses.Payment hp = new BrilaBex.CommonClasses.Payment(custom);
 
             /*Update Posting Plan changes*/

@@ -258,7 +258,7 @@ namespace UI.UserControls
                             Response.Redirect("~/UI/Company/PurchaseConfirm.aspx");
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException)) // Mono does not raise the redirect's abort again after a catch
                     {
                         lblException.Text = ex.Message;
                     }

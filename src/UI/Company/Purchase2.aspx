@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="UI.Company.Purchase2" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyTempNav" Src="~/UI/Templates/CompanyTempNav.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Purchase" Src="~/UI/UserControls/Purchase.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Purchase2
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server">
+<uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
+</Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<uc:Purchase ID="userAccount" runat="server" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+PurchaseConfirm.aspx
