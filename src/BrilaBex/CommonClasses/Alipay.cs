@@ -18,6 +18,15 @@ namespace BrilaBex.CommonClasses
             return sb.ToString();
         }
         
+        /// <summary>The parameters to sign: without empty values, sign and sign_type.</summary>
+        public static System.Collections.Generic.SortedDictionary<string, string> FilterMap(System.Collections.Generic.SortedDictionary<string, string> map)
+        {
+            var kept = new System.Collections.Generic.SortedDictionary<string, string>(System.StringComparer.Ordinal);
+            foreach (var p in map)
+                if (!string.IsNullOrEmpty(p.Value) && p.Key != "sign" && p.Key != "sign_type") kept.Add(p.Key, p.Value);
+            return kept;
+        }
+
         /// <summary>
         /// 排序函数,对待签名数组排序
         /// </summary>

@@ -22,7 +22,7 @@ namespace UI.Candidate
             string strFormValues = Encoding.ASCII.GetString(Request.BinaryRead(Request.ContentLength));
 
             //此为正式使用URL
-            string strNewValue = "https://www.paypal.com/cgi-bin/webscr";
+            string strNewValue = System.Configuration.ConfigurationManager.AppSettings["PayPalUrl"];
 
             //创建http请求
             System.Net.HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(strNewValue);
@@ -101,7 +101,7 @@ namespace UI.Candidate
         private void ProcessReturnValues()
         {
             //  创建请求
-            string strNewValue = "https://www.sandbox.paypal.com/cgi-bin/webscr";//用这个网址来验证成功返回值
+            string strNewValue = System.Configuration.ConfigurationManager.AppSettings["PayPalUrl"];//用这个网址来验证成功返回值
             // 创建HTTP 请求             
             HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(strNewValue);
             //  创建

@@ -171,7 +171,7 @@ namespace UI.Candidate
             string Get_Key_after = "YOUR_ALIPAY_KEY";
             sParaTemp = BrilaBex.CommonClasses.Alipay.FilterMap(sParaTemp);
             List<string> keys = new List<string>(sParaTemp.Keys);
-            string Get_Url = "https://www.alipay.com/cooperate/gateway.do?";
+            string Get_Url = ConfigurationManager.AppSettings["AlipayGateway"];
             string prestr = "";
             for (int i = 0; i < keys.Count; i++)
             {

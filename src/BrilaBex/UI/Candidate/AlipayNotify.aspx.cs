@@ -55,7 +55,7 @@ namespace BrilaBex.UI.Candidate
 			//字符编码格式为 GB2312 或 UTF-8
 			string input_charset = "utf-8";
 
-			string strUrl = "https://www.alipay.com/cooperate/gateway.do?service=notify_verify";
+			string strUrl = System.Configuration.ConfigurationManager.AppSettings["AlipayGateway"] + "service=notify_verify";
 			strUrl = strUrl + "&partner=" + partner +"&notify_id="+Request.Form["notify_id"];
 			CartsWriteFile("1:     "+String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now));
 			
