@@ -3,6 +3,7 @@
 # site (src/, at /en) and nginx. Ctrl-C (or SIGTERM) stops them all.
 # Settings (environment): PORT (web, 8080), DB_PORT (14330), SMTP_PORT (2525), FCGI_PORT (9000),
 # OPENJOBS_PORT (8090, the open-jobs web-service stand-in; its URL goes into $SITE/Web.config),
+# PAYMENT_PORT (billing stand-in, 8091),
 # DATA (folder of this run's database, mail and files, /tmp/brilabex), NO_BUILD=1 to skip the build,
 # LIMIT_BROWSER=true to send browsers other than IE and Firefox to BrowserNotSupported.aspx,
 # SITE (the site folder to serve, src/; the tests serve a copy of it).
@@ -10,7 +11,7 @@ set -euo pipefail
 cd "$(dirname "$(readlink -f "$0")")"
 ROOT=$PWD
 PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-14330}; SMTP_PORT=${SMTP_PORT:-2525}; FCGI_PORT=${FCGI_PORT:-9000}
-OPENJOBS_PORT=${OPENJOBS_PORT:-8090}
+OPENJOBS_PORT=${OPENJOBS_PORT:-8090}; PAYMENT_PORT=${PAYMENT_PORT:-8091}
 DATA=${DATA:-/tmp/brilabex}; SITE=$(readlink -f "${SITE:-src}")
 if [ "${NO_BUILD:-}" != 1 ]; then bash build.sh >/dev/null; fi
 mkdir -p "$DATA"/{ResumeViewed,ResumeSaved,CompanyImages,Temp,mail,nginx-body,nginx-fastcgi,nginx-proxy}
@@ -26,6 +27,8 @@ dotnet stubs/SmtpSink/bin/Release/net10.0/SmtpSink.dll --port "$SMTP_PORT" --dir
   >"$DATA/smtp.log" 2>&1 & pids+=($!)
 dotnet stubs/OpenJobService/bin/Release/net10.0/OpenJobService.dll --port "$OPENJOBS_PORT" --db "$DATA/brilabex.db" \
   >"$DATA/openjobs.log" 2>&1 & pids+=($!)
+dotnet stubs/PaymentGateway/bin/Release/net10.0/PaymentGateway.dll "$PAYMENT_PORT" >"$DATA/payment.log" 2>&1 & pids+=($!)
+wait_line "$DATA/payment.log" listening
 wait_line "$DATA/sqlserver.log" listening
 wait_line "$DATA/smtp.log" listening
 wait_line "$DATA/openjobs.log" listening
@@ -38,6 +41,8 @@ cat >"$SITE/local.config" <<XML
   <add key="SiteURL" value="$SITE_URL" />
   <add key="RedirectSiteURL" value="$SITE_URL" />
   <add key="ConnectionString" value="Data Source=127.0.0.1,$DB_PORT;Initial Catalog=BrilaBex;User ID=sa;Password=brilabex" />
+  <add key="PayPalUrl" value="http://127.0.0.1:$PAYMENT_PORT/cgi-bin/webscr" />
+  <add key="AlipayGateway" value="http://127.0.0.1:$PAYMENT_PORT/gateway.do?" />
   <add key="smtpServerName" value="127.0.0.1" />
   <add key="smtpPort" value="$SMTP_PORT" />
   <add key="ResumeViewedPath" value="$DATA/ResumeViewed" />

@@ -7,13 +7,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
-using BrilaBex.ControllerClasses;
 using BrilaBex.DBUtils;
 using Priremex.BrilaBex.DataAccess.MainDAL;
 using System.Collections;
 
 namespace UI.UserControls
 {
+    using Company = Brilabex.Admin.Biz.Entity.Company;
+    using Payment = BrilaBex.CommonClasses.Payment;
     /// <summary>
     ///		Summary description for Purchase.
     /// </summary>
@@ -257,7 +258,7 @@ namespace UI.UserControls
                             Response.Redirect("~/UI/Company/PurchaseConfirm.aspx");
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException)) // Mono does not raise the redirect's abort again after a catch
                     {
                         lblException.Text = ex.Message;
                     }

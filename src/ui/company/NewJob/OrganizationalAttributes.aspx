@@ -1,0 +1,1 @@
+../../../UI/Company/NewJob/OrganizationalAttributes.aspx
