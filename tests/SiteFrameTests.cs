@@ -32,6 +32,45 @@ namespace BrilaBex.Tests
             finally { site.Scalar("UPDATE Configuration SET ConfigValue = 'true' WHERE ConfigKey = 'showLogo'"); }
         }
 
+        /// <summary>A candidate signed in through the login form.</summary>
+        internal Browser SignedIn()
+        {
+            var b = new Browser(site);
+            string email = "frame" + System.Guid.NewGuid().ToString("N").Substring(0, 8) + "@c.com";
+            site.Scalar("INSERT INTO Candidate (emailAddress, password, status) VALUES (@p0, 'secret1', 1)", email);
+            var page = b.Get("/en/UI/candidate/CandidateLoginForm.aspx");
+            string prefix = System.Text.RegularExpressions.Regex.Match(page.Html, "name=\"([^\"]*)txtLoginEmail\"").Groups[1].Value;
+            b.Post(page, new Dictionary<string, string> { [prefix + "txtLoginEmail"] = email, [prefix + "txtPassword"] = "secret1",
+                [prefix + "btnLogin.x"] = "5", [prefix + "btnLogin.y"] = "5" });
+            return b;
+        }
+
+        [Fact]
+        public void LandingPageLogsOutWhoeverWasLoggedIn()
+        {
+            var b = SignedIn();
+            Assert.Equal("/en/UI/Candidate/DemoCandidateChn.aspx", b.Get("/en/UI/Candidate/DemoCandidateChn.aspx").PathAndQuery);
+            b.Get("/en/UI/LandingPage.aspx");
+            Assert.StartsWith("/en/ui/candidate/candidateloginform.aspx", b.Get("/en/UI/Candidate/DemoCandidateChn.aspx").PathAndQuery);
+        }
+
+        [Fact]
+        public void HelpPopupShowsTheHelpRowOfPageAndComponent()
+        {
+            var page = SignedIn().Get("/en/UI/Common/HelpShow.aspx?PageName=CandidateResumeUpload&ComponentName=imgResumeHelp");
+            Assert.Contains("Upload your resume as a Word, PDF or text file.", page.Html);
+        }
+
+        [Theory]
+        [InlineData("vlgn", "12", "/en/UI/Candidate/CandidateResumeUpload.aspx", 1)]
+        [InlineData("vprd", "x1", "/en/ui/landingpage.aspx?lingo=en-US", 0)]
+        public void TrackedLinkRecordsTheClickAndRedirects(string p, string sid, string expected, int tracked)
+        {
+            var page = SignedIn().Get("/en/UI/TrackAndRedirect.aspx?p=" + p + "&sid=" + sid);
+            Assert.StartsWith(expected, page.PathAndQuery);
+            Assert.Equal(tracked, site.Scalar("SELECT COUNT(*) FROM Track WHERE page = @p0", p));
+        }
+
         [Fact]
         public void LogoutGoesToLandingPage()
         {

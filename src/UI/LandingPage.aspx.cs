@@ -68,6 +68,7 @@ namespace UI
 			Session.Remove("CandidateLogined");
 			Session.Remove("CompanyLogined");
 			BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.RemoveCandidateItem("CANDIDATE", Session);
+			BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.RemoveCandidateItem("CANDIDATE_SID", Session);
 			Session["LOGIN_USERNAME"] = null;
 
 			object oLoginName = Session["loginName"];
