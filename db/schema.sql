@@ -262,6 +262,7 @@ GO
 CREATE TABLE CurrencyMaster (
     currencySid int IDENTITY(1,1) PRIMARY KEY,
     currencyName nvarchar(50) NOT NULL,
+    currencyNameZhCn nvarchar(50) NULL,
     lingo nvarchar(10) NULL
 )
 GO
@@ -276,5 +277,416 @@ CREATE TABLE Track (
     page nvarchar(20) NOT NULL,
     sid int NOT NULL,
     trackDate datetime NOT NULL
+)
+GO
+
+-- == admin ==
+-- Master lists behind the data-bound list controls (src/BrilaBex/Web): value = the sid, text = the
+-- English name or its ZhCn column by lingo. Seed rows: China is country 1.
+CREATE TABLE CountryMaster (
+    countrySid int IDENTITY(1,1) PRIMARY KEY,
+    countryName nvarchar(100) NOT NULL,
+    countryNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('China', N'中国')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('United States', N'美国')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Canada', N'加拿大')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('United Kingdom', N'英国')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Australia', N'澳大利亚')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Singapore', N'新加坡')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Japan', N'日本')
+INSERT INTO CountryMaster (countryName, countryNameZhCn) VALUES ('Germany', N'德国')
+GO
+CREATE TABLE ProvinceMaster (
+    provinceSid int IDENTITY(1,1) PRIMARY KEY,
+    countrySid int NOT NULL,
+    provinceName nvarchar(100) NOT NULL,
+    provinceNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Beijing', N'北京')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Shanghai', N'上海')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Tianjin', N'天津')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Chongqing', N'重庆')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Guangdong', N'广东')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Jiangsu', N'江苏')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Zhejiang', N'浙江')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Shandong', N'山东')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Sichuan', N'四川')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Hubei', N'湖北')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Fujian', N'福建')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Liaoning', N'辽宁')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (1, 'Hong Kong', N'香港')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (2, 'California', N'加利福尼亚州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (2, 'New York', N'纽约州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (2, 'Texas', N'得克萨斯州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (3, 'Ontario', N'安大略省')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (3, 'British Columbia', N'不列颠哥伦比亚省')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (4, 'England', N'英格兰')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (5, 'New South Wales', N'新南威尔士州')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (6, 'Singapore', N'新加坡')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (7, 'Tokyo', N'东京都')
+INSERT INTO ProvinceMaster (countrySid, provinceName, provinceNameZhCn) VALUES (8, 'Bavaria', N'巴伐利亚州')
+GO
+CREATE TABLE CityMaster (
+    citySid int IDENTITY(1,1) PRIMARY KEY,
+    countrySid int NOT NULL,
+    provinceSid int NOT NULL,
+    cityName nvarchar(100) NOT NULL,
+    cityNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 1, 'Beijing', N'北京')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 2, 'Shanghai', N'上海')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 3, 'Tianjin', N'天津')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 4, 'Chongqing', N'重庆')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 5, 'Guangzhou', N'广州')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 5, 'Shenzhen', N'深圳')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 6, 'Nanjing', N'南京')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 6, 'Suzhou', N'苏州')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 7, 'Hangzhou', N'杭州')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 9, 'Chengdu', N'成都')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 10, 'Wuhan', N'武汉')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (1, 13, 'Hong Kong', N'香港')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (2, 14, 'San Francisco', N'旧金山')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (2, 15, 'New York', N'纽约')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (3, 17, 'Toronto', N'多伦多')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (4, 19, 'London', N'伦敦')
+INSERT INTO CityMaster (countrySid, provinceSid, cityName, cityNameZhCn) VALUES (6, 21, 'Singapore', N'新加坡')
+GO
+CREATE TABLE DegreeMaster (
+    degreeSid int IDENTITY(1,1) PRIMARY KEY,
+    degreeName nvarchar(100) NOT NULL,
+    degreeNameZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('High School', N'高中')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Diploma', N'大专')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Bachelor', N'学士')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Master', N'硕士')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('MBA', N'工商管理硕士')
+INSERT INTO DegreeMaster (degreeName, degreeNameZhCn) VALUES ('Doctorate', N'博士')
+GO
+-- Phone types in list order Home 1, Mobile 2, Fax 3, Work 4 (index 0 of a list is "-- Select --").
+CREATE TABLE PhoneTypeMaster (
+    phoneTypeSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Home', N'住宅')
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Mobile', N'手机')
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Fax', N'传真')
+INSERT INTO PhoneTypeMaster (description, descriptionZhCn) VALUES ('Work', N'办公')
+GO
+CREATE TABLE EthnicityMaster (
+    ethnicitySid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Han', N'汉族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Zhuang', N'壮族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Hui', N'回族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Manchu', N'满族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Uyghur', N'维吾尔族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Miao', N'苗族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Mongol', N'蒙古族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Tibetan', N'藏族')
+INSERT INTO EthnicityMaster (description, descriptionZhCn) VALUES ('Other', N'其他')
+GO
+UPDATE CurrencyMaster SET currencyNameZhCn = N'人民币' WHERE currencyName = 'RMB'
+UPDATE CurrencyMaster SET currencyNameZhCn = N'美元' WHERE currencyName = 'USD'
+UPDATE CurrencyMaster SET currencyNameZhCn = N'港币' WHERE currencyName = 'HKD'
+INSERT INTO CurrencyMaster (currencyName, currencyNameZhCn, lingo) VALUES ('EUR', N'欧元', 'en-us')
+INSERT INTO CurrencyMaster (currencyName, currencyNameZhCn, lingo) VALUES ('GBP', N'英镑', 'en-us')
+GO
+CREATE TABLE BonusBasisMaster (
+    bonusBasisSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Annual', N'年度')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Quarterly', N'季度')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Monthly', N'月度')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Performance based', N'按业绩')
+INSERT INTO BonusBasisMaster (description, descriptionZhCn) VALUES ('Commission', N'佣金')
+GO
+CREATE TABLE StockPlanMaster (
+    stockPlanSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('None', N'无')
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('Stock options', N'股票期权')
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('Restricted stock', N'限制性股票')
+INSERT INTO StockPlanMaster (description, descriptionZhCn) VALUES ('Employee stock purchase plan', N'员工购股计划')
+GO
+CREATE TABLE IndustryMaster (
+    industrySid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Information Technology', N'信息技术')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Banking and Finance', N'银行与金融')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Manufacturing', N'制造业')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Pharmaceuticals', N'医药')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Retail', N'零售')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Telecommunications', N'电信')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Consulting', N'咨询')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Education', N'教育')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Energy', N'能源')
+INSERT INTO IndustryMaster (description, descriptionZhCn) VALUES ('Real Estate', N'房地产')
+GO
+-- Admin-kept phrase masters. Sub-categories group the entries of each master.
+CREATE TABLE subCategoryPersonalityStrengthsMaster (
+    subCategorySid int IDENTITY(1,1) PRIMARY KEY,
+    subCategoryName nvarchar(200) NOT NULL
+)
+GO
+CREATE TABLE subCategoryPositionAchievementsMaster (
+    subCategorySid int IDENTITY(1,1) PRIMARY KEY,
+    subCategoryName nvarchar(200) NOT NULL
+)
+GO
+CREATE TABLE subCategoryPositionResponsibilitiesMaster (
+    subCategorySid int IDENTITY(1,1) PRIMARY KEY,
+    subCategoryName nvarchar(200) NOT NULL
+)
+GO
+CREATE TABLE PersonalityStrengthsMaster (
+    personalityStrengthSid int IDENTITY(1,1) PRIMARY KEY,
+    Strength nvarchar(400) NOT NULL,
+    StrengthZhCn nvarchar(400) NULL,
+    subCategorySid int NULL,
+    isTemp bit NOT NULL DEFAULT 0,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+CREATE TABLE PositionNameMaster (
+    positionNameSid int IDENTITY(1,1) PRIMARY KEY,
+    positionName nvarchar(200) NOT NULL,
+    positionNameZhCn nvarchar(200) NULL
+)
+GO
+CREATE TABLE PositionResponsibilitiesMaster (
+    positionResponsibilitySid int IDENTITY(1,1) PRIMARY KEY,
+    positionNameSid int NOT NULL,
+    Description nvarchar(1000) NOT NULL,
+    DescriptionZhCn nvarchar(1000) NULL,
+    subCategorySid int NULL,
+    isTemp bit NOT NULL DEFAULT 0,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+CREATE TABLE PositionAchievementsMaster (
+    positionAchievementSid int IDENTITY(1,1) PRIMARY KEY,
+    positionNameSid int NOT NULL,
+    Achievement nvarchar(1000) NOT NULL,
+    AchievementZhCn nvarchar(1000) NULL,
+    subCategorySid int NULL,
+    isTemp bit NOT NULL DEFAULT 0,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+CREATE TABLE WinningAttributesMaster (
+    winningAttributeSid int IDENTITY(1,1) PRIMARY KEY,
+    positionNameSid int NULL,
+    Description nvarchar(1000) NOT NULL,
+    DescriptionZhCn nvarchar(1000) NULL,
+    isActive bit NOT NULL DEFAULT 1,
+    isDisplayed bit NOT NULL DEFAULT 1
+)
+GO
+
+-- == resume ==
+-- The candidate's resume: qualifications, professional certifications, compensation, references,
+-- dialects, wished-for provinces, job function, builder steps, hidden employers, experience chains,
+-- summaries and character attributes.
+CREATE TABLE CandidateQualification (
+    candidateQualificationSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    city nvarchar(400),
+    countrySid int,
+    provinceSid int,
+    degreeSid int,
+    gradYear smallint,
+    isAuthenticate bit NOT NULL DEFAULT 0,
+    major nvarchar(400),
+    schoolProgName nvarchar(400),
+    profCertSid int,
+    attainedYearCert smallint
+)
+GO
+CREATE TABLE ProfessionalCertification (
+    professionalCertificationSid int IDENTITY(1,1) PRIMARY KEY,
+    certificationName nvarchar(400) NOT NULL,
+    candidateSid int,
+    isCandidateEntered bit NOT NULL DEFAULT 0,
+    isApproved bit NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE CandidateReference (
+    candidateReferenceSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    referenceName nvarchar(400),
+    relationship nvarchar(400),
+    company nvarchar(400),
+    position nvarchar(400),
+    addressLine1 nvarchar(400),
+    addressLine2 nvarchar(400),
+    city nvarchar(400),
+    zipcode nvarchar(50),
+    referenceCountrySid int,
+    referenceProvinceSid int,
+    phone nvarchar(100),
+    email nvarchar(200)
+)
+GO
+CREATE TABLE CandidateCompensation (
+    candidateCompensationSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL UNIQUE,
+    currencySid int,
+    annualBaseSalary int,
+    overMonths int,
+    fixedBonus int,
+    variableBonus int,
+    bonusBasisSid int,
+    fixedCashAllowance int,
+    variableCashAllowance int,
+    housing int,
+    housingAllowance int,
+    optionsSid int,
+    isMedicalInsurance bit NOT NULL DEFAULT 0,
+    isDentalInsurance bit NOT NULL DEFAULT 0,
+    isLifeInsurance bit NOT NULL DEFAULT 0,
+    isDisabilityInsurance bit NOT NULL DEFAULT 0,
+    otherBenefits nvarchar(4000),
+    expectSalary float
+)
+GO
+CREATE TABLE CandidateJobFunction (
+    candidateSid int NOT NULL PRIMARY KEY,
+    jobFunctionSid int,
+    industrySid int
+)
+GO
+CREATE TABLE CandidateDialects (
+    candidateDialectSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    dialect nvarchar(400) NOT NULL
+)
+GO
+CREATE TABLE CandidateAspirationGeoMarket (
+    candidateAspirationGeoMarketSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    provinceSid int NOT NULL,
+    geoName nvarchar(400)
+)
+GO
+CREATE TABLE AdvancedResumeStep (
+    advancedResumeStepSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    stepTitle nvarchar(100) NOT NULL,
+    completionStatus bit NOT NULL DEFAULT 0,
+    profExpSid int,
+    lingo nvarchar(10),
+    completedDate datetime
+)
+GO
+CREATE TABLE CandidateHiddenCompany (
+    candidateHiddenCompanySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    companyName nvarchar(400) NOT NULL
+)
+GO
+CREATE TABLE CandidateProExperience (
+    candidateProExperienceSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    positionName nvarchar(400),
+    positionSid int,
+    JobMatrixSID int,
+    Current bit NOT NULL DEFAULT 0,
+    fromMonth nvarchar(10),
+    fromYear nvarchar(10),
+    toMonth nvarchar(10),
+    toYear nvarchar(10),
+    hideCompanyName bit NOT NULL DEFAULT 0,
+    hiringDeptName nvarchar(400),
+    hiringDeptCity nvarchar(400),
+    hiringCountrySid int,
+    hiringProvinceSid int,
+    hiringDeptCounrty nvarchar(400),
+    hiringDeptProvince nvarchar(400),
+    parentCompanyName nvarchar(400),
+    parentCompanyCity nvarchar(400),
+    parentCoCountrySid int,
+    parentCoProvinceSid int,
+    parentCompanyCountry nvarchar(400),
+    parentCompanyProvince nvarchar(400),
+    directSupervisor nvarchar(400),
+    otherdirectSupervisor nvarchar(400),
+    firstLineReports nvarchar(400),
+    firstLineReport2 nvarchar(400),
+    firstLineReport3 nvarchar(400),
+    firstLineReport4 nvarchar(400),
+    firstLineReport5 nvarchar(400),
+    firstLineReport6 nvarchar(400),
+    firstLineReport7 nvarchar(400),
+    firstLineReport8 nvarchar(400),
+    firstLineReport9 nvarchar(400),
+    firstLineReport10 nvarchar(400),
+    totalNumberOfReports nvarchar(50),
+    reasonForLeaving nvarchar(4000)
+)
+GO
+CREATE TABLE OtherKeyRelationships (
+    otherKeyRelationshipsSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateProExpSid int NOT NULL,
+    KeyRelationships nvarchar(400)
+)
+GO
+CREATE TABLE ProExpFunctionalSpeciality (
+    proExpFunctionalSpecialitySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateProExpSid int NOT NULL,
+    PositionNameSid int,
+    isNoneOfTheAbove bit NOT NULL DEFAULT 0
+)
+GO
+-- Items chosen per experience (kind: R responsibility, A achievement, W winning attribute) and in
+-- the candidate's summaries (kind: SR, SA, SW), each pointing at its master row.
+CREATE TABLE CandidateResumeItem (
+    candidateResumeItemSid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int,
+    candidateProExpSid int,
+    kind nvarchar(2) NOT NULL,
+    itemSid int NOT NULL
+)
+GO
+CREATE TABLE CandidateProExperienceSummary (
+    candidateProExperienceSummarySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL UNIQUE
+)
+GO
+CREATE TABLE CandidatePersonality (
+    candidatePersonalitySid int IDENTITY(1,1) PRIMARY KEY,
+    candidateSid int NOT NULL,
+    strengthSid int NOT NULL,
+    rank int
+)
+GO
+-- Points a builder step earns under a reward program keyword (none by default).
+CREATE TABLE ResumeStepReward (
+    resumeStepRewardSid int IDENTITY(1,1) PRIMARY KEY,
+    stepTitle nvarchar(100) NOT NULL,
+    rtpKeyword nvarchar(50) NOT NULL,
+    points int NOT NULL
 )
 GO

@@ -442,6 +442,7 @@ namespace BrilaBex.CommonClasses
 			{
 				//Create ticket
 				System.TimeSpan CacheTimeout = new System.TimeSpan(0,0,curSession.Timeout, 0, 0);
+				curContext.Cache.Remove(loginName); // Mono's cache fails to replace a NotRemovable item
 				curContext.Cache.Insert(loginName, curSession.SessionID, null, System.DateTime.MaxValue, CacheTimeout, System.Web.Caching.CacheItemPriority.NotRemovable, null);
 				//Add cookie
 				FormsAuthenticationTicket ticket = new FormsAuthenticationTicket(1, loginName, System.DateTime.Now, System.DateTime.Now.AddMinutes(curSession.Timeout), false, "",FormsAuthentication.FormsCookiePath);

@@ -32,8 +32,19 @@ namespace com.brilabex.template
 				int index = parent.Controls.IndexOf(target);
 				parent.Controls.Remove(target);
 				parent.Controls.AddAt(index, region);
+				Register(region);
 			}
 			base.OnInit(e);
+		}
+
+		/// <summary>Moving a region unloads its validators from Page.Validators (Mono): put them back.</summary>
+		void Register(Control control)
+		{
+			foreach (Control c in control.Controls)
+			{
+				if (c is IValidator && !Page.Validators.Contains((IValidator)c)) Page.Validators.Add((IValidator)c);
+				Register(c);
+			}
 		}
 	}
 

@@ -622,7 +622,7 @@ namespace BrilaBex.UI.Candidate
 				BrilaBex.CommonClasses.ErrorHandler.HandleError(ex);
 			}
 		}
-		private void specialHonoursValidator_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+		protected void specialHonoursValidator_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
 			try
 			{
@@ -639,7 +639,7 @@ namespace BrilaBex.UI.Candidate
 			}
 		}
 
-		private void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
+		protected void cmbCountry_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{

@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using System.Data;
+using Brilabex.Admin.Biz.Entity;
+
+namespace BrilaBex.DBUtils
+{
+	/// <summary>Candidate accounts: sign-in, password recovery, the candidate record and its applications.</summary>
+	public partial class CandidateDBUtil
+	{
+		/// <summary>The sid of the candidate with this e-mail and password; -1 when there is none.</summary>
+		public static int RetrieveCandidateSid(string email, string password)
+		{
+			object sid = DbAccess.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = @p0 AND password = @p1", email, password);
+			return sid == null || sid is DBNull ? -1 : Convert.ToInt32(sid);
+		}
+
+		/// <summary>The password of the candidate with this e-mail; null when there is none.</summary>
+		public static string RetrieveCandidatePassword(string email)
+		{
+			object password = DbAccess.Scalar("SELECT password FROM Candidate WHERE emailAddress = @p0", email);
+			return password as string;
+		}
+
+		public static string GetCandidateEmailAddress(int candidateSid)
+		{
+			return Convert.ToString(DbAccess.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", candidateSid));
+		}
+
+		/// <summary>Sets the candidate's invitation status on the application to the position.</summary>
+		public static void updateInvitationStatus(int candidateSid, int positionSid, string status)
+		{
+			DbAccess.Execute("UPDATE Applicants SET InvitationStatus = @p2 WHERE CandidateSid = @p0 AND JobPositionSid = @p1", candidateSid, positionSid, status);
+		}
+
+		public static Candidate RetrieveCandidateFull(int candidateSid, string lingo)
+		{
+			ArrayList list = DbAccess.List<Candidate>("SELECT * FROM Candidate WHERE candidateSid = @p0", candidateSid);
+			return list.Count > 0 ? (Candidate)list[0] : null;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="System.Web.UI.Page" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">Candidate home</Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<ul>
+  <li><a href="/en/UI/Candidate/SearchJob/CandidateJobSearch.aspx">Search jobs</a></li>
+  <li><a href="/en/UI/Candidate/CandidateMailLanguage.aspx">Mail language</a></li>
+</ul>
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
