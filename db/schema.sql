@@ -505,6 +505,257 @@ CREATE TABLE WinningAttributesMaster (
     isDisplayed bit NOT NULL DEFAULT 1
 )
 GO
+-- Job matrix: management function (job function) x level x business function x industry.
+CREATE TABLE ManagementFunctionMaster (
+    managementFunctionSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Sales', N'销售')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Marketing', N'市场营销')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Finance', N'财务')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Human Resources', N'人力资源')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Engineering', N'工程')
+INSERT INTO ManagementFunctionMaster (description, descriptionZhCn) VALUES ('Operations', N'运营')
+GO
+CREATE TABLE LevelMaster (
+    levelSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Entry level', N'初级')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Supervisor', N'主管')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Manager', N'经理')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Director', N'总监')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Vice President', N'副总裁')
+INSERT INTO LevelMaster (description, descriptionZhCn) VALUES ('Chief Executive', N'首席执行官')
+GO
+CREATE TABLE BusinessFunctionMaster (
+    businessFunctionSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO BusinessFunctionMaster (description, descriptionZhCn) VALUES ('Business to business', N'企业对企业')
+INSERT INTO BusinessFunctionMaster (description, descriptionZhCn) VALUES ('Business to consumer', N'企业对消费者')
+INSERT INTO BusinessFunctionMaster (description, descriptionZhCn) VALUES ('Government', N'政府')
+GO
+CREATE TABLE JobMatrix (
+    jobMatrixSid int IDENTITY(1,1) PRIMARY KEY,
+    managementFunctionSid int NOT NULL,
+    levelSid int NOT NULL,
+    businessFunctionSid int NOT NULL,
+    industrySid int NOT NULL
+)
+GO
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 1, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 2, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 3, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 4, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 5, 1, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 3, 2, 1)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (1, 3, 2, 5)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (2, 3, 2, 5)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (3, 3, 1, 2)
+INSERT INTO JobMatrix (managementFunctionSid, levelSid, businessFunctionSid, industrySid) VALUES (5, 3, 1, 1)
+GO
+-- Root words of the phrase searches (GRWCIndexingDBUtil.GetRootWords): a word form and its root.
+CREATE TABLE RootWordsMaster (
+    rootWordSid int IDENTITY(1,1) PRIMARY KEY,
+    word nvarchar(100) NOT NULL,
+    rootWord nvarchar(100) NOT NULL,
+    lingo nvarchar(10) NOT NULL
+)
+GO
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('managing', 'manage', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('managed', 'manage', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('manages', 'manage', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('leading', 'lead', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('led', 'lead', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('selling', 'sell', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('sold', 'sell', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('developing', 'develop', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('developed', 'develop', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('increased', 'increase', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('increasing', 'increase', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('reduced', 'reduce', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('reducing', 'reduce', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('teams', 'team', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('customers', 'customer', 'en-us')
+INSERT INTO RootWordsMaster (word, rootWord, lingo) VALUES ('products', 'product', 'en-us')
+GO
+-- Seed rows of the phrase masters.
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Sales Manager', N'销售经理')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Software Engineer', N'软件工程师')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Accountant', N'会计')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Marketing Manager', N'市场经理')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Project Manager', N'项目经理')
+INSERT INTO PositionNameMaster (positionName, positionNameZhCn) VALUES ('Human Resources Manager', N'人力资源经理')
+GO
+INSERT INTO subCategoryPersonalityStrengthsMaster (subCategoryName) VALUES ('Interpersonal')
+INSERT INTO subCategoryPersonalityStrengthsMaster (subCategoryName) VALUES ('Leadership')
+INSERT INTO subCategoryPersonalityStrengthsMaster (subCategoryName) VALUES ('Work style')
+INSERT INTO subCategoryPositionAchievementsMaster (subCategoryName) VALUES ('Revenue growth')
+INSERT INTO subCategoryPositionAchievementsMaster (subCategoryName) VALUES ('Cost reduction')
+INSERT INTO subCategoryPositionAchievementsMaster (subCategoryName) VALUES ('Process improvement')
+INSERT INTO subCategoryPositionResponsibilitiesMaster (subCategoryName) VALUES ('People management')
+INSERT INTO subCategoryPositionResponsibilitiesMaster (subCategoryName) VALUES ('Technical')
+INSERT INTO subCategoryPositionResponsibilitiesMaster (subCategoryName) VALUES ('Customers')
+GO
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Works well in a team', N'善于团队合作', 1)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Good listener', N'善于倾听', 1)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Leads by example', N'以身作则', 2)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Makes decisions under pressure', N'能在压力下做决定', 2)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Detail oriented', N'注重细节', 3)
+INSERT INTO PersonalityStrengthsMaster (Strength, StrengthZhCn, subCategorySid) VALUES ('Self motivated', N'积极主动', 3)
+GO
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (1, 'Manage and coach a team of sales representatives', N'管理和辅导销售团队', 1)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (1, 'Develop new customer accounts in the region', N'开发区域内的新客户', 3)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (1, 'Set quarterly sales targets and forecasts', N'制定季度销售目标和预测', 1)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (2, 'Design and develop software modules', N'设计和开发软件模块', 2)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (2, 'Review code of the team', N'审查团队代码', 2)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (3, 'Prepare monthly financial statements', N'编制月度财务报表', 2)
+INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, DescriptionZhCn, subCategorySid) VALUES (5, 'Manage project schedules and budgets', N'管理项目进度和预算', 1)
+GO
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (1, 'Increased regional sales by 30 percent', N'区域销售额增长百分之三十', 1)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (1, 'Won the largest customer of the company', N'赢得公司最大客户', 1)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (2, 'Reduced page load time by half', N'页面加载时间减少一半', 3)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (3, 'Reduced closing time of the books to three days', N'将结账时间缩短至三天', 2)
+INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, AchievementZhCn, subCategorySid) VALUES (5, 'Delivered every project of the year on budget', N'全年所有项目均在预算内交付', 3)
+GO
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (1, 'Strong network of customers in the industry', N'在行业内拥有广泛的客户网络')
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (1, 'Proven record of meeting sales targets', N'有完成销售目标的良好记录')
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (2, 'Deep knowledge of web technologies', N'精通网络技术')
+INSERT INTO WinningAttributesMaster (positionNameSid, Description, DescriptionZhCn) VALUES (5, 'Certified project management professional', N'持有项目管理专业认证')
+GO
+-- Procedures of the admin pages and the generated wrappers (scirecdotnet.DataClasses.Admin).
+CREATE PROCEDURE spGetSubCategory @categoryname nvarchar(200)
+AS
+    IF @categoryname = 'Personality Strengths /Personal Character'
+        SELECT subCategorySid, subCategoryName FROM subCategoryPersonalityStrengthsMaster ORDER BY subCategorySid
+    ELSE IF @categoryname = 'Achievements/Objectives'
+        SELECT subCategorySid, subCategoryName FROM subCategoryPositionAchievementsMaster ORDER BY subCategorySid
+    ELSE
+        SELECT subCategorySid, subCategoryName FROM subCategoryPositionResponsibilitiesMaster ORDER BY subCategorySid
+GO
+CREATE PROCEDURE getSubCategoryId @tablename nvarchar(100), @subcategoryname nvarchar(200)
+AS
+    IF @tablename = 'subCategoryPersonalityStrengthsMaster'
+        SELECT subCategorySid FROM subCategoryPersonalityStrengthsMaster WHERE subCategoryName = @subcategoryname
+    ELSE IF @tablename = 'subCategoryPositionAchievementsMaster'
+        SELECT subCategorySid FROM subCategoryPositionAchievementsMaster WHERE subCategoryName = @subcategoryname
+    ELSE
+        SELECT subCategorySid FROM subCategoryPositionResponsibilitiesMaster WHERE subCategoryName = @subcategoryname
+GO
+CREATE PROCEDURE spGetSubCategoryName @categoryname nvarchar(100), @sid int
+AS
+    IF @categoryname = 'Achievement'
+        SELECT subCategoryName FROM subCategoryPositionAchievementsMaster WHERE subCategorySid = @sid
+    ELSE IF @categoryname = 'Response'
+        SELECT subCategoryName FROM subCategoryPositionResponsibilitiesMaster WHERE subCategorySid = @sid
+    ELSE
+        SELECT subCategoryName FROM subCategoryPersonalityStrengthsMaster WHERE subCategorySid = @sid
+GO
+CREATE PROCEDURE spI_PersonalityStrengthsMaster @Strength nvarchar(400), @isTemp bit, @subCategorySid int, @isDisplayed bit, @isActive bit
+AS
+    INSERT INTO PersonalityStrengthsMaster (Strength, isTemp, subCategorySid, isDisplayed, isActive)
+    VALUES (@Strength, @isTemp, @subCategorySid, @isDisplayed, @isActive)
+GO
+CREATE PROCEDURE spI_PositionAchievementsMaster @Achievement nvarchar(1000), @positionNameSid int, @isTemp bit, @isActive bit, @isDisplayed bit, @subCategorySid int
+AS
+    INSERT INTO PositionAchievementsMaster (Achievement, positionNameSid, isTemp, isActive, isDisplayed, subCategorySid)
+    VALUES (@Achievement, @positionNameSid, @isTemp, @isActive, @isDisplayed, @subCategorySid)
+GO
+CREATE PROCEDURE spI_PositionResponsibilitiesMaster @Description nvarchar(1000), @positionNameSid int, @isTemp bit, @isActive bit, @isDisplayed bit, @subCategorySid int
+AS
+    INSERT INTO PositionResponsibilitiesMaster (Description, positionNameSid, isTemp, isActive, isDisplayed, subCategorySid)
+    VALUES (@Description, @positionNameSid, @isTemp, @isActive, @isDisplayed, @subCategorySid)
+GO
+CREATE PROCEDURE spU_PersonalityStrengthsMaster @Strength nvarchar(400), @isActive bit, @isDisplayed bit, @Sid int
+AS
+    UPDATE PersonalityStrengthsMaster SET Strength = @Strength, isActive = @isActive, isDisplayed = @isDisplayed
+    WHERE personalityStrengthSid = @Sid
+GO
+CREATE PROCEDURE spU_PositionAchievementsMaster @Achievement nvarchar(1000), @isActive bit, @isDisplayed bit, @Sid int, @positionNameSid int
+AS
+    UPDATE PositionAchievementsMaster SET Achievement = @Achievement, isActive = @isActive, isDisplayed = @isDisplayed,
+        positionNameSid = ISNULL(@positionNameSid, positionNameSid)
+    WHERE positionAchievementSid = @Sid
+GO
+CREATE PROCEDURE spU_PositionResponsibilitiesMaster @Description nvarchar(1000), @isActive bit, @isDisplayed bit, @Sid int, @positionNameSid int
+AS
+    UPDATE PositionResponsibilitiesMaster SET Description = @Description, isActive = @isActive, isDisplayed = @isDisplayed,
+        positionNameSid = ISNULL(@positionNameSid, positionNameSid)
+    WHERE positionResponsibilitySid = @Sid
+GO
+CREATE PROCEDURE spS_PersonalityStrengthsMaster @Sid int
+AS
+    SELECT personalityStrengthSid, Strength, subCategorySid, isActive, isDisplayed
+    FROM PersonalityStrengthsMaster WHERE personalityStrengthSid = @Sid
+GO
+CREATE PROCEDURE spS_PositionAchievementsMaster @Sid int
+AS
+    SELECT positionAchievementSid, Achievement, positionNameSid, subCategorySid, isDisplayed, isActive
+    FROM PositionAchievementsMaster WHERE positionAchievementSid = @Sid
+GO
+CREATE PROCEDURE spS_PositionResponsibilitiesMaster @Sid int
+AS
+    SELECT positionResponsibilitySid, Description, positionNameSid, subCategorySid, isDisplayed, isActive
+    FROM PositionResponsibilitiesMaster WHERE positionResponsibilitySid = @Sid
+GO
+CREATE PROCEDURE spS_PositionNameMaster
+AS
+    SELECT positionName FROM PositionNameMaster ORDER BY positionNameSid
+GO
+CREATE PROCEDURE spGetPositionId @positionname nvarchar(200)
+AS
+    SELECT positionNameSid FROM PositionNameMaster WHERE positionName = @positionname
+GO
+CREATE PROCEDURE spJobpositionName @sid int
+AS
+    SELECT positionName FROM PositionNameMaster WHERE positionNameSid = @sid
+GO
+CREATE PROCEDURE spSearchpositionname @positionname nvarchar(200)
+AS
+    SELECT positionName, positionNameSid FROM PositionNameMaster
+    WHERE positionName LIKE '%' + @positionname + '%' ORDER BY positionName
+GO
+-- Rows: responsibilities (text, position, Sid, isActive, isDisplayed), achievements (text, position,
+-- Sid, isDisplayed, isActive), personality strengths (text, Sid, isActive, isDisplayed), as the pages read them.
+CREATE PROCEDURE spKeywordsearch @option nvarchar(50), @keyword nvarchar(400)
+AS
+    IF @option = 'Responsibiltes'
+        SELECT r.Description, p.positionName, r.positionResponsibilitySid AS Sid, r.isActive, r.isDisplayed
+        FROM PositionResponsibilitiesMaster r JOIN PositionNameMaster p ON p.positionNameSid = r.positionNameSid
+        WHERE r.Description LIKE '%' + @keyword + '%' ORDER BY r.positionResponsibilitySid
+    ELSE IF @option = 'Achievement'
+        SELECT a.Achievement, p.positionName, a.positionAchievementSid AS Sid, a.isDisplayed, a.isActive
+        FROM PositionAchievementsMaster a JOIN PositionNameMaster p ON p.positionNameSid = a.positionNameSid
+        WHERE a.Achievement LIKE '%' + @keyword + '%' ORDER BY a.positionAchievementSid
+    ELSE
+        SELECT Strength, personalityStrengthSid AS Sid, isActive, isDisplayed
+        FROM PersonalityStrengthsMaster WHERE Strength LIKE '%' + @keyword + '%' ORDER BY personalityStrengthSid
+GO
+CREATE PROCEDURE spJobpositionsearch @option nvarchar(50), @jobposition nvarchar(200)
+AS
+    IF @option = 'Responsibiltes'
+        SELECT r.Description, p.positionName, r.positionResponsibilitySid AS Sid, r.isActive, r.isDisplayed
+        FROM PositionResponsibilitiesMaster r JOIN PositionNameMaster p ON p.positionNameSid = r.positionNameSid
+        WHERE p.positionName = @jobposition ORDER BY r.positionResponsibilitySid
+    ELSE
+        SELECT a.Achievement, p.positionName, a.positionAchievementSid AS Sid, a.isDisplayed, a.isActive
+        FROM PositionAchievementsMaster a JOIN PositionNameMaster p ON p.positionNameSid = a.positionNameSid
+        WHERE p.positionName = @jobposition ORDER BY a.positionAchievementSid
+GO
+CREATE PROCEDURE spI_Candidate @firstName nvarchar(400), @lastName nvarchar(400), @middleName nvarchar(400),
+    @password nvarchar(400), @emailAddress nvarchar(100), @candidateSid int OUTPUT
+AS
+    INSERT INTO Candidate (firstName, lastName, middleName, password, emailAddress)
+    VALUES (@firstName, @lastName, @middleName, @password, @emailAddress)
+    SET @candidateSid = SCOPE_IDENTITY()
+GO
 
 -- == resume ==
 -- The candidate's resume: qualifications, professional certifications, compensation, references,

@@ -31,7 +31,12 @@ namespace BrilaBex.DBUtils
 			DbAccess.Execute(sql, columns.Select(c => Value(e, c)).Concat(new object[] { e.Sid }).ToArray());
 		}
 
-		static object Value(object e, string property) { return e.GetType().GetProperty(property).GetValue(e); }
+		/// <summary>The property's value; a null string is stored as "" (the pages read stored strings without null checks).</summary>
+		static object Value(object e, string property)
+		{
+			System.Reflection.PropertyInfo p = e.GetType().GetProperty(property);
+			return p.GetValue(e) ?? (p.PropertyType == typeof(string) ? "" : null);
+		}
 
 		#region Qualifications
 		static readonly string[] QualificationColumns = { "candidateSid", "city", "countrySid", "provinceSid", "degreeSid", "gradYear", "isAuthenticate", "major", "schoolProgName", "profCertSid" };

@@ -10,7 +10,6 @@ using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.BusinessRules;
 using BrilaBex.CommonClasses;
-using BrilaBexBusiness;
 using Gensx.Web.UI;
 namespace BrilaBex.UI.Candidate
 {

@@ -12,6 +12,7 @@ using BrilaBex.Interfaces;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
+using Gensx.Web.UI;
 
 
 namespace BrilaBex.UI.Candidate

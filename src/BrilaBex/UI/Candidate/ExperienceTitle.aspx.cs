@@ -11,11 +11,11 @@ using System.Web.UI.HtmlControls;
 using System.Resources;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.SystemFramework;
 using BrilaBex.BusinessRules;
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.Entity.Common;
 
+using Gensx.Web.UI;
 namespace BrilaBex.UI.Candidate
 {
 	public class ExperienceTitle : BaseCandidate, BrilaBex.Interfaces.ICandidate, BrilaBex.Interfaces.INavMenu

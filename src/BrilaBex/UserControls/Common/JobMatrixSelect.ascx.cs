@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Brilabex.Admin.Biz.Entity.Common;
 using System.Text;
-using BrilaBex.Business;
 
 
 #endregion

@@ -1,0 +1,59 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.ExperienceCompany" %>
+<%@ Register TagPrefix="Gensx" Namespace="Gensx.Web.UI" Assembly="Gensx.Web.UI" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">Company information</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<Gensx:TabStrip ID="ExpJobs" runat="server" />
+<Gensx:TabStrip ID="ExpTabs" runat="server" />
+<asp:Image ID="imgQuestion" runat="server" />
+<asp:Label ID="positionName" runat="server" />
+<asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+<p>Company: <asp:TextBox ID="txtNameOfHiringDept" runat="server" /> <asp:CheckBox ID="chkHideCompanyName" runat="server" Text="Hide the company name" />
+<asp:RequiredFieldValidator ID="Requiredfieldvalidator_name" runat="server" ControlToValidate="txtNameOfHiringDept" ErrorMessage="Please enter the company name" Display="None" />
+<asp:CustomValidator ID="CustomValidatorName" runat="server" ControlToValidate="txtNameOfHiringDept" ErrorMessage="The company name has characters that are not allowed" Display="None" /></p>
+<p>City: <asp:TextBox ID="txtHiringDeptCity" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtHiringDeptCity" ErrorMessage="Please enter the city" Display="None" />
+<asp:CustomValidator ID="CustomValidatorCity" runat="server" ControlToValidate="txtHiringDeptCity" ErrorMessage="The city has characters that are not allowed" Display="None" />
+Province: <asp:TextBox ID="txtState" runat="server" />
+<asp:CustomValidator ID="CustomValidatorProvince" runat="server" ControlToValidate="txtState" ErrorMessage="The province has characters that are not allowed" Display="None" />
+Country: <asp:TextBox ID="txtCountry" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="txtCountry" ErrorMessage="Please enter the country" Display="None" />
+<asp:CustomValidator ID="CustomValidatorCountry" runat="server" ControlToValidate="txtCountry" ErrorMessage="The country has characters that are not allowed" Display="None" /></p>
+<p>From (month/year): <asp:TextBox ID="txtFromMonth" runat="server" /> / <asp:TextBox ID="txtFromYear" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtFromMonth" ErrorMessage="Please enter the month you started" Display="None" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtFromYear" ErrorMessage="Please enter the year you started" Display="None" />
+<asp:RangeValidator ID="RangeValidator3" runat="server" ControlToValidate="txtFromMonth" Type="Integer" MinimumValue="1" MaximumValue="12" ErrorMessage="Months are 1 to 12" Display="None" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtFromYear" ValidationExpression="^\d{4}$" ErrorMessage="Years have four digits" Display="None" />
+To: <asp:TextBox ID="txtToMonth" runat="server" /> / <asp:TextBox ID="txtToYear" runat="server" />
+<asp:RangeValidator ID="RangeValidator4" runat="server" ControlToValidate="txtToMonth" Type="Integer" MinimumValue="1" MaximumValue="12" ErrorMessage="Months are 1 to 12" Display="None" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtToYear" ValidationExpression="^\d{4}$" ErrorMessage="Years have four digits" Display="None" />
+<asp:CheckBox ID="chkCurrent" runat="server" /><asp:Label ID="lblCurrent" runat="server" Text="Current job" />
+<asp:CustomValidator ID="ValidatorFromToYear" runat="server" ErrorMessage="The end year is before the start year" Display="None" />
+<asp:CustomValidator ID="ValidatorFromToDate" runat="server" ErrorMessage="The end is before the start" Display="None" />
+<asp:CustomValidator ID="ValidatorFourDigits" runat="server" ErrorMessage="Years have four digits" Display="None" />
+<asp:CustomValidator ID="ValidatorFromToMonth" runat="server" ErrorMessage="Please check the months" Display="None" />
+<asp:CustomValidator ID="ValidatorFromToYearDigits" runat="server" ErrorMessage="Please check the years" Display="None" />
+<asp:CustomValidator ID="ValidatorFromYearLessCurrent" runat="server" ErrorMessage="The start cannot be in the future" Display="None" /></p>
+<p>Direct supervisor: <asp:TextBox ID="txtDirectSupervisor" runat="server" /> Other: <asp:TextBox ID="txtDirectSupervisor1" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtDirectSupervisor" ErrorMessage="Please enter your direct supervisor" Display="None" />
+<asp:RequiredFieldValidator ID="Requiredfieldvalidator6" runat="server" ControlToValidate="txtDirectSupervisor" Enabled="false" ErrorMessage="*" Display="None" /></p>
+<p>First-line reports: <asp:TextBox ID="txtFirstLineReports1" runat="server" /><asp:TextBox ID="txtFirstLineReports2" runat="server" /><asp:TextBox ID="txtFirstLineReports3" runat="server" /><asp:TextBox ID="txtFirstLineReports4" runat="server" /><asp:TextBox ID="txtFirstLineReports5" runat="server" />
+<asp:TextBox ID="txtFirstLineReports6" runat="server" /><asp:TextBox ID="txtFirstLineReports7" runat="server" /><asp:TextBox ID="txtFirstLineReports8" runat="server" /><asp:TextBox ID="txtFirstLineReports9" runat="server" /><asp:TextBox ID="txtFirstLineReports10" runat="server" />
+<asp:ListBox ID="lstSelectedFirstLineReports" runat="server" /><input type="hidden" id="hiddenFirstLineReports" runat="server" /></p>
+<p>Total number of reports: <asp:TextBox ID="txtTotalNoOfReports" runat="server" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtTotalNoOfReports" ValidationExpression="^\d*$" ErrorMessage="Please enter a number" Display="None" /></p>
+<p>Other key relationships: <asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" /><input type="hidden" id="hiddenOtherKeyRelationships" runat="server" /><input type="hidden" id="hiddenTemp" runat="server" /></p>
+<asp:PlaceHolder ID="plhRewardTxt" runat="server" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

@@ -1,0 +1,53 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.References" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="sdl" Namespace="scirecdotnet.Web.DropDownLists" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+<asp:Image ID="imgQuestion" runat="server" />
+<asp:TextBox ID="txtName" runat="server" />
+<asp:TextBox ID="txtPosition" runat="server" />
+<asp:TextBox ID="txtCompany" runat="server" />
+<asp:TextBox ID="txtAddressline1" runat="server" />
+<asp:TextBox ID="txtAddressline2" runat="server" />
+<asp:TextBox ID="txtCity" runat="server" />
+<sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" />
+<sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
+<asp:TextBox ID="txtZip" runat="server" />
+<asp:TextBox ID="txtPhone" runat="server" />
+<asp:TextBox ID="txtEmail" runat="server" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ValidationExpression="^[\w.+-]+@[\w-]+(\.[\w-]+)+$" ErrorMessage="*" />
+<asp:TextBox ID="txtRelationship" runat="server" />
+<asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
+<asp:Button ID="btnAddanother" runat="server" Text="Addanother" />
+<asp:Button ID="btnBack" runat="server" Text="Back" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:DataGrid ID="dgReferences" runat="server" AutoGenerateColumns="false">
+<Columns>
+<asp:ButtonColumn CommandName="Edit" Text="Edit" />
+<asp:ButtonColumn CommandName="Delete" Text="Delete" />
+<asp:BoundColumn DataField="Sid" HeaderText="#" />
+<asp:BoundColumn DataField="referenceName" HeaderText="Name" />
+<asp:BoundColumn DataField="relationship" HeaderText="Relationship" />
+<asp:BoundColumn DataField="company" HeaderText="Company" />
+<asp:BoundColumn DataField="phone" HeaderText="Phone" />
+<asp:BoundColumn DataField="email" HeaderText="E-mail" />
+</Columns>
+</asp:DataGrid>
+<asp:Panel ID="pnlReference" runat="server" />
+<asp:CustomValidator ID="nameValidator" runat="server" ErrorMessage="*" />
+<asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtPhone" ValidationExpression="^[\d ()+-]*$" ErrorMessage="*" />
+<asp:Button ID="btnSkip" runat="server" Text="Skip" />
+<asp:PlaceHolder ID="plhRewardTxt" runat="server" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

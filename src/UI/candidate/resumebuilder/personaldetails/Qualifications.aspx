@@ -1,0 +1,57 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.Qualifications" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="sdl" Namespace="scirecdotnet.Web.DropDownLists" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+<asp:Image ID="imgQuestion" runat="server" />
+<sdl:WebDropDownList_DegreeMaster ID="cmbDegree" runat="server" />
+<asp:CheckBox ID="chkAuthenticate" runat="server" />
+<asp:TextBox ID="txtMajor" runat="server" />
+<asp:TextBox ID="txtSchoolprogram" runat="server" />
+<asp:TextBox ID="txtCity" runat="server" />
+<sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" OnSelectedIndexChanged="cmbCountry_SelectedIndexChanged" AutoPostBack="true" />
+<sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
+<asp:TextBox ID="txtDescirption" runat="server" />
+<asp:Button ID="btnAddanother" runat="server" Text="Addanother" />
+<asp:Button ID="btnBack" runat="server" Text="Back" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:DropDownList ID="cmbGraduationYear" runat="server" />
+<asp:CustomValidator ID="specialHonoursValidator" runat="server" ErrorMessage="*" OnServerValidate="specialHonoursValidator_ServerValidate" />
+<asp:TextBox ID="txtGradYear" runat="server" />
+<asp:TextBox ID="txtCertYear" runat="server" />
+<asp:RegularExpressionValidator ID="regValGradYr" runat="server" ControlToValidate="txtGradYear" ValidationExpression="^\d{4}$" ErrorMessage="*" />
+<asp:RangeValidator ID="rngValGradYr" runat="server" ControlToValidate="txtGradYear" ErrorMessage="*" MinimumValue="1900" MaximumValue="2100" Type="Integer" />
+<asp:RegularExpressionValidator ID="regValCertYr" runat="server" ControlToValidate="txtCertYear" ValidationExpression="^\d{4}$" ErrorMessage="*" />
+<asp:RangeValidator ID="rngValCertYr" runat="server" ControlToValidate="txtCertYear" ErrorMessage="*" MinimumValue="1900" MaximumValue="2100" Type="Integer" />
+<asp:TextBox ID="txtProfessionalCertification" runat="server" />
+<asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" />
+<asp:CustomValidator ID="RequiredFieldValidator1" runat="server" ErrorMessage="*" />
+<asp:PlaceHolder ID="plhRewardTxt" runat="server" />
+<asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
+<asp:PlaceHolder ID="tblQualifications" runat="server">
+<asp:DataGrid ID="dgQualifications" runat="server" AutoGenerateColumns="false">
+<Columns>
+<asp:ButtonColumn CommandName="Edit" Text="Edit" />
+<asp:ButtonColumn CommandName="Delete" Text="Delete" />
+<asp:BoundColumn DataField="Sid" HeaderText="#" />
+<asp:BoundColumn DataField="degreeName" HeaderText="Degree" />
+<asp:BoundColumn DataField="schoolProgName" HeaderText="School" />
+<asp:BoundColumn DataField="major" HeaderText="Major" />
+<asp:BoundColumn DataField="gradYear" HeaderText="Year" />
+<asp:BoundColumn DataField="profCertName" HeaderText="Certification" />
+<asp:BoundColumn DataField="attainedYearCert" HeaderText="Certification year" />
+</Columns>
+</asp:DataGrid>
+</asp:PlaceHolder>
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
