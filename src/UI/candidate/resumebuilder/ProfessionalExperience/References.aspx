@@ -30,8 +30,8 @@
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:DataGrid ID="dgReferences" runat="server" AutoGenerateColumns="false">
 <Columns>
-<asp:ButtonColumn CommandName="Edit" Text="Edit" />
-<asp:ButtonColumn CommandName="Delete" Text="Delete" />
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="Edit" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="false" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="Sid" HeaderText="#" />
 <asp:BoundColumn DataField="referenceName" HeaderText="Name" />
 <asp:BoundColumn DataField="relationship" HeaderText="Relationship" />

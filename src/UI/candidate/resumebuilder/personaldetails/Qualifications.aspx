@@ -38,8 +38,8 @@
 <asp:PlaceHolder ID="tblQualifications" runat="server">
 <asp:DataGrid ID="dgQualifications" runat="server" AutoGenerateColumns="false">
 <Columns>
-<asp:ButtonColumn CommandName="Edit" Text="Edit" />
-<asp:ButtonColumn CommandName="Delete" Text="Delete" />
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="Edit" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="false" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="Sid" HeaderText="#" />
 <asp:BoundColumn DataField="degreeName" HeaderText="Degree" />
 <asp:BoundColumn DataField="schoolProgName" HeaderText="School" />

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace BrilaBex.Tests
+{
+    /// <summary>The candidate's resume builder, driven as a logged-in candidate.</summary>
+    [Collection("site")]
+    public class ResumeTests
+    {
+        readonly Site site;
+        public ResumeTests(Site site) { this.site = site; }
+        const string B = "MPContainer$Template$body$", R = "/en/UI/candidate/resumebuilder/";
+
+        static Dictionary<string, string> F(params string[] nameValues)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < nameValues.Length; i += 2) d[B + nameValues[i]] = nameValues[i + 1];
+            return d;
+        }
+
+        /// <summary>A new candidate, logged in; returns the browser and the candidate's sid.</summary>
+        (Browser, int) LoggedIn()
+        {
+            string email = Guid.NewGuid().ToString("N").Substring(0, 10) + "@r.example";
+            int sid = Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, status) VALUES (@p0, 'secret1', 'Ann', 'Lee', 1); SELECT SCOPE_IDENTITY()", email));
+            var b = new Browser(site);
+            b.Post(b.Get("/en/UI/candidate/CandidateLoginForm.aspx"), F("txtLoginEmail", email, "txtPassword", "secret1", "btnLogin.x", "5", "btnLogin.y", "5"));
+            return (b, sid);
+        }
+
+        object Value(string sql, int sid) => site.Scalar(sql, sid);
+
+        [Fact]
+        public void QualificationsAreAddedAndShownAgain()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("cmbDegree", "3", "txtSchoolprogram", "Fudan University", "txtMajor", "Physics",
+                "txtGradYear", "2001", "txtProfessionalCertification", "CPA", "txtCertYear", "2005", "btnAddanother", "Add"));
+            Assert.Contains("Fudan University", page.Html);
+            Assert.Equal("CPA", Value("SELECT c.certificationName FROM CandidateQualification q JOIN ProfessionalCertification c ON c.professionalCertificationSid = q.profCertSid WHERE q.candidateSid = @p0", sid));
+            page = b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("cmbDegree", "4", "txtSchoolprogram", "MIT", "txtMajor", "Chemistry", "btnNext", "Next"));
+            Assert.EndsWith("CompensationAndBenifits.aspx", page.Url.AbsolutePath);
+            page = b.Get(R + "personaldetails/Qualifications.aspx");
+            Assert.Contains("Fudan University", page.Html);
+            Assert.Contains("value=\"Chemistry\"", page.Html);
+            Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateQualification WHERE candidateSid = @p0", sid)));
+        }
+
+        [Fact]
+        public void QualificationWithoutDegreeIsRefused()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("txtSchoolprogram", "MIT", "btnNext", "Next"));
+            Assert.Contains("Please select a degree", page.Html);
+            Assert.Equal(0L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateQualification WHERE candidateSid = @p0", sid)));
+        }
+
+        [Fact]
+        public void CompensationIsSavedAndShownAgain()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "personaldetails/CompensationAndBenifits.aspx"), F("txtAnnualsalary", "100000", "cmbCurrency", "1", "txtExpectSalary", "120000", "chkMedical", "on", "btnNext", "Next"));
+            Assert.EndsWith("References.aspx", page.Url.AbsolutePath);
+            Assert.Equal(100000, Convert.ToInt32(Value("SELECT annualBaseSalary FROM CandidateCompensation WHERE candidateSid = @p0", sid)));
+            page = b.Get(R + "personaldetails/CompensationAndBenifits.aspx");
+            Assert.Contains("value=\"120000\"", page.Html);
+            page = b.Post(page, F("txtExpectSalary", "", "btnNext", "Next"));
+            Assert.EndsWith("CompensationAndBenifits.aspx", page.Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void ReferencesAreAddedAndShownAgain()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Bob Smith", "txtPhone", "123456", "txtCompany", "Acme", "btnAddanother", "Add"));
+            Assert.Contains("Bob Smith", page.Html);
+            page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Eve Wu", "txtEmail", "eve@r.example", "btnNext", "Next"));
+            Assert.EndsWith("PublishResume.aspx", page.Url.AbsolutePath);
+            page = b.Get(R + "ProfessionalExperience/References.aspx");
+            Assert.Contains("Eve Wu", page.Html);
+            Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateReference WHERE candidateSid = @p0", sid)));
+        }
+
+        [Fact]
+        public void ReferenceWithoutNameIsRefused()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtPhone", "123456", "btnAddanother", "Add"));
+            Assert.Contains("fill in the reference", page.Html);
+            Assert.Equal(0L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateReference WHERE candidateSid = @p0", sid)));
+        }
+
+        [Fact]
+        public void EmploymentHistoryIsSavedShownAndDeleted()
+        {
+            var (b, sid) = LoggedIn();
+            const string J = "JobMatrixSelect1$";
+            var page = b.Post(b.Get("/en/UI/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceTitle.aspx?SubIx=0"),
+                F("txtJobTitle", "Sales Manager", J + "ddnInd", "1", J + "ddnBusFun", "1", J + "ddnLev", "3", J + "ddnMgm", "1", "btnNext", "Next"));
+            Assert.EndsWith("ExperienceCompany.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, F("txtNameOfHiringDept", "Acme Ltd", "txtHiringDeptCity", "Shanghai", "txtCountry", "China", "txtFromMonth", "03", "txtFromYear", "2015",
+                "txtToMonth", "06", "txtToYear", "2020", "txtDirectSupervisor", "CEO", "btnNext", "Next"));
+            Assert.EndsWith("ExperienceDetails.aspx", page.Url.AbsolutePath);
+            page = b.Get("/en/UI/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceSummary.aspx");
+            Assert.Contains("Acme Ltd", page.Html);
+            Assert.Contains("03-2015", page.Html);
+            Assert.Equal(1L, Convert.ToInt64(Value("SELECT hiringCountrySid FROM CandidateProExperience WHERE candidateSid = @p0", sid)));
+            b.Post(page, F("btnDelete", "Delete"));
+            Assert.Equal(0L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateProExperience WHERE candidateSid = @p0", sid)));
+        }
+
+        [Fact]
+        public void JobWithoutCompanyNameIsRefused()
+        {
+            var (b, sid) = LoggedIn();
+            const string J = "JobMatrixSelect1$";
+            var page = b.Post(b.Get("/en/UI/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceTitle.aspx?SubIx=0"),
+                F("txtJobTitle", "Clerk", J + "ddnInd", "1", J + "ddnBusFun", "1", J + "ddnLev", "1", J + "ddnMgm", "1", "btnNext", "Next"));
+            page = b.Post(page, F("txtHiringDeptCity", "Shanghai", "txtCountry", "China", "txtFromMonth", "03", "txtFromYear", "2015", "txtToMonth", "06", "txtToYear", "2020", "txtDirectSupervisor", "CEO", "btnNext", "Next"));
+            Assert.Contains("Please enter the company name", page.Html);
+            Assert.Equal("", Value("SELECT hiringDeptName FROM CandidateProExperience WHERE candidateSid = @p0", sid));
+        }
+    }
+}
