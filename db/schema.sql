@@ -183,7 +183,8 @@ CREATE TABLE Applicants (
     applicantSid int IDENTITY(1,1) PRIMARY KEY,
     CandidateSid int,
     DateApplied datetime,
-    JobPositionSid int
+    JobPositionSid int,
+    InvitationStatus nvarchar(50)
 )
 GO
 
@@ -755,6 +756,40 @@ AS
     INSERT INTO Candidate (firstName, lastName, middleName, password, emailAddress)
     VALUES (@firstName, @lastName, @middleName, @password, @emailAddress)
     SET @candidateSid = SCOPE_IDENTITY()
+GO
+
+-- Copy of the jobspec section's language tables (the Language control of personal information reads them); drop on merge.
+CREATE TABLE LanguageProficiency (
+    languageProficiencySid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL DEFAULT 0,
+    CompanySid int NOT NULL DEFAULT 0,
+    JobPositionSid int NOT NULL DEFAULT 0,
+    PlaceInList int NOT NULL,
+    LanguageDialectSid int NOT NULL,
+    WrittenCompetencySid int NOT NULL DEFAULT 0,
+    SpokenCompetencySid int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE LanguageDialectMaster (
+    languageDialectSid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(100) NOT NULL,
+    descriptionZhCn nvarchar(100) NULL
+)
+GO
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('English', N'英语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Mandarin', N'普通话')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Cantonese', N'粤语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('French', N'法语')
+INSERT INTO LanguageDialectMaster (description, descriptionZhCn) VALUES ('Japanese', N'日语')
+GO
+CREATE TABLE LanguageCompetencyMaster (
+    competencySid int PRIMARY KEY,
+    Description nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (0, 'Select')
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (1, 'Fair')
+INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (2, 'Good')
 GO
 
 -- == resume ==

@@ -12,6 +12,16 @@ namespace BrilaBex.CommonClasses
 		{
 			Trace.WriteLine(DateTime.Now.ToString("u") + " " + ex);
 			Console.Error.WriteLine(DateTime.Now.ToString("u") + " " + ex);
+			// Response.End/Redirect/Server.Transfer inside a page's try: .NET raises the abort again at the
+			// end of the catch, Mono does not; raising it here ends the page as on .NET.
+			if (ex is System.Threading.ThreadAbortException abort)
+				System.Threading.Thread.CurrentThread.Abort(abort.ExceptionState);
+		}
+
+		/// <summary>Records the exception with what the page adds about it.</summary>
+		public static void HandleError(Exception ex, string additionalInfo)
+		{
+			HandleError(new Exception(additionalInfo, ex));
 		}
 	}
 }

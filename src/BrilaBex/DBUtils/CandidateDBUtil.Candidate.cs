@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using Brilabex.Admin.Biz.Entity;
 
 namespace BrilaBex.DBUtils
@@ -8,6 +9,21 @@ namespace BrilaBex.DBUtils
 	/// <summary>Candidate accounts: sign-in, password recovery, the candidate record and its applications.</summary>
 	public partial class CandidateDBUtil
 	{
+		static string[] AccountColumns { get { return PersonalColumns.Concat(new[] { "password", "status", "HeardFrom", "HeardFromOthers", "MailLanguage",
+			"isHiddenFromAllEmployers", "RTPSid", "UserAgreeYes" }).ToArray(); } }
+
+		/// <summary>Registers the candidate and sets its Sid. A taken e-mail address fails with SqlException 2601.</summary>
+		public static void InsertCandidate(Candidate candidate)
+		{
+			InsertRow("Candidate", candidate, AccountColumns);
+		}
+
+		/// <summary>Stores the registration data of the candidate whose Sid it carries.</summary>
+		public static void UpdateCandidate(Candidate candidate)
+		{
+			UpdateRow("Candidate", "candidateSid", candidate, AccountColumns);
+		}
+
 		/// <summary>The sid of the candidate with this e-mail and password; -1 when there is none.</summary>
 		public static int RetrieveCandidateSid(string email, string password)
 		{

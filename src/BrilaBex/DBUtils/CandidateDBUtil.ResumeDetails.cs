@@ -172,6 +172,26 @@ namespace BrilaBex.DBUtils
 		}
 		#endregion
 
+		#region Publishing
+		/// <summary>
+		/// The employers the candidate hides the resume from: read (the list, in order), deleteAll (clears
+		/// them) or insert (adds companyName); returns the list after the operation.
+		/// </summary>
+		public static ArrayList HideCompany(int sid, string companyName, int candidateSid, bool read, bool deleteAll, bool insert)
+		{
+			if (deleteAll) DbAccess.Execute("DELETE FROM CandidateHiddenCompany WHERE candidateSid = @p0", candidateSid);
+			if (insert) DbAccess.Execute("INSERT INTO CandidateHiddenCompany (candidateSid, companyName) VALUES (@p0, @p1)", candidateSid, companyName);
+			return DbAccess.List<HideCompanyEntity>("SELECT candidateHiddenCompanySid AS Sid, companyName FROM CandidateHiddenCompany WHERE candidateSid = @p0 ORDER BY candidateHiddenCompanySid", candidateSid);
+		}
+
+		/// <summary>Deletes the jobs (with their items) read from the candidate's uploaded resume.</summary>
+		public static void DeletedConvertedItems(int candidateSid)
+		{
+			foreach (CandidateProExperience e in RetrieveCandidateProExperience(candidateSid, null))
+				DeleteCandidateProExperience(e.Sid);
+		}
+		#endregion
+
 		#region Rewards of builder steps
 		/// <summary>The points of the resume-builder step under the reward program (none stored: empty).</summary>
 		public static ArrayList GetAdvancedResumeStep_SingleReward(int candidateSid, string step, string rtpKeyword)

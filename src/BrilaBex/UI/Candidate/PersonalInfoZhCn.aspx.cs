@@ -26,6 +26,7 @@ using System.Text.RegularExpressions;
 
 namespace BrilaBex.UI.Candidate
 {
+    using Candidate = Brilabex.Admin.Biz.Entity.Candidate;
     /// <summary>
     /// Personal details page of the candidate's resume, with English and Chinese name and address fields.
     /// </summary>

@@ -9,7 +9,6 @@ using Brilabex.Admin.Biz.Entity;
 using Brilabex.UserControls.Common;
 
 using BrilaBex.DBUtils;
-using BrilaBex.UI.Common;
 using com.brilabex.template;
 
 using Gensx.Web.UI;

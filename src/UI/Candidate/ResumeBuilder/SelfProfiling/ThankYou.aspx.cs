@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using UI.SelfProfiling;
 
 namespace UI.Candidate.ResumeBuilder.SelfProfiling
 {
