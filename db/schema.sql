@@ -64,7 +64,8 @@ CREATE TABLE Candidate (
     phoneType2description nvarchar(400),
     phoneType3description nvarchar(400),
     phoneType4description nvarchar(400),
-    createdDate datetime NOT NULL DEFAULT GETDATE()
+    createdDate datetime NOT NULL DEFAULT GETDATE(),
+    CVWriteStatus int NOT NULL DEFAULT 0
 )
 GO
 CREATE TABLE Company (

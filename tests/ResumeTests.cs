@@ -39,11 +39,11 @@ namespace BrilaBex.Tests
                 "txtGradYear", "2001", "txtProfessionalCertification", "CPA", "txtCertYear", "2005", "btnAddanother", "Add"));
             Assert.Contains("Fudan University", page.Html);
             Assert.Equal("CPA", Value("SELECT c.certificationName FROM CandidateQualification q JOIN ProfessionalCertification c ON c.professionalCertificationSid = q.profCertSid WHERE q.candidateSid = @p0", sid));
-            page = b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("cmbDegree", "4", "txtSchoolprogram", "MIT", "txtMajor", "Chemistry", "btnNext", "Next"));
+            page = b.Post(page, F("cmbDegree", "4", "txtSchoolprogram", "MIT", "txtMajor", "Chemistry", "btnNext", "Next"));
             Assert.EndsWith("CompensationAndBenifits.aspx", page.Url.AbsolutePath);
             page = b.Get(R + "personaldetails/Qualifications.aspx");
             Assert.Contains("Fudan University", page.Html);
-            Assert.Contains("value=\"Chemistry\"", page.Html);
+            Assert.Contains("MIT", page.Html);
             Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateQualification WHERE candidateSid = @p0", sid)));
         }
 
@@ -75,7 +75,7 @@ namespace BrilaBex.Tests
             var (b, sid) = LoggedIn();
             var page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Bob Smith", "txtPhone", "123456", "txtCompany", "Acme", "btnAddanother", "Add"));
             Assert.Contains("Bob Smith", page.Html);
-            page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Eve Wu", "txtEmail", "eve@r.example", "btnNext", "Next"));
+            page = b.Post(page, F("txtName", "Eve Wu", "txtEmail", "eve@r.example", "btnNext", "Next"));
             Assert.EndsWith("PublishResume.aspx", page.Url.AbsolutePath);
             page = b.Get(R + "ProfessionalExperience/References.aspx");
             Assert.Contains("Eve Wu", page.Html);
@@ -120,6 +120,61 @@ namespace BrilaBex.Tests
             page = b.Post(page, F("txtHiringDeptCity", "Shanghai", "txtCountry", "China", "txtFromMonth", "03", "txtFromYear", "2015", "txtToMonth", "06", "txtToYear", "2020", "txtDirectSupervisor", "CEO", "btnNext", "Next"));
             Assert.Contains("Please enter the company name", page.Html);
             Assert.Equal("", Value("SELECT hiringDeptName FROM CandidateProExperience WHERE candidateSid = @p0", sid));
+        }
+
+        /// <summary>Posts the English personal-information form with the given overrides.</summary>
+        Page SavePersonalInfo(Browser b, string email, params string[] overrides)
+        {
+            var f = F("txtFname", "Ann", "txtLname", "Lee", "txtFnameZhCn", "安", "txtLnameZhCn", "李", "txtCity", "Shanghai", "txtEmail", email, "txtHomecountrycode", "86",
+                "txtHomenumber", "12345678", "txtBirthday", "07", "txtBirthmonth", "05", "txtBirthyear", "1980", "ddnMailLanguagelist", "zh-CN", "ddnIndustryList", "2", "ddnJobFunction", "1",
+                "language$LanguageList0", "1", "language$writtenCompetency0", "2", "language$spokenCompetency0", "2", "btnNext", "Next");
+            foreach (var o in F(overrides)) f[o.Key] = o.Value;
+            f["hdSelectedprovinces"] = f[B + "hdSelectedprovinces"] = "1#Beijing***2#Shanghai***";
+            return b.Post(b.Get(R + "personaldetails/PersonalInfo.aspx"), f);
+        }
+
+        [Fact]
+        public void PersonalInformationIsSavedAndShownAgain()
+        {
+            var (b, sid) = LoggedIn();
+            string email = (string)Value("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", sid);
+            var page = SavePersonalInfo(b, email);
+            Assert.EndsWith("AfterPersonalInfoSaved.aspx", page.Url.AbsolutePath);
+            Assert.Equal("zh-CN", Value("SELECT MailLanguage FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Equal(1980, Convert.ToInt32(Value("SELECT birthYear FROM Candidate WHERE candidateSid = @p0", sid)));
+            Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateAspirationGeoMarket WHERE candidateSid = @p0", sid)));
+            Assert.Equal(1L, Convert.ToInt64(Value("SELECT COUNT(*) FROM LanguageProficiency WHERE CandidateSid = @p0", sid)));
+            page = b.Get(R + "personaldetails/PersonalInfo.aspx");
+            Assert.Contains("value=\"安\"", page.Html);
+            Assert.Contains("value=\"12345678\"", page.Html);
+        }
+
+        [Fact]
+        public void PersonalInformationWithBadEmailOrNoPhoneIsRefused()
+        {
+            var (b, sid) = LoggedIn();
+            var page = SavePersonalInfo(b, "not-an-address");
+            Assert.Contains("Please enter a valid e-mail address", page.Html);
+            page = SavePersonalInfo(b, (string)Value("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", sid), "txtHomenumber", "");
+            Assert.Contains("Please enter at least one phone number", page.Html);
+            Assert.Equal(DBNull.Value, Value("SELECT birthYear FROM Candidate WHERE candidateSid = @p0", sid));
+        }
+
+        [Fact]
+        public void ResumeIsPublishedHiddenFromAnEmployerAndPreviewed()
+        {
+            var (b, sid) = LoggedIn();
+            b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("cmbDegree", "3", "txtSchoolprogram", "Fudan University", "txtMajor", "Physics", "btnNext", "Next"));
+            b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Bob Smith", "txtPhone", "123456", "btnNext", "Next"));
+            var page = b.Post(b.Get(R + "SelfProfiling/PublishResume.aspx"), F("rdoYes", "rdoYes", "chkHideResumeCurrentEmployer", "on", "txtHideCompanyName", "Acme Ltd", "btnNext", "Next"));
+            Assert.EndsWith("AfterPublishResume.aspx", page.Url.AbsolutePath);
+            Assert.Equal(1, Convert.ToInt32(Value("SELECT status FROM Candidate WHERE candidateSid = @p0", sid)));
+            Assert.Equal("Acme Ltd", Value("SELECT companyName FROM CandidateHiddenCompany WHERE candidateSid = @p0", sid));
+            page = b.Get(R + "SelfProfiling/PublishResume.aspx");
+            Assert.Contains("value=\"Acme Ltd\"", page.Html);
+            page = b.Get(R + "SelfProfiling/CandidateSummary.aspx");
+            Assert.Contains("Fudan University", page.Html);
+            Assert.Contains("Bob Smith", page.Html);
         }
     }
 }

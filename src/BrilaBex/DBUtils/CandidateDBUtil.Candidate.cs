@@ -49,6 +49,12 @@ namespace BrilaBex.DBUtils
 			DbAccess.Execute("UPDATE Applicants SET InvitationStatus = @p2 WHERE CandidateSid = @p0 AND JobPositionSid = @p1", candidateSid, positionSid, status);
 		}
 
+		/// <summary>Whether the candidate has the CV-writer service (bought or on trial).</summary>
+		public static bool CVWriteEnabled(int candidateSid)
+		{
+			return Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM Candidate WHERE candidateSid = @p0 AND CVWriteStatus > 0", candidateSid)) > 0;
+		}
+
 		public static Candidate RetrieveCandidateFull(int candidateSid, string lingo)
 		{
 			ArrayList list = DbAccess.List<Candidate>("SELECT * FROM Candidate WHERE candidateSid = @p0", candidateSid);

@@ -1116,7 +1116,7 @@ namespace BrilaBex.UI.Candidate
         /// A year of 1 to 3 characters is invalid; empty or 4 or more characters leaves the result
         /// unchanged.
         /// </summary>
-        private void ValidatorYear_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+        protected void ValidatorYear_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
         {
 
             if (txtBirthyear.Text.Length > 0 && txtBirthyear.Text.Length < 4)
@@ -1126,7 +1126,7 @@ namespace BrilaBex.UI.Candidate
         /// <summary>
         /// A month must be two characters, e.g. "07", or be left empty.
         /// </summary>
-        private void ValidatorMonth_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+        protected void ValidatorMonth_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
         {
 
             if (txtBirthmonth.Text.Length > 0 && txtBirthmonth.Text.Length < 2)
@@ -1136,7 +1136,7 @@ namespace BrilaBex.UI.Candidate
         /// <summary>
         /// A day must be two characters, e.g. "07", or be left empty.
         /// </summary>
-        private void ValidatorDay_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+        protected void ValidatorDay_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
         {
 
             if (txtBirthday.Text.Length > 0 && txtBirthday.Text.Length < 2)

@@ -8,7 +8,6 @@
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">Compensation and benefits</Template:ContentRegion>
-</Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />

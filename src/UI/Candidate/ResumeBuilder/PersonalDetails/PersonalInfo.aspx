@@ -1,0 +1,1 @@
+../../../candidate/resumebuilder/personaldetails/PersonalInfo.aspx

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.AfterPersonalInfoSaved" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">Personal information</Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<p>Your personal information has been saved.</p>
+<p><a href="/en/UI/candidate/resumebuilder/ProfessionalExperience/ExperienceTitle.aspx?SubIx=0">Go on to your employment history</a></p>
+<asp:Button ID="btnNext" runat="server" Text="Next" Visible="false" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
