@@ -176,5 +176,39 @@ namespace BrilaBex.Tests
             Assert.Contains("Fudan University", page.Html);
             Assert.Contains("Bob Smith", page.Html);
         }
+
+        [Fact]
+        public void SummariesAndCharacterAttributesArePickedFromTheMastersAndShown()
+        {
+            var (b, sid) = LoggedIn();
+            Dictionary<string, string> Pick(string field, string items, string button = "btnNext")
+            {
+                var f = F(field, items, button, "Next");
+                f[field] = items; // the pages read the raw field too
+                return f;
+            }
+            var page = b.Post(b.Get(R + "SelfProfiling/ProfessionalAchievement.aspx"), Pick("canAchievements", "1#a***2#b***"));
+            Assert.EndsWith("ResponsibilitesSummary.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, Pick("canResponsibilities", "1#a***"));
+            Assert.EndsWith("WinningAttributesSummary.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, Pick("WinningAttributes", "2#a***"));
+            Assert.EndsWith("CharacterAttributes.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, F("hdRank", "3#a***1#b***", "btnNext", "Next"));
+            Assert.EndsWith("Qualifications.aspx", page.Url.AbsolutePath);
+            Assert.Equal(4L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateResumeItem WHERE candidateSid = @p0", sid)));
+            Assert.Equal(3, Convert.ToInt32(Value("SELECT strengthSid FROM CandidatePersonality WHERE candidateSid = @p0 AND rank = 1", sid)));
+            string achievement = (string)site.Scalar("SELECT Achievement FROM PositionAchievementsMaster WHERE positionAchievementSid = 2");
+            page = b.Get(R + "SelfProfiling/ProfessionalAchievement.aspx");
+            Assert.Contains(achievement, page.Html);
+            Assert.Contains(achievement, b.Get(R + "SelfProfiling/CandidateSummary.aspx").Html);
+        }
+
+        [Fact]
+        public void SummaryWithNothingPickedIsRefused()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "SelfProfiling/ProfessionalAchievement.aspx"), F("btnNext", "Next"));
+            Assert.Contains("Please choose at least one achievement", page.Html);
+        }
     }
 }

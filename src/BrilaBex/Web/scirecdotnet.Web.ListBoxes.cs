@@ -19,7 +19,7 @@ namespace scirecdotnet.Web.ListBoxes
 	/// <summary>Active, displayed personality strengths (PersonalityStrengthsMaster).</summary>
 	public class WebListBox_PersonalityStrengthsMaster : MasterListBox
 	{
-		readonly MasterList master = new MasterList("PersonalityStrengthsMaster", "personalityStrengthSid", "Strength", null, null, "isActive = 1 AND isDisplayed = 1");
+		readonly MasterList master = new MasterList("PersonalityStrengthsMaster", "personalityStrengthSid", "Strength", "StrengthZhCn", null, "isActive = 1 AND isDisplayed = 1");
 		internal override MasterList Master { get { return master; } }
 	}
 }
