@@ -123,14 +123,14 @@ namespace BrilaBex.Tests
         }
 
         /// <summary>Posts the English personal-information form with the given overrides.</summary>
-        Page SavePersonalInfo(Browser b, string email, params string[] overrides)
+        Page SavePersonalInfo(Browser b, string page, string email, params string[] overrides)
         {
             var f = F("txtFname", "Ann", "txtLname", "Lee", "txtFnameZhCn", "安", "txtLnameZhCn", "李", "txtCity", "Shanghai", "txtEmail", email, "txtHomecountrycode", "86",
                 "txtHomenumber", "12345678", "txtBirthday", "07", "txtBirthmonth", "05", "txtBirthyear", "1980", "ddnMailLanguagelist", "zh-CN", "ddnIndustryList", "2", "ddnJobFunction", "1",
                 "language$LanguageList0", "1", "language$writtenCompetency0", "2", "language$spokenCompetency0", "2", "btnNext", "Next");
             foreach (var o in F(overrides)) f[o.Key] = o.Value;
             f["hdSelectedprovinces"] = f[B + "hdSelectedprovinces"] = "1#Beijing***2#Shanghai***";
-            return b.Post(b.Get(R + "personaldetails/PersonalInfo.aspx"), f);
+            return b.Post(b.Get(R + "personaldetails/" + page), f);
         }
 
         [Fact]
@@ -138,7 +138,7 @@ namespace BrilaBex.Tests
         {
             var (b, sid) = LoggedIn();
             string email = (string)Value("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", sid);
-            var page = SavePersonalInfo(b, email);
+            var page = SavePersonalInfo(b, "PersonalInfo.aspx", email);
             Assert.EndsWith("AfterPersonalInfoSaved.aspx", page.Url.AbsolutePath);
             Assert.Equal("zh-CN", Value("SELECT MailLanguage FROM Candidate WHERE candidateSid = @p0", sid));
             Assert.Equal(1980, Convert.ToInt32(Value("SELECT birthYear FROM Candidate WHERE candidateSid = @p0", sid)));
@@ -150,12 +150,22 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void ChinesePersonalInformationIsSavedAndShownAgain()
+        {
+            var (b, sid) = LoggedIn();
+            var page = SavePersonalInfo(b, "PersonalInfoZhCn.aspx", (string)Value("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", sid), "txtCityZhCn", "上海");
+            Assert.EndsWith("AfterPersonalInfoSaved.aspx", page.Url.AbsolutePath);
+            Assert.Equal("上海", Value("SELECT cityZhCn FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Contains("value=\"上海\"", b.Get(R + "personaldetails/PersonalInfoZhCn.aspx").Html);
+        }
+
+        [Fact]
         public void PersonalInformationWithBadEmailOrNoPhoneIsRefused()
         {
             var (b, sid) = LoggedIn();
-            var page = SavePersonalInfo(b, "not-an-address");
+            var page = SavePersonalInfo(b, "PersonalInfo.aspx", "not-an-address");
             Assert.Contains("Please enter a valid e-mail address", page.Html);
-            page = SavePersonalInfo(b, (string)Value("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", sid), "txtHomenumber", "");
+            page = SavePersonalInfo(b, "PersonalInfo.aspx", (string)Value("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", sid), "txtHomenumber", "");
             Assert.Contains("Please enter at least one phone number", page.Html);
             Assert.Equal(DBNull.Value, Value("SELECT birthYear FROM Candidate WHERE candidateSid = @p0", sid));
         }

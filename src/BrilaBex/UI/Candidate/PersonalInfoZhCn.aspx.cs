@@ -1249,7 +1249,7 @@ namespace BrilaBex.UI.Candidate
             }
         }
 
-        private void ValidatorYear_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+        protected void ValidatorYear_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
         {
             // These three validators only ever set IsValid to false. A partial entry is rejected:
             // a year shorter than 4 characters, or a month or day of 1 character.
@@ -1257,13 +1257,13 @@ namespace BrilaBex.UI.Candidate
                 args.IsValid = false;
         }
 
-        private void ValidatorMonth_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+        protected void ValidatorMonth_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
         {
             if ((this.txtBirthmonth.Text.Length > 0) && (this.txtBirthmonth.Text.Length < 2))
                 args.IsValid = false;
         }
 
-        private void ValidatorDay_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+        protected void ValidatorDay_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
         {
             if ((this.txtBirthday.Text.Length > 0) && (this.txtBirthday.Text.Length < 2))
                 args.IsValid = false;
