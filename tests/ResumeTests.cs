@@ -220,5 +220,16 @@ namespace BrilaBex.Tests
             var page = b.Post(b.Get(R + "SelfProfiling/ProfessionalAchievement.aspx"), F("btnNext", "Next"));
             Assert.Contains("Please choose at least one achievement", page.Html);
         }
+
+        [Fact]
+        public void ThankYouPageSubmitsTheResume()
+        {
+            var (b, sid) = LoggedIn();
+            b.Get(R + "SelfProfiling/PublishResume.aspx"); // caches the candidate
+            site.Scalar("UPDATE Candidate SET status = 0 WHERE candidateSid = @p0", sid);
+            var page = b.Get(R + "SelfProfiling/ThankYou.aspx");
+            Assert.Contains("Thank you for completing your registration", page.Html);
+            Assert.Equal(1, Convert.ToInt32(Value("SELECT status FROM Candidate WHERE candidateSid = @p0", sid)));
+        }
     }
 }
