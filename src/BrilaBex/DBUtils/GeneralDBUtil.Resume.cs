@@ -61,5 +61,11 @@ namespace BrilaBex.DBUtils
 				+ string.Format(country, "@p1") + ", hiringProvinceSid = " + string.Format(province, "@p2") + ", parentCoCountrySid = " + string.Format(country, "@p3") + ", parentCoProvinceSid = "
 				+ string.Format(province, "@p4") + " WHERE candidateProExperienceSid = @p0", experienceSid, hiringCountry ?? "", hiringProvince ?? "", parentCountry ?? "", parentProvince ?? "");
 		}
+
+		/// <summary>The winning attributes (Sid, Description) of a position name.</summary>
+		public static ArrayList RetrievePosWinningAttributesFromMaster(int positionSid)
+		{
+			return new ArrayList(DbAccess.Table("SELECT winningAttributeSid AS Sid, Description FROM WinningAttributesMaster WHERE isActive = 1 AND positionNameSid = @p0 ORDER BY winningAttributeSid", positionSid).DefaultView);
+		}
 	}
 }

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.BusinessFacade.CandidateMaintenance;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
 

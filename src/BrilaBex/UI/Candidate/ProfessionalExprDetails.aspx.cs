@@ -8,9 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Components;
 using Priremex.BrilaBex.DataAccess;
-using Priremex.BrilaBex.DataAccess.Select;
 
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
