@@ -231,5 +231,23 @@ namespace BrilaBex.Tests
             Assert.Contains("Thank you for completing your registration", page.Html);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT status FROM Candidate WHERE candidateSid = @p0", sid)));
         }
+
+        [Fact]
+        public void OlderEmploymentChainSavesTheJobAndItsItems()
+        {
+            var (b, sid) = LoggedIn();
+            const string E = R + "ProfessionalExperience/";
+            var page = b.Post(b.Get(E + "ProfessionalExperienceTitle.aspx"), F("txtJobTitle", "Sales Manager", "btnNext", "Next"));
+            Assert.EndsWith("ProfessionalExperienceDetails.aspx", page.Url.AbsolutePath);
+            page = b.Post(page, F("rbtJobTitle", "1_0", "txtFromMonth", "03", "txtFromYear", "2015", "txtToMonth", "06", "txtToYear", "2020",
+                "txtNameOfHiringDept", "Acme", "txtHiringDeptCity", "Shanghai", "txtDirectSupervisor", "CEO", "btnNext", "Next"));
+            Assert.EndsWith("Responsibilites.aspx", page.Url.AbsolutePath);
+            var f = F("txtReason", "Moved to a bigger company", "btnNext", "Next");
+            foreach (var n in new[] { "canResponsibilities", "canAchievements", "canWinningAttributes" }) f[n] = f[B + n] = "1#x***";
+            page = b.Post(page, f);
+            Assert.Contains("Your responsibilities", page.Html);
+            Assert.Equal("Moved to a bigger company", Value("SELECT reasonForLeaving FROM CandidateProExperience WHERE candidateSid = @p0", sid));
+            Assert.Equal(3L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateResumeItem i JOIN CandidateProExperience e ON e.candidateProExperienceSid = i.candidateProExpSid WHERE e.candidateSid = @p0", sid)));
+        }
     }
 }

@@ -1126,7 +1126,7 @@ private void btnBack_Click(object sender, System.EventArgs e)
 		}
 		#region Validation
 
-		private void reasonValidator_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+		protected void reasonValidator_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
 			// An empty reason passes. Only text over 200 characters fails. Example: 201 characters
 			// is invalid, 200 is valid.

@@ -1,0 +1,1 @@
+../../../candidate/resumebuilder/ProfessionalExperience/Responsibilites.aspx
