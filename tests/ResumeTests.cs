@@ -32,7 +32,7 @@ namespace BrilaBex.Tests
         object Value(string sql, int sid) => site.Scalar(sql, sid);
 
         [Fact]
-        public void QualificationsAreAddedAndShownAgain()
+        public void QualificationsAreAddedShownAndDeleted()
         {
             var (b, sid) = LoggedIn();
             var page = b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("cmbDegree", "3", "txtSchoolprogram", "Fudan University", "txtMajor", "Physics",
@@ -45,6 +45,8 @@ namespace BrilaBex.Tests
             Assert.Contains("Fudan University", page.Html);
             Assert.Contains("MIT", page.Html);
             Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateQualification WHERE candidateSid = @p0", sid)));
+            b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), new Dictionary<string, string>(), B + "dgQualifications$ctl01$lnkDelete");
+            Assert.Equal(1L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateQualification WHERE candidateSid = @p0", sid)));
         }
 
         [Fact]
@@ -70,7 +72,7 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
-        public void ReferencesAreAddedAndShownAgain()
+        public void ReferencesAreAddedShownAndDeleted()
         {
             var (b, sid) = LoggedIn();
             var page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Bob Smith", "txtPhone", "123456", "txtCompany", "Acme", "btnAddanother", "Add"));
@@ -80,6 +82,8 @@ namespace BrilaBex.Tests
             page = b.Get(R + "ProfessionalExperience/References.aspx");
             Assert.Contains("Eve Wu", page.Html);
             Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateReference WHERE candidateSid = @p0", sid)));
+            b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), new Dictionary<string, string>(), B + "dgReferences$ctl01$lnkDelete");
+            Assert.Equal(1L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateReference WHERE candidateSid = @p0", sid)));
         }
 
         [Fact]

@@ -15,11 +15,25 @@ namespace com.brilabex.template
 	{
 		public string TemplateFile { get; set; }
 
+		/// <summary>
+		/// Mono renders the form action of a page reached by Server.Transfer relative to the site root
+		/// ("UI/x/Page.aspx" on /en/UI/x/Other.aspx): such a page posts back to its own absolute path.
+		/// </summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			System.Web.HttpRequest request = Page.Request;
+			if (Page.Form != null && string.IsNullOrEmpty(Page.Form.Action) && request.CurrentExecutionFilePath != request.FilePath)
+				Page.Form.Action = request.CurrentExecutionFilePath + (request.QueryString.Count > 0 ? "?" + request.QueryString : "");
+			base.OnPreRender(e);
+		}
+
 		protected override void OnInit(EventArgs e)
 		{
 			List<ContentRegion> regions = new List<ContentRegion>();
 			foreach (Control c in Controls)
 				if (c is ContentRegion) regions.Add((ContentRegion)c);
+			// Relative URLs in a region resolve against the page, not the template it moves into.
+			foreach (ContentRegion region in regions) region.TemplateControl = region.TemplateControl;
 			Control template = Page.LoadControl(TemplateFile);
 			template.ID = "Template";
 			Controls.Clear();
@@ -43,7 +57,7 @@ namespace com.brilabex.template
 			foreach (Control c in control.Controls)
 			{
 				if (c is IValidator && !Page.Validators.Contains((IValidator)c)) Page.Validators.Add((IValidator)c);
-				Register(c);
+				if (c.HasControls()) Register(c); // HasControls does not make a data control build its rows before its view state loads
 			}
 		}
 	}
