@@ -189,6 +189,8 @@ namespace BrilaBex.Tests
             page = b.Get(R + "SelfProfiling/CandidateSummary.aspx");
             Assert.Contains("Fudan University", page.Html);
             Assert.Contains("Bob Smith", page.Html);
+            Assert.Contains("Fudan University", b.Get("/en/UI/Candidate/Popups/PrintCandidateResume.aspx?lingo2=en").Html);
+            Assert.Contains("Bob Smith", b.Get(R + "SelfProfiling/ResumeSample.aspx").Html);
         }
 
         [Fact]

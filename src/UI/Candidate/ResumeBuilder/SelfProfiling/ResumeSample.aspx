@@ -1,0 +1,1 @@
+../../../candidate/resumebuilder/SelfProfiling/ResumeSample.aspx

@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.ResumeBuilder.SelfProfiling.ResumeSample" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="SummaryTest" Src="~/UI/Candidate/SummaryTest.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">Resume sample</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<uc:SummaryTest ID="resumeSummary" runat="server" />
+
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
