@@ -80,19 +80,6 @@ namespace BrilaBex.DBUtils
 			return list;
 		}
 
-		/// <summary>Stores the position's professional certificate (per qualification row); returns its sid.</summary>
-		public static int UpdateProfessionalCertification(int qualificationSid, int positionSid, string name, bool isCandidateEntered, bool isApproved)
-		{
-			DbAccess.Execute("DELETE FROM PositionCertification WHERE JobPositionSid = @p0", positionSid);
-			return Convert.ToInt32(DbAccess.Scalar("INSERT INTO PositionCertification (JobPositionSid, PositionQualificationsSid, certificationName, isCandidateEntered, isApproved) VALUES (@p0, @p1, @p2, @p3, @p4); SELECT SCOPE_IDENTITY()",
-				positionSid, qualificationSid, name, isCandidateEntered, isApproved));
-		}
-
-		public static string RetrieveProfessionalCertificationByPK(int sid)
-		{
-			return Convert.ToString(DbAccess.Scalar("SELECT certificationName FROM PositionCertification WHERE positionCertificationSid = @p0", sid));
-		}
-
 		/// <summary>The generic position names (Sid, Description).</summary>
 		public static ArrayList RetrieveGenericPositionNames()
 		{
