@@ -1022,15 +1022,6 @@ CREATE TABLE PositionQualifications (
     DegreeSid int, DegreeName nvarchar(200), PrefMajor nvarchar(400), ProfessionalCertificate nvarchar(400), ProfCertSid int, Other nvarchar(2000)
 )
 GO
-CREATE TABLE PositionCertification (
-    positionCertificationSid int IDENTITY(1,1) PRIMARY KEY,
-    JobPositionSid int NOT NULL,
-    PositionQualificationsSid int,
-    certificationName nvarchar(400) NOT NULL,
-    isCandidateEntered bit NOT NULL DEFAULT 0,
-    isApproved bit NOT NULL DEFAULT 0
-)
-GO
 CREATE TABLE ShortJobSummary (
     shortJobSummarySid int IDENTITY(1,1) PRIMARY KEY,
     PositionId int NOT NULL,

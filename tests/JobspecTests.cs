@@ -88,7 +88,7 @@ namespace BrilaBex.Tests
             Assert.EndsWith("/NewJob/ProgressionProspects.aspx", page.PathAndQuery);
             Assert.Equal("Marketing", site.Scalar("SELECT PrefMajor FROM PositionQualifications WHERE JobPositionSid = @p0", pos));
             Assert.Equal(1, site.Scalar("SELECT LanguageDialectSid FROM LanguageProficiency WHERE JobPositionSid = @p0 AND PlaceInList = 0", pos));
-            Assert.Equal("CPA", site.Scalar("SELECT certificationName FROM PositionCertification WHERE JobPositionSid = @p0", pos));
+            Assert.Equal("CPA", site.Scalar("SELECT c.certificationName FROM PositionQualifications q JOIN ProfessionalCertification c ON c.professionalCertificationSid = q.ProfCertSid WHERE q.JobPositionSid = @p0", pos));
 
             page = b.Post(page, F("txtNextJob", "Sales Director", "btnNext", "Next"));
             Assert.EndsWith("/Newjob/Compensation.aspx", page.PathAndQuery);
