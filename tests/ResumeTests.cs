@@ -32,6 +32,16 @@ namespace BrilaBex.Tests
         object Value(string sql, int sid) => site.Scalar(sql, sid);
 
         [Fact]
+        public void TypedCoverLetterIsSavedAndShownAgain()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "SelfProfiling/CoverLetter.aspx"), F("txtCoverLetter", "I am a great fit.", "btnNext", "Next"));
+            Assert.EndsWith("AfterCoverLetter.aspx", page.Url.AbsolutePath);
+            Assert.Equal("I am a great fit.", Value("SELECT CoverLetter FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Contains("I am a great fit.", b.Get(R + "SelfProfiling/CoverLetter.aspx").Html);
+        }
+
+        [Fact]
         public void QualificationsAreAddedShownAndDeleted()
         {
             var (b, sid) = LoggedIn();

@@ -10,7 +10,7 @@ namespace BrilaBex.DBUtils
 	public partial class CandidateDBUtil
 	{
 		static string[] AccountColumns { get { return PersonalColumns.Concat(new[] { "password", "status", "HeardFrom", "HeardFromOthers", "MailLanguage",
-			"isHiddenFromAllEmployers", "RTPSid", "UserAgreeYes" }).ToArray(); } }
+			"isHiddenFromAllEmployers", "RTPSid", "UserAgreeYes", "CoverLetter", "CoverLetterChinese" }).ToArray(); } }
 
 		/// <summary>Registers the candidate and sets its Sid. A taken e-mail address fails with SqlException 2601.</summary>
 		public static void InsertCandidate(Candidate candidate)
@@ -58,7 +58,11 @@ namespace BrilaBex.DBUtils
 		public static Candidate RetrieveCandidateFull(int candidateSid, string lingo)
 		{
 			ArrayList list = DbAccess.List<Candidate>("SELECT * FROM Candidate WHERE candidateSid = @p0", candidateSid);
-			return list.Count > 0 ? (Candidate)list[0] : null;
+			if (list.Count == 0) return null;
+			Candidate candidate = (Candidate)list[0];
+			candidate.CoverLetter = candidate.CoverLetter ?? ""; // the cover letter page reads their lengths
+			candidate.CoverLetterChinese = candidate.CoverLetterChinese ?? "";
+			return candidate;
 		}
 	}
 }

@@ -235,7 +235,7 @@ namespace UI.UserControls
 		#endregion public properties
 
 		#region custom validation
-		private void cvLessOne_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
+		protected void cvLessOne_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
 			if(this.lang0.SelectedIndex <= 0 || this.write0.SelectedIndex <= 0 || this.make0.SelectedIndex <= 0 )
 			{

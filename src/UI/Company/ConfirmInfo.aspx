@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.ConfirmInfo" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="CompanyTempNav" Src="~/UI/Templates/CompanyTempNav.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Confirm Info
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server">
+<uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
+</Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:Localize ID="resources2" runat="server" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

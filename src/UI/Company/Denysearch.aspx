@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.DenySearch" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Deny Search
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server"></Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<p><asp:Localize runat="server" Text="<%$ Resources:Body %>" /></p>
+<p><a href="PublishResume.aspx"><asp:Localize runat="server" Text="<%$ Resources:Next %>" /></a></p>
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>

@@ -1,0 +1,35 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.ResumeBuilder.SelfProfiling.CoverLetter" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server" enctype="multipart/form-data">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Cover Letter
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<asp:Image ID="imgQuestion" runat="server" />
+<asp:TextBox ID="txtCoverLetter" runat="server" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" />
+<asp:Label ID="lblOutput" runat="server" />
+<input type="file" id="coverletterEngPath" runat="server" />
+<input type="file" id="coverletterChinPath" runat="server" />
+<asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
+<asp:CustomValidator ID="CustomValidator3" runat="server" ErrorMessage="*" />
+<asp:Button ID="btnUpdateEng" runat="server" Text="Update Eng" />
+<asp:Button ID="btnUpdateChin" runat="server" Text="Update Chin" />
+<asp:Label ID="lblException" runat="server" />
+<asp:RadioButton ID="radEng" runat="server" GroupName="language" Text="English" />
+<asp:RadioButton ID="radChin" runat="server" GroupName="language" Text="中文" />
+<asp:Label ID="lblCoverLt" runat="server" />
+<asp:Label ID="lblCoverLtName" runat="server" />
+<asp:Label ID="lblCoverLtUploadedDate" runat="server" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
