@@ -164,3 +164,4 @@
 <asp:Button ID="btnNext" runat="server" Text="Next" OnClick="btnNext_Click" Visible="false" />
 <asp:Panel ID="pnlUpdate" runat="server" />
 <asp:Button ID="btnUpdate" runat="server" Text="Update" />
+<asp:Localize ID="Localize44" runat="server" />

@@ -1,6 +1,7 @@
 <%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Company.PersonalCharacters" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="uc" TagName="CompanyNav" Src="~/UI/Templates/CompanyNav.ascx" %>
+<%@ Register TagPrefix="slb" Namespace="scirecdotnet.Web.ListBoxes" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
@@ -26,6 +27,7 @@
 <img id="Img1" runat="server" src="" alt="" />
 <img id="Img2" runat="server" src="" alt="" />
 <input type="hidden" id="selectedList" runat="server" />
+<slb:WebListBox_PersonalityStrengthsMaster ID="WebListBox_PersonalityStrengthsMaster1" runat="server" Visible="false" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
