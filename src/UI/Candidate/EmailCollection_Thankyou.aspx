@@ -1,9 +1,16 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="UI.Candidate.EmailCollection_Thankyou" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
 <form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<p><asp:Localize runat="server" Text="<%$ Resources:Body %>" /></p>
+</Template:ContentRegion>
+</Template:MasterPage>
 </form>
 </body>
 </html>

@@ -6,11 +6,10 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">
-Deny Search
-</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
-<Template:ContentRegion ID="body" runat="server"></Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server"><p><asp:Localize runat="server" Text="<%$ Resources:Body %>" /></p>
+</Template:ContentRegion>
 </Template:MasterPage>
 </form>
 </body>
