@@ -11,17 +11,6 @@ namespace BrilaBex.Tests
         readonly Site site;
         public AdminTests(Site site) { this.site = site; }
 
-        /// <summary>Posts the form; fields are named by the end of their input name ("txtEntry"); button = the clicked button.</summary>
-        static Page Post(Browser b, Page page, string button, params string[] pairs)
-        {
-            var names = Regex.Matches(page.Html, "name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
-            string Name(string end) => names.First(n => n == end || n.EndsWith("$" + end));
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) fields[Name(pairs[i])] = pairs[i + 1];
-            if (button != null) fields[Name(button)] = "x";
-            return b.Post(page, fields);
-        }
-
         /// <summary>A signed-in visitor (the admin pages ask for any login): a candidate signs in.</summary>
         Browser Admin()
         {
@@ -39,7 +28,7 @@ namespace BrilaBex.Tests
         {
             var page = b.Get("/en/UI/admin/newdata/SelectCategory.aspx");
             page = b.Post(page, new Dictionary<string, string> { ["MPContainer$Template$body$cmbCategory"] = category }, "MPContainer$Template$body$cmbCategory");
-            return Post(b, page, "btnNext", "cmbSubcategory", subCategory);
+            return b.Submit(page, "btnNext", "cmbSubcategory", subCategory);
         }
 
         [Fact]
@@ -50,7 +39,7 @@ namespace BrilaBex.Tests
             Assert.Contains(">China</option>", page.Html);
             page = b.Post(page, new Dictionary<string, string> { ["MPContainer$Template$body$cmbCountry"] = "1" }, "MPContainer$Template$body$cmbCountry");
             Assert.Contains("value=\"2\">Shanghai</option>", page.Html);
-            page = Post(b, page, "btnNext", "txtCompanyname", "Acme Trading", "txtAddress", "1 Nanjing Road", "txtCity", "Shanghai", "txtZip", "200000",
+            page = b.Submit(page, "btnNext", "txtCompanyname", "Acme Trading", "txtAddress", "1 Nanjing Road", "txtCity", "Shanghai", "txtZip", "200000",
                 "txtPh1", "86", "txtPh2", "21", "txtPh3", "5550100", "cmbStates", "2");
             Assert.Contains("Acme Trading", page.Html);
             Assert.Contains("Shanghai, China 200000", page.Html);
@@ -68,8 +57,8 @@ namespace BrilaBex.Tests
         public void AddPersonalityStrengthStoresItInItsSubCategory()
         {
             var b = Admin();
-            var page = Post(b, NewEntry(b, "Personality Strengths /Personal Character", "Leadership"), "btnSubmit", "txtEntry", "Keeps calm in a crisis");
-            page = Post(b, page, "btnConfirmSubmit");
+            var page = b.Submit(NewEntry(b, "Personality Strengths /Personal Character", "Leadership"), "btnSubmit", "txtEntry", "Keeps calm in a crisis");
+            page = b.Submit(page, "btnConfirmSubmit");
             Assert.Contains("The entry has been stored", page.Html);
             Assert.Equal("Leadership", site.Scalar("SELECT s.subCategoryName FROM PersonalityStrengthsMaster p JOIN subCategoryPersonalityStrengthsMaster s " +
                 "ON s.subCategorySid = p.subCategorySid WHERE p.Strength = 'Keeps calm in a crisis' AND p.isActive = 1"));
@@ -79,10 +68,10 @@ namespace BrilaBex.Tests
         public void AddAchievementOfAJobPositionStoresItForThatPosition()
         {
             var b = Admin();
-            var page = Post(b, NewEntry(b, "Achievements/Objectives", "Cost reduction"), "btnSearch", "txtJobposition", "accou");
-            page = Post(b, page, "btnSelect", "rbtSearchresult", "Accountant");
-            page = Post(b, page, "btnSubmit", "txtEntry", "Cut audit fees by a fifth");
-            Assert.Contains("The entry has been stored", Post(b, page, "btnConfirm").Html);
+            var page = b.Submit(NewEntry(b, "Achievements/Objectives", "Cost reduction"), "btnSearch", "txtJobposition", "accou");
+            page = b.Submit(page, "btnSelect", "rbtSearchresult", "Accountant");
+            page = b.Submit(page, "btnSubmit", "txtEntry", "Cut audit fees by a fifth");
+            Assert.Contains("The entry has been stored", b.Submit(page, "btnConfirm").Html);
             Assert.Equal("Accountant", site.Scalar("SELECT p.positionName FROM PositionAchievementsMaster a JOIN PositionNameMaster p " +
                 "ON p.positionNameSid = a.positionNameSid WHERE a.Achievement = 'Cut audit fees by a fifth'"));
         }
@@ -91,7 +80,7 @@ namespace BrilaBex.Tests
         public void KeywordSearchQuickUpdateSetsTheFlagsOfTheRow()
         {
             var b = Admin();
-            var page = Post(b, b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=achivement"), "btnKeysearch", "txtKeysearch", "largest customer");
+            var page = b.Submit(b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=achivement"), "btnKeysearch", "txtKeysearch", "largest customer");
             Assert.Contains("Won the largest customer of the company", page.Html);
             var fields = new Dictionary<string, string> { ["MPContainer$Template$body$dgAchievement$ctl01$ctl00"] = null,
                 ["MPContainer$Template$body$dgAchievement$ctl01$ctl01"] = "Suspended", ["MPContainer$Template$body$dgAchievement$ctl01$ctl04"] = "Process" };
@@ -103,14 +92,14 @@ namespace BrilaBex.Tests
         public void JobPositionSearchListsEntriesThatCanBeViewedAndEdited()
         {
             var b = Admin();
-            var page = Post(b, b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=responsibilty"), "btnJobsearch", "txtJobposearch", "Software");
-            page = Post(b, page, "btnSelect", "rbtSearchresult", "Software Engineer");
+            var page = b.Submit(b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=responsibilty"), "btnJobsearch", "txtJobposearch", "Software");
+            page = b.Submit(page, "btnSelect", "rbtSearchresult", "Software Engineer");
             Assert.Contains("Review code of the team", page.Html);
             string sid = site.Scalar("SELECT positionResponsibilitySid FROM PositionResponsibilitiesMaster WHERE Description = 'Review code of the team'").ToString();
             page = b.Get("/en/UI/admin/ManageData/ViewDataItem.aspx?option=Respose&sid=" + sid);
             Assert.Contains("Software Engineer", page.Html);
             Assert.Contains("Technical", page.Html);
-            page = Post(b, b.Get("/en/UI/admin/ManageData/EditItem.aspx?option=Respose&sid=" + sid), "btnProcess", "txtEntry", "Review all code of the team",
+            page = b.Submit(b.Get("/en/UI/admin/ManageData/EditItem.aspx?option=Respose&sid=" + sid), "btnProcess", "txtEntry", "Review all code of the team",
                 "cmbJobposition", "Software Engineer");
             Assert.Contains("Entry updated", page.Html);
             Assert.Equal("Review all code of the team", site.Scalar("SELECT Description FROM PositionResponsibilitiesMaster WHERE positionResponsibilitySid = " + sid));
@@ -132,12 +121,12 @@ namespace BrilaBex.Tests
         public void SuggestMatrixCombinationListsMatchesAndPages()
         {
             var b = new Browser(site);
-            var page = Post(b, b.Get("/en/UI/Common/SuggestMatrixCombination.aspx"), "btnSearch", "txtJobFunction", "Sales", "txtIndustry", "Information");
+            var page = b.Submit(b.Get("/en/UI/Common/SuggestMatrixCombination.aspx"), "btnSearch", "txtJobFunction", "Sales", "txtIndustry", "Information");
             Assert.Contains("Entry level", page.Html);
             Assert.DoesNotContain("Vice President", page.Html);
             page = b.Post(page, new Dictionary<string, string>(), Regex.Match(page.Html, "__doPostBack\\(&#39;(existingRelationship[^&]*)&#39;").Groups[1].Value);
             Assert.Contains("Vice President", page.Html);
-            page = Post(b, page, "btnSearch", "txtJobFunction", "Plumbing", "txtIndustry", "Space");
+            page = b.Submit(page, "btnSearch", "txtJobFunction", "Plumbing", "txtIndustry", "Space");
             Assert.Contains("No stored combination matches", page.Html);
         }
     }

@@ -17,17 +17,6 @@ namespace BrilaBex.Tests
         readonly Site site;
         public CompanyTests(Site site) { this.site = site; }
 
-        /// <summary>Posts the form with fields named by the end of their input name (e.g. "txtEmail"); button = the clicked button.</summary>
-        static Page Post(Browser b, Page page, string button, params string[] pairs)
-        {
-            var names = Regex.Matches(page.Html, "name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
-            string Name(string end) => names.First(n => n == end || n.EndsWith("$" + end));
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) fields[Name(pairs[i])] = pairs[i + 1];
-            if (button != null) fields[Name(button)] = "x";
-            return b.Post(page, fields);
-        }
-
         static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
 
         /// <summary>Posts the form as multipart/form-data with one file per field (for the logo uploads).</summary>
@@ -60,14 +49,14 @@ namespace BrilaBex.Tests
         Page Register(Browser b, string email)
         {
             var page = b.Get("/en/UI/Company/NewCompanyRegister.aspx");
-            page = Post(b, page, "btnSubmit", "txtCompanyName", "Acme", "txtAddress1", "1 Road", "txtBussnessRegistration", "R1", "txtFirstName", "Ann",
+            page = b.Submit(page, "btnSubmit", "txtCompanyName", "Acme", "txtAddress1", "1 Road", "txtBussnessRegistration", "R1", "txtFirstName", "Ann",
                 "txtLastName", "Lee", "txtContactEmail", email, "txtPassword", "secret1", "txtRePassword", "secret1", "txtCountryCode", "86", "txtAreaCode", "21",
                 "txtPhoneNumber", "5551234", "txtExt", "1", "ddnMailLanguagelist", "en-US", "chkAgreement", "on");
-            return page.Html.Contains(">Acme</span>") ? Post(b, page, "btnAccept") : page;
+            return page.Html.Contains(">Acme</span>") ? b.Submit(page, "btnAccept") : page;
         }
 
         Page Login(Browser b, string email, string password) =>
-            Post(b, b.Get("/en/UI/Company/EmployersLogin.aspx"), "btnEmployerLogin", "txtEmail", email, "txtPassword", password);
+            b.Submit(b.Get("/en/UI/Company/EmployersLogin.aspx"), "btnEmployerLogin", "txtEmail", email, "txtPassword", password);
 
         [Fact]
         public void RegisterCreatesCompanyAndAdminUserThenLoginGoesToManageCompany()
@@ -111,8 +100,8 @@ namespace BrilaBex.Tests
             string email = Active("pw@acme.com");
             Login(b, email, "secret1");
             var page = b.Get("/en/UI/Company/ChangePassword.aspx");
-            Assert.Contains("old password is wrong", Post(b, page, "btnSave", "oldPassword", "bad", "newPassword1", "newpass1", "newPassword2", "newpass1").Html);
-            Post(b, b.Get("/en/UI/Company/ChangePassword.aspx"), "btnSave", "oldPassword", "secret1", "newPassword1", "newpass1", "newPassword2", "newpass1");
+            Assert.Contains("old password is wrong", b.Submit(page, "btnSave", "oldPassword", "bad", "newPassword1", "newpass1", "newPassword2", "newpass1").Html);
+            b.Submit(b.Get("/en/UI/Company/ChangePassword.aspx"), "btnSave", "oldPassword", "secret1", "newPassword1", "newpass1", "newPassword2", "newpass1");
             Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), email, "newpass1").Url.AbsolutePath);
         }
 
@@ -121,7 +110,7 @@ namespace BrilaBex.Tests
         {
             string email = Active("lost@acme.com");
             var b = new Browser(site);
-            var page = Post(b, b.Get("/en/UI/Company/RetrieveCompanyPassword.aspx"), "btnSubmit", "txtLoginEmail", email);
+            var page = b.Submit(b.Get("/en/UI/Company/RetrieveCompanyPassword.aspx"), "btnSubmit", "txtLoginEmail", email);
             Assert.Contains("has been sent", page.Html);
             for (int i = 0; i < 50 && !site.Mails().Any(m => m.Contains(email) && m.Contains("secret1")); i++) System.Threading.Thread.Sleep(100); // mail goes out on the thread pool
             Assert.Contains(site.Mails(), m => m.Contains(email) && m.Contains("secret1"));
@@ -133,21 +122,21 @@ namespace BrilaBex.Tests
             var b = new Browser(site);
             string email = Active("boss@acme.com");
             Login(b, email, "secret1");
-            var page = Post(b, b.Get("/en/UI/Company/ManageCompanyUser.aspx"), "addUser");
+            var page = b.Submit(b.Get("/en/UI/Company/ManageCompanyUser.aspx"), "addUser");
             Assert.EndsWith("ManageCompanyUser.aspx", page.Url.AbsolutePath);
-            page = Post(b, page, "btnUpdate", "txtFName", "Bob", "txtLname", "Ng", "txtEmail", "bob@acme.com", "txtPassword", "bobpass", "txtConfirmpass", "bobpass");
+            page = b.Submit(page, "btnUpdate", "txtFName", "Bob", "txtLname", "Ng", "txtEmail", "bob@acme.com", "txtPassword", "bobpass", "txtConfirmpass", "bobpass");
             Assert.Contains("User Bob was added", page.Html);
             Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.com", "bobpass").Url.AbsolutePath);
             page = b.Get("/en/UI/Company/ManageCompanyUser.aspx");
             Assert.Contains("bob@acme.com", page.Html);
             var link = Regex.Matches(page.Html, "__doPostBack\\(&#39;([^&]*lnkUpdate)&#39;").Cast<Match>().Last().Groups[1].Value;
             var edit = b.Post(page, new Dictionary<string, string>(), link.Replace('_', '$'));
-            Post(b, edit, "btnUpdate", "txtFName", "Robert", "txtPassword", "bobpass2", "txtConfirmpass", "bobpass2");
+            b.Submit(edit, "btnUpdate", "txtFName", "Robert", "txtPassword", "bobpass2", "txtConfirmpass", "bobpass2");
             Assert.Equal("Robert", site.Scalar("SELECT FirstName FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
             Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.com", "bobpass2").Url.AbsolutePath);
             page = b.Get("/en/UI/Company/ManageCompanyUser.aspx");
             var check = Regex.Matches(page.Html, "name=\"([^\"]*isDeleted)\"").Cast<Match>().Last().Groups[1].Value;
-            Post(b, page, "btnDelete", check, "on");
+            b.Submit(page, "btnDelete", check, "on");
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
         }
         [Fact]
@@ -156,7 +145,7 @@ namespace BrilaBex.Tests
             var b = new Browser(site);
             Register(b, "prof@acme.com");
             var page = Login(b, "prof@acme.com", "secret1");
-            page = Post(b, page, "btnUpdate", "txtCompanyDescription", "We make widgets", "txtCity", "Suzhou", "rdoListComSize", "2");
+            page = b.Submit(page, "btnUpdate", "txtCompanyDescription", "We make widgets", "txtCity", "Suzhou", "rdoListComSize", "2");
             Assert.Contains("Update successful", page.Html);
             Assert.Equal("We make widgets", site.Scalar("SELECT Description FROM Company WHERE ContactEmail = 'prof@acme.com'"));
             Assert.Equal(2, Convert.ToInt32(site.Scalar("SELECT Size FROM Company WHERE ContactEmail = 'prof@acme.com'")));
@@ -167,8 +156,8 @@ namespace BrilaBex.Tests
         {
             var b = new Browser(site);
             Register(b, "zh@acme.com");
-            var page = Post(b, b.Get("/en/UI/Company/EmployersLogin.aspx?lingo=zh-CN"), "btnEmployerLogin", "txtEmail", "zh@acme.com", "txtPassword", "secret1");
-            Post(b, page, "btnUpdate", "txtCompanynameZhCn", "艾克米", "txtCompanyDescriptionZhCn", "我们制造", "txtFirstNameZhCn", "安", "txtLastNameZhCn", "李");
+            var page = b.Submit(b.Get("/en/UI/Company/EmployersLogin.aspx?lingo=zh-CN"), "btnEmployerLogin", "txtEmail", "zh@acme.com", "txtPassword", "secret1");
+            b.Submit(page, "btnUpdate", "txtCompanynameZhCn", "艾克米", "txtCompanyDescriptionZhCn", "我们制造", "txtFirstNameZhCn", "安", "txtLastNameZhCn", "李");
             Assert.Equal("我们制造", site.Scalar("SELECT DescriptionZhCn FROM Company WHERE ContactEmail = 'zh@acme.com'"));
         }
 
@@ -196,9 +185,9 @@ namespace BrilaBex.Tests
             var b = new Browser(site);
             string email = Active("lang@acme.com");
             Login(b, email, "secret1");
-            Assert.Contains("has been changed", Post(b, b.Get("/en/UI/Company/CompanyTrafficLightMailLanguage.aspx"), "btnUpdate", "ddnMailLanguagelist", "zh-CN").Html);
+            Assert.Contains("has been changed", b.Submit(b.Get("/en/UI/Company/CompanyTrafficLightMailLanguage.aspx"), "btnUpdate", "ddnMailLanguagelist", "zh-CN").Html);
             Assert.Equal("zh-CN", site.Scalar("SELECT MailLanguage FROM CompanyUsers WHERE EmailAddress = @p0", email));
-            Post(b, b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate2", "ddnMailLanguagelist", "en-US");
+            b.Submit(b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate2", "ddnMailLanguagelist", "en-US");
             Assert.Equal("en-US", site.Scalar("SELECT MailLanguage FROM CompanyUsers WHERE EmailAddress = @p0", email));
         }
 
@@ -207,7 +196,7 @@ namespace BrilaBex.Tests
         {
             var b = new Browser(site);
             Login(b, Active("conf@acme.com"), "secret1");
-            Post(b, b.Get("/en/UI/Company/ConfirmationEmail.aspx"), "btnSave", "content", "Thank you for applying to Acme.");
+            b.Submit(b.Get("/en/UI/Company/ConfirmationEmail.aspx"), "btnSave", "content", "Thank you for applying to Acme.");
             Assert.Contains("Thank you for applying to Acme.", b.Get("/en/UI/Company/ConfirmationEmail.aspx").Html);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -108,6 +109,17 @@ namespace BrilaBex.Tests
             req.Method = "POST";
             req.ContentType = "application/x-www-form-urlencoded";
             return Send(req, Encoding.UTF8.GetBytes(body.ToString()));
+        }
+
+        /// <summary>Posts the form with fields named by the end of their input name ("txtEmail"); button = the clicked button.</summary>
+        public Page Submit(Page page, string button, params string[] pairs)
+        {
+            var names = Regex.Matches(page.Html, "name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
+            string Name(string end) => names.First(n => n == end || n.EndsWith("$" + end));
+            var fields = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) fields[Name(pairs[i])] = pairs[i + 1];
+            if (button != null) fields[Name(button)] = "x";
+            return Post(page, fields);
         }
 
         Page Send(HttpWebRequest req, byte[] body)
