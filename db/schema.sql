@@ -1318,3 +1318,33 @@ CREATE TABLE CompanyOrder (
     OrderDate datetime
 )
 GO
+
+-- == candidate2 ==
+-- Job search: open positions whose name contains @positionName, located in one of the comma-separated
+-- province sids @provisionIds ('' = anywhere), created on or after @since (NULL = any time).
+CREATE PROCEDURE searchJob @positionName nvarchar(400), @provisionIds nvarchar(4000), @since datetime
+AS
+    SELECT p.positionSid, p.positionName AS PositionName, c.Name AS CompanyName, LEFT(CONVERT(nvarchar(30), p.CreationDate, 120), 10) AS jobDate,
+        pr.provinceName AS ProvinceName, k.countryName AS CountryName
+    FROM Position p LEFT JOIN Company c ON c.companySid = p.CompanySid
+        LEFT JOIN PositionCompany pc ON pc.JobPositionSid = p.positionSid
+        LEFT JOIN PositionCompanyGeographies g ON g.PositionCompanySid = pc.positionCompanySid
+        LEFT JOIN CityMaster ci ON ci.citySid = g.GeogCoverageSid
+        LEFT JOIN ProvinceMaster pr ON pr.provinceSid = ci.provinceSid
+        LEFT JOIN CountryMaster k ON k.countrySid = ci.countrySid
+    WHERE ISNULL(p.Status, 'Not Posted') NOT IN ('Not Posted', 'Closed')
+        AND p.positionName LIKE '%' + ISNULL(@positionName, '') + '%'
+        AND (ISNULL(@provisionIds, '') = '' OR ',' + @provisionIds + ',' LIKE '%,' + CAST(pr.provinceSid AS nvarchar(10)) + ',%')
+        AND (@since IS NULL OR p.CreationDate >= @since)
+    ORDER BY p.positionSid DESC
+GO
+-- Applied jobs: DateApplied, JobPositionSid, positionName, Status, Reward, CompanyName, CompanySid, and a
+-- company-name prefix ('' or the blind-ad text) that the control puts in front of column 5.
+CREATE PROCEDURE pr_GetCandidateAppliedJobHistory @CandidateSid int, @rtpName nvarchar(100)
+AS
+    SELECT a.DateApplied, a.JobPositionSid, p.positionName, ISNULL(p.Status, 'Not Posted') AS Status, ISNULL(p.Reward, 0) AS Reward,
+        CASE WHEN p.isBlindAdName = 1 THEN '' ELSE c.Name END AS CompanyName, p.CompanySid, CASE WHEN p.isBlindAdName = 1 THEN 'Confidential' ELSE '' END AS Prefix
+    FROM Applicants a JOIN Position p ON p.positionSid = a.JobPositionSid LEFT JOIN Company c ON c.companySid = p.CompanySid
+    WHERE a.CandidateSid = @CandidateSid
+    ORDER BY a.DateApplied DESC
+GO

@@ -7,7 +7,6 @@ namespace UI.Candidate.SearchJob
     using Brilabex.Admin.Biz.Entity;
     using BrilaBex.CommonClasses;
     using BrilaBex.UIConstants;
-    using Brilabex.Admin.Framework.Util;
     using BrilaBex.DBUtils;
     using UI.UserControls;
     using System.Web;
@@ -17,7 +16,6 @@ namespace UI.Candidate.SearchJob
     using System.Web.SessionState;
     using System.Data.SqlClient;
     using com.brilabex.template;
-    using BrilaBex.Resources.LocalRes;
     using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 
     public class CandidateJobSearchResults : System.Web.UI.Page

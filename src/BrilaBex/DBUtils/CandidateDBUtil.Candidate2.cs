@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using System.Data.SqlClient;
+using System.Data.SqlTypes;
+using Brilabex.Admin.Biz.Entity;
+
+namespace BrilaBex.DBUtils
+{
+	public partial class CandidateDBUtil
+	{
+		/// <summary>Open positions matching the text and provinces (stored procedure searchJob), posted on or after since
+		/// (DateTime.MinValue = any time); null when none.</summary>
+		public static ArrayList ListCandidateSeachJob(string search, string provinceList, DateTime since)
+		{
+			var p = new scirecdotnet.DataClasses.Candidate.Parameters.searchJob(true) { Param_positionName = search ?? "", Param_provisionIds = provinceList ?? "",
+				Param_since = since == DateTime.MinValue ? SqlDateTime.Null : since };
+			SqlDataReader r = null;
+			new scirecdotnet.DataClasses.Candidate.StoredProcedures.searchJob(true).Execute(ref p, ref r);
+			ArrayList list = null;
+			using (r)
+				while (r.Read())
+				{
+					(list = list ?? new ArrayList()).Add(new SearchJob { Sid = (int)r["positionSid"], JobTitle = Convert.ToString(r["PositionName"]), Company = Convert.ToString(r["CompanyName"]),
+						JobDate = Convert.ToString(r["jobDate"]), JobLocation = r.IsDBNull(r.GetOrdinal("ProvinceName")) ? "" : r["CountryName"] + ":" + r["ProvinceName"] });
+				}
+			return list;
+		}
+	}
+}
