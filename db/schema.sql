@@ -65,7 +65,9 @@ CREATE TABLE Candidate (
     phoneType3description nvarchar(400),
     phoneType4description nvarchar(400),
     createdDate datetime NOT NULL DEFAULT GETDATE(),
-    CVWriteStatus int NOT NULL DEFAULT 0
+    CVWriteStatus int NOT NULL DEFAULT 0,
+    CVWriteTrial bit NOT NULL DEFAULT 0,
+    AlipayTradeNo nvarchar(50) NULL
 )
 GO
 CREATE TABLE Company (

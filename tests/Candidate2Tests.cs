@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -61,6 +63,51 @@ namespace BrilaBex.Tests
             var page = Search(LogIn("nomatch@c2.example"), "Astronaut Plumber");
             Assert.Contains("No jobs found.", page.Html);
             Assert.Contains("You have not applied for any job yet.", LogIn("nomatch@c2.example").Get("/en/UI/Request/SearchRequestPageInfo.aspx").Html);
+        }
+
+        string Gateway(string path) => Regex.Match(File.ReadAllText(Path.Combine(site.Data, "site", "local.config")), "PayPalUrl\" value=\"(http://[^/]+)").Groups[1].Value + path;
+        static string Send(string url, string body) { using (var w = new WebClient()) { w.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded"; return w.UploadString(url, body); } }
+        object CVWriter(int sid) => site.Scalar("SELECT CVWriteStatus FROM Candidate WHERE candidateSid = @p0", sid);
+
+        [Fact]
+        public void CVWriterTrialIsGrantedWhenTrialIsOn()
+        {
+            int sid = Candidate("trial@c2.example");
+            site.Scalar("UPDATE Configuration SET ConfigValue = 'true' WHERE ConfigKey = 'isTrialStatus'");
+            try
+            {
+                var b = LogIn("trial@c2.example");
+                var page = b.Post(b.Get("/en/UI/Candidate/PurchaseCVWriter2.aspx"), new Dictionary<string, string> { ["imgFreeTrial.x"] = "1", ["imgFreeTrial.y"] = "1" });
+                Assert.Contains("Thank you for your purchase", page.Html);
+            }
+            finally { site.Scalar("UPDATE Configuration SET ConfigValue = 'false' WHERE ConfigKey = 'isTrialStatus'"); }
+            Assert.Equal(1, CVWriter(sid));
+            Assert.Equal(true, site.Scalar("SELECT CVWriteTrial FROM Candidate WHERE candidateSid = @p0", sid));
+        }
+
+        [Fact]
+        public void CVWriterAlipayAndPayPalEnableOnlyAPaidPayment()
+        {
+            int sid = Candidate("buy@c2.example");
+            var b = LogIn("buy@c2.example");
+            var page = b.Get("/en/UI/Candidate/PurchaseCVWriter2.aspx");
+            Assert.DoesNotContain("imgFreeTrial", page.Html);
+            Assert.Contains("action=\"" + Gateway("/cgi-bin/webscr") + "\"", page.Html);
+            Assert.Contains("Billing stand-in", b.Post(page, new Dictionary<string, string> { ["imgAlipay.x"] = "1", ["imgAlipay.y"] = "1" }).Html);
+            string fields = "notify_id=N" + sid + "&out_trade_no=" + site.Scalar("SELECT AlipayTradeNo FROM Candidate WHERE candidateSid = @p0", sid) + "&trade_status=TRADE_SUCCESS";
+            string notify = fields + "&sign=" + BrilaBex.CommonClasses.Alipay.GetMD5(fields + "SECURITY_KEY_PLACEHOLDER", "utf-8") + "&sign_type=MD5";
+            Assert.StartsWith("fail", Send(site.Url("/en/UI/Candidate/AlipayNotify.aspx"), notify));
+            Assert.Equal(0, CVWriter(sid));
+            Send(Gateway("/test/paid?id=N" + sid), "");
+            Assert.StartsWith("success", Send(site.Url("/en/UI/Candidate/AlipayNotify.aspx"), notify));
+            Assert.Equal(1, CVWriter(sid));
+            int other = Candidate("paypal@c2.example");
+            string ipn = "txn_id=P" + other + "&payment_status=Completed&payer_status=verified&custom=" + other;
+            Send(site.Url("/en/UI/Candidate/Notify.aspx"), ipn);
+            Assert.Equal(0, CVWriter(other));
+            Send(Gateway("/test/paid?id=P" + other), "");
+            Send(site.Url("/en/UI/Candidate/Notify.aspx"), ipn);
+            Assert.Equal(1, CVWriter(other));
         }
     }
 }

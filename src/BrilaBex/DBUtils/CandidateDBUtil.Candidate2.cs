@@ -25,5 +25,29 @@ namespace BrilaBex.DBUtils
 				}
 			return list;
 		}
+	
+		/// <summary>Sets the CV-writer service status of the candidate (1 = enabled), e.g. after a verified PayPal payment.</summary>
+		public static void UpdateCandidateCVWriter(int candidateSid, int status)
+		{
+			DbAccess.Execute("UPDATE Candidate SET CVWriteStatus = @p1 WHERE candidateSid = @p0", candidateSid, status);
+		}
+
+		/// <summary>Sets the CV-writer status and whether it is the free trial.</summary>
+		public static void UpdateCandidateCVWriter(int candidateSid, int status, bool trial)
+		{
+			DbAccess.Execute("UPDATE Candidate SET CVWriteStatus = @p1, CVWriteTrial = @p2 WHERE candidateSid = @p0", candidateSid, status, trial);
+		}
+
+		/// <summary>Sets the CV-writer status of the candidate whose Alipay order is outTradeNo (after a verified notify).</summary>
+		public static void UpdateCandidateCVWriter(string outTradeNo, int status)
+		{
+			DbAccess.Execute("UPDATE Candidate SET CVWriteStatus = @p1 WHERE AlipayTradeNo = @p0", outTradeNo, status);
+		}
+
+		/// <summary>Records the candidate's pending Alipay order number.</summary>
+		public static void UpdateCandidateAlipay(int candidateSid, string orderNo)
+		{
+			DbAccess.Execute("UPDATE Candidate SET AlipayTradeNo = @p1 WHERE candidateSid = @p0", candidateSid, orderNo);
+		}
 	}
 }

@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="BrilaBex.UI.Candidate.AlipayNotify" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="form1" runat="server">
+</form>
+</body>
+</html>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="UI.Candidate.PurchaseFinish" %>
+<%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
+<Template:ContentRegion ID="title" runat="server">
+Purchase Finish
+</Template:ContentRegion>
+<Template:ContentRegion ID="leftpanel" runat="server">
+</Template:ContentRegion>
+<Template:ContentRegion ID="body" runat="server">
+<p>Thank you for your purchase of the CV Writer service.</p>
+<asp:Localize ID="Localiz0e6" runat="server" />
+<asp:Localize ID="Localize6" runat="server" />
+<asp:Localize ID="Localize16" runat="server" />
+<asp:Localize ID="Localize26" runat="server" />
+</Template:ContentRegion>
+</Template:MasterPage>
+</form>
+</body>
+</html>
