@@ -1350,3 +1350,13 @@ AS
     WHERE a.CandidateSid = @CandidateSid
     ORDER BY a.DateApplied DESC
 GO
+-- Sample-CV requests (InfoCollection pages): a lead with industry and function; language 'E' or 'S', campaign param.
+CREATE TABLE PreCandidate (
+    preCandidateSid int IDENTITY(1,1) PRIMARY KEY,
+    firstName nvarchar(100), middleName nvarchar(100), lastName nvarchar(100),
+    emailAddress nvarchar(200) NOT NULL,
+    industrySid int, functionSid int,
+    requestLanguage nvarchar(1), campaign nvarchar(100),
+    createdDate datetime NOT NULL DEFAULT GETDATE()
+)
+GO

@@ -109,5 +109,35 @@ namespace BrilaBex.Tests
             Send(site.Url("/en/UI/Candidate/Notify.aspx"), ipn);
             Assert.Equal(1, CVWriter(other));
         }
+
+        string Mail(string to)
+        {
+            for (int i = 0; i < 50 && !System.Linq.Enumerable.Any(site.Mails(), m => m.Contains("To: " + to)); i++) System.Threading.Thread.Sleep(100);
+            return System.Linq.Enumerable.Single(site.Mails(), m => m.Contains("To: " + to));
+        }
+
+        Page RequestSample(string page, string email) => new Browser(site).Post(new Browser(site).Get(page), new Dictionary<string, string> {
+            ["txtFirstName"] = "Bo", ["txtLastName"] = "Wu", ["txtContactEmail"] = email, ["ddnInd"] = "1", ["ddnMgm"] = "1", ["btnSave"] = "Send" });
+
+        [Fact]
+        public void SampleCVRequestIsStoredMailedAndConfirmed()
+        {
+            Assert.Contains("Your sample CV has been sent", RequestSample("/en/UI/Candidate/InfoCollection.aspx?param=fair", "sample@c2.com").Html);
+            Assert.Equal("E", site.Scalar("SELECT requestLanguage FROM PreCandidate WHERE emailAddress = 'sample@c2.com' AND campaign = 'fair'"));
+            var mail = Mail("sample@c2.com");
+            Assert.Contains("sale_sam.jpg", mail);
+            Assert.Contains("p2=fair", mail);
+            Assert.Contains("简历范例已发送", RequestSample("/en/UI/Candidate/InfoCollection.zh-cn.aspx", "yangben@c2.com").Html);
+            Assert.Equal("S", site.Scalar("SELECT requestLanguage FROM PreCandidate WHERE emailAddress = 'yangben@c2.com'"));
+            Mail("yangben@c2.com");
+        }
+
+        [Fact]
+        public void SampleCVRequestWithoutEmailIsRefused()
+        {
+            var page = RequestSample("/en/UI/Candidate/InfoCollection.aspx", "");
+            Assert.Contains("Enter your e-mail address.", page.Html);
+            Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM PreCandidate WHERE emailAddress = ''"));
+        }
     }
 }

@@ -49,5 +49,19 @@ namespace BrilaBex.DBUtils
 		{
 			DbAccess.Execute("UPDATE Candidate SET AlipayTradeNo = @p1 WHERE candidateSid = @p0", candidateSid, orderNo);
 		}
+	
+		/// <summary>Stores a sample-CV request (language "E" English, "S" Chinese) and returns its sid.</summary>
+		public static int InsertPerCandidate(string firstName, string middleName, string lastName, string email, int industrySid, int functionSid, string language, string param)
+		{
+			return Convert.ToInt32(DbAccess.Scalar(@"INSERT INTO PreCandidate (firstName, middleName, lastName, emailAddress, industrySid, functionSid, requestLanguage, campaign)
+				VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7); SELECT SCOPE_IDENTITY()", firstName, middleName, lastName, email, industrySid, functionSid, language, param));
+		}
+
+		/// <summary>The name of the request's management function in the language ("" when none).</summary>
+		public static string GetPreCandidateFunction(int preCandidateSid, string lingo)
+		{
+			return Convert.ToString(DbAccess.Scalar("SELECT " + (lingo != null && lingo.ToLower() == "zh-cn" ? "ISNULL(m.descriptionZhCn, m.description)" : "m.description")
+				+ " FROM PreCandidate p JOIN ManagementFunctionMaster m ON m.managementFunctionSid = p.functionSid WHERE p.preCandidateSid = @p0", preCandidateSid));
+		}
 	}
 }

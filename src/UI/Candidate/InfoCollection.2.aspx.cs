@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Text.RegularExpressions;
 using BrilaBex.CommonClasses;
 using BrilaBex.DBUtils;
-using BrilaBex.DBUtils.SqlHelpers;
 using System.Text;
 using System.IO;
 using System.Data.SqlClient;
@@ -75,6 +74,7 @@ namespace UI.Candidate
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid) return; // the validators refuse an empty or malformed e-mail
             lblException.Text = "";
             try
             {
@@ -101,7 +101,7 @@ namespace UI.Candidate
                 String name = new Person(txtFirstName.Text.Trim(), txtLastName.Text.Trim()).GetName();
                 String strCulture = "en-US";
                 string strLing = "en";
-                string pageUrl = RenderPage("/En/UI/Candidate/Mail1" + strLing + ".aspx");
+                string pageUrl = RenderPage("~/UI/Candidate/Mail1" + strLing + ".aspx");
                 pageUrl = pageUrl.Replace("${name}", name).Replace("${url}", siteUrl + "/en/UI/Dispatcher.aspx?p=vlcv&lingo=en-US&sid=" + cndSid + param2)
                         .Replace("${url2}", siteUrl + "/en/UI/Dispatcher.aspx?p=vprd&lingo=en-US&sid=" + cndSid + param2)
                         .Replace("${url3}", siteUrl + "/en/UI/Dispatcher.aspx?p=vlgn&lingo=en-US&sid=" + cndSid + param2);

@@ -14,7 +14,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Priremex.BrilaBex.DataAccess;
-using BrilaBex.ValueAddServices.APSKWL.UI.Classes;
 using BrilaBex.UI.Templates;
 using System.Text ;
 
@@ -86,7 +85,7 @@ namespace UI.Candidate
                     this.ddnMgm.Items.Insert(0, new ListItem(GetGlobalResourceObject("Resources", "select").ToString(), "0"));
                 }
 
-                UI.En.InsertInfo.InsertInfoByClick insert = new UI.En.InsertInfo.InsertInfoByClick();
+                global::En.InsertInfo.InsertInfoByClick insert = new global::En.InsertInfo.InsertInfoByClick();
                 insert.Insert(insert, this.Page);
 
             }
@@ -103,6 +102,7 @@ namespace UI.Candidate
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid) return; // the validators refuse an empty or malformed e-mail
             lblException.Text = "";
             try
             {
@@ -128,7 +128,7 @@ namespace UI.Candidate
                 string suffix = "Cn";
                 string lingo = "zh-CN";
 
-                string content = RenderPage("/En/UI/Candidate/Mail1" + suffix + ".aspx");
+                string content = RenderPage("~/UI/Candidate/Mail1" + suffix + ".aspx");
                 content = content.Replace("${name}", p_name);
                 content = content.Replace("${url}", restURL + "/en/UI/Dispatcher.aspx?p=vlcv&lingo="+lingo+"&sid=" + precandidateSid + param2);
                 content = content.Replace("${url2}", restURL + "/en/UI/Dispatcher.aspx?p=vprd&lingo=" + lingo + "&sid=" + precandidateSid + param2);
@@ -184,7 +184,7 @@ namespace UI.Candidate
                 content = content.Replace("${imgHeight}", imgHeight.ToString());
 
                 BrilaBex.CommonClasses.Email.SendHtmlMail(this.txtContactEmail.Text.Trim(), "你的2030简历范例", content);
-                Response.Redirect("Confirmation.zh-cn.aspx");
+                Response.Redirect("Confirmation.zh-cn.aspx", false); // no thread abort: under Mono it broke the next request
 
             }
             catch (Exception ex)
