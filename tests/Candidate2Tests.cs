@@ -139,5 +139,37 @@ namespace BrilaBex.Tests
             Assert.Contains("Enter your e-mail address.", page.Html);
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM PreCandidate WHERE emailAddress = ''"));
         }
+
+        /// <summary>The Location a tracking page redirects to (not followed: it names an outside site).</summary>
+        string Location(string path)
+        {
+            var req = WebRequest.CreateHttp(site.Url(path));
+            req.AllowAutoRedirect = false;
+            using (var res = (HttpWebResponse)req.GetResponse()) return res.Headers["Location"];
+        }
+
+        [Fact]
+        public void TrackedClicksAreRecordedAndCountedBeforeRedirect()
+        {
+            object Clicks(string page) => site.Scalar("SELECT COUNT(*) FROM VisitInfo WHERE kind = 'Click' AND page = @p0", page);
+            Assert.Equal("http://www.jobsite.example/Cand-E.html", Location("/en/Cand-E.aspx"));
+            Assert.Equal("http://cn.jobsite.example/m/chinese/Cand-C.html", Location("/en/Chinese/Cand-C.aspx"));
+            Assert.Equal(1, Clicks("/en/Cand-E.aspx"));
+            Assert.Equal(1, Clicks("/en/Chinese/Cand-C.aspx"));
+            var before = site.Scalar("SELECT EnglishCount * 1000 + ChineseCount FROM Counts");
+            Assert.StartsWith("http://cvpartner.example/", Location("/en/zennovex/en/For-CV-Writer.aspx"));
+            Assert.StartsWith("http://partner-site.example/", Location("/en/zennovex/cn/For-CV-Writer.aspx"));
+            Assert.Equal(System.Convert.ToInt32(before) + 1001, site.Scalar("SELECT EnglishCount * 1000 + ChineseCount FROM Counts"));
+        }
+
+        [Fact]
+        public void PartnerJobPageAppliesThroughRegistration()
+        {
+            int position = Position("Partner Analyst");
+            var b = new Browser(site);
+            Assert.DoesNotContain("btnApply", b.Get("/en/Partner/DraraTia.aspx").Html);
+            var page = b.Post(b.Get("/en/Partner/DraraTia.aspx?positionSid=" + position), new Dictionary<string, string> { ["btnApply"] = "Apply" });
+            Assert.EndsWith("/CandidateResumeUpload.aspx?positionSid=" + position, page.PathAndQuery);
+        }
     }
 }
