@@ -1360,3 +1360,23 @@ CREATE TABLE PreCandidate (
     createdDate datetime NOT NULL DEFAULT GETDATE()
 )
 GO
+-- Rewards: the reward partner Octopus (sid 1, as GeneralUtil.GetRTPSid), rewards earned by candidates on
+-- jobs (redeemed once), and partner membership credentials.
+INSERT INTO RewardPartner (ProviderName, PointSymbol, PrimaryColor) VALUES ('Octopus', 'pts', '#F08000')
+GO
+CREATE TABLE OpenJobStatus (
+    openJobStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL,
+    JobPositionSid int NOT NULL,
+    Reward int NOT NULL DEFAULT 0,
+    IsRedeemed bit NOT NULL DEFAULT 0,
+    RedeemDate datetime NULL
+)
+GO
+CREATE TABLE MembershipCredentials (
+    membershipCredentialsSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL,
+    RtpName nvarchar(50) NOT NULL,
+    CardNumber nvarchar(50), MembershipNumber nvarchar(50), IdentityNumber nvarchar(50), PassportNumber nvarchar(50)
+)
+GO

@@ -171,5 +171,25 @@ namespace BrilaBex.Tests
             var page = b.Post(b.Get("/en/Partner/DraraTia.aspx?positionSid=" + position), new Dictionary<string, string> { ["btnApply"] = "Apply" });
             Assert.EndsWith("/CandidateResumeUpload.aspx?positionSid=" + position, page.PathAndQuery);
         }
+
+        [Fact]
+        public void RewardsAreShownAndRedeemedOnceCredentialsAreSaved()
+        {
+            int sid = Candidate("reward@c2.example"), position = Position("Reward Hunter");
+            site.Scalar("INSERT INTO OpenJobStatus (CandidateSid, JobPositionSid, Reward) VALUES (@p0, @p1, 250)", sid, position);
+            var b = LogIn("reward@c2.example");
+            var page = b.Get("/en/UI/Candidate/RTPSelection.aspx");
+            page = b.Post(page, new Dictionary<string, string> { [Regex.Match(page.Html, "name=\"([^\"]*rbRTP)\"").Groups[1].Value] = "rbRTP", ["btnSelectRTP"] = "Select RTP" });
+            Assert.Equal(1, site.Scalar("SELECT RTPSid FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Contains("Enter your membership credentials", b.Get("/en/UI/Candidate/Rewards/RewardsBalance.aspx").Html);
+            page = b.Get("/en/UI/Candidate/Octopus/OctopusMemberCredentials.aspx");
+            Assert.Contains("Please fill in Identity", b.Post(page, Fields("txtCardNumber", "C1", "txtMembershipNumber", "M1", "btnSubmit", "Submit")).Html);
+            Assert.Contains("You succesfully entered your credentials", b.Post(page, Fields("txtCardNumber", "C1", "txtMembershipNumber", "M1", "txtPassportNumber", "P1", "btnSubmit", "Submit")).Html);
+            page = b.Get("/en/UI/Candidate/Rewards/RewardsBalance.aspx");
+            Assert.Contains(">250</span>", page.Html);
+            Assert.Contains("Reward Hunter", page.Html);
+            Assert.Contains("Your rewards have been redeemed", b.Post(page, Fields("btnIssueRewards", "Redeem my rewards")).Html);
+            Assert.Equal(true, site.Scalar("SELECT IsRedeemed FROM OpenJobStatus WHERE CandidateSid = @p0", sid));
+        }
     }
 }

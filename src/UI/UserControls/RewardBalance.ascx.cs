@@ -7,8 +7,6 @@ using System.Data.SqlClient;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
-using BrilaBex.Email;
-using BrilaBex.Util;
 using System.Collections;
 
 namespace UI.UserControls

@@ -72,7 +72,7 @@ namespace BrilaBex.UI.Candidate
 				}
 			}	
 			
-			if (arrRTP.Count > 0)
+			if (arrRTP.Count > 0 && !IsPostBack) // re-binding on postback lost the chosen radio button
 			{
 				dgRTPList.DataSource = arrRTP;
 				dgRTPList.DataBind();			
