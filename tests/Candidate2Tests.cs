@@ -190,6 +190,7 @@ namespace BrilaBex.Tests
             Assert.Contains("Reward Hunter", page.Html);
             Assert.Contains("Your rewards have been redeemed", b.Post(page, Fields("btnIssueRewards", "Redeem my rewards")).Html);
             Assert.Equal(true, site.Scalar("SELECT IsRedeemed FROM OpenJobStatus WHERE CandidateSid = @p0", sid));
+            Assert.Contains("pts", new Browser(site).Get("/en/UI/Candidate/RTPInformation.aspx?ID=1").Html);
         }
     }
 }
