@@ -29,6 +29,12 @@ namespace BrilaBex.DBUtils
 			return Convert.ToString(DbAccess.Scalar("SELECT Description FROM ConfirmationEmail WHERE CompanySid = @p0", companySid));
 		}
 
+		/// <summary>All companies, by name (a candidate picks those to hide the resume from).</summary>
+		public static ArrayList RetrieveCompany(string lingo)
+		{
+			return DbAccess.List<Company>("SELECT * FROM Company WHERE ISNULL(IsDeleted, 0) = 0 ORDER BY Name");
+		}
+
 		public static ArrayList RetrieveCompany(int companySid, string lingo)
 		{
 			return DbAccess.List<Company>("SELECT * FROM Company WHERE companySid = @p0", companySid);

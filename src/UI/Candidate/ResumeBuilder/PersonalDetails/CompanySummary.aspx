@@ -1,0 +1,1 @@
+../../../candidate/resumebuilder/personaldetails/CompanySummary.aspx
