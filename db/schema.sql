@@ -1318,3 +1318,24 @@ CREATE TABLE CompanyOrder (
     OrderDate datetime
 )
 GO
+-- == openjobs ==
+CREATE TABLE OpenJobDetails (
+    openJobDetailsSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    CandidateSid int NOT NULL,
+    IsSelected bit NOT NULL DEFAULT 0,
+    IsShortListed bit NOT NULL DEFAULT 0,
+    IsApplicant bit NOT NULL DEFAULT 0,
+    IsHired bit NOT NULL DEFAULT 0,
+    IsRetained int NOT NULL DEFAULT 0,
+    InvitationStatus nvarchar(50),
+    Weighting float,
+    Salary int NOT NULL DEFAULT 0,
+    StartDate datetime,
+    HiredDate datetime,
+    CloseCharge int NOT NULL DEFAULT 0,
+    RetentionCharge int NOT NULL DEFAULT 0,
+    RetentionDate datetime,
+    NotRetentionReason nvarchar(4000)
+)
+GO

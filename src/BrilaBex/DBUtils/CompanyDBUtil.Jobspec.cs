@@ -177,11 +177,16 @@ namespace BrilaBex.DBUtils
 		/// <summary>The position's status and whether it has applicants, a long list, a short list.</summary>
 		public static CompanyOpenPositions GetCompanyOpenPositions(int positionSid)
 		{
+			DataRow r = DbAccess.Table(@"SELECT p.Status, p.positionName, p.CreationDate, u.FirstName, u.LastName,
+				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS nApp,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid) AS nLong,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid AND o.IsShortListed = 1) AS nShort
+				FROM Position p LEFT JOIN CompanyUsers u ON u.companyUserSid = p.CreatedBy WHERE p.positionSid = @p0", positionSid).Rows[0];
 			return new CompanyOpenPositions
 			{
-				Sid = positionSid,
-				Status = Convert.ToString(DbAccess.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", positionSid)),
-				IsApplicantsExists = Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM Applicants WHERE JobPositionSid = @p0", positionSid)) > 0,
+				Sid = positionSid, Status = Convert.ToString(r["Status"]), Title = Convert.ToString(r["positionName"]),
+				CreationDate = r.IsNull("CreationDate") ? DateTime.MinValue : Convert.ToDateTime(r["CreationDate"]), Submitter = r["FirstName"] + " " + r["LastName"],
+				IsApplicantsExists = Convert.ToInt32(r["nApp"]) > 0, IsLongListExists = Convert.ToInt32(r["nLong"]) > 0, IsShortListExists = Convert.ToInt32(r["nShort"]) > 0,
 			};
 		}
 		// ---- goals and responsibilities, summary, characteristics, qualifications, short summary ----

@@ -91,6 +91,9 @@ public class CompanyOpenPositions : BaseBusinessObject
     public bool IsApplicantsExists { get; set; }
     public bool IsLongListExists { get; set; }
     public bool IsShortListExists { get; set; }
+    public string Title { get; set; }
+    public DateTime CreationDate { get; set; }
+    public string Submitter { get; set; }
 }
 
 /// <summary>Posting-credit purchase and usage record of a company.</summary>
