@@ -1339,3 +1339,20 @@ CREATE TABLE OpenJobDetails (
     NotRetentionReason nvarchar(4000)
 )
 GO
+CREATE TABLE PositionSearchType (
+    positionSearchTypeSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    Description nvarchar(100) NOT NULL,
+    MatchValue smallint NOT NULL
+)
+GO
+CREATE TABLE PositionSearchRating (
+    positionSearchRatingSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    TypeDescription nvarchar(100) NOT NULL,
+    OrderInList smallint NOT NULL,
+    RespWeightage int NOT NULL
+)
+GO
+INSERT INTO Configuration (ConfigKey, ConfigValue) VALUES ('Job Spec Percent', '70')
+GO

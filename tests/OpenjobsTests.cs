@@ -28,6 +28,31 @@ namespace BrilaBex.Tests
         int Job(int company, int user, string title, string status) => Convert.ToInt32(site.Scalar(
             "INSERT INTO Position (CompanySid, CreatedBy, CreationDate, positionName, Status, IsReadyToPublish) VALUES (@p0, @p1, GETDATE(), @p2, @p3, 1); SELECT SCOPE_IDENTITY()", company, user, title, status));
 
+        int Candidate(string first, params int[] responsibilities)
+        {
+            int sid = Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, status) VALUES (@p0, 'secret1', @p1, 'Lee', 1); SELECT SCOPE_IDENTITY()", first + Guid.NewGuid().ToString("N") + "@mail.example", first));
+            foreach (int r in responsibilities) site.Scalar("INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', @p1)", sid, r);
+            return sid;
+        }
+
+        /// <summary>A posted job with two responsibilities (master sids 1 and 2).</summary>
+        int SpecJob(int company, int user)
+        {
+            int pos = Job(company, user, "Sales Manager", "Posted");
+            site.Scalar("INSERT INTO PositionResponsibilities (JobPositionSid, ResponsibilitySid, ResponsibilitySidDescription, PlaceInList, Type) VALUES (@p0, 1, 'Manage the sales team', 1, 'R'), (@p0, 2, 'Grow revenue', 2, 'R')", pos);
+            return pos;
+        }
+
+        /// <summary>Opens SearchCandidate for the dashboard's first job with its Search button.</summary>
+        static Page Search(Browser b)
+        {
+            var dash = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
+            string button = System.Text.RegularExpressions.Regex.Match(dash.Html, "name=\"([^\"]+)\" value=\"Search\"").Groups[1].Value;
+            var page = b.Post(dash, new Dictionary<string, string> { [button] = "Search" });
+            Assert.Contains("/OpenJob/SearchCandidate.aspx", page.PathAndQuery);
+            return page;
+        }
+
         [Fact]
         public void DashboardListsOpenJobsWithStatusAndPrints()
         {
@@ -42,6 +67,27 @@ namespace BrilaBex.Tests
             var print = b.Get("/en/UI/Company/OpenJob/OpenPositionsPrint.aspx");
             Assert.Contains("Sales Manager", print.Html);
             Assert.Contains("Posted", print.Html);
+        }
+    
+
+        [Fact]
+        public void SearchRanksCandidatesAgainstTheSpecAndWeights()
+        {
+            var (b, company, user) = Employer();
+            int pos = SpecJob(company, user);
+            Candidate("Both", 1, 2); Candidate("Half", 1); Candidate("None");
+            var page = Search(b);
+            Assert.Contains("Manage the sales team", page.Html);
+            Assert.Matches("Both Lee[\\s\\S]*>100<", page.Html);   // 70% threshold: only a full match
+            Assert.DoesNotContain("Half Lee", page.Html);
+            // Weight responsibility 1 at 80 and 2 at 20: "Half" scores 80, shown with all filters off.
+            page = b.Post(page, new Dictionary<string, string> { [P + "searchCandidateSubmitId"] = "saveAllChangesAndConductSearch", [P + "ctrlLongListCriterias$weightValues"] = "responsibilities=100@responsibility1child1=80@responsibility1child2=20", [P + "cmbKSCFilters"] = "Off" });
+            Assert.Equal(80, site.Scalar("SELECT RespWeightage FROM PositionSearchRating WHERE JobPositionSid = @p0 AND OrderInList = 1", pos));
+            Assert.Matches("Half Lee[\\s\\S]*>80<", page.Html);
+            Assert.DoesNotContain("None Lee", page.Html.Split(new[] { "Half Lee" }, 2, StringSplitOptions.None)[0]);
+            b.Post(page, new Dictionary<string, string> { [P + "btnDefault"] = "Reset to default" });
+            Assert.Matches("Both Lee[\\s\\S]*>100<", b.Get("/en/UI/Company/OpenJob/SearchCandidate.aspx").Html);
+            Assert.Equal(50, site.Scalar("SELECT RespWeightage FROM PositionSearchRating WHERE JobPositionSid = @p0 AND OrderInList = 1", pos));
         }
     }
 }

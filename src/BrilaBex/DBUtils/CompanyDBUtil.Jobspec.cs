@@ -157,6 +157,7 @@ namespace BrilaBex.DBUtils
 		public static void SetDefaultGRWCWeight(int positionSid)
 		{
 			int count = GetGAndRInfo(positionSid);
+			DbAccess.Execute("DELETE FROM PositionSearchRating WHERE JobPositionSid = @p0", positionSid); DbAccess.Execute("DELETE FROM PositionSearchType WHERE JobPositionSid = @p0", positionSid);
 			if (count > 0)
 				DbAccess.Execute("UPDATE PositionResponsibilities SET Percentage = @p1 WHERE JobPositionSid = @p0 AND (Percentage IS NULL OR Percentage = 0)", positionSid, 100.0 / count);
 		}

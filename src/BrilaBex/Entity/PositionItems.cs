@@ -79,3 +79,28 @@ public class PositionSearchType : BaseBusinessObject
     public int JobPositionId { get; set; }
     public short MatchValue { get; set; }
 }
+
+/// <summary>One row of a ranking slider group (goals and responsibilities, characteristics, winning attributes).</summary>
+[Serializable]
+public class RankingDisplayResponsibilities : BaseBusinessObject
+{
+    public string Description { get; set; }
+    public int Percentage { get; set; }
+    public int Srno { get; set; }
+}
+
+[Serializable]
+public class RankingDisplayCharacteristics : BaseBusinessObject
+{
+    public string Description { get; set; }
+    public int Percentage { get; set; }
+    public short OrderInList { get; set; }
+}
+
+[Serializable]
+public class RankingDisplayWinningAttributes : BaseBusinessObject
+{
+    public string Description { get; set; }
+    public int Percentage { get; set; }
+    public short OrderInList { get; set; }
+}

@@ -7,12 +7,10 @@ namespace UI.UserControls
     using System.Web;
     using System.Web.Security;
     using System.Web.UI;
-    using System.Web.UI.Gensx;
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
     using System.Text;
     using Brilabex.Admin.Biz.Entity;
-    using Brilabex.Admin.FrameWork;
 
     public class SearchControl2 : System.Web.UI.UserControl
     {

@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using Brilabex.Admin.Biz.Entity;
+
+namespace BrilaBex.DBUtils
+{
+	/// <summary>Search weights of a position and its long/short list (OpenJobDetails).</summary>
+	public partial class CompanyDBUtil
+	{
+		internal const string GOALS = "Achievement", RESPS = "Responsibility", CHARS = "Personal Characteristics", WINS = "Winning Attribute";
+
+		/// <summary>The position's spec items per search group: (group, order in list, item sid).</summary>
+		internal static DataTable SpecItems(int positionSid)
+		{
+			return DbAccess.Table(@"SELECT CASE WHEN Type = 'G' THEN @p1 ELSE @p2 END AS grp, PlaceInList AS ord, ResponsibilitySid AS item FROM PositionResponsibilities WHERE JobPositionSid = @p0
+				UNION ALL SELECT @p3, placeInList, strengthSid FROM PositionCharacter WHERE JobPositionSid = @p0
+				UNION ALL SELECT @p4, OrderInList, WinningAttributesSid FROM PositionWinningAttributes WHERE JobPositionSid = @p0", positionSid, GOALS, RESPS, CHARS, WINS);
+		}
+
+		/// <summary>The item weights of the position's search; missing ones are added with equal shares within their group.</summary>
+		public static ArrayList RetrievePositionSearchRating(int positionSid)
+		{
+			var items = SpecItems(positionSid).Rows.Cast<DataRow>().ToList();
+			foreach (var g in items.GroupBy(r => (string)r["grp"]))
+				foreach (DataRow r in g)
+					if (Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM PositionSearchRating WHERE JobPositionSid = @p0 AND TypeDescription = @p1 AND OrderInList = @p2", positionSid, g.Key, r["ord"])) == 0)
+						DbAccess.Execute("INSERT INTO PositionSearchRating (JobPositionSid, TypeDescription, OrderInList, RespWeightage) VALUES (@p0, @p1, @p2, @p3)", positionSid, g.Key, r["ord"], 100 / g.Count());
+			return DbAccess.List<PositionSearchRating>("SELECT positionSearchRatingSid AS Sid, TypeDescription, OrderInList, RespWeightage FROM PositionSearchRating WHERE JobPositionSid = @p0 ORDER BY positionSearchRatingSid", positionSid);
+		}
+
+		public static void UpdatePositionSearchRating(PositionSearchRating rating)
+		{
+			DbAccess.Execute("UPDATE PositionSearchRating SET RespWeightage = @p1, OrderInList = @p2 WHERE positionSearchRatingSid = @p0", rating.Sid, rating.RespWeightage, rating.OrderInList);
+		}
+
+		/// <summary>The four group percentages of the position's search (25 each until set).</summary>
+		public static ArrayList RetrievePositionSearchType(int positionSid)
+		{
+			foreach (string d in new[] { GOALS, RESPS, CHARS, WINS })
+				if (Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM PositionSearchType WHERE JobPositionSid = @p0 AND Description = @p1", positionSid, d)) == 0)
+					DbAccess.Execute("INSERT INTO PositionSearchType (JobPositionSid, Description, MatchValue) VALUES (@p0, @p1, 25)", positionSid, d);
+			return DbAccess.List<PositionSearchType>("SELECT positionSearchTypeSid AS Sid, JobPositionSid AS JobPositionId, Description, MatchValue FROM PositionSearchType WHERE JobPositionSid = @p0", positionSid);
+		}
+
+		public static void UpdatePositionSearchType(PositionSearchType type)
+		{
+			RetrievePositionSearchType(type.JobPositionId);
+			DbAccess.Execute("UPDATE PositionSearchType SET MatchValue = @p2 WHERE JobPositionSid = @p0 AND Description = @p1", type.JobPositionId, type.Description, type.MatchValue);
+		}
+	}
+}
