@@ -1356,3 +1356,7 @@ CREATE TABLE PositionSearchRating (
 GO
 INSERT INTO Configuration (ConfigKey, ConfigValue) VALUES ('Job Spec Percent', '70')
 GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Invitation Mail', 'An invitation from $companyName$: $JobSpecTitle$', 'Dear candidate,<br>$companyName$ invites you to apply for the job "$JobSpecTitle$".<br>See the job: <a href="$positionLink$">$positionLink$</a><br>The invitation is open for $expiration48hours$ hours.')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Invitation Mail_zh_CN', '$companyName$ 邀请您应聘: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 邀请您应聘职位 "$JobSpecTitle$"。<br>职位链接: <a href="$positionLink$">$positionLink$</a><br>邀请有效期 $expiration48hours$ 小时。')
+GO

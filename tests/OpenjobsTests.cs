@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BrilaBex.Tests
@@ -88,6 +90,32 @@ namespace BrilaBex.Tests
             b.Post(page, new Dictionary<string, string> { [P + "btnDefault"] = "Reset to default" });
             Assert.Matches("Both Lee[\\s\\S]*>100<", b.Get("/en/UI/Company/OpenJob/SearchCandidate.aspx").Html);
             Assert.Equal(50, site.Scalar("SELECT RespWeightage FROM PositionSearchRating WHERE JobPositionSid = @p0 AND OrderInList = 1", pos));
+        }
+
+        [Fact]
+        public void LongListFromTheResumePopupInvitesAndCanBeReviewed()
+        {
+            var (b, company, user) = Employer();
+            int pos = SpecJob(company, user);
+            int cand = Candidate("Both", 1, 2);
+            string email = (string)site.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", cand);
+            var search = Search(b);
+            string link = System.Net.WebUtility.HtmlDecode(Regex.Match(search.Html, "href=\"([^\"]*CandidateResumeAbridgedSummary.aspx\\?canSid=" + cand + "[^\"]*)\"").Groups[1].Value);
+            var popup = b.Get(link);
+            Assert.Contains("Potential Candidate", popup.Html);
+            var confirm = b.Post(popup, new Dictionary<string, string> { ["btnAddToLongList"] = "Add to long list" });
+            Assert.Contains("/OpenJob/ConfirmLongList.aspx", confirm.PathAndQuery);
+            b.Post(confirm, new Dictionary<string, string> { ["btnAddToLongList"] = "Add to long list" });
+            Assert.Equal(100.0, site.Scalar("SELECT Weighting FROM OpenJobDetails WHERE JobPositionSid = @p0 AND CandidateSid = @p1", pos, cand));
+            Assert.Equal("Active", site.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", pos));
+            for (int i = 0; i < 50 && !site.Mails().Any(m => m.Contains(email)); i++) System.Threading.Thread.Sleep(100);
+            Assert.Contains(site.Mails(), m => m.Contains(email) && m.Contains("Buffer/JobSummary.aspx?positionSid=" + pos));
+            Assert.Contains("CandidateLongList.aspx?positionSid=" + pos, b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
+            var list = b.Get("/en/UI/Company/OpenJob/CandidateLongList.aspx?positionSid=" + pos);
+            Assert.Contains("Both Lee", list.Html);
+            string remove = Regex.Match(list.Html, "name=\"([^\"]+RemoveSingle)\"").Groups[1].Value;
+            Assert.EndsWith("/OpenPositions.aspx", b.Post(list, new Dictionary<string, string> { [remove] = "on", [P + "btnRemove"] = "Remove" }).PathAndQuery);
+            Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));
         }
     }
 }

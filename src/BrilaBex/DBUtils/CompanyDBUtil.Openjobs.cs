@@ -49,5 +49,41 @@ namespace BrilaBex.DBUtils
 			RetrievePositionSearchType(type.JobPositionId);
 			DbAccess.Execute("UPDATE PositionSearchType SET MatchValue = @p2 WHERE JobPositionSid = @p0 AND Description = @p1", type.JobPositionId, type.Description, type.MatchValue);
 		}
+	
+
+		/// <summary>Whether the candidate is on the position's long list.</summary>
+		public static bool GetCandiadateLongListStatus(int candidateSid, int positionSid)
+		{
+			return Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM OpenJobDetails WHERE CandidateSid = @p0 AND JobPositionSid = @p1", candidateSid, positionSid)) > 0;
+		}
+
+		/// <summary>Whether the candidate has taken up the position (accepted its invitation or applied): then the name shows.</summary>
+		public static bool GetInvitationStatusByCandidateAndPosition(int candidateSid, int positionSid)
+		{
+			return Convert.ToInt32(DbAccess.Scalar(@"SELECT (SELECT COUNT(*) FROM OpenJobDetails WHERE CandidateSid = @p0 AND JobPositionSid = @p1 AND (IsApplicant = 1 OR InvitationStatus = 'Accepted'))
+				+ (SELECT COUNT(*) FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1)", candidateSid, positionSid)) > 0;
+		}
+
+		/// <summary>Adds the candidate to the position's long list (once); returns the row with its Sid.</summary>
+		public static OpenJobDetails insertOpenJobDetails(OpenJobDetails d)
+		{
+			object sid = DbAccess.Scalar("SELECT openJobDetailsSid FROM OpenJobDetails WHERE JobPositionSid = @p0 AND CandidateSid = @p1", d.JobPositionSid, d.CandidateSid);
+			d.Sid = sid != null ? Convert.ToInt32(sid) : Convert.ToInt32(DbAccess.Scalar(@"INSERT INTO OpenJobDetails (JobPositionSid, CandidateSid, IsShortListed, IsApplicant, Weighting)
+				VALUES (@p0, @p1, @p2, (SELECT COUNT(*) FROM Applicants WHERE JobPositionSid = @p0 AND CandidateSid = @p1), @p3); SELECT SCOPE_IDENTITY()", d.JobPositionSid, d.CandidateSid, d.IsShortListed, d.Weighting));
+			return d;
+		}
+
+		/// <summary>Removes the given candidates (ArrayList of candidate sids) from the position's long list.</summary>
+		public static void deleteOpenJobDetails(int positionSid, ArrayList candidateSids)
+		{
+			foreach (object c in candidateSids)
+				DbAccess.Execute("DELETE FROM OpenJobDetails WHERE JobPositionSid = @p0 AND CandidateSid = @p1", positionSid, Convert.ToInt32(c));
+		}
+
+		/// <summary>Empties the position's long and short list.</summary>
+		public static void deleteOpenJobDetails(int positionSid)
+		{
+			DbAccess.Execute("DELETE FROM OpenJobDetails WHERE JobPositionSid = @p0", positionSid);
+		}
 	}
 }

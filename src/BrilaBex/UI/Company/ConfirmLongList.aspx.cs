@@ -11,6 +11,7 @@ using Brilabex.Admin.Biz.Entity;
 using System.Data.SqlClient;
 namespace BrilaBex.UI.Company
 {
+    using Candidate = Brilabex.Admin.Biz.Entity.Candidate;
     public class ConfirmLongList : BaseCompany
     {
         private void Page_Load(object sender, System.EventArgs e)
