@@ -1360,3 +1360,7 @@ INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Invitatio
 GO
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Invitation Mail_zh_CN', '$companyName$ 邀请您应聘: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 邀请您应聘职位 "$JobSpecTitle$"。<br>职位链接: <a href="$positionLink$">$positionLink$</a><br>邀请有效期 $expiration48hours$ 小时。')
 GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notification Mail', '$companyName$ short-listed you: $JobSpecTitle$', 'Dear candidate,<br>$companyName$ has put your application of $ApplicationDate$ for "$JobSpecTitle$" on its short list.<br>Log in to follow it: <a href="$loginSite$">$loginSite$</a>')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notification Mail_zh_CN', '$companyName$ 已将您列入候选名单: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 已将您 $ApplicationDate$ 对职位 "$JobSpecTitle$" 的申请列入候选名单。<br>请登录查看: <a href="$loginSite$">$loginSite$</a>')
+GO

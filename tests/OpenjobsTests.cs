@@ -117,5 +117,35 @@ namespace BrilaBex.Tests
             Assert.EndsWith("/OpenPositions.aspx", b.Post(list, new Dictionary<string, string> { [remove] = "on", [P + "btnRemove"] = "Remove" }).PathAndQuery);
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));
         }
-    }
+    
+        /// <summary>A job whose long list holds an applicant ("Both", full match); returns (position, candidate).</summary>
+        (int, int) LongListed(int company, int user)
+        {
+            int pos = SpecJob(company, user), cand = Candidate("Both", 1, 2);
+            site.Scalar("INSERT INTO Applicants (CandidateSid, JobPositionSid, DateApplied) VALUES (@p0, @p1, GETDATE())", cand, pos);
+            site.Scalar("INSERT INTO OpenJobDetails (JobPositionSid, CandidateSid, IsApplicant, Weighting) VALUES (@p0, @p1, 1, 100)", pos, cand);
+            site.Scalar("UPDATE Position SET Status = 'Active' WHERE positionSid = @p0", pos);
+            return (pos, cand);
+        }
+
+        [Fact]
+        public void ShortListActivationNotifiesApplicantsAndStartsSelecting()
+        {
+            var (b, company, user) = Employer();
+            var (pos, cand) = LongListed(company, user);
+            var list = b.Get("/en/UI/Company/OpenJob/CandidateLongList.aspx?positionSid=" + pos + "&itemIndex=0");
+            string check = Regex.Match(list.Html, "name=\"([^\"]+CheckSingle)\"").Groups[1].Value;
+            var act = b.Post(list, new Dictionary<string, string> { [check] = "on", [P + "btnNext"] = "Next: short list" });
+            Assert.Contains("/OpenJob/ShortListActivation.aspx", act.PathAndQuery);
+            Assert.Contains("Both Lee", act.Html);
+            Assert.EndsWith("/OpenJob/LongListThankYou.aspx", b.Post(act, new Dictionary<string, string> { [P + "btnConfirmActivation"] = "Activate short list" }).PathAndQuery);
+            Assert.Equal("Selecting", site.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", pos));
+            Assert.Equal(true, site.Scalar("SELECT IsShortListed FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));
+            Assert.Equal("Active", site.Scalar("SELECT InvitationStatus FROM Applicants WHERE JobPositionSid = @p0", pos));
+            string email = (string)site.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", cand);
+            for (int i = 0; i < 50 && !site.Mails().Any(m => m.Contains(email)); i++) System.Threading.Thread.Sleep(100);
+            Assert.Contains(site.Mails(), m => m.Contains(email) && m.Contains("short list"));
+            Assert.Contains("CandidateShortList.aspx?positionSid=" + pos, b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
+        }
+}
 }

@@ -85,5 +85,23 @@ namespace BrilaBex.DBUtils
 		{
 			DbAccess.Execute("DELETE FROM OpenJobDetails WHERE JobPositionSid = @p0", positionSid);
 		}
+	
+		/// <summary>The position's long-list rows on (true) or off (false) the short list, with the candidates' names and invitation status (the applicant's, else the list's, else Pending), best score first.</summary>
+		public static ArrayList RetrieveOpenJobDetailsSelectedCandidates(int positionSid, bool isShortListed, string lingo)
+		{
+			ArrayList list = DbAccess.List<OpenJobDetails>(@"SELECT o.openJobDetailsSid AS Sid, o.JobPositionSid, o.CandidateSid, o.IsSelected, o.IsShortListed, o.IsApplicant, o.IsHired, o.IsRetained, o.Weighting, o.Salary, o.StartDate, o.HiredDate, o.CloseCharge, o.RetentionCharge, o.RetentionDate, o.NotRetentionReason, c.firstName AS FirstName, c.lastName AS LastName, c.firstNameZhCn AS FirstNameZhCn, c.lastNameZhCn AS LastNameZhCn,
+				c.emailAddress AS EmailId, c.firstName + ' ' + c.lastName AS CandidateFullName,
+				ISNULL((SELECT MAX(a.InvitationStatus) FROM Applicants a WHERE a.JobPositionSid = o.JobPositionSid AND a.CandidateSid = o.CandidateSid), ISNULL(o.InvitationStatus, 'Pending')) AS InvitationStatus FROM OpenJobDetails o JOIN Candidate c ON c.candidateSid = o.CandidateSid
+				WHERE o.JobPositionSid = @p0 AND o.IsShortListed = @p1 ORDER BY o.Weighting DESC", positionSid, isShortListed);
+			if ((lingo ?? "").ToLower() == "zh-cn")
+				foreach (OpenJobDetails d in list) if (!string.IsNullOrEmpty(d.LastNameZhCn)) d.CandidateFullName = d.LastNameZhCn + " " + d.FirstNameZhCn;
+			return list;
+		}
+
+		/// <summary>Puts the candidate of the position's long list on its short list.</summary>
+		public static void UpdateOpenJobDetails(int positionSid, int candidateSid)
+		{
+			DbAccess.Execute("UPDATE OpenJobDetails SET IsShortListed = 1, IsSelected = 1 WHERE JobPositionSid = @p0 AND CandidateSid = @p1", positionSid, candidateSid);
+		}
 	}
 }

@@ -11,6 +11,7 @@ using Brilabex.Admin.Biz.Entity;
 using com.brilabex.template;
 using BrilaBex.DBUtils;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
+using BrilaBex.CommonClasses;
 
 namespace BrilaBex.UI.Company
 {

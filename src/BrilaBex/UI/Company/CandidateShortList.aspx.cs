@@ -6,8 +6,6 @@ using System.Collections;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Framework.Business;
-using Brilabex.Admin.Framework.Config;
 
 
 namespace BrilaBex.UI.Company
