@@ -1364,3 +1364,11 @@ INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notificat
 GO
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notification Mail_zh_CN', '$companyName$ 已将您列入候选名单: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 已将您 $ApplicationDate$ 对职位 "$JobSpecTitle$" 的申请列入候选名单。<br>请登录查看: <a href="$loginSite$">$loginSite$</a>')
 GO
+CREATE TABLE OpenJobStatus (
+    openJobStatusSid int IDENTITY(1,1) PRIMARY KEY,
+    CandidateSid int NOT NULL,
+    Status nvarchar(50) NOT NULL,
+    EBStatus int NOT NULL DEFAULT 0,
+    StatusDate datetime
+)
+GO

@@ -147,5 +147,30 @@ namespace BrilaBex.Tests
             Assert.Contains(site.Mails(), m => m.Contains(email) && m.Contains("short list"));
             Assert.Contains("CandidateShortList.aspx?positionSid=" + pos, b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
         }
+
+        [Fact]
+        public void HireFromTheShortListStoresSalaryChargeAndClosesTheCandidate()
+        {
+            var (b, company, user) = Employer();
+            var (pos, cand) = LongListed(company, user);
+            site.Scalar("UPDATE OpenJobDetails SET IsShortListed = 1 WHERE JobPositionSid = @p0; UPDATE Applicants SET InvitationStatus = 'Active' WHERE JobPositionSid = @p0; UPDATE Position SET Status = 'Selecting' WHERE positionSid = @p0", pos);
+            site.Scalar("INSERT INTO PositionBenefits (JobPositionSid, AnnualBaseSalary, AnnualBaseSalaryTo) VALUES (@p0, 80000, 120000)", pos);
+            b.Get("/en/UI/Company/OpenJob/CandidateLongList.aspx?positionSid=" + pos);   // makes it the dashboard's job
+            var list = b.Get("/en/UI/Company/OpenJob/ActivatedShortList.aspx");
+            string hire = Regex.Match(list.Html, "name=\"([^\"]+)\" value=\"Hire\"").Groups[1].Value;
+            var page = b.Post(list, new Dictionary<string, string> { [hire] = "Hire" });
+            Assert.Contains("/OpenJob/HireCandidate.aspx", page.PathAndQuery);
+            Assert.Contains("Both Lee", page.Html);
+            var f = new Dictionary<string, string> { [P + "txtSalary"] = "abc", [P + "txtMonth"] = "3", [P + "txtDate"] = "1", [P + "txtYear"] = "2027", [P + "btnSubmit"] = "Hire" };
+            Assert.Contains("/OpenJob/HireCandidate.aspx", b.Post(page, f).PathAndQuery);   // salary must be a number
+            f[P + "txtSalary"] = "100000";
+            Assert.EndsWith("/OpenJob/ActivatedShortList.aspx", b.Post(page, f).PathAndQuery);
+            Assert.Equal(true, site.Scalar("SELECT IsHired FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));
+            Assert.Equal(100000, site.Scalar("SELECT Salary FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));
+            // 15% placement of 100000 is 15000; charge 15% (5% activation + 10% hire) of it less 5% of the spec's mid-salary placement: 2250 - 750.
+            Assert.Equal(1500, site.Scalar("SELECT CloseCharge FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));
+            Assert.Equal(2, site.Scalar("SELECT status FROM Candidate WHERE candidateSid = @p0", cand));
+            Assert.Equal("NoRTP", site.Scalar("SELECT Status FROM OpenJobStatus WHERE CandidateSid = @p0", cand));
+        }
 }
 }

@@ -103,5 +103,23 @@ namespace BrilaBex.DBUtils
 		{
 			DbAccess.Execute("UPDATE OpenJobDetails SET IsShortListed = 1, IsSelected = 1 WHERE JobPositionSid = @p0 AND CandidateSid = @p1", positionSid, candidateSid);
 		}
+	
+		/// <summary>Stores the hire and retention fields of the candidate's row of the position's list.</summary>
+		public static void updateOpenJobDetails(OpenJobDetails d)
+		{
+			DbAccess.Execute(@"UPDATE OpenJobDetails SET Salary = @p2, StartDate = @p3, HiredDate = @p4, IsHired = @p5, CloseCharge = @p6, IsRetained = @p7, RetentionCharge = @p8,
+				RetentionDate = @p9, NotRetentionReason = @p10 WHERE JobPositionSid = @p0 AND CandidateSid = @p1", d.JobPositionSid, d.CandidateSid, d.Salary,
+				d.StartDate == DateTime.MinValue ? (object)DBNull.Value : d.StartDate, d.HiredDate == DateTime.MinValue ? (object)DBNull.Value : d.HiredDate, d.IsHired, d.CloseCharge,
+				d.IsRetained, d.RetentionCharge, d.RetentionDate == DateTime.MinValue ? (object)DBNull.Value : d.RetentionDate, (object)d.NotRetentionReason ?? DBNull.Value);
+		}
 	}
+
+	/// <summary>History of a candidate's open-job states (e.g. "NoRTP" once hired).</summary>
+	public class OpenJobStatusDBUtil
+	{
+		public static void InsertOpenJobStatusInfo(int candidateSid, string status, int ebStatus)
+		{
+			DbAccess.Execute("INSERT INTO OpenJobStatus (CandidateSid, Status, EBStatus, StatusDate) VALUES (@p0, @p1, @p2, GETDATE())", candidateSid, status, ebStatus);
+		}
+}
 }

@@ -16,6 +16,7 @@ using BrilaBex.DBUtils;
 
 namespace BrilaBex.UI.Company
 {
+    using Candidate = Brilabex.Admin.Biz.Entity.Candidate;
 	/// <summary>
 	/// Summary description for HireCandidate.
 	/// </summary>
