@@ -172,5 +172,22 @@ namespace BrilaBex.Tests
             Assert.Equal(2, site.Scalar("SELECT status FROM Candidate WHERE candidateSid = @p0", cand));
             Assert.Equal("NoRTP", site.Scalar("SELECT Status FROM OpenJobStatus WHERE CandidateSid = @p0", cand));
         }
+
+        [Fact]
+        public void CloseJobFromTheDashboardEndsIt()
+        {
+            var (b, company, user) = Employer();
+            int pos = Job(company, user, "Night Porter", "Posted");
+            var dash = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
+            string close = Regex.Match(dash.Html, "name=\"([^\"]+)\" value=\"Close\"").Groups[1].Value;
+            var page = b.Post(dash, new Dictionary<string, string> { [close] = "Close" });
+            Assert.EndsWith("/OpenJob/CloseJob.aspx", page.PathAndQuery);
+            Assert.Contains("Night Porter", page.Html);
+            page = b.Post(page, new Dictionary<string, string> { [P + "btlCloseJob"] = "Close job" });
+            Assert.EndsWith("/OpenJob/CloseJobThankYou.aspx", page.PathAndQuery);
+            Assert.Equal("Closed", site.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", pos));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(site.Scalar("SELECT ClosingDate FROM Position WHERE positionSid = @p0", pos)).Date);
+            Assert.DoesNotContain("Night Porter", b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
+        }
 }
 }

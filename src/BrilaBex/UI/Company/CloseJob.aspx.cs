@@ -10,7 +10,6 @@ namespace BrilaBex.UI.Company
 
 	using BrilaBex.CommonClasses;
 	using BrilaBex.DBUtils;
-	using DBManagerNameSpace;
 	using Brilabex.Admin.Framework;
 	using Brilabex.Admin.Biz.Entity;
     using System.Resources;
@@ -96,7 +95,7 @@ namespace BrilaBex.UI.Company
 					dashBoardPositionDetails.Status = "Closed";
                     // new DateTime() is DateTime.MinValue, so this is the value written as the
                     // closing date.
-                    dashBoardPositionDetails.ClosingDate = new DateTime();
+                    dashBoardPositionDetails.ClosingDate = DateTime.Now;
 					CompanyDBUtil.updatePosition(dashBoardPositionDetails, lingo);
 					// Passing false lets the request finish normally instead of throwing
 					// ThreadAbortException, which the catch below would otherwise handle.
