@@ -189,5 +189,22 @@ namespace BrilaBex.Tests
             Assert.Equal(DateTime.Today, Convert.ToDateTime(site.Scalar("SELECT ClosingDate FROM Position WHERE positionSid = @p0", pos)).Date);
             Assert.DoesNotContain("Night Porter", b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
         }
+
+        [Fact]
+        public void ClosedJobsListTheHistorySortableWithListLinks()
+        {
+            var (b, company, user) = Employer();
+            var (pos, cand) = LongListed(company, user);
+            site.Scalar("UPDATE Position SET Status = 'Closed' WHERE positionSid = @p0", pos);
+            Job(company, user, "Archivist", "Closed");
+            var page = b.Get("/en/UI/Company/ClosedJob/ClosedPositions.aspx");
+            Assert.Contains("JobLongListing.aspx?positionSid=" + pos, page.Html);
+            Assert.Contains("JobApplicants.aspx?positionSid=" + pos, page.Html);
+            Assert.True(page.Html.IndexOf("Archivist") < page.Html.IndexOf("Sales Manager"));   // newest first
+            string sort = Regex.Match(page.Html, "__doPostBack\\((?:'|&#39;)([^'&]+)(?:'|&#39;)[^>]*>Job Title<").Groups[1].Value;
+            page = b.Post(page, new Dictionary<string, string>(), sort);
+            Assert.Contains("Job Title", page.Html.Split(new[] { "Sorted by" }, 2, StringSplitOptions.None)[1].Substring(0, 200));
+            Assert.True(page.Html.IndexOf("Archivist") < page.Html.IndexOf("Sales Manager"));
+        }
 }
 }

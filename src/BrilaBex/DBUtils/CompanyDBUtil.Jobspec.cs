@@ -343,7 +343,9 @@ namespace BrilaBex.DBUtils
 		{
 			ArrayList list = new ArrayList();
 			foreach (DataRow r in DbAccess.Table(@"SELECT p.positionSid, p.positionName, p.Status, p.PositionType, p.ActivationTime, u.FirstName, u.LastName,
-				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS applicants FROM Position p
+				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS applicants,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid) AS nLong, (SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid AND o.IsShortListed = 1) AS nShort,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid AND o.IsHired = 1) AS nHired FROM Position p
 				LEFT JOIN CompanyUsers u ON u.companyUserSid = p.CreatedBy
 				WHERE p.CompanySid = (SELECT CompanySid FROM CompanyUsers WHERE EmailAddress = @p0) AND (@p1 = -1 OR p.positionSid = @p1)
 				ORDER BY p.positionSid DESC", email, positionSid).Rows)
@@ -351,7 +353,8 @@ namespace BrilaBex.DBUtils
 				{
 					Sid = (int)r["positionSid"], PostionSid = (int)r["positionSid"], PostionTitle = Convert.ToString(r["positionName"]), Status = Convert.ToString(r["Status"]),
 					PositionType = Convert.ToString(r["PositionType"]), PostingDate = r.IsNull("ActivationTime") ? DateTime.MinValue : (DateTime)r["ActivationTime"],
-					Submitter = r["FirstName"] + " " + r["LastName"], HasApplicant = Convert.ToInt32(r["applicants"]) > 0
+					Submitter = r["FirstName"] + " " + r["LastName"], HasApplicant = Convert.ToInt32(r["applicants"]) > 0,
+					HasCandidateLongList = Convert.ToInt32(r["nLong"]) > 0, HasCandidateShortList = Convert.ToInt32(r["nShort"]) > 0, HasHiredCandidate = Convert.ToInt32(r["nHired"]) > 0
 				});
 			return list;
 		}

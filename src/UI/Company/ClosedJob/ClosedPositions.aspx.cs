@@ -10,8 +10,6 @@ namespace UI.Company.ClosedJob
 	using System.Collections;
 	using System.Security.Cryptography;
 	using BrilaBex.CommonClasses;
-	using BrilaBex.MasterBusiness;
-    using BrilaBexBusiness;
 
 	/// <summary>
 	/// Summary description for ClosedPositions.
