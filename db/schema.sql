@@ -1354,6 +1354,51 @@ GO
 -- Rewards: the reward partner Octopus (sid 1, as GeneralUtil.GetRTPSid), rewards earned by candidates on
 -- jobs (redeemed once), and partner membership credentials.
 INSERT INTO RewardPartner (ProviderName, PointSymbol, PrimaryColor) VALUES ('Octopus', 'pts', '#F08000')
+-- == openjobs ==
+CREATE TABLE OpenJobDetails (
+    openJobDetailsSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    CandidateSid int NOT NULL,
+    IsSelected bit NOT NULL DEFAULT 0,
+    IsShortListed bit NOT NULL DEFAULT 0,
+    IsApplicant bit NOT NULL DEFAULT 0,
+    IsHired bit NOT NULL DEFAULT 0,
+    IsRetained int NOT NULL DEFAULT 0,
+    InvitationStatus nvarchar(50),
+    Weighting float,
+    Salary int NOT NULL DEFAULT 0,
+    StartDate datetime,
+    HiredDate datetime,
+    CloseCharge int NOT NULL DEFAULT 0,
+    RetentionCharge int NOT NULL DEFAULT 0,
+    RetentionDate datetime,
+    NotRetentionReason nvarchar(4000)
+)
+GO
+CREATE TABLE PositionSearchType (
+    positionSearchTypeSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    Description nvarchar(100) NOT NULL,
+    MatchValue smallint NOT NULL
+)
+GO
+CREATE TABLE PositionSearchRating (
+    positionSearchRatingSid int IDENTITY(1,1) PRIMARY KEY,
+    JobPositionSid int NOT NULL,
+    TypeDescription nvarchar(100) NOT NULL,
+    OrderInList smallint NOT NULL,
+    RespWeightage int NOT NULL
+)
+GO
+INSERT INTO Configuration (ConfigKey, ConfigValue) VALUES ('Job Spec Percent', '70')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Invitation Mail', 'An invitation from $companyName$: $JobSpecTitle$', 'Dear candidate,<br>$companyName$ invites you to apply for the job "$JobSpecTitle$".<br>See the job: <a href="$positionLink$">$positionLink$</a><br>The invitation is open for $expiration48hours$ hours.')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Invitation Mail_zh_CN', '$companyName$ 邀请您应聘: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 邀请您应聘职位 "$JobSpecTitle$"。<br>职位链接: <a href="$positionLink$">$positionLink$</a><br>邀请有效期 $expiration48hours$ 小时。')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notification Mail', '$companyName$ short-listed you: $JobSpecTitle$', 'Dear candidate,<br>$companyName$ has put your application of $ApplicationDate$ for "$JobSpecTitle$" on its short list.<br>Log in to follow it: <a href="$loginSite$">$loginSite$</a>')
+GO
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notification Mail_zh_CN', '$companyName$ 已将您列入候选名单: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 已将您 $ApplicationDate$ 对职位 "$JobSpecTitle$" 的申请列入候选名单。<br>请登录查看: <a href="$loginSite$">$loginSite$</a>')
 GO
 CREATE TABLE OpenJobStatus (
     openJobStatusSid int IDENTITY(1,1) PRIMARY KEY,
@@ -1369,5 +1414,8 @@ CREATE TABLE MembershipCredentials (
     CandidateSid int NOT NULL,
     RtpName nvarchar(50) NOT NULL,
     CardNumber nvarchar(50), MembershipNumber nvarchar(50), IdentityNumber nvarchar(50), PassportNumber nvarchar(50)
+    Status nvarchar(50) NOT NULL,
+    EBStatus int NOT NULL DEFAULT 0,
+    StatusDate datetime
 )
 GO

@@ -157,6 +157,7 @@ namespace BrilaBex.DBUtils
 		public static void SetDefaultGRWCWeight(int positionSid)
 		{
 			int count = GetGAndRInfo(positionSid);
+			DbAccess.Execute("DELETE FROM PositionSearchRating WHERE JobPositionSid = @p0", positionSid); DbAccess.Execute("DELETE FROM PositionSearchType WHERE JobPositionSid = @p0", positionSid);
 			if (count > 0)
 				DbAccess.Execute("UPDATE PositionResponsibilities SET Percentage = @p1 WHERE JobPositionSid = @p0 AND (Percentage IS NULL OR Percentage = 0)", positionSid, 100.0 / count);
 		}
@@ -177,11 +178,16 @@ namespace BrilaBex.DBUtils
 		/// <summary>The position's status and whether it has applicants, a long list, a short list.</summary>
 		public static CompanyOpenPositions GetCompanyOpenPositions(int positionSid)
 		{
+			DataRow r = DbAccess.Table(@"SELECT p.Status, p.positionName, p.CreationDate, u.FirstName, u.LastName,
+				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS nApp,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid) AS nLong,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid AND o.IsShortListed = 1) AS nShort
+				FROM Position p LEFT JOIN CompanyUsers u ON u.companyUserSid = p.CreatedBy WHERE p.positionSid = @p0", positionSid).Rows[0];
 			return new CompanyOpenPositions
 			{
-				Sid = positionSid,
-				Status = Convert.ToString(DbAccess.Scalar("SELECT Status FROM Position WHERE positionSid = @p0", positionSid)),
-				IsApplicantsExists = Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM Applicants WHERE JobPositionSid = @p0", positionSid)) > 0,
+				Sid = positionSid, Status = Convert.ToString(r["Status"]), Title = Convert.ToString(r["positionName"]),
+				CreationDate = r.IsNull("CreationDate") ? DateTime.MinValue : Convert.ToDateTime(r["CreationDate"]), Submitter = r["FirstName"] + " " + r["LastName"],
+				IsApplicantsExists = Convert.ToInt32(r["nApp"]) > 0, IsLongListExists = Convert.ToInt32(r["nLong"]) > 0, IsShortListExists = Convert.ToInt32(r["nShort"]) > 0,
 			};
 		}
 		// ---- goals and responsibilities, summary, characteristics, qualifications, short summary ----
@@ -337,7 +343,9 @@ namespace BrilaBex.DBUtils
 		{
 			ArrayList list = new ArrayList();
 			foreach (DataRow r in DbAccess.Table(@"SELECT p.positionSid, p.positionName, p.Status, p.PositionType, p.ActivationTime, u.FirstName, u.LastName,
-				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS applicants FROM Position p
+				(SELECT COUNT(*) FROM Applicants a WHERE a.JobPositionSid = p.positionSid) AS applicants,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid) AS nLong, (SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid AND o.IsShortListed = 1) AS nShort,
+				(SELECT COUNT(*) FROM OpenJobDetails o WHERE o.JobPositionSid = p.positionSid AND o.IsHired = 1) AS nHired FROM Position p
 				LEFT JOIN CompanyUsers u ON u.companyUserSid = p.CreatedBy
 				WHERE p.CompanySid = (SELECT CompanySid FROM CompanyUsers WHERE EmailAddress = @p0) AND (@p1 = -1 OR p.positionSid = @p1)
 				ORDER BY p.positionSid DESC", email, positionSid).Rows)
@@ -345,7 +353,8 @@ namespace BrilaBex.DBUtils
 				{
 					Sid = (int)r["positionSid"], PostionSid = (int)r["positionSid"], PostionTitle = Convert.ToString(r["positionName"]), Status = Convert.ToString(r["Status"]),
 					PositionType = Convert.ToString(r["PositionType"]), PostingDate = r.IsNull("ActivationTime") ? DateTime.MinValue : (DateTime)r["ActivationTime"],
-					Submitter = r["FirstName"] + " " + r["LastName"], HasApplicant = Convert.ToInt32(r["applicants"]) > 0
+					Submitter = r["FirstName"] + " " + r["LastName"], HasApplicant = Convert.ToInt32(r["applicants"]) > 0,
+					HasCandidateLongList = Convert.ToInt32(r["nLong"]) > 0, HasCandidateShortList = Convert.ToInt32(r["nShort"]) > 0, HasHiredCandidate = Convert.ToInt32(r["nHired"]) > 0
 				});
 			return list;
 		}
