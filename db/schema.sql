@@ -1400,10 +1400,14 @@ INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notificat
 GO
 INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('Notification Mail_zh_CN', '$companyName$ 已将您列入候选名单: $JobSpecTitle$', '尊敬的候选人:<br>$companyName$ 已将您 $ApplicationDate$ 对职位 "$JobSpecTitle$" 的申请列入候选名单。<br>请登录查看: <a href="$loginSite$">$loginSite$</a>')
 GO
+-- A candidate's progress on a job (hire status, written by the open-jobs pages) and the reward it earns.
 CREATE TABLE OpenJobStatus (
     openJobStatusSid int IDENTITY(1,1) PRIMARY KEY,
     CandidateSid int NOT NULL,
-    JobPositionSid int NOT NULL,
+    JobPositionSid int NOT NULL DEFAULT 0,
+    Status nvarchar(50) NULL,
+    EBStatus int NOT NULL DEFAULT 0,
+    StatusDate datetime,
     Reward int NOT NULL DEFAULT 0,
     IsRedeemed bit NOT NULL DEFAULT 0,
     RedeemDate datetime NULL
@@ -1414,8 +1418,5 @@ CREATE TABLE MembershipCredentials (
     CandidateSid int NOT NULL,
     RtpName nvarchar(50) NOT NULL,
     CardNumber nvarchar(50), MembershipNumber nvarchar(50), IdentityNumber nvarchar(50), PassportNumber nvarchar(50)
-    Status nvarchar(50) NOT NULL,
-    EBStatus int NOT NULL DEFAULT 0,
-    StatusDate datetime
 )
 GO

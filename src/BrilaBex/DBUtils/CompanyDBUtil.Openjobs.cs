@@ -115,7 +115,7 @@ namespace BrilaBex.DBUtils
 	}
 
 	/// <summary>History of a candidate's open-job states (e.g. "NoRTP" once hired).</summary>
-	public class OpenJobStatusDBUtil
+	public partial class OpenJobStatusDBUtil
 	{
 		public static void InsertOpenJobStatusInfo(int candidateSid, string status, int ebStatus)
 		{
