@@ -24,7 +24,7 @@ namespace BrilaBex
            
             InsertInfoByClick inserter = new InsertInfoByClick();
             inserter.Insert(inserter, this.Page);
-           Response.Redirect( "http://www.jobsite.example/Cand-E.html");
+           Response.Redirect( "http://www.jobsite.example/Cand-E.html", false);
            
                       
             

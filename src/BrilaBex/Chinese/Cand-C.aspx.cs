@@ -22,7 +22,7 @@ namespace BrilaBex.Chinese
 
             InsertInfoByClick inserter = new InsertInfoByClick();
             inserter.Insert(inserter, this.Page);
-            Response.Redirect("http://cn.jobsite.example/m/chinese/Cand-C.html");
+            Response.Redirect("http://cn.jobsite.example/m/chinese/Cand-C.html", false);
 			
 		}
 	}

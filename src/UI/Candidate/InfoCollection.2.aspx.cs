@@ -150,7 +150,7 @@ namespace UI.Candidate
                 pageUrl = pageUrl.Replace("${imgWidth}", imgWidth.ToString());
                 pageUrl = pageUrl.Replace("${imgHeight}", ImgHeight.ToString());
                 Email.SendHtmlMail(txtContactEmail.Text.Trim(), "Your sample 2030CV", pageUrl);
-                Response.Redirect("Confirmation.aspx");
+                Response.Redirect("Confirmation.aspx", false);
 
                 
 

@@ -28,7 +28,7 @@ namespace BrilaBex.zennovex.cn
 			iic.Insert(iic, this.Page);
 
 			
-			Response.Redirect("http://partner-site.example/m/cv-partner/chinese/For-CV-Writers.html");
+			Response.Redirect("http://partner-site.example/m/cv-partner/chinese/For-CV-Writers.html", false);
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace BrilaBex.zennovex.en
 			ii.Insert(ii,this.Page);
 			// Because the redirect ends the request, the connection has to be closed before it, as
 			// it is above.
-			Response.Redirect("http://cvpartner.example/m/cv-writers/For-CV-Writers.html");
+			Response.Redirect("http://cvpartner.example/m/cv-writers/For-CV-Writers.html", false);
 
 		}
 	}
