@@ -58,7 +58,8 @@ fastcgi-mono-server4 /applications=/en:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT
 sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@DATA@#$DATA#g; s#@SRC@#$SITE#" \
   host/nginx.conf >"$DATA/nginx.conf"
 nginx -c "$DATA/nginx.conf" -p "$DATA" >"$DATA/nginx.log" 2>&1 & pids+=($!)
-for _ in $(seq 600); do  # until the application answers (302 to the landing page)
-  [ "$(curl -s -o /dev/null -w '%{http_code}' "$SITE_URL/en/default.aspx")" = 302 ] && break; sleep 0.2; done
+for i in $(seq 600); do  # until the application answers (302 to the landing page)
+  [ "$(curl -s -o /dev/null -w '%{http_code}' "$SITE_URL/en/default.aspx")" = 302 ] && break
+  [ "$i" = 600 ] && { echo "the site did not answer; see $DATA/*.log" >&2; exit 1; }; sleep 0.2; done
 echo "BrilaBex is ready: $SITE_URL/en/default.aspx"
 wait -n "${pids[@]}"

@@ -89,6 +89,10 @@ namespace BrilaBex.Tests
             Assert.Equal("Marketing", site.Scalar("SELECT PrefMajor FROM PositionQualifications WHERE JobPositionSid = @p0", pos));
             Assert.Equal(1, site.Scalar("SELECT LanguageDialectSid FROM LanguageProficiency WHERE JobPositionSid = @p0 AND PlaceInList = 0", pos));
             Assert.Equal("CPA", site.Scalar("SELECT c.certificationName FROM PositionQualifications q JOIN ProfessionalCertification c ON c.professionalCertificationSid = q.ProfCertSid WHERE q.JobPositionSid = @p0", pos));
+            b.Get("/en/UI/Company/NewJob/CompanyQualifications.aspx"); // opening the step loads what the pop-up shows
+            var summary = b.Get("/en/UI/company/NewJob/SummarizeCompanyQualifications.aspx").Html;
+            Assert.Contains("Marketing", summary);
+            Assert.Contains("CPA", summary);
 
             page = b.Post(page, F("txtNextJob", "Sales Director", "btnNext", "Next"));
             Assert.EndsWith("/Newjob/Compensation.aspx", page.PathAndQuery);

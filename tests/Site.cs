@@ -10,6 +10,9 @@ using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
 
+// One stack at a time: parallel stacks slow each other down and may draw the same free port.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BrilaBex.Tests
 {
     /// <summary>Starts the stack as start.sh does, on free loopback ports with a fresh database.</summary>
