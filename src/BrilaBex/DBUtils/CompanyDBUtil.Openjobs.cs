@@ -86,6 +86,12 @@ namespace BrilaBex.DBUtils
 			DbAccess.Execute("DELETE FROM OpenJobDetails WHERE JobPositionSid = @p0", positionSid);
 		}
 	
+		/// <summary>All the position's long-list rows.</summary>
+		public static ArrayList retrieveOpenJobDetails(int positionSid)
+		{
+			return DbAccess.List<OpenJobDetails>("SELECT * FROM OpenJobDetails WHERE JobPositionSid = @p0", positionSid);
+		}
+
 		/// <summary>The position's long-list rows on (true) or off (false) the short list, with the candidates' names and invitation status (the applicant's, else the list's, else Pending), best score first.</summary>
 		public static ArrayList RetrieveOpenJobDetailsSelectedCandidates(int positionSid, bool isShortListed, string lingo)
 		{

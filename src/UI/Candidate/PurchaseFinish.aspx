@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="UI.Candidate.PurchaseFinish" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="ResumeBuilder_LeftPanel" Src="~/UI/Templates/ResumeBuilder_LeftPanel.ascx" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
@@ -10,6 +11,7 @@
 Purchase Finish
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server">
+<uc:ResumeBuilder_LeftPanel ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <p>Thank you for your purchase of the CV Writer service.</p>

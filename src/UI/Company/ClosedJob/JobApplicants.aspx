@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="UI.Company.ClosedJob.JobApplicants" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>BrilaBex</title></head>
+<body>
+<form id="Form1" runat="server">
+<asp:Label ID="lblJobPositionSid" runat="server" />
+<asp:Label ID="lblJobPositionName" runat="server" />
+</form>
+</body>
+</html>

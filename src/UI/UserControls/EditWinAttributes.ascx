@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="UI.UserControls.EditWinAttributes" %>
+<asp:Button ID="SaveNClose" runat="server" Text="Save NClose" />
+<asp:CustomValidator ID="valCustWinAttrib" runat="server" ErrorMessage="*" />

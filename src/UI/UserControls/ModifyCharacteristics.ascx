@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="UI.UserControls.ModifyCharacteristics" %>
+<asp:CustomValidator ID="valCustPercentage" runat="server" ErrorMessage="*" />
+<asp:Button ID="btnSaveNClose" runat="server" Text="Save NClose" />
