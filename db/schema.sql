@@ -1254,10 +1254,6 @@ AS
     WHERE companySid = @companySid
 GO
 
-IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery', '2030Rx: your password', 'Dear user,<br>your login is $userName$ and your password is $password$.<br>Log in at <a href="$loginSite$">$loginSite$</a>.')
-IF NOT EXISTS (SELECT 1 FROM MailMessages WHERE MailName = 'PasswordRecovery_zh_CN') INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('PasswordRecovery_zh_CN', '2030Rx: 您的密码', '您好，<br>您的登录名是 $userName$，密码是 $password$。<br>请在 <a href="$loginSite$">$loginSite$</a> 登录。')
-GO
-
 -- Answers of applicants to a position's key selection criteria and winning-attribute questions.
 CREATE TABLE KeyCriteriaQuestionAnswer (
     keyCriteriaQuestionAnswerSid int IDENTITY(1,1) PRIMARY KEY,
