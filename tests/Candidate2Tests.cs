@@ -34,6 +34,17 @@ namespace BrilaBex.Tests
         Page Search(Browser b, string text) => b.Post(b.Get("/en/UI/Candidate/SearchJob/CandidateJobSearch.aspx"), Fields("txtSearch", text, "lstProvince", null, "btnSearch", "Search"));
 
         [Fact]
+        public void CandidateHomeShowsTheBuilderStepsDone()
+        {
+            Candidate("steps@c2.example");
+            var b = LogIn("steps@c2.example");
+            b.Post(b.Get("/en/UI/Candidate/ResumeBuilder/SelfProfiling/CoverLetter.aspx"), Fields("txtCoverLetter", "Hello.", "btnNext", "Next"));
+            string html = b.Get("/en/UI/Candidate/CandidateHome.aspx").Html;
+            Assert.Matches("Cover letter</a></td>.{0,200}check.gif", html);
+            Assert.Matches("PurchaseCVWriter.aspx\" class=body_text>References</a></td>.{0,200}square.jpg", html); // locked until the CV writer is bought
+        }
+
+        [Fact]
         public void SearchListsOpenJobsAndAppliesFromThePopup()
         {
             int sid = Candidate("search@c2.example"), position = Position("Zebra Keeper");

@@ -47,6 +47,16 @@ namespace BrilaBex.Tests
         object Pos(string column, int company) => site.Scalar("SELECT " + column + " FROM Position WHERE CompanySid = @p0 ORDER BY positionSid DESC", company);
 
         [Fact]
+        public void CompanyHomeShowsWhichWizardStepsHoldData()
+        {
+            var (b, _) = Employer(0);
+            StartJob(b, "Sales Manager");
+            string html = b.Get("/en/UI/Company/CompanyHome.aspx").Html;
+            Assert.Matches("Job Title</a></u></b></td><td align=\"center\"><img src=\"/en/UI/images/check.gif", html);
+            Assert.Matches("Reporting Structure</a></td><td align=\"center\"><img src=\"/en/UI/images/uncheck.gif", html);
+        }
+
+        [Fact]
         public void WizardStepsSaveInOrderAndShowAgain()
         {
             var (b, company) = Employer(0);

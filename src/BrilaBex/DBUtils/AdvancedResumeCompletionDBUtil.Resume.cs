@@ -17,5 +17,11 @@ namespace BrilaBex.DBUtils
 					candidateSid, step, status, itemSid, lingo);
 			return true;
 		}
+
+		/// <summary>The builder steps the candidate has recorded, in the order they were first completed.</summary>
+		public static ArrayList SelectAdvancedResumeCompletionStatusInfo(int candidateSid, string kind)
+		{
+			return DbAccess.List<CandidateBizEntity>("SELECT stepTitle AS AdvancedResumeCompletionStepTitle, completionStatus AS AdvancedResumeCompletionStatus, ISNULL(profExpSid, 0) AS AdvancedResumeCompletionStepProfExpSid FROM AdvancedResumeStep WHERE candidateSid = @p0 ORDER BY advancedResumeStepSid", candidateSid);
+		}
 	}
 }

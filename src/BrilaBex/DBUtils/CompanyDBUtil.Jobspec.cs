@@ -55,6 +55,20 @@ namespace BrilaBex.DBUtils
 			return Convert.ToString(DbAccess.Scalar("SELECT PositionType FROM Position WHERE positionSid = @p0", positionSid));
 		}
 
+		/// <summary>Which wizard steps of the position hold data (all false for an unknown position).</summary>
+		public static JobSpecStatus GetJobSpecStatus(int positionSid)
+		{
+			ArrayList list = DbAccess.List<JobSpecStatus>("SELECT CASE WHEN positionName <> '' THEN 1 ELSE 0 END AS JobTitleStatus, CASE WHEN DirectSupervisor <> '' THEN 1 ELSE 0 END AS ReportingStructureStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM PositionResponsibilities WHERE JobPositionSid = @p0 AND Type = 'G') THEN 1 ELSE 0 END AS JobGoalsStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM PositionResponsibilities WHERE JobPositionSid = @p0 AND Type = 'R') THEN 1 ELSE 0 END AS JobResponsibilitiesStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM PositionCharacter WHERE JobPositionSid = @p0) THEN 1 ELSE 0 END AS CharacterAttributesStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM PositionWinningAttributes WHERE JobPositionSid = @p0) THEN 1 ELSE 0 END AS WinningAttributesStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM PositionQualifications WHERE JobPositionSid = @p0) THEN 1 ELSE 0 END AS FormalQualificationsStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM PositionBenefits WHERE JobPositionSid = @p0) THEN 1 ELSE 0 END AS CompensationStatus, "
+				+ "CASE WHEN EXISTS (SELECT 1 FROM ShortJobSummary WHERE PositionId = @p0) THEN 1 ELSE 0 END AS BuildAdCopyStatus FROM Position WHERE positionSid = @p0", positionSid);
+			return list.Count > 0 ? (JobSpecStatus)list[0] : new JobSpecStatus();
+		}
+
 		/// <summary>Stores a new position (the wizard's first step) and sets its Sid and creation date.</summary>
 		public static Position InsertPositionForCompanyPostionTitle_B(Position position) { return insertPosition(position, ""); }
 

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="System.Web.UI.Page" %>
+<%@ Register TagPrefix="uc" TagName="AdvancedResumeSummary" Src="~/UI/UserControls/AdvancedResumeSummary.ascx" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
@@ -12,6 +13,7 @@
   <li><a href="/en/UI/Candidate/SearchJob/CandidateJobSearch.aspx">Search jobs</a></li>
   <li><a href="/en/UI/Candidate/CandidateMailLanguage.aspx">Mail language</a></li>
 </ul>
+<uc:AdvancedResumeSummary ID="AdvancedResumeSummary1" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
