@@ -159,5 +159,13 @@ namespace BrilaBex.DBUtils
 		{
 			DbAccess.Execute("UPDATE PositionFilters SET LanguageSid0Id = @p1, LanguageSid1Id = @p2, LanguageSid2Id = @p3 WHERE positionFiltersSid = @p0", filtersSid, language0, language1, language2);
 		}
+
+		/// <summary>Reads the three languages (dialect sids) of the position's filters; 0 where none is set.</summary>
+		public static void GetPositionFilterLanguage(int filtersSid, ref int language0, ref int language1, ref int language2)
+		{
+			DataTable table = DbAccess.Table("SELECT ISNULL(LanguageSid0Id, 0) AS l0, ISNULL(LanguageSid1Id, 0) AS l1, ISNULL(LanguageSid2Id, 0) AS l2 FROM PositionFilters WHERE positionFiltersSid = @p0", filtersSid);
+			if (table.Rows.Count == 0) return;
+			language0 = Convert.ToInt32(table.Rows[0]["l0"]); language1 = Convert.ToInt32(table.Rows[0]["l1"]); language2 = Convert.ToInt32(table.Rows[0]["l2"]);
+		}
 	}
 }
