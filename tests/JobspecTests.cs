@@ -47,6 +47,17 @@ namespace BrilaBex.Tests
         object Pos(string column, int company) => site.Scalar("SELECT " + column + " FROM Position WHERE CompanySid = @p0 ORDER BY positionSid DESC", company);
 
         [Fact]
+        public void TitleListOffersTheMasterTitlesMatchingTheTypedOne()
+        {
+            var (b, company) = Employer(0);
+            StartJob(b, "Sales Manager");
+            var page = b.Get("/en/UI/Company/NewJob/CompanyPositionTitle_B.aspx");
+            Assert.Matches("value=\"1_0\" checked=\"checked\" /><label[^>]*>Sales Manager", page.Html);
+            Assert.EndsWith("/NewJob/OrganizationalAttributes.aspx", b.Post(page, F("btnNext_title_b", "Next")).PathAndQuery);
+            Assert.Equal(1, Pos("CurPositionNameSid", company));
+        }
+
+        [Fact]
         public void CompanyHomeShowsWhichWizardStepsHoldData()
         {
             var (b, _) = Employer(0);

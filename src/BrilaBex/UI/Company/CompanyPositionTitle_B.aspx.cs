@@ -9,7 +9,6 @@ using Brilabex.Admin.Biz.Entity;
 using BrilaBex.CommonClasses;
 using BrilaBex.Interfaces;
 using BrilaBex.DBUtils;
-using BrilaBex.UI.Job;
 
 namespace BrilaBex.UI.Company
 {
