@@ -12,7 +12,6 @@ using BrilaBex.DBUtils;
 using Brilabex.Admin.Framework;
 
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Framework.Facades;
 
 
 namespace UI.UISearchFormat

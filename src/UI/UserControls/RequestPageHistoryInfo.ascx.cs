@@ -16,7 +16,6 @@ using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using System.Data.SqlTypes;
 using System.Resources;
-using Admin.UI.UserControls;
 
 namespace UI.UserControls
 {
