@@ -336,7 +336,7 @@ namespace BrilaBex.DBUtils
 	}
 
 	/// <summary>Earlier job specifications of a company.</summary>
-	public class JobSpecHistoryDBUtils
+	public partial class JobSpecHistoryDBUtils
 	{
 		/// <summary>The positions of the user's company (all when positionSid is -1), newest first.</summary>
 		public static ArrayList GetJobSpecHistory(string email, int positionSid)

@@ -150,7 +150,7 @@ namespace UI.UserControls
             {
                 objSession = BrilaBexSession.GetCompanyItem("DASHBOARD_POSITION", Session);
 
-                if (null != objSession)
+                if (null != objSession && null == Request.QueryString["PositionSid"])
                 {
                     position = (Position)objSession;
                 }
@@ -184,7 +184,7 @@ namespace UI.UserControls
             object session = null;
             try
             {
-                session = BrilaBexSession.GetCompanyItem("DASHBOARD_POSITION_SID", Session);
+                session = Request.QueryString["PositionSid"] ?? BrilaBexSession.GetCompanyItem("DASHBOARD_POSITION_SID", Session);
 
                 if (null == session)
                 {

@@ -22,6 +22,7 @@
 <asp:TemplateColumn HeaderText="Long List"><ItemTemplate><%# GetDisplayText((bool)Eval("HasCandidateLongList"), "<a href=\"JobLongListing.aspx?positionSid=" + Eval("PostionSid") + "\">View</a>", "--") %></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="Short List"><ItemTemplate><%# GetDisplayText((bool)Eval("HasCandidateShortList"), "<a href=\"ShortListing.aspx?positionSid=" + Eval("PostionSid") + "\">View</a>", "--") %></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="Hired"><ItemTemplate><%# GetDisplayText((bool)Eval("HasHiredCandidate"), "<a href=\"HireList.aspx?positionSid=" + Eval("PostionSid") + "\">View</a>", "--") %></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="Reuse"><ItemTemplate><a href="MigrateJobSpecProperties.aspx?positionSid=<%# Eval("Sid") %>&amp;companySid=<%# Session["companySid"] %>&amp;createdBySid=<%# Session["companyUserSid"] %>">Choose sections</a> <a href="MigrateJobSpecProperties.aspx?copyAll=1&amp;positionSid=<%# Eval("Sid") %>&amp;companySid=<%# Session["companySid"] %>&amp;createdBySid=<%# Session["companyUserSid"] %>">Copy all</a></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 </Template:ContentRegion>

@@ -6,7 +6,7 @@
 <body>
 <form id="Form1" runat="server">
 <uc:JobSpecProperties ID="jobSpecProperties" runat="server" />
-<input type="button" id="migrateFeaturesAndOpen" runat="server" value="migrate Features And Open" />
+<input type="button" id="migrateFeaturesAndOpen" runat="server" value="Copy and open" onclick="document.getElementById('migrateFeaturesAndOpenSubmitId').value = 'migrateFeaturesAndOpen'; this.form.submit();" />
 <input type="hidden" id="jobPositionSid" runat="server" />
 <input type="hidden" id="companySid" runat="server" />
 <input type="hidden" id="createdBySid" runat="server" />

@@ -1,0 +1,1 @@
+../../../UI/Company/ClosedJob/CopyJobSpecProperties.aspx
