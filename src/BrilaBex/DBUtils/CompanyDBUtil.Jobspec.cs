@@ -269,10 +269,11 @@ namespace BrilaBex.DBUtils
 			return specialities;
 		}
 
-		/// <summary>The ranked personal characteristics of the position (strengthSid, strength, placeInList); null when none.</summary>
+		/// <summary>The ranked personal characteristics of the position (strengthSid, strength, placeInList; Percentage and TypeRatingSid from its search rating once there is one); null when none.</summary>
 		public static ArrayList RetrievePositionCharacter(int positionSid, string lingo)
 		{
-			return NullIfEmpty(DbAccess.List<PositionCharacter>("SELECT * FROM PositionCharacter WHERE JobPositionSid = @p0 ORDER BY placeInList", positionSid));
+			return NullIfEmpty(DbAccess.List<PositionCharacter>(@"SELECT c.positionCharacterSid, c.strengthSid, c.strength, c.placeInList, ISNULL(r.RespWeightage, c.Percentage) AS Percentage, r.positionSearchRatingSid AS TypeRatingSid
+				FROM PositionCharacter c LEFT JOIN PositionSearchRating r ON r.JobPositionSid = c.JobPositionSid AND r.TypeDescription = @p1 AND r.OrderInList = c.placeInList WHERE c.JobPositionSid = @p0 ORDER BY c.placeInList", positionSid, CHARS));
 		}
 
 		/// <summary>Whether the characteristics already carry search weights; count is how many do.</summary>
@@ -309,10 +310,12 @@ namespace BrilaBex.DBUtils
 		public static ShortJobSummary insertShortJobSummary(ShortJobSummary s) { InsertEntity("ShortJobSummary", s, ShortJobSummaryColumns); return s; }
 		public static ShortJobSummary updateShortJobSummary(ShortJobSummary s) { UpdateEntity("ShortJobSummary", "shortJobSummarySid", s, ShortJobSummaryColumns); return s; }
 
-		/// <summary>The position's winning attributes in their order; null when none.</summary>
+		/// <summary>The position's winning attributes in their order (Percentage and TypeRatingSid from its search rating once there is one); null when none.</summary>
 		public static ArrayList RetrievePositionWinningAttributes(int positionSid, string lingo)
 		{
-			return NullIfEmpty(DbAccess.List<PositionWinningAttributes>("SELECT * FROM PositionWinningAttributes WHERE JobPositionSid = @p0 ORDER BY OrderInList", positionSid));
+			return NullIfEmpty(DbAccess.List<PositionWinningAttributes>(@"SELECT w.positionWinningAttributesSid, w.WinningAttributesSid, w.WinningAttributesSidDescription, w.OrderInList, ISNULL(r.positionSearchRatingSid, w.TypeRatingSid) AS TypeRatingSid,
+				ISNULL(r.RespWeightage, w.Percentage) AS Percentage FROM PositionWinningAttributes w LEFT JOIN PositionSearchRating r ON r.JobPositionSid = w.JobPositionSid AND r.TypeDescription = @p1 AND r.OrderInList = w.OrderInList
+				WHERE w.JobPositionSid = @p0 ORDER BY w.OrderInList", positionSid, WINS));
 		}
 
 		/// <summary>Whether the job ad shows the company's blind name instead of its name.</summary>

@@ -32,7 +32,30 @@ namespace BrilaBex.DBUtils
 
 		public static void UpdatePositionSearchRating(PositionSearchRating rating)
 		{
-			DbAccess.Execute("UPDATE PositionSearchRating SET RespWeightage = @p1, OrderInList = @p2 WHERE positionSearchRatingSid = @p0", rating.Sid, rating.RespWeightage, rating.OrderInList);
+			DbAccess.Execute("UPDATE PositionSearchRating SET RespWeightage = @p1 WHERE positionSearchRatingSid = @p0", rating.Sid, rating.RespWeightage);
+		}
+
+		/// <summary>Weights the position's key responsibilities (PositionResponsibilitySummary, in their order) with the prioritized relative weights, in the same order.</summary>
+		public static void UpdatePositionSearchRating(ArrayList weights, int positionSid)
+		{
+			DataTable summary = DbAccess.Table("SELECT ResponsibilitySid FROM PositionResponsibilitySummary WHERE JobPositionSid = @p0 ORDER BY positionResponsibilitySummarySid", positionSid);
+			for (int i = 0; i < weights.Count && i < summary.Rows.Count; i++)
+			{
+				double weight = Convert.ToDouble(weights[i]);
+				DbAccess.Execute(@"UPDATE PositionSearchRating SET RespWeightage = @p2 WHERE JobPositionSid = @p0 AND TypeDescription = @p3 AND OrderInList IN
+					(SELECT PlaceInList FROM PositionResponsibilities WHERE JobPositionSid = @p0 AND ResponsibilitySid = @p1 AND ISNULL(Type, '') <> 'G')", positionSid, summary.Rows[i][0], double.IsNaN(weight) ? 0 : (int)Math.Round(weight), RESPS);
+			}
+		}
+
+		/// <summary>Stores the percentages of the ranking pop-up's goals (PositionObjectives, their own row when Type G) and of their responsibilities (ObjectiveResp).</summary>
+		public static void UpdatePositionResponsibilitiesSearchRating(ArrayList goals, int positionSid)
+		{
+			foreach (PositionObjectives goal in goals ?? new ArrayList())
+			{
+				DbAccess.Execute("UPDATE PositionResponsibilities SET Percentage = @p2 WHERE positionResponsibilitiesSid = @p0 AND JobPositionSid = @p1 AND Type = 'G'", goal.Sid, positionSid, goal.Percentage);
+				foreach (PositionResponsibilities r in goal.ObjectiveResp ?? new ArrayList())
+					DbAccess.Execute("UPDATE PositionResponsibilities SET Percentage = @p2 WHERE positionResponsibilitiesSid = @p0 AND JobPositionSid = @p1", r.Sid, positionSid, r.Percentage);
+			}
 		}
 
 		/// <summary>The four group percentages of the position's search (25 each until set).</summary>
