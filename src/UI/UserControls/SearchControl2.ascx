@@ -8,6 +8,9 @@ Job spec score <input type="text" id="jobSpecScore" runat="server" size="3" /> %
 <asp:PlaceHolder ID="plhCompositeScore" runat="server" />
 <input type="hidden" id="weightValues" runat="server" />
 <div id="rankingSliders"></div>
+<p>Weights in detail: <a href="<%= ResolveUrl(MODIFY_GOAL) %>" onclick="openWindow( '<%= ResolveUrl(MODIFY_GOAL) %>', 625, 900, 100, 100, 1, 1);return false;">goals and responsibilities</a>
+| <a href="<%= ResolveUrl(MODIFY_CHAR) %>" onclick="openWindow( '<%= ResolveUrl(MODIFY_CHAR) %>', 350, 310, 100, 100, 1, 1);return false;">characteristics</a>
+| <a href="<%= ResolveUrl(MODIFY_WINATTRIB) %>" onclick="openWindow( '<%= ResolveUrl(MODIFY_WINATTRIB) %>', 400, 310, 100, 100, 1, 1);return false;">winning attributes</a></p>
 <script type="text/javascript">
 // Each SliderArrays entry: (index, html, has slider, value, math type, child info, closing html, slider name, is group).
 var SliderArrays = [], i = 0, ii = 0, SliderMathTypePercent = 'percent';

@@ -19,6 +19,12 @@ namespace UI.Company.NewJob
 	{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			// The ModifyResponsibilities control reads the goals of the dashboard's job from "GOAL".
+			if (!IsPostBack)
+			{
+				int positionSid = Convert.ToInt32(BrilaBexSession.GetCompanyItem("DASHBOARD_POSITION_SID", Session));
+				BrilaBexSession.SetCompanyItem("GOAL", Session, CompanyDBUtil.retrieveObjectivesAndResponsibilities(positionSid, GetGlobalResourceObject("Resources", "Lingo").ToString()));
+			}
 		}
 
 		#region Web Form Designer generated code
