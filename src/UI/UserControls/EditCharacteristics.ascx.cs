@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using BrilaBexExceptionHandler;
 using static BrilaBex.CommonClasses.BrilaBexCommonSession;
 using BrilaBex.DBUtils;
-using BrilaBex.Utils;
 using Brilabex.Admin.Biz.Entity;
 
 namespace UI.UserControls
