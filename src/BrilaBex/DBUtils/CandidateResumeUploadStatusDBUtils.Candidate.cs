@@ -23,9 +23,11 @@ namespace BrilaBex.DBUtils
 				DbAccess.Execute("UPDATE CandidateResumeUploadStatus SET OriginalCoverletterName = @p1, LatestCoverLtUploadTime = GETDATE() WHERE candidateSid = @p0 AND language = @p2", candidateSid, coverLetterName, language);
 		}
 
+		/// <summary>The candidate's row for the resume language; readers pass the page language ("en-US" is "Eng", "zh-CN" "Chin").</summary>
 		public static ArrayList GetCandidateResumeUploadStatus(int candidateSid, string language)
 		{
-			return DbAccess.List<CandidateResumeUploadStatusEntity>("SELECT * FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = @p1", candidateSid, language);
+			string lang = string.Equals(language, "en-US", StringComparison.OrdinalIgnoreCase) ? "Eng" : string.Equals(language, "zh-CN", StringComparison.OrdinalIgnoreCase) ? "Chin" : language;
+			return DbAccess.List<CandidateResumeUploadStatusEntity>("SELECT * FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = @p1", candidateSid, lang);
 		}
 	}
 }

@@ -37,7 +37,7 @@ public class Position : BaseBusinessObject
     public short SearchAttempts { get; set; }
     public string Status { get; set; }
     public ArrayList SummarizedResposibilities { get; set; }
-    public string SummaryPositionTitle { get; set; }
+    public string SummaryPositionTitle { get; set; } = "";
     public int YearsFrom { get; set; }
     public string CreatedBy_firstName { get; set; }
     public string CreatedBy_lastName { get; set; }

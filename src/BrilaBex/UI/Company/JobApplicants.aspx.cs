@@ -131,6 +131,7 @@ namespace BrilaBex.UI.Company
                 {
                     position_sid = Convert.ToInt32(positionSid);
                     BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCompanyItem("DASHBOARD_POSITION_SID",Session,position_sid);
+                    Session["POSITION_SID"] = position_sid;
                 }
             }
             catch(Exception ex)

@@ -80,7 +80,7 @@ namespace BrilaBex.UI.Company
 							{
 								lblCandidateName.Text = dbOpenJobDetails.CandidateFullName;
 								lblSalary.Text = dbOpenJobDetails.Salary.ToString();
-								lblStartDate.Text = dbOpenJobDetails.HiredDate.ToString("d");
+								lblStartDate.Text = dbOpenJobDetails.StartDate.ToString("d");
 							}
 							// Saves the chosen candidate so btnSubmit_Click can update it on
 							// postback.

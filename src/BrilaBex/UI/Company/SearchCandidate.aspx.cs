@@ -706,7 +706,7 @@ namespace BrilaBex.UI.Company
 
                 try
                 {
-                    resumeFilePath = resumeFilePath + "\\" + iCandidateSid.ToString() + "." + originalResumeName.Substring(originalResumeName.LastIndexOf(".") + 1, 3) + "." + strResumeExtraPostfix;
+                    resumeFilePath = resumeFilePath + "\\" + iCandidateSid.ToString() + (strLingo == "zh-CN" ? "_Chin." : "_Eng.") + originalResumeName.Substring(originalResumeName.LastIndexOf(".") + 1).ToLowerInvariant();
                     viewResumePath = viewResumePath + "\\" + this.Session.SessionID;
                     Directory.CreateDirectory(viewResumePath);
                     string viewResumeFilePathWithResumeName = viewResumePath + "\\" + originalResumeName;

@@ -13,15 +13,14 @@ Job Applicants
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Label ID="lblJobPositionSid" runat="server" />
-<asp:Button ID="btnSaveAsShortList" runat="server" Text="Save As Short List" />
-<asp:DropDownList ID="cmdSearchOptions" runat="server" />
-<asp:Label ID="lblPositionCounts" runat="server" />
-<uc:SearchControl2 ID="ctrlLongListCriterias" runat="server" />
-<uc:JobSpecApplicants ID="jobSpecApplicants" runat="server" />
-<asp:CustomValidator ID="custPercentage" runat="server" ErrorMessage="*" OnServerValidate="custPercentage_ServerValidate" />
-<asp:Label ID="lblJobPositionName" runat="server" />
+<p>Job <asp:Label ID="lblJobPositionSid" runat="server" />: <asp:Label ID="lblJobPositionName" runat="server" /></p>
+<div style="display:none"><asp:Button ID="btnSaveAsShortList" runat="server" Text="Save As Short List" /><asp:DropDownList ID="cmdSearchOptions" runat="server" /></div>
 <input type="hidden" id="jobApplicantsSubmitId" runat="server" />
+<uc:SearchControl2 ID="ctrlLongListCriterias" runat="server" />
+<asp:CustomValidator ID="custPercentage" runat="server" ErrorMessage="*" OnServerValidate="custPercentage_ServerValidate" />
+<input type="submit" value="Save and search" onclick="document.getElementById('MPContainer_Template_body_jobApplicantsSubmitId').value='saveAllChangesAndConductSearch';" />
+<p>Applicants matching the job spec: <asp:Label ID="lblPositionCounts" runat="server" /></p>
+<uc:JobSpecApplicants ID="jobSpecApplicants" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

@@ -11,13 +11,10 @@ Not Retention Reason
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Label ID="lblJobPositionSid" runat="server" />
-<asp:Label ID="lblJobPositionName" runat="server" />
-<asp:Label ID="lblCandidateName" runat="server" />
-<asp:Label ID="lblStartDate" runat="server" />
-<asp:Label ID="lblSalary" runat="server" />
+<p>Job <asp:Label ID="lblJobPositionSid" runat="server" />: <asp:Label ID="lblJobPositionName" runat="server" /></p>
+<p>Candidate: <asp:Label ID="lblCandidateName" runat="server" /><br />Start date: <asp:Label ID="lblStartDate" runat="server" /><br />Salary: <asp:Label ID="lblSalary" runat="server" /></p>
+<p>Why was the candidate not retained?<br /><asp:TextBox ID="txtReason" runat="server" TextMode="MultiLine" Rows="4" Columns="60" /></p>
 <asp:Button ID="btnSubmit" runat="server" Text="Submit" />
-<asp:TextBox ID="txtReason" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

@@ -11,14 +11,10 @@ Update Candidate
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Label ID="lblCandidateName" runat="server" />
-<asp:Label ID="lblStartDate" runat="server" />
-<asp:Label ID="lblSalary" runat="server" />
-<asp:RadioButton ID="radRetained" runat="server" />
-<asp:RadioButton ID="radNotRetained" runat="server" />
+<p>Job <asp:Label ID="lblJobPositionSid" runat="server" />: <asp:Label ID="lblJobPositionName" runat="server" /></p>
+<p>Candidate: <asp:Label ID="lblCandidateName" runat="server" /><br />Start date: <asp:Label ID="lblStartDate" runat="server" /><br />Salary: <asp:Label ID="lblSalary" runat="server" /></p>
+<p><asp:RadioButton ID="radRetained" runat="server" GroupName="retention" Text="Retained" /> <asp:RadioButton ID="radNotRetained" runat="server" GroupName="retention" Text="Not retained" /></p>
 <asp:Button ID="btnSubmit" runat="server" Text="Submit" />
-<asp:Label ID="lblJobPositionSid" runat="server" />
-<asp:Label ID="lblJobPositionName" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
