@@ -9,7 +9,7 @@ namespace BrilaBex.DBUtils
 	public partial class CandidateDBUtil
 	{
 		/// <summary>The reward partner of the given name (ProviderName), as a one-item list; empty when unknown.</summary>
-		public static ArrayList GetCandidateRTPInfo(int candidateSid, string rtpName)
+		public static ArrayList GetCandidateRTPInfo(long candidateSid, string rtpName)
 		{
 			return DbAccess.List<RewardPartner>("SELECT rewardPartnerSid AS Sid, ProviderName, PointSymbol, PrimaryColor FROM RewardPartner WHERE ProviderName = @p0", rtpName ?? "");
 		}

@@ -12,10 +12,8 @@ using System.Web.Mail;
 using System.Drawing;
 
 using BrilaBex.Interfaces;
-using Brilabex.Common;
 using BrilaBex.DBUtils;
 using BrilaBex.CommonClasses;
-using BrilaBex.BizAccessObjects;
 
 namespace UI.UserControls
 {

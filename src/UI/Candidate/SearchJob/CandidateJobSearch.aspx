@@ -1,9 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="lb" Namespace="scirecdotnet.Web.ListBoxes" Assembly="BrilaBex" %>
+<%@ Register TagPrefix="uc" TagName="AdCopyFooter" Src="~/UI/UserControls/AdCopyFooter.ascx" %>
+<%@ Implements Interface="BrilaBex.Interfaces.ISearchActivated" %>
 <script runat="server">
 	// Search form: keeps the job-title text and the chosen province sids (comma-separated) in the candidate
-	// cache as SEARCH_STRING and PROVINCE_LIST, which CandidateJobSearchResults.aspx reads.
+	// cache as SEARCH_STRING and PROVINCE_LIST, which CandidateJobSearchResults.aspx reads. Below it, the job list
+	// (AdCopyFooter), whose search asks the page IsSearchActivated.
+	public bool IsSearchActivated { get { return true; } }
 	void Page_Load(object sender, EventArgs e)
 	{
 		if (!IsPostBack) { lstProvince.Initialize(""); lstProvince.RefreshData(); }
@@ -29,6 +33,7 @@
 Job title: <asp:TextBox ID="txtSearch" runat="server" />
 Provinces: <lb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" SelectionMode="Multiple" />
 <asp:Button ID="btnSearch" runat="server" Text="Search" OnClick="btnSearch_Click" />
+<uc:AdCopyFooter ID="AdCopyFooter1" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
