@@ -51,7 +51,9 @@ namespace BrilaBex.Tests
             var b = SignedIn();
             Assert.Equal("/en/UI/Candidate/DemoCandidateChn.aspx", b.Get("/en/UI/Candidate/DemoCandidateChn.aspx").PathAndQuery);
             b.Get("/en/UI/LandingPage.aspx");
-            Assert.StartsWith("/en/ui/candidate/candidateloginform.aspx", b.Get("/en/UI/Candidate/DemoCandidateChn.aspx").PathAndQuery);
+            var login = b.Get("/en/UI/Candidate/DemoCandidateChn.aspx");
+            Assert.StartsWith("/en/ui/candidate/candidateloginform.aspx", login.PathAndQuery);
+            Assert.Contains("txtLoginEmail", login.Html);
         }
 
         [Fact]
