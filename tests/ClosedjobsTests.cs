@@ -13,19 +13,6 @@ namespace BrilaBex.Tests
         readonly Site site;
         public ClosedjobsTests(Site site) { this.site = site; }
 
-        /// <summary>A logged-in employer of a new company; returns the browser, the company and its user.</summary>
-        (Browser, int, int) Employer()
-        {
-            int company = Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Status, Description) VALUES ('Acme', 3, 'We make things.'); SELECT SCOPE_IDENTITY()"));
-            string email = "cj" + company + "@acme.example";
-            int user = Convert.ToInt32(site.Scalar("INSERT INTO CompanyUsers (CompanySid, EmailAddress, FirstName, LastName, MiddleName, UserType, IsAdmin, Password) VALUES (@p0, @p1, 'Hanna', 'Reed', '', '2', 1, @p2); SELECT SCOPE_IDENTITY()",
-                company, email, BrilaBex.DES.EncryptService.Encrypt("secret1")));
-            var b = new Browser(site);
-            var login = b.Get("/en/UI/Company/EmployersLogin.aspx?destination=/en/UI/Company/CompanyIntro.aspx");
-            Assert.EndsWith("/CompanyIntro.aspx", b.Post(login, new Dictionary<string, string> { ["txtEmail"] = email, ["txtPassword"] = "secret1", ["btnEmployerLogin"] = "Login" }).PathAndQuery);
-            return (b, company, user);
-        }
-
         int Job(int company, int user, string title) => Convert.ToInt32(site.Scalar(
             "INSERT INTO Position (CompanySid, CreatedBy, CreationDate, positionName, Status, IsReadyToPublish, DirectSupervisor) VALUES (@p0, @p1, GETDATE(), @p2, 'Closed', 1, 'VP Sales'); SELECT SCOPE_IDENTITY()", company, user, title));
 
@@ -72,7 +59,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void ClosedJobShowsItsSummaryApplicantsAndListsReadOnly()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             int pos = ClosedSpec(company, user);
             string Page(string name, int job) => b.Get("/en/UI/Company/ClosedJob/" + name + ".aspx?positionSid=" + job).Html;
             Assert.Contains("VP Sales", Page("positionSummary", pos));
@@ -93,7 +80,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void ReusingChosenSectionsMakesANewJobThatOpensInTheWizard()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             int pos = ClosedSpec(company, user);
             var (copy, page) = Reuse(b, pos, "Choose sections", "jobResponsibilities", "compensation");
             Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM Position WHERE positionSid = @p0 AND CompanySid = @p1 AND CreatedBy = @p2 AND Status = 'Not Posted' AND positionName = 'Sales Manager' AND DirectSupervisor IS NULL", copy, company, user));
@@ -107,7 +94,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void CopyAllCopiesEverySectionAndTheLongListAsNew()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             int pos = ClosedSpec(company, user);
             int copy = Reuse(b, pos, "Copy all").Item1;
             Assert.Equal("VP Sales", site.Scalar("SELECT DirectSupervisor FROM Position WHERE positionSid = @p0", copy));
@@ -122,7 +109,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void DummyCloseAndClosedShortListPagesOpen()
         {
-            var (b, _, _) = Employer();
+            var (b, _, _) = site.Employer();
             Assert.EndsWith("/OpenJob/DummyClose.aspx", b.Get("/en/UI/Company/OpenJob/DummyClose.aspx").PathAndQuery);
             var page = b.Get("/en/UI/Company/ClosedJob/ClosedJobsShortList1.aspx");
             Assert.Equal(200, page.Status);

@@ -14,34 +14,6 @@ namespace BrilaBex.Tests
         readonly Site site;
         public Openjobs2Tests(Site site) { this.site = site; }
 
-        /// <summary>A logged-in employer of a new company; returns the browser, the company and its user.</summary>
-        (Browser, int, int) Employer()
-        {
-            int company = Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Status, Description) VALUES ('Acme', 3, 'We make things.'); SELECT SCOPE_IDENTITY()"));
-            string email = "oj" + company + "@acme.example";
-            int user = Convert.ToInt32(site.Scalar("INSERT INTO CompanyUsers (CompanySid, EmailAddress, FirstName, LastName, MiddleName, UserType, IsAdmin, Password) VALUES (@p0, @p1, 'Hanna', 'Reed', '', '2', 1, @p2); SELECT SCOPE_IDENTITY()",
-                company, email, BrilaBex.DES.EncryptService.Encrypt("secret1")));
-            var b = new Browser(site);
-            var login = b.Get("/en/UI/Company/EmployersLogin.aspx?destination=/en/UI/Company/CompanyIntro.aspx");
-            Assert.EndsWith("/CompanyIntro.aspx", b.Post(login, new Dictionary<string, string> { ["txtEmail"] = email, ["txtPassword"] = "secret1", ["btnEmployerLogin"] = "Login" }).PathAndQuery);
-            return (b, company, user);
-        }
-
-        int Candidate(string first, params int[] responsibilities)
-        {
-            int sid = Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, status) VALUES (@p0, 'secret1', @p1, 'Lee', 1); SELECT SCOPE_IDENTITY()", first + Guid.NewGuid().ToString("N") + "@mail.example", first));
-            foreach (int r in responsibilities) site.Scalar("INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', @p1)", sid, r);
-            return sid;
-        }
-
-        /// <summary>A posted job with two responsibilities (master sids 1 and 2).</summary>
-        int SpecJob(int company, int user)
-        {
-            int pos = Convert.ToInt32(site.Scalar("INSERT INTO Position (CompanySid, CreatedBy, CreationDate, positionName, Status, IsReadyToPublish) VALUES (@p0, @p1, GETDATE(), 'Sales Manager', 'Posted', 1); SELECT SCOPE_IDENTITY()", company, user));
-            site.Scalar("INSERT INTO PositionResponsibilities (JobPositionSid, ResponsibilitySid, ResponsibilitySidDescription, PlaceInList, Type) VALUES (@p0, 1, 'Manage the sales team', 1, 'R'), (@p0, 2, 'Grow revenue', 2, 'R')", pos);
-            return pos;
-        }
-
         /// <summary>Puts the candidate on the job's long list as an applicant (invitation status given, null for none).</summary>
         void Apply(int pos, int cand, string invitation, bool shortListed)
         {
@@ -52,7 +24,7 @@ namespace BrilaBex.Tests
         /// <summary>A job in short listing after the given number of searches whose short list holds "Both", hired at 100000; returns (position, candidate).</summary>
         (int, int) Hired(int company, int user, int searchAttempts)
         {
-            int pos = SpecJob(company, user), cand = Candidate("Both", 1, 2);
+            int pos = site.SpecJob(company, user), cand = site.Candidate("Both", 1, 2);
             Apply(pos, cand, "Active", true);
             site.Scalar("UPDATE OpenJobDetails SET IsHired = 1, Salary = 100000, StartDate = @p1, HiredDate = GETDATE() WHERE JobPositionSid = @p0", pos, new DateTime(2027, 3, 1));
             site.Scalar("UPDATE Position SET Status = 'Shortlisting', SearchAttempts = @p1, IsFirstBillSent = 1 WHERE positionSid = @p0", pos, searchAttempts);
@@ -75,7 +47,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void RetainingAHiredCandidateChargesTheRetention()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             var (pos, cand) = Hired(company, user, 1);
             var page = Retention(b, pos);
             page = b.Post(page, new Dictionary<string, string> { [P + "retention"] = "radRetained", [P + "btnSubmit"] = "Submit" });
@@ -90,7 +62,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void NotRetainingAfterTheFirstSearchReopensTheJob()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             var (pos, cand) = Hired(company, user, 1);
             var page = Retention(b, pos);
             page = b.Post(page, new Dictionary<string, string> { [P + "retention"] = "radNotRetained", [P + "btnSubmit"] = "Submit" });
@@ -106,7 +78,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void NotRetainingAfterTheSecondSearchKeepsTheShortList()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             var (pos, cand) = Hired(company, user, 2);
             var page = Retention(b, pos);
             page = b.Post(page, new Dictionary<string, string> { [P + "retention"] = "radNotRetained", [P + "btnSubmit"] = "Submit" });
@@ -121,9 +93,9 @@ namespace BrilaBex.Tests
         [Fact]
         public void ApplicantsPageListsTheJobsApplicants()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user), both = Candidate("Both", 1, 2), half = Candidate("Half", 1);
-            Candidate("Other", 1, 2);
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user), both = site.Candidate("Both", 1, 2), half = site.Candidate("Half", 1);
+            site.Candidate("Other", 1, 2);
             Apply(pos, both, null, false); Apply(pos, half, null, false);
             site.Scalar("UPDATE Position SET Status = 'Active' WHERE positionSid = @p0", pos);
             var dash = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
@@ -140,8 +112,8 @@ namespace BrilaBex.Tests
         [Fact]
         public void PrintShortListShowsTheCandidatesWhoReplied()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user), active = Candidate("Keen", 1, 2), pending = Candidate("Slow", 1);
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user), active = site.Candidate("Keen", 1, 2), pending = site.Candidate("Slow", 1);
             Apply(pos, active, "Active", true); Apply(pos, pending, "Pending", true);
             site.Scalar("UPDATE Position SET Status = 'Shortlisting', IsFirstBillSent = 1 WHERE positionSid = @p0", pos);
             var list = b.Get("/en/UI/Company/OpenJob/CandidateShortList.aspx?positionSid=" + pos);   // -> ActivatedShortList, its Print link
@@ -155,26 +127,18 @@ namespace BrilaBex.Tests
         [Fact]
         public void PrintResumePrintsTheJobSpec()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user);
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user);
             var summary = b.Get("/en/UI/Company/NewJob/CompanySummary.aspx?positionSid=" + pos + "&itemIndex=0");
             var page = b.Get(Regex.Match(System.Net.WebUtility.HtmlDecode(summary.Html), "'([^']*PrintResume.aspx\\?lingo2=en-US)'").Groups[1].Value);
             Assert.Contains("Sales Manager", page.Html);
             Assert.Contains("Acme", page.Html);
         }
 
-        /// <summary>Opens SearchCandidate for the dashboard's first job with its Search button.</summary>
-        static Page Search(Browser b)
-        {
-            var dash = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
-            string button = Regex.Match(dash.Html, "name=\"([^\"]+)\" value=\"Search\"").Groups[1].Value;
-            return b.Post(dash, new Dictionary<string, string> { [button] = "Search" });
-        }
-
         /// <summary>A candidate with an uploaded English resume (file and upload record).</summary>
         int Uploaded(string first, string text)
         {
-            int cand = Candidate(first, 1, 2);
+            int cand = site.Candidate(first, 1, 2);
             site.Scalar("INSERT INTO CandidateResumeUploadStatus (candidateSid, jobFunctionSid, isUploaded, language, OriginalResumeName) VALUES (@p0, 1, 1, 'Eng', 'CV.DOCX')", cand);
             System.IO.File.WriteAllText(System.IO.Path.Combine(site.Data, "ResumeSaved", cand + "_Eng.docx"), text);
             return cand;
@@ -183,11 +147,11 @@ namespace BrilaBex.Tests
         [Fact]
         public void FullResumeShowsTheCandidateAndDownloadsTheUploadOfApplicants()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user), cand = Uploaded("Both", "my resume"), other = Uploaded("Other", "not yours");
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user), cand = Uploaded("Both", "my resume"), other = Uploaded("Other", "not yours");
             Apply(pos, cand, null, false);
             site.Scalar("UPDATE Position SET Status = 'Active' WHERE positionSid = @p0", pos);
-            var search = Search(b);
+            var search = Employers.Search(b);
             string link = System.Net.WebUtility.HtmlDecode(Regex.Match(search.Html, "href=\"([^\"]*CandidateResumeAbridgedSummary.aspx\\?canSid=" + cand + "[^\"]*)\"").Groups[1].Value);
             var popup = b.Get(link);
             Assert.Equal("my resume", b.Post(popup, new Dictionary<string, string> { ["lnkViewUploadedResume"] = "x" }).Html);
@@ -205,10 +169,10 @@ namespace BrilaBex.Tests
         [Fact]
         public void SearchListDownloadsTheUploadedResume()
         {
-            var (b, company, user) = Employer();
-            SpecJob(company, user);
+            var (b, company, user) = site.Employer();
+            site.SpecJob(company, user);
             int cand = Uploaded("Both", "my resume");
-            var search = Search(b);
+            var search = Employers.Search(b);
             var m = Regex.Match(search.Html, "canSid=" + cand + "[\\s\\S]*?(?:&quot;|')([^'&]+lnkViewResume)");
             Assert.Equal("my resume", b.Post(search, new Dictionary<string, string>(), m.Groups[1].Value).Html);
         }

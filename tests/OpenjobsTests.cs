@@ -14,51 +14,13 @@ namespace BrilaBex.Tests
         readonly Site site;
         public OpenjobsTests(Site site) { this.site = site; }
 
-        /// <summary>A logged-in employer of a new company; returns the browser, the company and its user.</summary>
-        (Browser, int, int) Employer()
-        {
-            int company = Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Status, Description) VALUES ('Acme', 3, 'We make things.'); SELECT SCOPE_IDENTITY()"));
-            string email = "oj" + company + "@acme.example";
-            int user = Convert.ToInt32(site.Scalar("INSERT INTO CompanyUsers (CompanySid, EmailAddress, FirstName, LastName, MiddleName, UserType, IsAdmin, Password) VALUES (@p0, @p1, 'Hanna', 'Reed', '', '2', 1, @p2); SELECT SCOPE_IDENTITY()",
-                company, email, BrilaBex.DES.EncryptService.Encrypt("secret1")));
-            var b = new Browser(site);
-            var login = b.Get("/en/UI/Company/EmployersLogin.aspx?destination=/en/UI/Company/CompanyIntro.aspx");
-            Assert.EndsWith("/CompanyIntro.aspx", b.Post(login, new Dictionary<string, string> { ["txtEmail"] = email, ["txtPassword"] = "secret1", ["btnEmployerLogin"] = "Login" }).PathAndQuery);
-            return (b, company, user);
-        }
-
         int Job(int company, int user, string title, string status) => Convert.ToInt32(site.Scalar(
             "INSERT INTO Position (CompanySid, CreatedBy, CreationDate, positionName, Status, IsReadyToPublish) VALUES (@p0, @p1, GETDATE(), @p2, @p3, 1); SELECT SCOPE_IDENTITY()", company, user, title, status));
-
-        int Candidate(string first, params int[] responsibilities)
-        {
-            int sid = Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, status) VALUES (@p0, 'secret1', @p1, 'Lee', 1); SELECT SCOPE_IDENTITY()", first + Guid.NewGuid().ToString("N") + "@mail.example", first));
-            foreach (int r in responsibilities) site.Scalar("INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', @p1)", sid, r);
-            return sid;
-        }
-
-        /// <summary>A posted job with two responsibilities (master sids 1 and 2).</summary>
-        int SpecJob(int company, int user)
-        {
-            int pos = Job(company, user, "Sales Manager", "Posted");
-            site.Scalar("INSERT INTO PositionResponsibilities (JobPositionSid, ResponsibilitySid, ResponsibilitySidDescription, PlaceInList, Type) VALUES (@p0, 1, 'Manage the sales team', 1, 'R'), (@p0, 2, 'Grow revenue', 2, 'R')", pos);
-            return pos;
-        }
-
-        /// <summary>Opens SearchCandidate for the dashboard's first job with its Search button.</summary>
-        static Page Search(Browser b)
-        {
-            var dash = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
-            string button = System.Text.RegularExpressions.Regex.Match(dash.Html, "name=\"([^\"]+)\" value=\"Search\"").Groups[1].Value;
-            var page = b.Post(dash, new Dictionary<string, string> { [button] = "Search" });
-            Assert.Contains("/OpenJob/SearchCandidate.aspx", page.PathAndQuery);
-            return page;
-        }
 
         [Fact]
         public void DashboardListsOpenJobsWithStatusAndPrints()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             int posted = Job(company, user, "Sales Manager", "Posted");
             Job(company, user, "Old Clerk", "Closed");
             var page = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
@@ -75,10 +37,10 @@ namespace BrilaBex.Tests
         [Fact]
         public void SearchRanksCandidatesAgainstTheSpecAndWeights()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user);
-            Candidate("Both", 1, 2); Candidate("Half", 1); Candidate("None");
-            var page = Search(b);
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user);
+            site.Candidate("Both", 1, 2); site.Candidate("Half", 1); site.Candidate("None");
+            var page = Employers.Search(b);
             Assert.Contains("Manage the sales team", page.Html);
             Assert.Matches("Both Lee[\\s\\S]*>100<", page.Html);   // 70% threshold: only a full match
             Assert.DoesNotContain("Half Lee", page.Html);
@@ -95,11 +57,11 @@ namespace BrilaBex.Tests
         [Fact]
         public void LongListFromTheResumePopupInvitesAndCanBeReviewed()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user);
-            int cand = Candidate("Both", 1, 2);
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user);
+            int cand = site.Candidate("Both", 1, 2);
             string email = (string)site.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", cand);
-            var search = Search(b);
+            var search = Employers.Search(b);
             string link = System.Net.WebUtility.HtmlDecode(Regex.Match(search.Html, "href=\"([^\"]*CandidateResumeAbridgedSummary.aspx\\?canSid=" + cand + "[^\"]*)\"").Groups[1].Value);
             var popup = b.Get(link);
             Assert.Contains("Potential Candidate", popup.Html);
@@ -121,7 +83,7 @@ namespace BrilaBex.Tests
         /// <summary>A job whose long list holds an applicant ("Both", full match); returns (position, candidate).</summary>
         (int, int) LongListed(int company, int user)
         {
-            int pos = SpecJob(company, user), cand = Candidate("Both", 1, 2);
+            int pos = site.SpecJob(company, user), cand = site.Candidate("Both", 1, 2);
             site.Scalar("INSERT INTO Applicants (CandidateSid, JobPositionSid, DateApplied) VALUES (@p0, @p1, GETDATE())", cand, pos);
             site.Scalar("INSERT INTO OpenJobDetails (JobPositionSid, CandidateSid, IsApplicant, Weighting) VALUES (@p0, @p1, 1, 100)", pos, cand);
             site.Scalar("UPDATE Position SET Status = 'Active' WHERE positionSid = @p0", pos);
@@ -131,7 +93,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void ShortListActivationNotifiesApplicantsAndStartsSelecting()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             var (pos, cand) = LongListed(company, user);
             var list = b.Get("/en/UI/Company/OpenJob/CandidateLongList.aspx?positionSid=" + pos + "&itemIndex=0");
             string check = Regex.Match(list.Html, "name=\"([^\"]+CheckSingle)\"").Groups[1].Value;
@@ -151,7 +113,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void HireFromTheShortListStoresSalaryChargeAndClosesTheCandidate()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             var (pos, cand) = LongListed(company, user);
             site.Scalar("UPDATE OpenJobDetails SET IsShortListed = 1 WHERE JobPositionSid = @p0; UPDATE Applicants SET InvitationStatus = 'Active' WHERE JobPositionSid = @p0; UPDATE Position SET Status = 'Selecting' WHERE positionSid = @p0", pos);
             site.Scalar("INSERT INTO PositionBenefits (JobPositionSid, AnnualBaseSalary, AnnualBaseSalaryTo) VALUES (@p0, 80000, 120000)", pos);
@@ -176,7 +138,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void CloseJobFromTheDashboardEndsIt()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             int pos = Job(company, user, "Night Porter", "Posted");
             var dash = b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx");
             string close = Regex.Match(dash.Html, "name=\"([^\"]+)\" value=\"Close\"").Groups[1].Value;
@@ -193,7 +155,7 @@ namespace BrilaBex.Tests
         [Fact]
         public void ClosedJobsListTheHistorySortableWithListLinks()
         {
-            var (b, company, user) = Employer();
+            var (b, company, user) = site.Employer();
             var (pos, cand) = LongListed(company, user);
             site.Scalar("UPDATE Position SET Status = 'Closed' WHERE positionSid = @p0", pos);
             Job(company, user, "Archivist", "Closed");

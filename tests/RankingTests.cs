@@ -12,30 +12,6 @@ namespace BrilaBex.Tests
         readonly Site site;
         public RankingTests(Site site) { this.site = site; }
 
-        // Setup helpers as in OpenjobsTests.
-        (Browser, int, int) Employer()
-        {
-            int company = Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Status, Description) VALUES ('Acme', 3, 'We make things.'); SELECT SCOPE_IDENTITY()"));
-            string email = "rk" + company + "@acme.example";
-            int user = Convert.ToInt32(site.Scalar("INSERT INTO CompanyUsers (CompanySid, EmailAddress, FirstName, LastName, MiddleName, UserType, IsAdmin, Password) VALUES (@p0, @p1, 'Hanna', 'Reed', '', '2', 1, @p2); SELECT SCOPE_IDENTITY()",
-                company, email, BrilaBex.DES.EncryptService.Encrypt("secret1")));
-            var b = new Browser(site);
-            var login = b.Get("/en/UI/Company/EmployersLogin.aspx?destination=/en/UI/Company/CompanyIntro.aspx");
-            Assert.EndsWith("/CompanyIntro.aspx", b.Post(login, new Dictionary<string, string> { ["txtEmail"] = email, ["txtPassword"] = "secret1", ["btnEmployerLogin"] = "Login" }).PathAndQuery);
-            return (b, company, user);
-        }
-
-        /// <summary>A posted job with two responsibilities (master sids 1 and 2).</summary>
-        int SpecJob(int company, int user)
-        {
-            int pos = Convert.ToInt32(site.Scalar("INSERT INTO Position (CompanySid, CreatedBy, CreationDate, positionName, Status, IsReadyToPublish) VALUES (@p0, @p1, GETDATE(), 'Sales Manager', 'Posted', 1); SELECT SCOPE_IDENTITY()", company, user));
-            site.Scalar("INSERT INTO PositionResponsibilities (JobPositionSid, ResponsibilitySid, ResponsibilitySidDescription, PlaceInList, Type) VALUES (@p0, 1, 'Manage the sales team', 1, 'R'), (@p0, 2, 'Grow revenue', 2, 'R')", pos);
-            return pos;
-        }
-
-        int Candidate(string first) => Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, status) VALUES (@p0, 'secret1', @p1, 'Lee', 1); SELECT SCOPE_IDENTITY()",
-            first + Guid.NewGuid().ToString("N") + "@mail.example", first));
-
         /// <summary>Opens SearchCandidate from the dashboard, then the pop-up that it links under the given page name.</summary>
         static (Page, Page) Popup(Browser b, string name)
         {
@@ -47,9 +23,9 @@ namespace BrilaBex.Tests
         [Fact]
         public void ResponsibilitiesPopupReweightsTheRanking()
         {
-            var (b, company, user) = Employer();
-            int pos = SpecJob(company, user);
-            site.Scalar("INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', 1)", Candidate("Half"));
+            var (b, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user);
+            site.Scalar("INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', 1)", site.Candidate("Half"));
             var (search, popup) = Popup(b, "RankingDispModifyResp.aspx");
             Assert.DoesNotContain("Half Lee", search.Html);   // 50 of the 70 needed
             Assert.Contains("Grow revenue", popup.Html);
@@ -67,9 +43,9 @@ namespace BrilaBex.Tests
         /// all but the second item: 75 until the pop-up weights the items 80/20 (a total over 100 is refused).</summary>
         void ReweightTwoItems(string items, string held, string page, string button)
         {
-            var (b, company, user) = Employer();
-            site.Scalar(items, SpecJob(company, user));
-            site.Scalar(held + "; INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', 1), (@p0, 'SR', 2)", Candidate("Lead"));
+            var (b, company, user) = site.Employer();
+            site.Scalar(items, site.SpecJob(company, user));
+            site.Scalar(held + "; INSERT INTO CandidateResumeItem (candidateSid, kind, itemSid) VALUES (@p0, 'SR', 1), (@p0, 'SR', 2)", site.Candidate("Lead"));
             var (search, popup) = Popup(b, page);
             Assert.Matches("Lead Lee[\\s\\S]*>75<", search.Html);
             Assert.Contains("txtSearchRating1  size=2 value=50>", popup.Html);
