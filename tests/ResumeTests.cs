@@ -265,5 +265,73 @@ namespace BrilaBex.Tests
             Assert.Equal("Moved to a bigger company", Value("SELECT reasonForLeaving FROM CandidateProExperience WHERE candidateSid = @p0", sid));
             Assert.Equal(3L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateResumeItem i JOIN CandidateProExperience e ON e.candidateProExperienceSid = i.candidateProExpSid WHERE e.candidateSid = @p0", sid)));
         }
+            [Fact]
+        public void UploadedCoverLettersAreStoredReadAndShown()
+        {
+            var (b, sid) = LoggedIn();
+            site.Scalar("INSERT INTO CandidateResumeUploadStatus (candidateSid, isUploaded, language) VALUES (@p0, 1, 'Eng'), (@p0, 1, 'Chin')", sid); // as registration leaves them
+            // On the English page the "Chin" box holds the letter of the page's own language.
+            var page = b.PostFiles(b.Get(R + "SelfProfiling/CoverLetter.aspx"), F("btnUpdateChin", "Update"), new Dictionary<string, (string, string)> { [B + "coverletterChinPath"] = ("letter.txt", "Dear Sir,\nHire me.") });
+            Assert.Contains("letter.txt", page.Html);
+            Assert.DoesNotContain("Please select a valid file", page.Html);
+            Assert.Equal("Dear Sir,\nHire me.", Value("SELECT CoverLetter FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(site.Data, "ResumeSaved", sid + "Eng.txt..cov")));
+            Assert.Contains("Hire me.", b.Get(R + "SelfProfiling/CandidateSummary.aspx").Html);
+            page = b.PostFiles(b.Get(R + "SelfProfiling/CoverLetter.aspx"), F("btnUpdateEng", "Update"), new Dictionary<string, (string, string)> { [B + "coverletterEngPath"] = ("信.txt", "您好") });
+            Assert.Equal("您好", Value("SELECT CoverLetterChinese FROM Candidate WHERE candidateSid = @p0", sid));
+            Assert.Equal("信.txt", Value("SELECT OriginalCoverletterName FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = 'Chin'", sid));
+            page = b.Get(R + "SelfProfiling/CoverLetter.aspx");
+            Assert.Contains("letter.txt", page.Html);
+            page = b.Post(page, F("language", "radEng"), B + "radEng");
+            Assert.Contains("信.txt", page.Html);
+            Assert.Contains("您好", page.Html);
+        }
+
+        [Fact]
+        public void AQualificationIsEditedInTheForm()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "personaldetails/Qualifications.aspx"), F("cmbDegree", "3", "txtSchoolprogram", "Fudan University", "txtMajor", "Physics", "btnAddanother", "Add"));
+            page = b.Post(page, F("cmbDegree", "4", "txtSchoolprogram", "MIT", "txtMajor", "Chemistry", "btnAddanother", "Add"));
+            page = b.Post(page, new Dictionary<string, string>(), System.Text.RegularExpressions.Regex.Match(page.Html, @"[\w$]*dgQualifications\$ctl\d+\$lnkEdit").Value);
+            Assert.Contains("value=\"Fudan University\"", page.Html);
+            page = b.Post(page, F("txtMajor", "Astronomy", "btnNext", "Next"));
+            Assert.EndsWith("CompensationAndBenifits.aspx", page.Url.AbsolutePath);
+            Assert.Equal("Astronomy", Value("SELECT major FROM CandidateQualification WHERE candidateSid = @p0 AND schoolProgName = 'Fudan University'", sid));
+            Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateQualification WHERE candidateSid = @p0", sid)));
+        }
+
+        [Fact]
+        public void AReferenceIsEditedInTheForm()
+        {
+            var (b, sid) = LoggedIn();
+            var page = b.Post(b.Get(R + "ProfessionalExperience/References.aspx"), F("txtName", "Bob Smith", "txtPhone", "123456", "btnAddanother", "Add"));
+            page = b.Post(page, F("txtName", "Eve Wu", "txtPhone", "654321", "btnAddanother", "Add"));
+            var edits = System.Text.RegularExpressions.Regex.Matches(page.Html, @"[\w$]*dgReferences\$ctl\d+\$lnkEdit");
+            page = b.Post(page, new Dictionary<string, string>(), edits[edits.Count - 1].Value);
+            Assert.Contains("value=\"Eve Wu\"", page.Html);
+            page = b.Post(page, F("txtPhone", "999999", "btnNext", "Next"));
+            Assert.EndsWith("PublishResume.aspx", page.Url.AbsolutePath);
+            Assert.Equal("999999", Value("SELECT phone FROM CandidateReference WHERE candidateSid = @p0 AND referenceName = 'Eve Wu'", sid));
+            Assert.Equal("123456", Value("SELECT phone FROM CandidateReference WHERE candidateSid = @p0 AND referenceName = 'Bob Smith'", sid));
+        }
+
+        [Fact]
+        public void AbridgedSummaryShowsTheSavedResumeToAnEmployer()
+        {
+            var (_, sid) = LoggedIn();
+            site.Scalar("INSERT INTO CandidateQualification (candidateSid, degreeSid, gradYear, major, schoolProgName) VALUES (@p0, 3, 2001, 'Physics', 'Fudan University')", sid);
+            site.Scalar("INSERT INTO CandidateProExperience (candidateSid, positionName, fromMonth, fromYear, toMonth, toYear, hiringDeptName) VALUES (@p0, 'Sales Manager', '3', '2015', '6', '2020', 'Acme Ltd')", sid);
+            int company = Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Status) VALUES ('Hire Co', 3); SELECT SCOPE_IDENTITY()"));
+            string email = "ab" + company + "@hire.example";
+            site.Scalar("INSERT INTO CompanyUsers (CompanySid, EmailAddress, FirstName, LastName, UserType, IsAdmin, Password) VALUES (@p0, @p1, 'Hal', 'Ng', '2', 1, @p2)", company, email, BrilaBex.DES.EncryptService.Encrypt("secret1"));
+            var e = new Browser(site);
+            e.Post(e.Get("/en/UI/Company/EmployersLogin.aspx"), new Dictionary<string, string> { ["txtEmail"] = email, ["txtPassword"] = "secret1", ["btnEmployerLogin"] = "Login" });
+            var page = e.Get("/en/UI/Company/OpenJob/CandidateResumeAbridgedSummary.aspx?canSid=" + sid + "&lType=1&wt=1&shBtn=1");
+            Assert.Contains("Fudan University", page.Html);
+            Assert.Contains("Physics", page.Html);
+            Assert.Contains("Acme Ltd", page.Html);
+            Assert.Contains("3/2015 - 6/2020", page.Html);
+        }
     }
 }

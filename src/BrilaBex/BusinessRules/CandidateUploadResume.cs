@@ -56,7 +56,8 @@ namespace BrilaBex.BusinessRules
 	{
 		public string DocumentText = "";
 
-		/// <summary>Loads the file's text into DocumentText; returns its non-empty lines.</summary>
+		/// <summary>Loads the file's text into DocumentText; returns null when it read some text, else the
+		/// (empty) list of lines (the cover-letter page takes a list as "not a valid file").</summary>
 		public string[] LoadStreamForReUpload(string path, string extension)
 		{
 			byte[] bytes = File.ReadAllBytes(path);
@@ -64,7 +65,7 @@ namespace BrilaBex.BusinessRules
 			if (extension.ToLowerInvariant() != "txt")
 				text = string.Join("\n", Regex.Matches(text, @"[\p{L}\p{N}\p{P} ]{4,}").Cast<Match>().Select(m => m.Value));
 			DocumentText = text.Trim();
-			return DocumentText.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+			return DocumentText.Length > 0 ? null : new string[0];
 		}
 	}
 }

@@ -23,8 +23,10 @@ namespace BrilaBex.DBUtils
 				DbAccess.Execute("UPDATE CandidateResumeUploadStatus SET OriginalCoverletterName = @p1, LatestCoverLtUploadTime = GETDATE() WHERE candidateSid = @p0 AND language = @p2", candidateSid, coverLetterName, language);
 		}
 
+		/// <summary>The candidate's row for the language; the readers pass a lingo ("en-US", "zh-CN") for "Eng", "Chin".</summary>
 		public static ArrayList GetCandidateResumeUploadStatus(int candidateSid, string language)
 		{
+			language = string.Equals(language, "en-US", StringComparison.OrdinalIgnoreCase) ? "Eng" : string.Equals(language, "zh-CN", StringComparison.OrdinalIgnoreCase) ? "Chin" : language;
 			return DbAccess.List<CandidateResumeUploadStatusEntity>("SELECT * FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = @p1", candidateSid, language);
 		}
 	}

@@ -12,7 +12,7 @@ Cover Letter
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:TextBox ID="txtCoverLetter" runat="server" />
+<asp:TextBox ID="txtCoverLetter" runat="server" TextMode="MultiLine" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" />
 <asp:Label ID="lblOutput" runat="server" />
@@ -23,8 +23,8 @@ Cover Letter
 <asp:Button ID="btnUpdateEng" runat="server" Text="Update Eng" />
 <asp:Button ID="btnUpdateChin" runat="server" Text="Update Chin" />
 <asp:Label ID="lblException" runat="server" />
-<asp:RadioButton ID="radEng" runat="server" GroupName="language" Text="English" />
-<asp:RadioButton ID="radChin" runat="server" GroupName="language" Text="中文" />
+<asp:RadioButton ID="radEng" runat="server" GroupName="language" AutoPostBack="true" Text="English" />
+<asp:RadioButton ID="radChin" runat="server" GroupName="language" AutoPostBack="true" Text="中文" />
 <asp:Label ID="lblCoverLt" runat="server" />
 <asp:Label ID="lblCoverLtName" runat="server" />
 <asp:Label ID="lblCoverLtUploadedDate" runat="server" />
