@@ -333,5 +333,49 @@ namespace BrilaBex.Tests
             Assert.Contains("Acme Ltd", page.Html);
             Assert.Contains("3/2015 - 6/2020", page.Html);
         }
+            /// <summary>The page a link of the page leads to (by its text).</summary>
+        Page Follow(Browser b, Page page, string text) =>
+            b.Get(new Uri(page.Url, System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(page.Html, "href=\"([^\"]+)\"[^>]*>" + text + "<").Groups[1].Value)).PathAndQuery);
+
+        [Fact]
+        public void ANewCandidateBuildsPublishesAndPreviewsTheWholeResume()
+        {
+            var b = new Browser(site);
+            string email = Guid.NewGuid().ToString("N").Substring(0, 10) + "@new.example";
+            var page = b.PostFiles(b.Get("/en/UI/candidate/CandidateResumeUpload.aspx"), F("txtFirstMidName", "Ann", "txtLastName", "Lee", "txtCountryCode", "86", "txtAreaCode", "21",
+                "txtPhoneNumber", "5551234", "txtExt", "1", "txtEmail", email, "txtPassword", "secret1", "txtConfirmPassword", "secret1", "ddnJobFunction", "1", "ddnIndustryList", "1",
+                "ddnHeardFromList", "Friend", "txtJobTitle1", "Sales Manager", "txtNameOfHiringDept1", "Acme", "chkAgreement", "on", "btnSubmit", "Submit",
+                "language$LanguageList0", "1", "language$writtenCompetency0", "1", "language$spokenCompetency0", "1"),
+                new Dictionary<string, (string, string)> { [B + "resumePath"] = ("resume.txt", "Ann Lee, sales manager at Acme"), [B + "resumeChinPath"] = ("", "") });
+            Assert.EndsWith("/ProcessBar.aspx", page.Url.AbsolutePath);
+            int sid = Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = @p0", email));
+            Assert.Contains("value=\"Ann\"", b.Get(R + "personaldetails/PersonalInfo.aspx").Html);
+            page = SavePersonalInfo(b, "PersonalInfo.aspx", email, "cmbHome", "1");
+            page = Follow(b, page, "Go on to your employment history");
+            Assert.Contains("value=\"Sales Manager\"", page.Html); // the job given at registration
+            const string J = "JobMatrixSelect1$";
+            page = b.Post(page, F("txtJobTitle", "Sales Manager", J + "ddnInd", "1", J + "ddnBusFun", "1", J + "ddnLev", "3", J + "ddnMgm", "1", "btnNext", "Next"));
+            Assert.Contains("value=\"Acme\"", page.Html);
+            page = b.Post(page, F("txtHiringDeptCity", "Shanghai", "txtCountry", "China", "txtFromMonth", "03", "txtFromYear", "2015", "txtToMonth", "06", "txtToYear", "2020", "txtDirectSupervisor", "CEO", "btnNext", "Next"));
+            page = Follow(b, Follow(b, page, "See the job"), "Next");
+            Dictionary<string, string> Pick(string field, string items) { var f = F(field, items, "btnNext", "Next"); f[field] = items; return f; }
+            page = b.Post(page, Pick("canAchievements", "1#a***"));
+            page = b.Post(page, Pick("canResponsibilities", "1#a***"));
+            page = b.Post(page, Pick("WinningAttributes", "2#a***"));
+            page = b.Post(page, F("hdRank", "3#a***1#b***", "btnNext", "Next"));
+            page = b.Post(page, F("cmbDegree", "3", "txtSchoolprogram", "Fudan University", "txtMajor", "Physics", "btnNext", "Next"));
+            page = b.Post(page, F("txtAnnualsalary", "100000", "txtOvermonths", "13", "cmbCurrency", "1", "txtExpectSalary", "120000", "btnNext", "Next"));
+            page = b.Post(page, F("txtName", "Bob Smith", "txtPhone", "123456", "btnNext", "Next"));
+            page = b.Post(page, F("rdoYes", "rdoYes", "btnNext", "Next"));
+            Assert.EndsWith("AfterPublishResume.aspx", page.Url.AbsolutePath);
+            var letter = b.Post(Follow(b, page, "Write a cover letter"), F("txtCoverLetter", "Dear Sir", "btnNext", "Next"));
+            Assert.EndsWith("AfterCoverLetter.aspx", letter.Url.AbsolutePath);
+            page = Follow(b, page, "See your resume");
+            foreach (var shown in new[] { "Ann", email, "Home:", "86-21-12345678", "Acme", "Shanghai", "Fudan University", "Bob Smith", "100000", "Dear Sir",
+                (string)site.Scalar("SELECT Achievement FROM PositionAchievementsMaster WHERE positionAchievementSid = 1") })
+                Assert.Contains(shown, page.Html);
+            Assert.Contains("Thank you", b.Get(R + "SelfProfiling/ThankYou.aspx").Html);
+            Assert.Equal(1, Convert.ToInt32(Value("SELECT status FROM Candidate WHERE candidateSid = @p0", sid)));
+        }
     }
 }

@@ -55,13 +55,20 @@ namespace BrilaBex.DBUtils
 			return Convert.ToInt32(DbAccess.Scalar("SELECT COUNT(*) FROM Candidate WHERE candidateSid = @p0 AND CVWriteStatus > 0", candidateSid)) > 0;
 		}
 
+		/// <summary>The candidate with the names of its home country, province and phone types in the
+		/// lingo; text left empty is "" (the pages read lengths and compare with String.Empty).</summary>
 		public static Candidate RetrieveCandidateFull(int candidateSid, string lingo)
 		{
-			ArrayList list = DbAccess.List<Candidate>("SELECT * FROM Candidate WHERE candidateSid = @p0", candidateSid);
+			// the names come first: the table's own (empty) columns of the same names follow as "...1"
+			ArrayList list = DbAccess.List<Candidate>("SELECT " + Name(lingo, "k.countryName") + " AS homeCountryName, " + Name(lingo, "p.provinceName") + " AS homeProvinceName, "
+				+ string.Join(", ", Enumerable.Range(1, 4).Select(i => Name(lingo, "t" + i + ".description") + " AS phoneType" + i + "description")) + ", c.* FROM Candidate c"
+				+ " LEFT JOIN CountryMaster k ON k.countrySid = c.homeCountrySid LEFT JOIN ProvinceMaster p ON p.provinceSid = c.homeProvinceSid"
+				+ string.Concat(Enumerable.Range(1, 4).Select(i => " LEFT JOIN PhoneTypeMaster t" + i + " ON t" + i + ".phoneTypeSid = c.phone" + i + "TypeId"))
+				+ " WHERE c.candidateSid = @p0", candidateSid);
 			if (list.Count == 0) return null;
 			Candidate candidate = (Candidate)list[0];
-			candidate.CoverLetter = candidate.CoverLetter ?? ""; // the cover letter page reads their lengths
-			candidate.CoverLetterChinese = candidate.CoverLetterChinese ?? "";
+			foreach (System.Reflection.PropertyInfo property in typeof(Candidate).GetProperties())
+				if (property.PropertyType == typeof(string) && property.GetValue(candidate) == null) property.SetValue(candidate, "");
 			return candidate;
 		}
 	}

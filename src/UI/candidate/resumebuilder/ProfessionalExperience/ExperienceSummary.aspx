@@ -16,7 +16,7 @@
 <asp:Image ID="imgQuestion" runat="server" />
 <uc:ProExperienceSummary ID="ExperienceSummary1" runat="server" />
 <asp:Button ID="btnDelete" runat="server" Text="Delete" />
-<p><a href="ExperienceTitle.aspx?AddNew=1">Add another job</a> | <a href="/en/UI/candidate/resumebuilder/ProfessionalExperience/ResponsibilitesSummary.aspx">Next</a></p>
+<p><a href="ExperienceTitle.aspx?AddNew=1">Add another job</a> | <a href="/en/UI/candidate/resumebuilder/SelfProfiling/ProfessionalAchievement.aspx">Next</a></p>
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

@@ -14,7 +14,7 @@ Cover Letter
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:TextBox ID="txtCoverLetter" runat="server" TextMode="MultiLine" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" />
+<asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" ControlToValidate="txtCoverLetter" OnServerValidate="TextValidate" />
 <asp:Label ID="lblOutput" runat="server" />
 <input type="file" id="coverletterEngPath" runat="server" />
 <input type="file" id="coverletterChinPath" runat="server" />
