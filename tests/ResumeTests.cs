@@ -284,7 +284,9 @@ namespace BrilaBex.Tests
             Assert.Contains("letter.txt", page.Html);
             page = b.Post(page, F("language", "radEng"), B + "radEng");
             Assert.Contains("信.txt", page.Html);
-            Assert.Contains("您好", page.Html);
+            Assert.Contains("您好", page.Html);            page = b.Get(R + "SelfProfiling/CoverLetter.aspx?lingo=zh-CN"); // the Chinese page opens on its own letter
+            Assert.Contains("信.txt", page.Html);
+            Assert.Contains("上传中文求职信", page.Html);
         }
 
         [Fact]

@@ -20,11 +20,11 @@ Cover Letter
 <input type="file" id="coverletterChinPath" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="CustomValidator3" runat="server" ErrorMessage="*" />
-<asp:Button ID="btnUpdateEng" runat="server" Text="Update Eng" />
-<asp:Button ID="btnUpdateChin" runat="server" Text="Update Chin" />
+<asp:Button ID="btnUpdateEng" runat="server" Text="<%$ Resources:UploadOther %>" />
+<asp:Button ID="btnUpdateChin" runat="server" Text="<%$ Resources:UploadOwn %>" />
 <asp:Label ID="lblException" runat="server" />
-<asp:RadioButton ID="radEng" runat="server" GroupName="language" AutoPostBack="true" Text="English" />
-<asp:RadioButton ID="radChin" runat="server" GroupName="language" AutoPostBack="true" Text="中文" />
+<asp:RadioButton ID="radEng" runat="server" GroupName="language" AutoPostBack="true" Text="<%$ Resources:Other %>" />
+<asp:RadioButton ID="radChin" runat="server" GroupName="language" AutoPostBack="true" Text="<%$ Resources:Own %>" />
 <asp:Label ID="lblCoverLt" runat="server" />
 <asp:Label ID="lblCoverLtName" runat="server" />
 <asp:Label ID="lblCoverLtUploadedDate" runat="server" />
