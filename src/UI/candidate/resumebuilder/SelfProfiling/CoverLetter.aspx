@@ -12,19 +12,19 @@ Cover Letter
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:TextBox ID="txtCoverLetter" runat="server" />
+<asp:TextBox ID="txtCoverLetter" runat="server" TextMode="MultiLine" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" />
+<asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" ControlToValidate="txtCoverLetter" OnServerValidate="TextValidate" />
 <asp:Label ID="lblOutput" runat="server" />
 <input type="file" id="coverletterEngPath" runat="server" />
 <input type="file" id="coverletterChinPath" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="CustomValidator3" runat="server" ErrorMessage="*" />
-<asp:Button ID="btnUpdateEng" runat="server" Text="Update Eng" />
-<asp:Button ID="btnUpdateChin" runat="server" Text="Update Chin" />
+<asp:Button ID="btnUpdateEng" runat="server" Text="<%$ Resources:UploadOther %>" />
+<asp:Button ID="btnUpdateChin" runat="server" Text="<%$ Resources:UploadOwn %>" />
 <asp:Label ID="lblException" runat="server" />
-<asp:RadioButton ID="radEng" runat="server" GroupName="language" Text="English" />
-<asp:RadioButton ID="radChin" runat="server" GroupName="language" Text="中文" />
+<asp:RadioButton ID="radEng" runat="server" GroupName="language" AutoPostBack="true" Text="<%$ Resources:Other %>" />
+<asp:RadioButton ID="radChin" runat="server" GroupName="language" AutoPostBack="true" Text="<%$ Resources:Own %>" />
 <asp:Label ID="lblCoverLt" runat="server" />
 <asp:Label ID="lblCoverLtName" runat="server" />
 <asp:Label ID="lblCoverLtUploadedDate" runat="server" />
