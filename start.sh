@@ -53,7 +53,8 @@ cat >"$SITE/local.config" <<XML
 </appSettings>
 XML
 export MONO_IOMAP=all
-fastcgi-mono-server4 /applications=/en:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
+# en-US is the culture of a request without a Lingo cookie (Global.asax sets it from the cookie).
+LANG=en_US.UTF-8 fastcgi-mono-server4 /applications=/en:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
   >"$DATA/mono.log" 2>&1 & pids+=($!)
 sed -e "s#@PORT@#$PORT#; s#@FCGI_PORT@#$FCGI_PORT#; s#@DATA@#$DATA#g; s#@SRC@#$SITE#" \
   host/nginx.conf >"$DATA/nginx.conf"

@@ -68,7 +68,7 @@ namespace BrilaBex.Tests
             page = b.Post(page, new Dictionary<string, string> { [P + "retention"] = "radNotRetained", [P + "btnSubmit"] = "Submit" });
             Assert.Contains("/OpenJob/NotRetentionReason.aspx?itemIndex=0", page.PathAndQuery);
             Assert.Contains("Both Lee", page.Html);
-            Assert.Contains("03/01/2027", page.Html);   // the start date
+            Assert.Contains("3/1/2027", page.Html);   // the start date
             page = b.Post(page, new Dictionary<string, string> { [P + "txtReason"] = "Left after a week", [P + "btnSubmit"] = "Submit" });
             Assert.EndsWith("/OpenJob/OpenPositions.aspx", page.PathAndQuery);
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));

@@ -373,7 +373,7 @@ namespace BrilaBex.Tests
             var letter = b.Post(Follow(b, page, "Write a cover letter"), F("txtCoverLetter", "Dear Sir", "btnNext", "Next"));
             Assert.EndsWith("AfterCoverLetter.aspx", letter.Url.AbsolutePath);
             page = Follow(b, page, "See your resume");
-            foreach (var shown in new[] { "Ann", email, "Home:", "86-21-12345678", "Acme", "Shanghai", "Fudan University", "Bob Smith", "100000", "Dear Sir",
+            foreach (var shown in new[] { "Ann", email, "Home:", "86-21-12345678", "Acme", "Shanghai", "Fudan University", "Bob Smith", "100000", "$120,000.00", "Dear Sir",
                 (string)site.Scalar("SELECT Achievement FROM PositionAchievementsMaster WHERE positionAchievementSid = 1") })
                 Assert.Contains(shown, page.Html);
             Assert.Contains("Thank you", b.Get(R + "SelfProfiling/ThankYou.aspx").Html);
