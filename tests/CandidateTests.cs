@@ -79,7 +79,7 @@ namespace BrilaBex.Tests
             Assert.EndsWith("/ProcessBar.aspx", page.Url.AbsolutePath);
             int sid = System.Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = 'reg@c.example'"));
             Assert.Equal("resume.txt", site.Scalar("SELECT OriginalResumeName FROM CandidateResumeUploadStatus WHERE candidateSid = @p0 AND language = 'Eng'", sid));
-            Assert.True(File.Exists(Path.Combine(site.Data, "ResumeSaved", sid + "_Eng.txt")));
+            Assert.True(File.Exists(Path.Combine(site.Data, "ResumeSaved", sid + "Eng.txt.")));
             Assert.Equal("Sales Manager", site.Scalar("SELECT positionName FROM CandidateProExperience WHERE candidateSid = @p0", sid));
             Assert.Contains("secret1", MailTo("reg@c.example"));
             for (int i = 0; i < 20 && page.Url.AbsolutePath.EndsWith("/ProcessBar.aspx"); i++)

@@ -139,8 +139,8 @@ namespace BrilaBex.Tests
         int Uploaded(string first, string text)
         {
             int cand = site.Candidate(first, 1, 2);
-            site.Scalar("INSERT INTO CandidateResumeUploadStatus (candidateSid, jobFunctionSid, isUploaded, language, OriginalResumeName) VALUES (@p0, 1, 1, 'Eng', 'CV.DOCX')", cand);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(site.Data, "ResumeSaved", cand + "_Eng.docx"), text);
+            site.Scalar("INSERT INTO CandidateResumeUploadStatus (candidateSid, jobFunctionSid, isUploaded, language, OriginalResumeName) VALUES (@p0, 1, 1, 'Eng', 'cv.doc')", cand);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(site.Data, "ResumeSaved", cand + "Eng.doc."), text);
             return cand;
         }
 

@@ -8,7 +8,8 @@ using System.Text.RegularExpressions;
 namespace BrilaBex.BusinessRules
 {
 	/// <summary>
-	/// Where a candidate's uploaded resumes are kept: ResumeSavedPath/&lt;candidateSid&gt;_&lt;Eng|Chin&gt;.&lt;ext&gt;.
+	/// Where a candidate's uploaded resumes are kept: ResumeSavedPath/&lt;candidateSid&gt;&lt;Eng|Chin&gt;.&lt;ext&gt;.&lt;ResumeExtraPostfix&gt;
+	/// (the name the company pages read back; a cover letter adds ".cov").
 	/// </summary>
 	public class CandidateUploadResume
 	{
@@ -29,24 +30,24 @@ namespace BrilaBex.BusinessRules
 			originalName = Path.GetFileName((postedFileName ?? "").Replace('\\', '/'));
 			savePath = "";
 			if (originalName.Length == 0) return false;
-			foreach (string old in Directory.GetFiles(Folder, candidateSid + "_" + resumeLanguage + ".*")) File.Delete(old);
-			savePath = Path.Combine(Folder, candidateSid + "_" + resumeLanguage + "." + GetFileExtension(originalName).ToLowerInvariant());
+			savePath = Path.Combine(Folder, candidateSid + resumeLanguage + "." + GetFileExtension(originalName) + "." + ConfigurationManager.AppSettings["ResumeExtraPostfix"]);
 			return true;
 		}
 
 		/// <summary>
 		/// The path of the candidate's uploaded resume in the page's language (English for "en-us",
-		/// else Chinese), or the other one when only that exists. False when there is none.
+		/// else Chinese), or the other one when only that exists; the latest upload of that language. False when there is none.
 		/// </summary>
 		public bool GetResumeUrl(int candidateSid, bool coverLetter, ref string resumeUrl, string lingo)
 		{
 			string first = lingo == "en-us" ? "Eng" : "Chin", second = first == "Eng" ? "Chin" : "Eng";
 			foreach (string language in new[] { first, second })
-				foreach (string file in Directory.GetFiles(Folder, candidateSid + "_" + language + ".*"))
-				{
-					resumeUrl = file;
-					return true;
-				}
+			{
+				string file = Directory.GetFiles(Folder, candidateSid + language + ".*").Where(f => !f.EndsWith(".cov")).OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault();
+				if (file == null) continue;
+				resumeUrl = file;
+				return true;
+			}
 			return false;
 		}
 	}

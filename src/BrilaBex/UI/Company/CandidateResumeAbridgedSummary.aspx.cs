@@ -367,7 +367,7 @@ namespace BrilaBex.UI.Company
 				try
 				{
 					string extension=orgResume.Substring(orgResume.LastIndexOf(".")+1);
-					resumeSavedPath=resumeSavedPath + "\\" + candidateSid.ToString() + "_" + resumeLanguage + "." +extension.ToLowerInvariant();
+					resumeSavedPath=resumeSavedPath + "\\" + candidateSid.ToString() + resumeLanguage + "." +extension + "." + resumeExtraPostfix;
 					resumeViewedPath=resumeViewedPath +"\\" + Session.SessionID;
 					System.IO.Directory.CreateDirectory(resumeViewedPath);
 					string tempResumeFullName=resumeViewedPath+ "\\" + orgResume;

@@ -248,8 +248,8 @@ namespace BrilaBex.UI.Company
 							
 				try
 				{
-					rawResumePath								= rawResumePath + "\\" + candidateSid.ToString() + "_" + resumeLanguage + "." 
-						+ originalFileName.Substring(originalFileName.LastIndexOf(".") + 1).ToLowerInvariant();
+					rawResumePath								= rawResumePath + "\\" + candidateSid.ToString() + resumeLanguage + "." 
+						+ originalFileName.Substring(originalFileName.LastIndexOf(".") + 1, 3) + "." + postfixPath;
 					dirPath										= dirPath + "\\" + Session.SessionID;
 					Directory.CreateDirectory(dirPath);
 					string filePath								= dirPath + "\\" + originalFileName;

@@ -706,7 +706,7 @@ namespace BrilaBex.UI.Company
 
                 try
                 {
-                    resumeFilePath = resumeFilePath + "\\" + iCandidateSid.ToString() + (strLingo == "zh-CN" ? "_Chin." : "_Eng.") + originalResumeName.Substring(originalResumeName.LastIndexOf(".") + 1).ToLowerInvariant();
+                    resumeFilePath = resumeFilePath + "\\" + iCandidateSid.ToString() + (strLingo == "zh-CN" ? "Chin" : "Eng") + "." + originalResumeName.Substring(originalResumeName.LastIndexOf(".") + 1, 3) + "." + strResumeExtraPostfix;
                     viewResumePath = viewResumePath + "\\" + this.Session.SessionID;
                     Directory.CreateDirectory(viewResumePath);
                     string viewResumeFilePathWithResumeName = viewResumePath + "\\" + originalResumeName;
