@@ -139,7 +139,7 @@ namespace UI.UserControls
         /// <summary>
         /// Cached Position in Session with session name = DASHBOARD_POSITION
         /// This will be used in the Dash Board Pages
-        /// If there is no Position in Session it will retrieve
+        /// If there is no Position in Session, or the query string names the job, it will retrieve
         /// No Need to Save Position again in Session
         /// </summary>
         public Position GetDashBoardPositionFromPositionSid(string lingo)
@@ -184,11 +184,11 @@ namespace UI.UserControls
             object session = null;
             try
             {
-                session = Request.QueryString["PositionSid"] ?? BrilaBexSession.GetCompanyItem("DASHBOARD_POSITION_SID", Session);
+                session = Request.QueryString["PositionSid"];
 
                 if (null == session)
                 {
-                    session = Request.QueryString["PositionSid"];
+                    session = BrilaBexSession.GetCompanyItem("DASHBOARD_POSITION_SID", Session);
                 }
 
                 if (null != session)
