@@ -52,7 +52,7 @@ cat >"$SITE/local.config" <<XML
   <add key="LimitBrowserToInternetExplorer" value="${LIMIT_BROWSER:-false}" />
 </appSettings>
 XML
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_URI_DOTNETRELATIVEORABSOLUTE=true # .NET's reading of "/en/..." as a relative URI
 # en-US is the culture of a request without a Lingo cookie (Global.asax sets it from the cookie).
 LANG=en_US.UTF-8 fastcgi-mono-server4 /applications=/en:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" \
   >"$DATA/mono.log" 2>&1 & pids+=($!)
