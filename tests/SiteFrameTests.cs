@@ -36,13 +36,33 @@ namespace BrilaBex.Tests
         internal Browser SignedIn()
         {
             var b = new Browser(site);
+            LogIn(b, b.Get("/en/UI/candidate/CandidateLoginForm.aspx"));
+            return b;
+        }
+
+        /// <summary>Logs a new candidate in on the given login page; the page the login leads to.</summary>
+        Page LogIn(Browser b, Page page)
+        {
             string email = "frame" + System.Guid.NewGuid().ToString("N").Substring(0, 8) + "@c.com";
             site.Scalar("INSERT INTO Candidate (emailAddress, password, status) VALUES (@p0, 'secret1', 1)", email);
-            var page = b.Get("/en/UI/candidate/CandidateLoginForm.aspx");
             string prefix = System.Text.RegularExpressions.Regex.Match(page.Html, "name=\"([^\"]*)txtLoginEmail\"").Groups[1].Value;
-            b.Post(page, new Dictionary<string, string> { [prefix + "txtLoginEmail"] = email, [prefix + "txtPassword"] = "secret1",
+            return b.Post(page, new Dictionary<string, string> { [prefix + "txtLoginEmail"] = email, [prefix + "txtPassword"] = "secret1",
                 [prefix + "btnLogin.x"] = "5", [prefix + "btnLogin.y"] = "5" });
-            return b;
+        }
+
+        [Fact]
+        public void LoginAfterTheGateReturnsToThePageAsked()
+        {
+            var b = new Browser(site);
+            Assert.Equal("/en/UI/Candidate/CandidateMailLanguage.aspx", LogIn(b, b.Get("/en/UI/Candidate/CandidateMailLanguage.aspx")).PathAndQuery);
+        }
+
+        [Fact]
+        public void UnhandledErrorShowsTheErrorPage()
+        {
+            var page = new Browser(site).Get("/en/UI/Company/Buffer/JobSummary.aspx?positionsid=x");
+            Assert.StartsWith("/en/UI/ExceptionInfo.aspx", page.PathAndQuery);
+            Assert.Contains("An error occurred", page.Html);
         }
 
         [Fact]
@@ -68,7 +88,7 @@ namespace BrilaBex.Tests
         [InlineData("vprd", "x1", "/en/ui/landingpage.aspx?lingo=en-US", 0)]
         public void TrackedLinkRecordsTheClickAndRedirects(string p, string sid, string expected, int tracked)
         {
-            var page = SignedIn().Get("/en/UI/TrackAndRedirect.aspx?p=" + p + "&sid=" + sid);
+            var page = new Browser(site).Get("/en/UI/Dispatcher.aspx?p=" + p + "&sid=" + sid);
             Assert.StartsWith(expected, page.PathAndQuery);
             Assert.Equal(tracked, site.Scalar("SELECT COUNT(*) FROM Track WHERE page = @p0", p));
         }
@@ -91,6 +111,7 @@ namespace BrilaBex.Tests
         }
 
         [Theory]
+        [InlineData("/en/", "Welcome to BrilaBex")]
         [InlineData("/en/UI/ContactUs.aspx", "Contact Us")]
         [InlineData("/en/UI/CandidateUserAgreement.aspx", "Candidate User Agreement")]
         [InlineData("/en/UI/EmployerUserAgreement.aspx?lingo=zh-CN", "雇主用户协议")]
@@ -99,6 +120,7 @@ namespace BrilaBex.Tests
         [InlineData("/en/UI/pop_guide_employers.aspx", "Employers' Guide")]
         [InlineData("/en/UI/sitemap.aspx", "Site Map")]
         [InlineData("/en/UI/ExceptionInfo.aspx", "An error occurred")]
+        [InlineData("/en/UI/Candidate/CVsample.aspx?lingo=zh-CN&sid=1", "简历样本")]
         [InlineData("/en/ErrorMessage.aspx", "An error occurred")]
         [InlineData("/en/Partner/ORRedemption.aspx", "Reward Redemption")]
         public void StaticPagesOpenWithTheirTexts(string page, string text)
