@@ -136,7 +136,8 @@ namespace BrilaBex.Tests
             catch (WebException e) when (e.Response != null) { res = (HttpWebResponse)e.Response; }
             using (res)
             using (var r = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
-                return new Page((int)res.StatusCode, res.ResponseUri, r.ReadToEnd());
+                return new Page(res.ResponseUri.Query.Contains("aspxerrorpath=") ? 500 : (int)res.StatusCode, // customErrors sent an unhandled
+                    res.ResponseUri, r.ReadToEnd());                                                          // error to the error page
         }
     }
 
