@@ -4,9 +4,9 @@
 <head runat="server"><title>BrilaBex</title></head>
 <body>
 <form id="Form1" runat="server">
-<input type="text" id="oldPassword" runat="server" />
-<input type="password" id="newPassword1" runat="server" />
-<input type="password" id="newPassword2" runat="server" />
+Old password: <input type="text" id="oldPassword" runat="server" />
+New password (at least 6 characters): <input type="password" id="newPassword1" runat="server" />
+New password again: <input type="password" id="newPassword2" runat="server" />
 <asp:Button ID="btnSave" runat="server" Text="Save" />
 <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
 <asp:CustomValidator ID="validatePassword" runat="server" ErrorMessage="The old password is wrong." />

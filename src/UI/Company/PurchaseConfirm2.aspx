@@ -14,15 +14,15 @@ Purchase Confirm2
 <uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources2" runat="server" />
+<asp:Localize ID="resources2" runat="server" Text="<%$ Resources:resources2 %>" />
 Postings: <asp:TextBox ID="txtPostingNo" runat="server" ReadOnly="true" />
-<asp:CheckBox ID="chkFlash" runat="server" />
+<asp:CheckBox ID="chkFlash" runat="server" Text="Flash logo" />
 <asp:Label ID="lblFlash" runat="server" />
-<asp:CheckBox ID="chkAvator" runat="server" />
+<asp:CheckBox ID="chkAvator" runat="server" Text="Star" />
 <asp:Label ID="lblStart" runat="server" />
-<asp:CheckBox ID="chkBold" runat="server" />
+<asp:CheckBox ID="chkBold" runat="server" Text="Bold" />
 <asp:Label ID="lblBold" runat="server" />
-<asp:CheckBox ID="chkColorr" runat="server" />
+<asp:CheckBox ID="chkColorr" runat="server" Text="Colour" />
 <asp:Label ID="lblColor" runat="server" />
 <asp:Button ID="btnPay" runat="server" Text="Confirm" OnClick="Purchase_Click" />
 </Template:ContentRegion>
