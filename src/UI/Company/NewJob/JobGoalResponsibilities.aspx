@@ -15,23 +15,23 @@ Job Goal Responsibilities
 <uc:CompanyNav ID="CompanyMain_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
 <asp:Panel ID="pnlGoalsList" runat="server" />
-<asp:ListBox ID="lstJobObjectives" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Add goal" onclick="moveSelected('lstJobObjectives','lstSelectedResponsibilities','G')" />
+Goals of the position: <asp:ListBox ID="lstJobObjectives" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Add goal" onclick="moveSelected('lstJobObjectives','lstSelectedResponsibilities','G')" />
 <asp:Panel ID="pnlGoalsTextBox" runat="server" />
-<asp:TextBox ID="txtAddGenricObjective" runat="server" />
+<asp:TextBox ID="txtAddGenricObjective" runat="server" Visible="false" />
 <asp:Panel ID="pnlAddOtherGoal" runat="server" />
-<asp:TextBox ID="txtOtherJobObjectives" runat="server" ClientIDMode="Static" /> <input type="button" value="Add other goal" onclick="addText('txtOtherJobObjectives','lstSelectedResponsibilities','0G')" />
+Other goal: <asp:TextBox ID="txtOtherJobObjectives" runat="server" ClientIDMode="Static" /> <input type="button" value="Add other goal" onclick="addText('txtOtherJobObjectives','lstSelectedResponsibilities','0G')" />
 <asp:Panel ID="pnlListResponsibilites" runat="server" />
-<asp:ListBox ID="lstResponsibilities" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Add responsibility" onclick="moveSelected('lstResponsibilities','lstSelectedResponsibilities','R')" />
+Responsibilities: <asp:ListBox ID="lstResponsibilities" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Add responsibility" onclick="moveSelected('lstResponsibilities','lstSelectedResponsibilities','R')" />
 <asp:Panel ID="pnlGenericResponsibilites" runat="server" />
-<asp:TextBox ID="txtGenericResponsibilites" runat="server" />
+<asp:TextBox ID="txtGenericResponsibilites" runat="server" Visible="false" />
 <asp:Panel ID="pnlAddOtherResp" runat="server" />
-<asp:TextBox ID="txtOtherResponsibility" runat="server" ClientIDMode="Static" /> <input type="button" value="Add other responsibility" onclick="addText('txtOtherResponsibility','lstSelectedResponsibilities','0R')" />
-<asp:ListBox ID="lstSelectedResponsibilities" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedResponsibilities')" />
+Other responsibility: <asp:TextBox ID="txtOtherResponsibility" runat="server" ClientIDMode="Static" /> <input type="button" value="Add other responsibility" onclick="addText('txtOtherResponsibility','lstSelectedResponsibilities','0R')" />
+Selected goals and responsibilities: <asp:ListBox ID="lstSelectedResponsibilities" runat="server" ClientIDMode="Static" SelectionMode="Multiple" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedResponsibilities')" />
 <asp:Panel ID="pnlRemoveResponsibility" runat="server" />
 <asp:Panel ID="pnlGenericRemoveResponsibility" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />

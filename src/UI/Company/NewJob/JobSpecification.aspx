@@ -8,24 +8,24 @@
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="body" runat="server">
-<asp:TextBox ID="goalsAndRequirements" runat="server" />
-<asp:TextBox ID="qualifAndRequirements" runat="server" />
+<asp:TextBox ID="goalsAndRequirements" runat="server" Visible="false" />
+<asp:TextBox ID="qualifAndRequirements" runat="server" Visible="false" />
 <asp:CustomValidator ID="custValCompDesc" runat="server" ErrorMessage="*" />
-<asp:TextBox ID="txtCompanyDescription" runat="server" />
-<asp:TextBox ID="txtQualifAndRequirements" runat="server" />
-<asp:TextBox ID="txtOtherInfo" runat="server" />
+Company description: <asp:TextBox ID="txtCompanyDescription" runat="server" />
+Qualifications and requirements: <asp:TextBox ID="txtQualifAndRequirements" runat="server" />
+Other information: <asp:TextBox ID="txtOtherInfo" runat="server" />
 <asp:CustomValidator ID="cusValQualifAndRequire" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="cusValOtherInfo" runat="server" ErrorMessage="*" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Label ID="lblJobTitle" runat="server" />
-<asp:TextBox ID="txtGoalsAndRequirements" runat="server" />
+Goals and responsibilities: <asp:TextBox ID="txtGoalsAndRequirements" runat="server" />
 <asp:CustomValidator ID="cusValGoalsAndResponsibilities" runat="server" ErrorMessage="*" />
 <asp:Repeater ID="ObjectivesResponsibilitiesRepeater" runat="server" />
 <asp:Repeater ID="ObjectivesCharactersRepeater" runat="server" />
 <asp:Repeater ID="ObjectivesWinningAttributesRepeater" runat="server" />
-<asp:TextBox ID="otherInfo" runat="server" />
+<asp:TextBox ID="otherInfo" runat="server" Visible="false" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="title" runat="server">
 Job Specification

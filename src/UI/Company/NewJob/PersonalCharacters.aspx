@@ -13,13 +13,13 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:Button ID="btnAddCharacter" runat="server" Text="Add" OnClientClick="moveSelected('lstPersonalityStrengths','lstSelectedCharacters');moveSelected('lstPersonalityStrengths2','lstSelectedCharacters');moveSelected('lstPersonalityStrengths3','lstSelectedCharacters');return false;" />
 <asp:Button ID="btnRemoveCharacter" runat="server" Text="Remove" OnClientClick="return removeSelected('lstSelectedCharacters');" />
-<asp:ListBox ID="lstSelectedCharacters" runat="server" ClientIDMode="Static" />
-<asp:TextBox ID="txtOther" runat="server" ClientIDMode="Static" />
+Selected personal characters: <asp:ListBox ID="lstSelectedCharacters" runat="server" ClientIDMode="Static" />
+Other character: <asp:TextBox ID="txtOther" runat="server" ClientIDMode="Static" />
 <asp:Button ID="btnAddOther" runat="server" ClientIDMode="Static" Text="Add other" OnClientClick="return addText('txtOther','lstSelectedCharacters','0');" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <input type="hidden" id="hdRank" runat="server" ClientIDMode="Static" />
-<asp:ListBox ID="lstPersonalityStrengths" runat="server" ClientIDMode="Static" />
+Personality strengths: <asp:ListBox ID="lstPersonalityStrengths" runat="server" ClientIDMode="Static" />
 <asp:ListBox ID="lstPersonalityStrengths2" runat="server" ClientIDMode="Static" />
 <asp:ListBox ID="lstPersonalityStrengths3" runat="server" ClientIDMode="Static" />
 <asp:Image ID="imgQuestion" runat="server" />

@@ -14,29 +14,29 @@ Compensation
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="ody" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:TextBox ID="txtBaseSalaryFrom" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtBaseSalaryFrom %>" /> <asp:TextBox ID="txtBaseSalaryFrom" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:RegularExpressionValidator ID="regExpBaseSalaryTo" runat="server" ControlToValidate="txtBaseSalaryTo2" ErrorMessage="*" ValidationExpression="\d*" />
 <asp:CompareValidator ID="comValSal" runat="server" ControlToValidate="txtChashAllowanceFix" ErrorMessage="*" Operator="DataTypeCheck" Type="Double" />
 <asp:ValidationSummary ID="ValSummary" runat="server" />
-<asp:TextBox ID="txtBaseSalaryTo" runat="server" />
-<asp:TextBox ID="txtBonusFixed" runat="server" />
-<asp:TextBox ID="txtBonusVariable" runat="server" />
-<asp:DropDownList ID="dpdFixedType" runat="server" />
-<asp:DropDownList ID="dpdVariableType" runat="server" />
-<asp:TextBox ID="txtHousing" runat="server" />
-<asp:TextBox ID="txtHousingAllowance" runat="server" />
-<asp:TextBox ID="txtChashAllowanceFix" runat="server" />
-<asp:TextBox ID="txtCashAllowanceVari" runat="server" />
-<asp:CheckBox ID="chkMedical" runat="server" />
-<asp:CheckBox ID="chkDental" runat="server" />
-<asp:CheckBox ID="chkLife" runat="server" />
-<asp:CheckBox ID="chkDisablity" runat="server" />
-<asp:TextBox ID="txtOtherbenefits" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtBaseSalaryTo %>" /> <asp:TextBox ID="txtBaseSalaryTo" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtBonusFixed %>" /> <asp:TextBox ID="txtBonusFixed" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtBonusVariable %>" /> <asp:TextBox ID="txtBonusVariable" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:dpdFixedType %>" /> <asp:DropDownList ID="dpdFixedType" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:dpdVariableType %>" /> <asp:DropDownList ID="dpdVariableType" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtHousing %>" /> <asp:TextBox ID="txtHousing" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtHousingAllowance %>" /> <asp:TextBox ID="txtHousingAllowance" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtChashAllowanceFix %>" /> <asp:TextBox ID="txtChashAllowanceFix" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtCashAllowanceVari %>" /> <asp:TextBox ID="txtCashAllowanceVari" runat="server" />
+<asp:CheckBox ID="chkMedical" runat="server" Text="<%$ Resources:chkMedical %>" />
+<asp:CheckBox ID="chkDental" runat="server" Text="<%$ Resources:chkDental %>" />
+<asp:CheckBox ID="chkLife" runat="server" Text="<%$ Resources:chkLife %>" />
+<asp:CheckBox ID="chkDisablity" runat="server" Text="<%$ Resources:chkDisablity %>" />
+<asp:Localize runat="server" Text="<%$ Resources:txtOtherbenefits %>" /> <asp:TextBox ID="txtOtherbenefits" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
-<sdl:WebDropDownList_StockPlanMaster ID="cmbStockplan" runat="server" />
-<sdl:WebDropDownList_BonusBasisMaster ID="cmbVariableBonus" runat="server" />
-<sdl:WebDropDownList_CurrencyMaster ID="cmbCurrency" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:cmbStockplan %>" /> <sdl:WebDropDownList_StockPlanMaster ID="cmbStockplan" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:cmbVariableBonus %>" /> <sdl:WebDropDownList_BonusBasisMaster ID="cmbVariableBonus" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:cmbCurrency %>" /> <sdl:WebDropDownList_CurrencyMaster ID="cmbCurrency" runat="server" />
 <asp:RangeValidator ID="rngValMonths" runat="server" ControlToValidate="txtBaseSalaryTo" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:RangeValidator ID="regHousing" runat="server" ControlToValidate="txtHousingAllowance" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
@@ -54,15 +54,15 @@ Compensation
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:ValidationSummary ID="valSum" runat="server" />
 <asp:CompareValidator ID="valCompare" runat="server" ControlToValidate="txtCashAllowanceVari" ErrorMessage="*" Operator="DataTypeCheck" Type="Double" />
-<asp:TextBox ID="txtUSEquivalent" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtUSEquivalent %>" /> <asp:TextBox ID="txtUSEquivalent" runat="server" />
 <asp:RegularExpressionValidator ID="Regularexpressionvalidator1" runat="server" ControlToValidate="txtUSEquivalent" ErrorMessage="*" ValidationExpression="\d*" />
 <asp:RangeValidator ID="baseSalaryValidator" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
 <asp:RangeValidator ID="baseSalaryToValidator1" runat="server" ControlToValidate="txtBaseSalaryTo2" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:TextBox ID="txtBaseSalaryTo2" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtBaseSalaryTo2 %>" /> <asp:TextBox ID="txtBaseSalaryTo2" runat="server" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <asp:RequiredFieldValidator ID="BaseSalaryFromvalidator1" runat="server" ControlToValidate="txtBaseSalaryFrom" ErrorMessage="*" />
 <asp:RequiredFieldValidator ID="BaseSalaryTovalidator2" runat="server" ControlToValidate="txtBaseSalaryTo2" ErrorMessage="*" />
-<asp:CheckBox ID="chkIsSalaryforAdCopy" runat="server" />
+<asp:CheckBox ID="chkIsSalaryforAdCopy" runat="server" Text="<%$ Resources:chkIsSalaryforAdCopy %>" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
