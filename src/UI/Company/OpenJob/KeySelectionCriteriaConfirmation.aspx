@@ -14,8 +14,8 @@ Key Selection Criteria Confirmation
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
-<asp:RadioButton ID="radYes" runat="server" GroupName="publish" />
-<asp:RadioButton ID="radNo" runat="server" GroupName="publish" />
+Confirm these key selection criteria: <asp:RadioButton ID="radYes" runat="server" GroupName="publish" Text="Yes" />
+<asp:RadioButton ID="radNo" runat="server" GroupName="publish" Text="No" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Label ID="lblLocation" runat="server" />
@@ -51,14 +51,14 @@ Key Selection Criteria Confirmation
 <asp:Label ID="lblWiningAttributes6" runat="server" />
 <asp:Label ID="lblWiningAttributes7" runat="server" />
 <asp:Label ID="lblWiningAttributes8" runat="server" />
-<asp:TextBox ID="txtYear1" runat="server" />
-<asp:TextBox ID="txtYear2" runat="server" />
-<asp:TextBox ID="txtYear3" runat="server" />
-<asp:TextBox ID="txtYear4" runat="server" />
-<asp:TextBox ID="txtYear5" runat="server" />
-<asp:TextBox ID="txtYear6" runat="server" />
-<asp:TextBox ID="txtYear7" runat="server" />
-<asp:TextBox ID="txtYear8" runat="server" />
+Years of experience for attribute 1: <asp:TextBox ID="txtYear1" runat="server" />
+Years of experience for attribute 2: <asp:TextBox ID="txtYear2" runat="server" />
+Years of experience for attribute 3: <asp:TextBox ID="txtYear3" runat="server" />
+Years of experience for attribute 4: <asp:TextBox ID="txtYear4" runat="server" />
+Years of experience for attribute 5: <asp:TextBox ID="txtYear5" runat="server" />
+Years of experience for attribute 6: <asp:TextBox ID="txtYear6" runat="server" />
+Years of experience for attribute 7: <asp:TextBox ID="txtYear7" runat="server" />
+Years of experience for attribute 8: <asp:TextBox ID="txtYear8" runat="server" />
 <asp:Label ID="lblYears1" runat="server" />
 <asp:Label ID="lblYears2" runat="server" />
 <asp:Label ID="lblYears3" runat="server" />
