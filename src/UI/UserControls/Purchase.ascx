@@ -7,7 +7,7 @@
 <asp:Localize ID="Localize6" runat="server" Text="<%$ Resources:Localize6 %>" />
 Postings: <asp:TextBox ID="txtPostingNo" runat="server" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtPostingNo" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtPostingNo" ErrorMessage="*" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtPostingNo" ValidationExpression="\d*" ErrorMessage="*" />
 <asp:Localize ID="Localize18" runat="server" Text="<%$ Resources:Localize18 %>" />
 <asp:CustomValidator ID="CustomValidatePlanAddition2" runat="server" ErrorMessage="*" />
 <asp:Localize ID="Localize7" runat="server" Text="<%$ Resources:Localize7 %>" />
