@@ -13,7 +13,7 @@
 <uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
 <uc:CompanyMailLanguage ID="CompanyMailLanguage" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

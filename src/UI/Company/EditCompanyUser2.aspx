@@ -8,7 +8,7 @@
 <body>
 <form id="Form1" runat="server">
 <uc:CompanyTop ID="Template_Top1" runat="server" />
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
 <asp:Label ID="lblMessage" runat="server" />
 <asp:Label ID="lblException" runat="server" />
 <uc:CompanyUserAccount ID="userAccount" runat="server" EditMode="true" />

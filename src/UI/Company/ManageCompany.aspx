@@ -16,7 +16,7 @@ Manage Company
 <uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
 <uc:CompanyAccount ID="userAccount" runat="server" EditMode="true" Visible='<%# GetGlobalResourceObject("Resources", "Lingo").ToString().ToLower() != "zh-cn" %>' />
 <uc:CompanyAccountZhCn ID="userAccountZhCn" runat="server" EditMode="true" Visible='<%# GetGlobalResourceObject("Resources", "Lingo").ToString().ToLower() == "zh-cn" %>' />
 </Template:ContentRegion>

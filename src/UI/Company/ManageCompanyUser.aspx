@@ -15,8 +15,8 @@ Manage Company User
 <uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources1" runat="server" />
-<asp:Localize ID="Localize1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
+<asp:Localize ID="Localize1" runat="server" Text="<%$ Resources:Localize1 %>" />
 <asp:Label ID="lblMessage" runat="server" />
 <asp:Label ID="lblException" runat="server" />
 <uc:BrowseUsers ID="moduleBrowseUsers" runat="server" Visible="false" />

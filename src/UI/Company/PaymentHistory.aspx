@@ -14,8 +14,8 @@ Payment History
 <uc:CompanyNav ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources2" runat="server" />
-<asp:Localize ID="Localize1" runat="server" />
+<asp:Localize ID="resources2" runat="server" Text="<%$ Resources:resources2 %>" />
+<asp:Localize ID="Localize1" runat="server" Text="<%$ Resources:Localize1 %>" />
 <asp:GridView ID="PostingStatusGridView" runat="server" AutoGenerateColumns="true" />
 </Template:ContentRegion>
 </Template:MasterPage>

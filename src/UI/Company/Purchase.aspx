@@ -8,7 +8,7 @@
 <body>
 <form id="Form1" runat="server">
 <uc:CompanyTop ID="Template_Top1" runat="server" />
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
 <uc:Purchase ID="userAccount" runat="server" />
 <uc:Template_Bottom ID="Template_Bottom1" runat="server" />
 </form>

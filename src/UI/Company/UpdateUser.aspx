@@ -15,7 +15,7 @@ Update User
 <uc:CompanyTempNav ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="<%$ Resources:resources1 %>" />
 <asp:Label ID="lblMessage" runat="server" />
 <asp:Label ID="lblException" runat="server" />
 <uc:UserAccount ID="userAccount" runat="server" EditMode="true" />
