@@ -5,7 +5,7 @@
 <body>
 <form id="Form1" runat="server">
 <asp:Label ID="lblMsg" runat="server" />
-<asp:TextBox ID="txtLoginEmail" runat="server" />
+E-mail: <asp:TextBox ID="txtLoginEmail" runat="server" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtLoginEmail" ErrorMessage="*" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtLoginEmail" ValidationExpression="[^@\s]+@[^@\s]+\.[A-Za-z]{2,}" ErrorMessage="*" />
 <asp:Button ID="btnSubmit" runat="server" Text="Submit" />

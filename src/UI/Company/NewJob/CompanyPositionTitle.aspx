@@ -16,13 +16,13 @@ Company Position Title
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <uc:JobMatrixSelect ID="JobMatrixSelect1" runat="server" isShowLocation="true" />
-<asp:TextBox ID="txtJobTitle" runat="server" />
-<asp:Panel ID="pnlCopy" runat="server"><select id="jobLibrary" runat="server"></select>
+Job title: <asp:TextBox ID="txtJobTitle" runat="server" />
+<asp:Panel ID="pnlCopy" runat="server">Copy an earlier job: <select id="jobLibrary" runat="server"></select>
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="jobLibrary" ErrorMessage="*" ValidationGroup="copy" />
 <asp:Button ID="buttonCopy" runat="server" Text="Copy" /></asp:Panel>
 <asp:CustomValidator ID="CustomValidator" runat="server" ErrorMessage="*" />
 <asp:RegularExpressionValidator ID="valJobPoints1" runat="server" ControlToValidate="txtJobPoints" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:TextBox ID="txtJobPoints" runat="server" />
+Job points: <asp:TextBox ID="txtJobPoints" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

@@ -14,12 +14,12 @@ Company Qualifications
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:TextBox ID="txtPreferredMajor" runat="server" />
-<asp:TextBox ID="txtOther" runat="server" />
+Preferred major: <asp:TextBox ID="txtPreferredMajor" runat="server" />
+Other qualifications: <asp:TextBox ID="txtOther" runat="server" />
 <asp:Button ID="btnAddAnother" runat="server" Text="Add Another" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Label ID="lblDegreeAttained" runat="server" />
-<sdl:WebDropDownList_DegreeMaster ID="cboDegreeRequired" runat="server" />
+Degree required: <sdl:WebDropDownList_DegreeMaster ID="cboDegreeRequired" runat="server" />
 <asp:RangeValidator ID="rngValDegree" runat="server" ControlToValidate="cboDegreeRequired" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Integer" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Label ID="lbl" runat="server" />
@@ -29,7 +29,7 @@ Company Qualifications
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <uc:Language ID="language" runat="server" />
-<asp:TextBox ID="txtProfessionalCertification" runat="server" />
+Professional certification: <asp:TextBox ID="txtProfessionalCertification" runat="server" />
 <asp:Label ID="lblOutput" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

@@ -14,26 +14,26 @@ Organizational Attributes
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:TextBox ID="txtUnitSize" runat="server" />
-<asp:ListBox ID="lstPrioritize" runat="server" ClientIDMode="Static" />
+Number of employees in the unit: <asp:TextBox ID="txtUnitSize" runat="server" />
+Selected provinces, in order of priority: <asp:ListBox ID="lstPrioritize" runat="server" ClientIDMode="Static" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext_org" runat="server" Text="Next org" />
 <asp:RegularExpressionValidator ID="regExpTotEmp" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:DropDownList ID="rdoListComSize" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">1-50</asp:ListItem><asp:ListItem Value="2">51-200</asp:ListItem><asp:ListItem Value="3">201-1000</asp:ListItem><asp:ListItem Value="4">1001-5000</asp:ListItem><asp:ListItem Value="5">5000+</asp:ListItem></asp:DropDownList>
-<asp:DropDownList ID="rdoListOrganizEnviron" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Entrepreneurial</asp:ListItem><asp:ListItem Value="2">Corporate</asp:ListItem><asp:ListItem Value="3">Public sector</asp:ListItem></asp:DropDownList>
-<asp:DropDownList ID="rdoListOrganizStage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Start-up</asp:ListItem><asp:ListItem Value="2">Growth</asp:ListItem><asp:ListItem Value="3">Mature</asp:ListItem><asp:ListItem Value="4">Turnaround</asp:ListItem></asp:DropDownList>
-<asp:DropDownList ID="rdoListOrganizStyle" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Formal</asp:ListItem><asp:ListItem Value="2">Informal</asp:ListItem></asp:DropDownList>
-<asp:DropDownList ID="rdoListCoverage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Local</asp:ListItem><asp:ListItem Value="2">National</asp:ListItem><asp:ListItem Value="3">Regional</asp:ListItem><asp:ListItem Value="4">Global</asp:ListItem></asp:DropDownList>
+Company size: <asp:DropDownList ID="rdoListComSize" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">1-50</asp:ListItem><asp:ListItem Value="2">51-200</asp:ListItem><asp:ListItem Value="3">201-1000</asp:ListItem><asp:ListItem Value="4">1001-5000</asp:ListItem><asp:ListItem Value="5">5000+</asp:ListItem></asp:DropDownList>
+Environment of the organisation: <asp:DropDownList ID="rdoListOrganizEnviron" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Entrepreneurial</asp:ListItem><asp:ListItem Value="2">Corporate</asp:ListItem><asp:ListItem Value="3">Public sector</asp:ListItem></asp:DropDownList>
+Stage of the organisation: <asp:DropDownList ID="rdoListOrganizStage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Start-up</asp:ListItem><asp:ListItem Value="2">Growth</asp:ListItem><asp:ListItem Value="3">Mature</asp:ListItem><asp:ListItem Value="4">Turnaround</asp:ListItem></asp:DropDownList>
+Style of the organisation: <asp:DropDownList ID="rdoListOrganizStyle" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Formal</asp:ListItem><asp:ListItem Value="2">Informal</asp:ListItem></asp:DropDownList>
+Coverage: <asp:DropDownList ID="rdoListCoverage" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Local</asp:ListItem><asp:ListItem Value="2">National</asp:ListItem><asp:ListItem Value="3">Regional</asp:ListItem><asp:ListItem Value="4">Global</asp:ListItem></asp:DropDownList>
 <asp:Button ID="btnAddCategory" runat="server" Text="Add Category" />
 <asp:Button ID="btnRemoveCategory" runat="server" Text="Remove Category" />
-<asp:ListBox ID="lstRank" runat="server" />
+Categories: <asp:ListBox ID="lstRank" runat="server" />
 <asp:RangeValidator ID="rngValUnitSize" runat="server" ControlToValidate="txtUnitSize" ErrorMessage="*" MinimumValue="0" MaximumValue="999999999" Type="Double" />
-<asp:ListBox ID="lstSelectedindustry" runat="server" ClientIDMode="Static" />
+Selected industries: <asp:ListBox ID="lstSelectedindustry" runat="server" ClientIDMode="Static" />
 <asp:Image ID="imgQuestion" runat="server" />
 <input type="hidden" id="hdSelectedProvinces" runat="server" ClientIDMode="Static" />
 <input type="hidden" id="hdSelectedIndustry" runat="server" ClientIDMode="Static" />
-<asp:DropDownList ID="rdoListIndustryType" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Product</asp:ListItem><asp:ListItem Value="2">Service</asp:ListItem><asp:ListItem Value="3">Product and Service</asp:ListItem></asp:DropDownList>
-<slb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" />
+Type of industry: <asp:DropDownList ID="rdoListIndustryType" runat="server"><asp:ListItem Value="0">--</asp:ListItem><asp:ListItem Value="1">Product</asp:ListItem><asp:ListItem Value="2">Service</asp:ListItem><asp:ListItem Value="3">Product and Service</asp:ListItem></asp:DropDownList>
+Provinces: <slb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

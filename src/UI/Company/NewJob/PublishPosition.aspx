@@ -17,7 +17,7 @@ Publish Position
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:TextBox ID="txtUrl" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:txtUrl %>" /> <asp:TextBox ID="txtUrl" runat="server" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <asp:Label ID="lblMinimumRequirement" runat="server" />
 </Template:ContentRegion>

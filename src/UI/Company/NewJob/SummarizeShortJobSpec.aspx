@@ -20,7 +20,7 @@ Summarize Short Job Spec
 <asp:Button ID="btnCopyHTML" runat="server" Text="Copy HTML" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
 <asp:Label ID="lblBlindAdName" runat="server" />
-<asp:CheckBox ID="chkBlindAdName" runat="server" />
+<asp:CheckBox ID="chkBlindAdName" runat="server" Text="Show the blind ad name instead of the company name" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
