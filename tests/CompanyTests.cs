@@ -69,6 +69,15 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void AcceptIsNotOnTheRegistrationPageBeforeAValidSubmit()
+        {
+            var b = new Browser(site);
+            var page = b.Get("/en/UI/Company/NewCompanyRegister.aspx");
+            Assert.DoesNotContain("btnAccept", page.Html);
+            Assert.DoesNotContain("btnAccept", b.Submit(page, "btnSubmit", "txtCompanyName", "Acme").Html);
+        }
+
+        [Fact]
         public void RegisterRefusesDuplicateEmail()
         {
             Register(new Browser(site), "dup@acme.com");
