@@ -1151,7 +1151,7 @@ INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (0, 'Se
 INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (1, 'Fair')
 INSERT INTO LanguageCompetencyMaster (competencySid, Description) VALUES (2, 'Good')
 GO
-INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('NewJobNotice', 'New job posted: $JobSpecTitle$', '$companyusername$ of $companyName$ posted job $JobSpecID$ "$JobSpecTitle$" on $activationDate$.')
+INSERT INTO MailMessages (MailName, MailSubject, MailMessage) VALUES ('NewJobNotice', 'New job posted', '$companyusername$ of $companyName$ posted job $JobSpecID$ "$JobSpecTitle$" on $activationDate$.')
 GO
 
 -- == candidate ==
