@@ -30,8 +30,13 @@ namespace BrilaBex.UI.Company
 			{
 				ValidateCompanyPosition();
 
-				object objCompanyPositionSid = (int)BrilaBexCommonSession.BrilaBexSession.GetCompanyItem(
+				object objCompanyPositionSid = BrilaBexCommonSession.BrilaBexSession.GetCompanyItem(
 					Constants.CompanySessionConstants.POSITION_SID, Session);
+				if (null == objCompanyPositionSid)
+				{
+					Response.Redirect("~/UI/Company/NewJob/CompanyPositionTitle.aspx", false);
+					return;
+				}
 				ArrayList aryFoundItems = RetriveEntityByPositionId((int)objCompanyPositionSid, GetGlobalResourceObject("Resources","Lingo").ToString());
 				
 				if (aryFoundItems != null)
