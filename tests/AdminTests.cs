@@ -32,7 +32,7 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
-        public void RegisterCompanyListsProvincesOfTheCountryAndGoesToTheUserStep()
+        public void RegisterCompanyListsProvincesOfTheCountryThenStoresTheCompanyAndTheUserOfStep2()
         {
             var b = new Browser(site);
             var page = b.Get("/en/UI/admin/CompanyRegistration/NewRegistration.aspx");
@@ -43,6 +43,12 @@ namespace BrilaBex.Tests
                 "txtPh1", "86", "txtPh2", "21", "txtPh3", "5550100", "cmbStates", "2");
             Assert.Contains("Acme Trading", page.Html);
             Assert.Contains("Shanghai, China 200000", page.Html);
+            page = b.Submit(page, "btnCreate", "txtFName", "Ann", "txtLname", "Lee", "txtPassword", "secret1", "txtConfirmpass", "secret1");
+            Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM Company WHERE Name = 'Acme Trading'"));
+            b.Submit(page, "btnCreate", "txtFName", "Ann", "txtLname", "Lee", "txtEmail", "ann@acmetrading.example", "txtPassword", "secret1", "txtConfirmpass", "secret1");
+            Assert.Equal("Shanghai", site.Scalar("SELECT c.City FROM Company c JOIN CompanyUsers u ON u.CompanySid = c.companySid WHERE u.EmailAddress = 'ann@acmetrading.example'"));
+            var employer = new Browser(site);
+            Assert.EndsWith("/UI/Company/ManageCompany.aspx", employer.Submit(employer.Get("/en/UI/Company/EmployersLogin.aspx"), "btnEmployerLogin", "txtEmail", "ann@acmetrading.example", "txtPassword", "secret1").Url.AbsolutePath);
         }
 
         [Fact]
