@@ -68,6 +68,15 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void WizardPageCallingRegisterHiddenFieldRendersOneEventTarget()
+        {
+            var (b, _) = Employer(0);
+            StartJob(b, "Sales Manager");
+            string html = b.Get("/en/UI/Company/NewJob/PersonalCharacters.aspx").Html; // its Next is a LinkButton
+            Assert.Equal(1, System.Text.RegularExpressions.Regex.Matches(html, "name=\"__EVENTTARGET\"").Count);
+        }
+
+        [Fact]
         public void WizardStepsSaveInOrderAndShowAgain()
         {
             var (b, company) = Employer(0);

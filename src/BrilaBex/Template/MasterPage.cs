@@ -24,6 +24,10 @@ namespace com.brilabex.template
 			System.Web.HttpRequest request = Page.Request;
 			if (Page.Form != null && string.IsNullOrEmpty(Page.Form.Action) && request.CurrentExecutionFilePath != request.FilePath)
 				Page.Form.Action = request.CurrentExecutionFilePath + (request.QueryString.Count > 0 ? "?" + request.QueryString : "");
+			// Mono writes the hidden fields registered before rendering (a page's own __EVENTTARGET) and
+			// registers __EVENTTARGET again when a control first asks for the post-back script while rendering:
+			// asking for it now leaves one __EVENTTARGET, holding the page's value, as ASP.NET renders.
+			Page.ClientScript.GetPostBackEventReference(this, "");
 			base.OnPreRender(e);
 		}
 
