@@ -230,6 +230,23 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void SummaryPagesGiveTheListScriptTheIdsAndNamesTheCodeUses()
+        {
+            var (b, _) = LoggedIn();
+            foreach (var (page, ids) in new[] {
+                ("SelfProfiling/ProfessionalAchievement.aspx", "lstAchievements listSelectedAchievements canAchievements"),
+                ("ProfessionalExperience/ResponsibilitesSummary.aspx", "lstResponsibilities lstSelectedResponsibilities canResponsibilities"),
+                ("ProfessionalExperience/WinningAttributesSummary.aspx", "lstWinningAttrib lstPrioritize WinningAttributes"),
+                ("SelfProfiling/CharacterAttributes.aspx", "lstPersonalityStrengths lstPersonalityStrengths2 lstPersonalityStrengths3 lstRankStrengths hdRank") })
+            {
+                string html = b.Get(R + page).Html;
+                Assert.Contains("/jobspec.js\"", html); // buildHiddenString and the list buttons' functions
+                foreach (string id in ids.Split(' ')) Assert.Contains("id=\"" + id + "\"", html);
+                if (page.Contains("Achievement")) Assert.Contains("name=\"canAchievements\"", html); // read as Request.Form["canAchievements"]
+            }
+        }
+
+        [Fact]
         public void SummaryWithNothingPickedIsRefused()
         {
             var (b, sid) = LoggedIn();

@@ -36,3 +36,11 @@ function addText(text, list, value) {
   if (text.value.replace(/\s/g, '') != '') { list.add(new Option(text.value, value)); text.value = ''; }
   return false;
 }
+// Moves the list's selected option one place up (step -1) or down (step 1), for ranked lists.
+function moveOption(list, step) {
+  list = byId(list);
+  var i = list.selectedIndex, j = i + step;
+  if (i < 0 || j < 0 || j >= list.options.length) return false;
+  var o = list.options[i]; list.remove(i); list.add(o, j);
+  return false;
+}

@@ -1,23 +1,26 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.ResumeBuilder.ProfessionalExperience.ResponsibilitesSummary" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.ResumeBuilder.ProfessionalExperience.ResponsibilitesSummary" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">Your responsibilities</Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:ListBox ID="lstResponsibilities" runat="server" />
-<asp:ListBox ID="lstSelectedResponsibilities" runat="server" />
+<asp:ListBox ID="lstResponsibilities" runat="server" ClientIDMode="Static" />
+<input type="button" value="Add" onclick="moveSelected('lstResponsibilities','lstSelectedResponsibilities')" />
+<input type="button" value="Remove" onclick="moveSelected('lstSelectedResponsibilities','lstResponsibilities')" />
+<asp:ListBox ID="lstSelectedResponsibilities" runat="server" ClientIDMode="Static" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
 <img id="Img2" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
 <img id="Img3" runat="server" src="" alt="" />
-<input type="hidden" id="canResponsibilities" runat="server" />
+<input type="hidden" id="canResponsibilities" runat="server" ClientIDMode="Static" />
 <input type="hidden" id="candidateIDValue" runat="server" />
 <input type="hidden" id="selectedListFrom" runat="server" />
 <asp:CustomValidator ID="responsibilityValidator" runat="server" ErrorMessage="*" />

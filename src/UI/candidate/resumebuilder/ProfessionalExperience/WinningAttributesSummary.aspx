@@ -1,9 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.WinningAttributesSummary" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.WinningAttributesSummary" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">Your winning attributes</Template:ContentRegion>
@@ -13,9 +14,13 @@
 <asp:Label ID="lblJobPosition" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:ListBox ID="lstWinningAttrib" runat="server" />
-<asp:ListBox ID="lstPrioritize" runat="server" />
-<input type="hidden" id="WinningAttributes" runat="server" />
+<asp:ListBox ID="lstWinningAttrib" runat="server" ClientIDMode="Static" />
+<input type="button" value="Add" onclick="moveSelected('lstWinningAttrib','lstPrioritize')" />
+<input type="button" value="Remove" onclick="moveSelected('lstPrioritize','lstWinningAttrib')" />
+<asp:ListBox ID="lstPrioritize" runat="server" ClientIDMode="Static" />
+<input type="button" value="Up" onclick="moveOption('lstPrioritize',-1)" />
+<input type="button" value="Down" onclick="moveOption('lstPrioritize',1)" />
+<input type="hidden" id="WinningAttributes" runat="server" ClientIDMode="Static" />
 <img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
 <img id="Img2" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
 <asp:DropDownList ID="ddlYearsExp" runat="server" />

@@ -1,9 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.ProfessionalAchievement" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.ProfessionalAchievement" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">Your achievements</Template:ContentRegion>
@@ -11,11 +12,11 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:ListBox ID="lstAchievements" runat="server" />
-<asp:ListBox ID="listSelectedAchievements" runat="server" />
+<asp:ListBox ID="lstAchievements" runat="server" ClientIDMode="Static" />
+<input type="button" value="Add" onclick="moveSelected('lstAchievements','listSelectedAchievements')" />
+<input type="button" value="Remove" onclick="moveSelected('listSelectedAchievements','lstAchievements')" />
+<asp:ListBox ID="listSelectedAchievements" runat="server" ClientIDMode="Static" />
 <asp:Image ID="imgQuestion" runat="server" />
-<input type="hidden" id="canAchievements" runat="server" />
-<input type="hidden" name="canAchievements" />
 <input type="hidden" id="candidateIDValue" runat="server" />
 <img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
 <img id="Img2" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
@@ -27,6 +28,7 @@
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
+<input type="hidden" id="canAchievements" runat="server" /><%-- outside the template: the code reads it as Request.Form["canAchievements"] --%>
 </form>
 </body>
 </html>
