@@ -3,6 +3,14 @@
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript">
+// Each row's radio button is a group of its own: checking one unchecks the others.
+function MakeRbChecked(id) {
+  var inputs = document.getElementsByTagName('input');
+  for (var i = 0; i < inputs.length; i++)
+    if (inputs[i].type == 'radio' && inputs[i].id.indexOf('rbRTP') >= 0) inputs[i].checked = inputs[i].id == id;
+}
+</script>
 <form id="Form1" runat="server">
 <h2>Choose your reward partner</h2>
 <asp:DataGrid ID="dgRTPList" runat="server" AutoGenerateColumns="false">

@@ -44,3 +44,9 @@ function moveOption(list, step) {
   var o = list.options[i]; list.remove(i); list.add(o, j);
   return false;
 }
+// Compensation: when the currency is USD, the upper base salary is its own US equivalent.
+function copyUSEquivalent() {
+  function f(id) { return document.querySelector('[id$="' + id + '"]'); }
+  var currency = f('cmbCurrency'), us = f('txtUSEquivalent');
+  if (currency.selectedIndex >= 0 && currency.options[currency.selectedIndex].text == 'USD') us.value = f('txtBaseSalaryTo2').value;
+}
