@@ -67,7 +67,7 @@ namespace BrilaBex.Tests
             return b.PostFiles(page, Fields("txtFirstMidName", "Ann", "txtLastName", "Lee", "txtCountryCode", "86", "txtAreaCode", "21", "txtPhoneNumber", "5551234",
                 "txtExt", "1", "txtEmail", email, "txtPassword", "secret1", "txtConfirmPassword", "secret1", "ddnJobFunction", "1", "ddnIndustryList", "1",
                 "ddnHeardFromList", "Friend", "txtJobTitle1", "Sales Manager", "txtNameOfHiringDept1", "Acme", "chkAgreement", "on", "btnSubmit", "Submit",
-                "language$LanguageList0", "1", "language$writtenCompetency0", "1", "language$spokenCompetency0", "1"),
+                "language$LanguageList0", "1", "language$writtenCompetency0", "1", "language$spokenCompetency0", "1", "QualificationEducation1$txtGradYear", "2005"),
                 new Dictionary<string, (string, string)> { [B + "resumePath"] = ("resume.txt", "Ann Lee, sales manager at Acme"), [B + "resumeChinPath"] = ("", "") });
         }
 
@@ -88,6 +88,7 @@ namespace BrilaBex.Tests
                 page = b.Post(page, new Dictionary<string, string>());
             }
             Assert.EndsWith("/CandidateRegistrationSummarizeExperience.aspx", page.Url.AbsolutePath);
+            Assert.Contains("href=\"/en/UI/Candidate/CandidateHome.aspx\"", page.Html); // the way on from page 2
             Assert.Contains("Email or Password entered is incorrect", LogIn(new Browser(site), "reg@c.example", "wrong").Html);
             Assert.Contains("already registered", Register(new Browser(site), "reg@c.example").Html);
         }

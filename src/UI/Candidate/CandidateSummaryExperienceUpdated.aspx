@@ -46,6 +46,7 @@ function PrepareGRWCString() {
 <asp:PlaceHolder ID="plhQuestionnaireTD1" runat="server" />
 <uc:QualificationQuestionnaire ID="QualificationQuestionnaire1" runat="server" />
 <p><asp:Button ID="btnSubmit" runat="server" Text="Submit" /></p>
+<p><a href="/en/UI/Candidate/CandidateHome.aspx">Go to your home page</a></p>
 </form>
 </body>
 </html>
