@@ -22,7 +22,7 @@ namespace BrilaBex.Tests
 
         int Candidate(string email) => System.Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, mailLanguage, status) VALUES (@p0, 'secret1', 'Ann', 'Lee', 'en-US', 1); SELECT SCOPE_IDENTITY()", email));
 
-        int Position(string name, string status = "Posted") => System.Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Description) VALUES ('Acme', 'Acme makes things.'); INSERT INTO Position (CompanySid, positionName, Status, CreationDate) VALUES (SCOPE_IDENTITY(), @p0, @p1, GETDATE()); SELECT SCOPE_IDENTITY()", name, status));
+        int Position(string name, string status = "Posted") => System.Convert.ToInt32(site.Scalar("INSERT INTO Company (Name) VALUES ('Acme'); INSERT INTO Position (CompanySid, positionName, Status, CreationDate) VALUES (SCOPE_IDENTITY(), @p0, @p1, GETDATE()); SELECT SCOPE_IDENTITY()", name, status));
 
         Browser LogIn(string email)
         {

@@ -35,9 +35,11 @@ namespace BrilaBex.DBUtils
 			return DbAccess.List<Company>("SELECT * FROM Company WHERE ISNULL(IsDeleted, 0) = 0 ORDER BY Name");
 		}
 
+		/// <summary>The company; a description not yet given is "" (the job pages read its length).</summary>
 		public static ArrayList RetrieveCompany(int companySid, string lingo)
 		{
-			return DbAccess.List<Company>("SELECT * FROM Company WHERE companySid = @p0", companySid);
+			// the table's own Description follows as "Description1"
+			return DbAccess.List<Company>("SELECT ISNULL(Description, '') AS Description, * FROM Company WHERE companySid = @p0", companySid);
 		}
 	}
 }
