@@ -45,6 +45,22 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void NavigationOffersThePaidStepsOnlyOnceTheCVWriterIsBought()
+        {
+            int sid = Candidate("nav@c2.example");
+            var b = LogIn("nav@c2.example");
+            string[] paid = { "ExperienceTitle.aspx", "Qualifications.aspx", "CompensationAndBenifits.aspx", "References.aspx", "ProfessionalAchievement.aspx", "CharacterAttributes.aspx" };
+            string Pages() => b.Get("/en/UI/Candidate/CandidateMailLanguage.aspx").Html + b.Get("/en/UI/Candidate/ResumeBuilder/PersonalDetails/AfterPersonalInfoSaved.aspx").Html;
+            string unpaid = Pages();
+            Assert.Contains("/en/UI/candidate/PurchaseCVWriter.aspx\">Qualifications", unpaid);
+            foreach (string page in paid) Assert.DoesNotContain(page, unpaid);
+            site.Scalar("UPDATE Candidate SET CVWriteStatus = 1 WHERE candidateSid = @p0", sid);
+            string bought = Pages();
+            foreach (string page in paid) Assert.Contains(page, bought);
+            Assert.Contains("btnNext", bought);
+        }
+
+        [Fact]
         public void SearchListsOpenJobsAndAppliesFromThePopup()
         {
             int sid = Candidate("search@c2.example"), position = Position("Zebra Keeper");

@@ -351,9 +351,10 @@ namespace BrilaBex.Tests
                 new Dictionary<string, (string, string)> { [B + "resumePath"] = ("resume.txt", "Ann Lee, sales manager at Acme"), [B + "resumeChinPath"] = ("", "") });
             Assert.EndsWith("/ProcessBar.aspx", page.Url.AbsolutePath);
             int sid = Convert.ToInt32(site.Scalar("SELECT candidateSid FROM Candidate WHERE emailAddress = @p0", email));
+            site.Scalar("UPDATE Candidate SET CVWriteStatus = 1 WHERE candidateSid = @p0", sid); // the CV writer bought (the paid steps follow)
             Assert.Contains("value=\"Ann\"", b.Get(R + "personaldetails/PersonalInfo.aspx").Html);
             page = SavePersonalInfo(b, "PersonalInfo.aspx", email, "cmbHome", "1");
-            page = Follow(b, page, "Go on to your employment history");
+            page = b.Post(page, F("btnNext", "Next"));
             Assert.Contains("value=\"Sales Manager\"", page.Html); // the job given at registration
             const string J = "JobMatrixSelect1$";
             page = b.Post(page, F("txtJobTitle", "Sales Manager", J + "ddnInd", "1", J + "ddnBusFun", "1", J + "ddnLev", "3", J + "ddnMgm", "1", "btnNext", "Next"));

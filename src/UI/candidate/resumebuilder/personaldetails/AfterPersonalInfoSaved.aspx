@@ -9,7 +9,6 @@
 <Template:ContentRegion ID="title" runat="server">Personal information</Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <p>Your personal information has been saved.</p>
-<p><a href="/en/UI/candidate/resumebuilder/ProfessionalExperience/ExperienceTitle.aspx?SubIx=0">Go on to your employment history</a></p>
 <asp:Button ID="btnNext" runat="server" Text="Next" Visible="false" />
 </Template:ContentRegion>
 </Template:MasterPage>
