@@ -89,6 +89,7 @@ namespace BrilaBex.Tests
             }
             Assert.EndsWith("/CandidateRegistrationSummarizeExperience.aspx", page.Url.AbsolutePath);
             Assert.Contains("href=\"/en/UI/Candidate/CandidateHome.aspx\"", page.Html); // the way on from page 2
+            Assert.Contains("<td>English</td><td>resume.txt</td>", b.Get("/en/UI/candidate/ManageUploadedResume.aspx").Html); // the home table's Resume row
             Assert.Contains("Email or Password entered is incorrect", LogIn(new Browser(site), "reg@c.example", "wrong").Html);
             Assert.Contains("already registered", Register(new Browser(site), "reg@c.example").Html);
         }
