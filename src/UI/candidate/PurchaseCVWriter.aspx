@@ -7,15 +7,13 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">
-Purchase CVWriter
-</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server">
 <uc:ResumeBuilder_LeftPanel ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources2c" runat="server" />
-<asp:Localize ID="resources3c" runat="server" />
+<p><asp:Localize ID="resources2c" runat="server" Text="<%$ Resources:resources2c %>" /></p>
+<p><a href="/en/UI/Candidate/PurchaseCVWriter2.aspx"><asp:Localize ID="resources3c" runat="server" Text="<%$ Resources:resources3c %>" /></a></p>
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
