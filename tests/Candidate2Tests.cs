@@ -22,7 +22,7 @@ namespace BrilaBex.Tests
 
         int Candidate(string email) => System.Convert.ToInt32(site.Scalar("INSERT INTO Candidate (emailAddress, password, firstName, lastName, mailLanguage, status) VALUES (@p0, 'secret1', 'Ann', 'Lee', 'en-US', 1); SELECT SCOPE_IDENTITY()", email));
 
-        int Position(string name, string status = "Posted") => System.Convert.ToInt32(site.Scalar("INSERT INTO Company (Name, Description) VALUES ('Acme', 'Acme makes things.'); INSERT INTO Position (CompanySid, positionName, Status, CreationDate) VALUES (SCOPE_IDENTITY(), @p0, @p1, GETDATE()); SELECT SCOPE_IDENTITY()", name, status));
+        int Position(string name, string status = "Posted") => System.Convert.ToInt32(site.Scalar("INSERT INTO Company (Name) VALUES ('Acme'); INSERT INTO Position (CompanySid, positionName, Status, CreationDate) VALUES (SCOPE_IDENTITY(), @p0, @p1, GETDATE()); SELECT SCOPE_IDENTITY()", name, status));
 
         Browser LogIn(string email)
         {
@@ -42,6 +42,22 @@ namespace BrilaBex.Tests
             string html = b.Get("/en/UI/Candidate/CandidateHome.aspx").Html;
             Assert.Matches("Cover letter</a></td>.{0,200}check.gif", html);
             Assert.Matches("PurchaseCVWriter.aspx\" class=body_text>References</a></td>.{0,200}square.jpg", html); // locked until the CV writer is bought
+        }
+
+        [Fact]
+        public void NavigationOffersThePaidStepsOnlyOnceTheCVWriterIsBought()
+        {
+            int sid = Candidate("nav@c2.example");
+            var b = LogIn("nav@c2.example");
+            string[] paid = { "ExperienceTitle.aspx", "Qualifications.aspx", "CompensationAndBenifits.aspx", "References.aspx", "ProfessionalAchievement.aspx", "CharacterAttributes.aspx" };
+            string Pages() => b.Get("/en/UI/Candidate/CandidateMailLanguage.aspx").Html + b.Get("/en/UI/Candidate/ResumeBuilder/PersonalDetails/AfterPersonalInfoSaved.aspx").Html;
+            string unpaid = Pages();
+            Assert.Contains("/en/UI/candidate/PurchaseCVWriter.aspx\">Qualifications", unpaid);
+            foreach (string page in paid) Assert.DoesNotContain(page, unpaid);
+            site.Scalar("UPDATE Candidate SET CVWriteStatus = 1 WHERE candidateSid = @p0", sid);
+            string bought = Pages();
+            foreach (string page in paid) Assert.Contains(page, bought);
+            Assert.Contains("btnNext", bought);
         }
 
         [Fact]
