@@ -71,7 +71,7 @@ namespace BrilaBex.DBUtils
 			return RowList("SELECT candidateDialectSid AS Sid, dialect FROM CandidateDialects WHERE candidateSid = @p0 ORDER BY candidateDialectSid", candidateSid);
 		}
 
-		/// <summary>Replaces the provinces the candidate wishes to work in by those of "sid#name***..." and returns them.</summary>
+		/// <summary>Replaces the places (cities of GetCityList) the candidate wishes to work in by those of "sid#name***..." and returns them.</summary>
 		public static ArrayList InsertAspirationGeoMarket(string markets, int candidateSid, string lingo)
 		{
 			DbAccess.Execute("DELETE FROM CandidateAspirationGeoMarket WHERE candidateSid = @p0", candidateSid);
@@ -80,11 +80,11 @@ namespace BrilaBex.DBUtils
 			return RetrieveAspirationGeoMarket(candidateSid, lingo);
 		}
 
-		/// <summary>The wished-for provinces (geoName, provinceSid), named in the page's language.</summary>
+		/// <summary>The wished-for places (geoName, provinceSid holding the citySid), named in the page's language.</summary>
 		public static ArrayList RetrieveAspirationGeoMarket(int candidateSid, string lingo)
 		{
-			return RowList("SELECT ISNULL(" + Name(lingo, "p.provinceName") + ", g.geoName) AS geoName, g.provinceSid FROM CandidateAspirationGeoMarket g"
-				+ " LEFT JOIN ProvinceMaster p ON p.provinceSid = g.provinceSid WHERE g.candidateSid = @p0 ORDER BY g.candidateAspirationGeoMarketSid", candidateSid);
+			return RowList("SELECT ISNULL(" + Name(lingo, "c.cityName") + ", g.geoName) AS geoName, g.provinceSid FROM CandidateAspirationGeoMarket g"
+				+ " LEFT JOIN CityMaster c ON c.citySid = g.provinceSid WHERE g.candidateSid = @p0 ORDER BY g.candidateAspirationGeoMarketSid", candidateSid);
 		}
 		#endregion
 
