@@ -143,7 +143,8 @@ namespace BrilaBex.Tests
                 "txtHomenumber", "12345678", "txtBirthday", "07", "txtBirthmonth", "05", "txtBirthyear", "1980", "ddnMailLanguagelist", "zh-CN", "ddnIndustryList", "2", "ddnJobFunction", "1",
                 "language$LanguageList0", "1", "language$writtenCompetency0", "2", "language$spokenCompetency0", "2", "btnNext", "Next");
             foreach (var o in F(overrides)) f[o.Key] = o.Value;
-            f["hdSelectedprovinces"] = f[B + "hdSelectedprovinces"] = "1#Beijing***2#Shanghai***";
+            f["hdSelectedprovinces"] = f[B + "hdSelectedprovinces"] = "9#Hangzhou***2#Shanghai***"; // city sids (Hangzhou's province is another)
+            f["candidateDialects"] = "Cantonese***";
             return b.Post(b.Get(R + "personaldetails/" + page), f);
         }
 
@@ -158,9 +159,11 @@ namespace BrilaBex.Tests
             Assert.Equal(1980, Convert.ToInt32(Value("SELECT birthYear FROM Candidate WHERE candidateSid = @p0", sid)));
             Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateAspirationGeoMarket WHERE candidateSid = @p0", sid)));
             Assert.Equal(1L, Convert.ToInt64(Value("SELECT COUNT(*) FROM LanguageProficiency WHERE CandidateSid = @p0", sid)));
+            Assert.Equal("Cantonese", Value("SELECT dialect FROM CandidateDialects WHERE candidateSid = @p0", sid));
             page = b.Get(R + "personaldetails/PersonalInfo.aspx");
             Assert.Contains("value=\"安\"", page.Html);
             Assert.Contains("value=\"12345678\"", page.Html);
+            Assert.Contains("Hangzhou", b.Get(R + "SelfProfiling/CandidateSummary.aspx").Html);
         }
 
         [Fact]

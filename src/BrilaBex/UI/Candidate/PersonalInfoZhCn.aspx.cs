@@ -292,6 +292,9 @@ namespace BrilaBex.UI.Candidate
                             ErrorHandler.HandleError(invalidCastEx);
                         }
                     }
+                    // The page's dialect list is built in the browser from this field ("dialect***...").
+                    if (null != dialectsList)
+                        foreach (System.Data.DataRowView dialect in dialectsList) candidateDialects.Value += dialect["dialect"] + "***";
 
                     //Populates location dialog box
                     lstCountrytowork.Initialize("");
@@ -637,13 +640,6 @@ namespace BrilaBex.UI.Candidate
 
                 BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("CANDIDATE", Session, candidate);
                 BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("CANDIDATE", Session, candidate);
-
-                // The dialects are read from the raw posted field named "candidateDialects" and
-                // saved only on create. Updates do not touch them.
-                string selectedDailect = Request.Form["candidateDialects"];
-
-                ArrayList candidateDialectList = CandidateDBUtil.InsertCandidateDialects(selectedDailect, candidate.Sid, lingo);
-                BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("PERSONAL_INFO_CANDIDATE_DIALECT", Session, candidateDialectList);
             }
             catch (Exception ex)
             {
@@ -921,6 +917,10 @@ namespace BrilaBex.UI.Candidate
                         {
                             UpdateEntity(candidate, lingo);
                         }
+
+                        // The dialects are read from the raw posted field named "candidateDialects", for a new or stored candidate.
+                        ArrayList candidateDialectList = CandidateDBUtil.InsertCandidateDialects(Request.Form["candidateDialects"], candidate.Sid, lingo);
+                        BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("PERSONAL_INFO_CANDIDATE_DIALECT", Session, candidateDialectList);
 
                         // This uses candidate.Sid after the create or update. SaveGeogMarkets
                         // throws again after logging, and the catch in this method then skips the

@@ -232,6 +232,9 @@ namespace BrilaBex.UI.Candidate
                             BrilaBex.CommonClasses.ErrorHandler.HandleError(ex);
                         }
                     }
+                    // The page's dialect list is built in the browser from this field ("dialect***...").
+                    if (null != candidateDialects)
+                        foreach (System.Data.DataRowView dialect in candidateDialects) this.candidateDialects.Value += dialect["dialect"] + "***";
                     // Loads the first country's cities for the "country to work" list. BindCity
                     // skips ids of zero or less.
                     lstCountrytowork.Initialize("");
@@ -563,11 +566,6 @@ namespace BrilaBex.UI.Candidate
 
                 BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE, Session, objCandidate);
                 BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE, Session, objCandidate);
-
-                //Save the candidate dialect information
-                string candidateDialects = Request.Form["candidateDialects"];
-                ArrayList arrCandidateDialectList = CandidateDBUtil.InsertCandidateDialects(candidateDialects, objCandidate.Sid, lingo);
-                BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.PERSONAL_INFO_CANDIDATE_DIALECT, Session, arrCandidateDialectList);
             }
             catch (Exception ex)
             {
@@ -832,6 +830,10 @@ namespace BrilaBex.UI.Candidate
 
                             UpdateEntity(objCandidate, lingo);
                         }
+
+                        //Save the candidate dialect information (new or stored candidate)
+                        ArrayList arrCandidateDialectList = CandidateDBUtil.InsertCandidateDialects(Request.Form["candidateDialects"], objCandidate.Sid, lingo);
+                        BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.PERSONAL_INFO_CANDIDATE_DIALECT, Session, arrCandidateDialectList);
 
                         // SaveGeogMarkets rethrows, so a failure here skips the language and
                         // step-completion steps; the catch below logs it.

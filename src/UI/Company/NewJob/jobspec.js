@@ -36,3 +36,19 @@ function addText(text, list, value) {
   if (text.value.replace(/\s/g, '') != '') { list.add(new Option(text.value, value)); text.value = ''; }
   return false;
 }
+// The list shows the parts of hidden's value split by sep (as joinNamed writes them); the named inputs get the value too.
+function showJoined(list, hidden, sep) {
+  list = byId(list); hidden = byId(hidden);
+  var v = hidden.value.split(sep);
+  for (var i = 0; i < v.length; i++) if (v[i] != '') list.add(new Option(v[i], v[i]));
+  joinNamed(list, hidden, sep);
+}
+// hidden and the inputs named like its id = the texts of the list's options, each followed by sep.
+function joinNamed(list, hidden, sep) {
+  list = byId(list); hidden = byId(hidden);
+  var v = '';
+  for (var i = 0; i < list.options.length; i++) v += list.options[i].text + sep;
+  hidden.value = v;
+  var named = document.getElementsByName(hidden.id);
+  for (var j = 0; j < named.length; j++) named[j].value = v;
+}

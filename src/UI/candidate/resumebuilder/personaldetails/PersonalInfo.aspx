@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.PersonalInfo" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.PersonalInfo" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="sdl" Namespace="scirecdotnet.Web.DropDownLists" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="slb" Namespace="scirecdotnet.Web.ListBoxes" Assembly="BrilaBex" %>
@@ -7,103 +7,42 @@
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">Personal information</Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:DropDownList ID="ddnIndustryList" runat="server" />
-<asp:DropDownList ID="ddnJobFunction" runat="server" />
-<asp:DropDownList ID="ddnMailLanguagelist" runat="server"><asp:ListItem Value="0" Text="-- Select --" /><asp:ListItem Value="en-US" Text="English" /><asp:ListItem Value="zh-CN" Text="中文" /></asp:DropDownList>
-<asp:Label ID="lblmessages" runat="server" />
-<asp:Image ID="imgQuestion" runat="server" />
+<asp:Label ID="lblmessages" runat="server" /> <asp:Label ID="errormessage" runat="server" /> <asp:Image ID="imgQuestion" runat="server" /><br />
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
-<asp:TextBox ID="txtFname" runat="server" />
-<asp:TextBox ID="txtFnameZhCn" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtFname" ErrorMessage="Please enter your first name" />
-<asp:TextBox ID="txtLname" runat="server" />
-<asp:TextBox ID="txtLnameZhCn" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtLname" ErrorMessage="Please enter your last name" />
-<asp:TextBox ID="txtHomeaddress1" runat="server" />
-<asp:TextBox ID="txtHomeaddress1ZhCn" runat="server" />
-<asp:TextBox ID="txtHomeaddress2" runat="server" />
-<asp:TextBox ID="txtHomeaddress2ZhCn" runat="server" />
-<asp:TextBox ID="txtCity" runat="server" />
-<asp:TextBox ID="txtCityZhCn" runat="server" />
-<sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
-<asp:TextBox ID="txtZipcode" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="txtCity" ErrorMessage="Please enter your city" />
-<sdl:WebDropDownList_PhoneTypeMaster ID="cmbHome" runat="server" />
-<asp:TextBox ID="txtHomecountrycode" runat="server" />
-<asp:TextBox ID="txtHomeareacode" runat="server" />
-<asp:TextBox ID="txtHomenumber" runat="server" />
-<asp:TextBox ID="txtHomeext" runat="server" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtHomenumber" ValidationExpression="^\d*$" ErrorMessage="*" />
-<sdl:WebDropDownList_PhoneTypeMaster ID="cmbFaxNo" runat="server" />
-<asp:TextBox ID="txtFaxcountrycode" runat="server" />
-<asp:TextBox ID="txtFaxareacode" runat="server" />
-<asp:TextBox ID="txtFaxnumber" runat="server" />
-<asp:TextBox ID="txtFaxext" runat="server" />
-<sdl:WebDropDownList_PhoneTypeMaster ID="cmbMobile" runat="server" />
-<asp:TextBox ID="txtMobilecountrycode" runat="server" />
-<asp:TextBox ID="txtMobileareacode" runat="server" />
-<asp:TextBox ID="txtMobilenumber" runat="server" />
-<asp:TextBox ID="txtMobileext" runat="server" />
-<sdl:WebDropDownList_PhoneTypeMaster ID="cmbWork" runat="server" />
-<asp:TextBox ID="txtWorkcountrycode" runat="server" />
-<asp:TextBox ID="txtWorkareacode" runat="server" />
-<asp:TextBox ID="txtWorknumber" runat="server" />
-<asp:TextBox ID="txtWorkext" runat="server" />
-<asp:TextBox ID="txtEmail" runat="server" />
-<asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtEmail" ErrorMessage="Please enter your e-mail address" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtEmail" ValidationExpression="^[\w.+-]+@[\w-]+(\.[\w-]+)+$" ErrorMessage="Please enter a valid e-mail address" />
-<asp:TextBox ID="txtBirthmonth" runat="server" />
-<asp:TextBox ID="txtBirthday" runat="server" />
-<asp:TextBox ID="txtBirthyear" runat="server" />
-<asp:TextBox ID="cmbBirthcountry" runat="server" />
-<asp:TextBox ID="cmbBirthState" runat="server" />
-<sdl:WebDropDownList_EthnicityMaster ID="cmbEthnicity" runat="server" />
-<asp:TextBox ID="txtNationality" runat="server" />
-<asp:TextBox ID="txtCitizenship" runat="server" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
-<sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" />
-<asp:CustomValidator ID="birthDateValidator" runat="server" ErrorMessage="Please enter a valid birth date" />
+Language of your e-mails: <asp:DropDownList ID="ddnMailLanguagelist" runat="server"><asp:ListItem Value="0" Text="-- Select --" /><asp:ListItem Value="en-US" Text="English" /><asp:ListItem Value="zh-CN" Text="中文" /></asp:DropDownList><br />
+Industry: <asp:DropDownList ID="ddnIndustryList" runat="server" /> Job function: <asp:DropDownList ID="ddnJobFunction" runat="server" /><br />
+First name: <asp:TextBox ID="txtFname" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtFname" ErrorMessage="Please enter your first name" /> First name (Chinese): <asp:TextBox ID="txtFnameZhCn" runat="server" /><br />
+Last name: <asp:TextBox ID="txtLname" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtLname" ErrorMessage="Please enter your last name" /> Last name (Chinese): <asp:TextBox ID="txtLnameZhCn" runat="server" /><br />
+Home address: <asp:TextBox ID="txtHomeaddress1" runat="server" /> Home address (Chinese): <asp:TextBox ID="txtHomeaddress1ZhCn" runat="server" /><br />
+Address line 2: <asp:TextBox ID="txtHomeaddress2" runat="server" /> Address line 2 (Chinese): <asp:TextBox ID="txtHomeaddress2ZhCn" runat="server" /><br />
+City: <asp:TextBox ID="txtCity" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="txtCity" ErrorMessage="Please enter your city" /> City (Chinese): <asp:TextBox ID="txtCityZhCn" runat="server" /><br />
+Country: <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" /> Province/State: <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" /> Zip code: <asp:TextBox ID="txtZipcode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator19" runat="server" ControlToValidate="txtZipcode" ValidationExpression="^\d*$" ErrorMessage="*" /><br />
+Phone 1 - type: <sdl:WebDropDownList_PhoneTypeMaster ID="cmbHome" runat="server" /> country code: <asp:TextBox ID="txtHomecountrycode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtHomecountrycode" ValidationExpression="^\d*$" ErrorMessage="*" /> area code: <asp:TextBox ID="txtHomeareacode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtHomeareacode" ValidationExpression="^\d*$" ErrorMessage="*" /> number: <asp:TextBox ID="txtHomenumber" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtHomenumber" ValidationExpression="^\d*$" ErrorMessage="*" /> extension: <asp:TextBox ID="txtHomeext" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator6" runat="server" ControlToValidate="txtHomeext" ValidationExpression="^\d*$" ErrorMessage="*" /><br />
+Phone 2 - type: <sdl:WebDropDownList_PhoneTypeMaster ID="cmbMobile" runat="server" /> country code: <asp:TextBox ID="txtMobilecountrycode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator11" runat="server" ControlToValidate="txtMobilecountrycode" ValidationExpression="^\d*$" ErrorMessage="*" /> area code: <asp:TextBox ID="txtMobileareacode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator12" runat="server" ControlToValidate="txtMobileareacode" ValidationExpression="^\d*$" ErrorMessage="*" /> number: <asp:TextBox ID="txtMobilenumber" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator13" runat="server" ControlToValidate="txtMobilenumber" ValidationExpression="^\d*$" ErrorMessage="*" /> extension: <asp:TextBox ID="txtMobileext" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator14" runat="server" ControlToValidate="txtMobileext" ValidationExpression="^\d*$" ErrorMessage="*" /><br />
+Phone 3 - type: <sdl:WebDropDownList_PhoneTypeMaster ID="cmbFaxNo" runat="server" /> country code: <asp:TextBox ID="txtFaxcountrycode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtFaxcountrycode" ValidationExpression="^\d*$" ErrorMessage="*" /> area code: <asp:TextBox ID="txtFaxareacode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtFaxareacode" ValidationExpression="^\d*$" ErrorMessage="*" /> number: <asp:TextBox ID="txtFaxnumber" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator9" runat="server" ControlToValidate="txtFaxnumber" ValidationExpression="^\d*$" ErrorMessage="*" /> extension: <asp:TextBox ID="txtFaxext" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator10" runat="server" ControlToValidate="txtFaxext" ValidationExpression="^\d*$" ErrorMessage="*" /><br />
+Phone 4 - type: <sdl:WebDropDownList_PhoneTypeMaster ID="cmbWork" runat="server" /> country code: <asp:TextBox ID="txtWorkcountrycode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator15" runat="server" ControlToValidate="txtWorkcountrycode" ValidationExpression="^\d*$" ErrorMessage="*" /> area code: <asp:TextBox ID="txtWorkareacode" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator16" runat="server" ControlToValidate="txtWorkareacode" ValidationExpression="^\d*$" ErrorMessage="*" /> number: <asp:TextBox ID="txtWorknumber" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator17" runat="server" ControlToValidate="txtWorknumber" ValidationExpression="^\d*$" ErrorMessage="*" /> extension: <asp:TextBox ID="txtWorkext" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator18" runat="server" ControlToValidate="txtWorkext" ValidationExpression="^\d*$" ErrorMessage="*" /><br />
 <asp:CustomValidator ID="phoneValidator" runat="server" ErrorMessage="Please enter at least one phone number with its country code" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtHomecountrycode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txtHomeareacode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator6" runat="server" ControlToValidate="txtHomeext" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator7" runat="server" ControlToValidate="txtFaxcountrycode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator8" runat="server" ControlToValidate="txtFaxareacode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator9" runat="server" ControlToValidate="txtFaxnumber" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator10" runat="server" ControlToValidate="txtFaxext" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator11" runat="server" ControlToValidate="txtMobilecountrycode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator12" runat="server" ControlToValidate="txtMobileareacode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator13" runat="server" ControlToValidate="txtMobilenumber" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator14" runat="server" ControlToValidate="txtMobileext" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator15" runat="server" ControlToValidate="txtWorkcountrycode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator16" runat="server" ControlToValidate="txtWorkareacode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator17" runat="server" ControlToValidate="txtWorknumber" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator18" runat="server" ControlToValidate="txtWorkext" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator19" runat="server" ControlToValidate="txtZipcode" ValidationExpression="^\d*$" ErrorMessage="*" />
-<asp:TextBox ID="txtHideCompanyName" runat="server" />
-<input type="hidden" id="candidateDialects" runat="server" />
-<asp:CustomValidator ID="CustomValidatorEmail" runat="server" ErrorMessage="This e-mail address is used by another candidate" />
-<asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" />
-<uc:Language ID="language" runat="server" />
-<asp:CustomValidator ID="customValidatorAspiredLocation" runat="server" ErrorMessage="Please choose the provinces you wish to work in" />
-<slb:WebListBox_CountryMaster ID="lstCountrytowork" runat="server" AutoPostBack="true" />
-<asp:ListBox ID="CityListBox1" runat="server" />
-<asp:ListBox ID="lstSelectedprovinces" runat="server" />
-<input type="hidden" id="hdSelectedprovinces" runat="server" />
-<input type="hidden" name="hdSelectedprovinces" />
+E-mail: <asp:TextBox ID="txtEmail" runat="server" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="txtEmail" ErrorMessage="Please enter your e-mail address" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtEmail" ValidationExpression="^[\w.+-]+@[\w-]+(\.[\w-]+)+$" ErrorMessage="Please enter a valid e-mail address" /> <asp:CustomValidator ID="CustomValidatorEmail" runat="server" ErrorMessage="This e-mail address is used by another candidate" /><br />
+Birth month (MM): <asp:TextBox ID="txtBirthmonth" runat="server" /> <asp:CustomValidator ID="ValidatorMonth" runat="server" ErrorMessage="*" OnServerValidate="ValidatorMonth_ServerValidate" /> day (DD): <asp:TextBox ID="txtBirthday" runat="server" /> <asp:CustomValidator ID="ValidatorDay" runat="server" ErrorMessage="*" OnServerValidate="ValidatorDay_ServerValidate" /> year (YYYY): <asp:TextBox ID="txtBirthyear" runat="server" /> <asp:CustomValidator ID="ValidatorYear" runat="server" ErrorMessage="*" OnServerValidate="ValidatorYear_ServerValidate" /> <asp:CustomValidator ID="birthDateValidator" runat="server" ErrorMessage="Please enter a valid birth date" /><br />
+Country of birth: <asp:TextBox ID="cmbBirthcountry" runat="server" /> Province of birth: <asp:TextBox ID="cmbBirthState" runat="server" /><br />
+Ethnicity: <sdl:WebDropDownList_EthnicityMaster ID="cmbEthnicity" runat="server" /> Nationality: <asp:TextBox ID="txtNationality" runat="server" /> Citizenship: <asp:TextBox ID="txtCitizenship" runat="server" /><br />
+Dialects you speak: <input type="text" id="txtDialect" /> <input type="button" value="Add dialect" onclick="addText('txtDialect','lstDialects','');joinNamed('lstDialects','candidateDialects','***')" /> <select id="lstDialects" multiple="multiple" size="4"></select> <input type="button" value="Remove" onclick="removeSelected('lstDialects');joinNamed('lstDialects','candidateDialects','***')" /> <img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" /><br />
+<input type="hidden" id="candidateDialects" runat="server" ClientIDMode="Static" />
 <input type="hidden" name="candidateDialects" />
-<img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
-<img id="Img2" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
+Languages: <uc:Language ID="language" runat="server" /><br />
+Where you wish to work - country: <slb:WebListBox_CountryMaster ID="lstCountrytowork" runat="server" AutoPostBack="true" /> its cities: <asp:ListBox ID="CityListBox1" runat="server" SelectionMode="Multiple" ClientIDMode="Static" /> <input type="button" value="Add" onclick="moveSelected('CityListBox1','lstSelectedprovinces');buildHiddenString('lstSelectedprovinces','hdSelectedprovinces')" /> your chosen places: <asp:ListBox ID="lstSelectedprovinces" runat="server" SelectionMode="Multiple" ClientIDMode="Static" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedprovinces');buildHiddenString('lstSelectedprovinces','hdSelectedprovinces')" /> <img id="Img2" runat="server" src="~/UI/Images/question14x14.gif" alt="" /> <asp:CustomValidator ID="customValidatorAspiredLocation" runat="server" ErrorMessage="Please choose the provinces you wish to work in" /> <asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" /><br />
+<input type="hidden" id="hdSelectedprovinces" runat="server" ClientIDMode="Static" />
+<input type="hidden" name="hdSelectedprovinces" />
+<asp:TextBox ID="txtHideCompanyName" runat="server" Visible="false" />
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
-<asp:CustomValidator ID="ValidatorYear" runat="server" ErrorMessage="*" OnServerValidate="ValidatorYear_ServerValidate" />
-<asp:CustomValidator ID="ValidatorMonth" runat="server" ErrorMessage="*" OnServerValidate="ValidatorMonth_ServerValidate" />
-<asp:CustomValidator ID="ValidatorDay" runat="server" ErrorMessage="*" OnServerValidate="ValidatorDay_ServerValidate" />
-<asp:Label ID="errormessage" runat="server" />
+<asp:Button ID="btnNext" runat="server" Text="Next" />
+<script type="text/javascript">showJoined('lstDialects','candidateDialects','***');buildHiddenString('lstSelectedprovinces','hdSelectedprovinces');</script>
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
