@@ -62,6 +62,12 @@ namespace BrilaBex.UI.Candidate
             // Registers a hidden field under postEventSourceID that names btnNext, so the form
             // carries that value on every request.
             Page.ClientScript.RegisterHiddenField(postEventSourceID, "btnNext");
+            // Each Search button opens the company picker for the box beside it.
+            Page.ClientScript.RegisterStartupScript(GetType(), "openWindow", GeneralUtil.createOpenWindowJavascript("CompanySummary"), false);
+            Button[] searches = { btnCurrentEmployerSearch, btnOtherEmployerISearch, btnOtherEmployerIISearch, btnOtherEmployerIIISearch, btnOtherEmployerIVSearch, btnOtherEmployerVSearch };
+            TextBox[] boxes = { txtHideCompanyName, txtHideOtherEmployerI, txtHideOtherEmployerII, txtHideOtherEmployerIII, txtHideOtherEmployerIV, txtHideOtherEmployerV };
+            for (int i = 0; i < searches.Length; i++)
+                searches[i].OnClientClick = "openWindow('" + ResolveUrl(string.Format(COMPANY_SUMMARY, boxes[i].ClientID)) + "', 400, 400, 100, 100, 1, 1); return false;";
             if (!IsPostBack)
             {
                 ShowHelp("CANDIDATE_PUBLISHING", this); // display help information associated to this page
