@@ -255,6 +255,7 @@ namespace BrilaBex.Tests
         public void OlderEmploymentChainSavesTheJobAndItsItems()
         {
             var (b, sid) = LoggedIn();
+            site.Scalar("INSERT INTO CandidateProExperience (candidateSid, positionName, positionSid) VALUES (@p0, 'Clerk', -1)", sid); // stored before: not the typed job
             const string E = R + "ProfessionalExperience/";
             var page = b.Post(b.Get(E + "ProfessionalExperienceTitle.aspx"), F("txtJobTitle", "Sales Manager", "btnNext", "Next"));
             Assert.EndsWith("ProfessionalExperienceDetails.aspx", page.Url.AbsolutePath);
@@ -265,7 +266,7 @@ namespace BrilaBex.Tests
             foreach (var n in new[] { "canResponsibilities", "canAchievements", "canWinningAttributes" }) f[n] = f[B + n] = "1#x***";
             page = b.Post(page, f);
             Assert.Contains("Your responsibilities", page.Html);
-            Assert.Equal("Moved to a bigger company", Value("SELECT reasonForLeaving FROM CandidateProExperience WHERE candidateSid = @p0", sid));
+            Assert.Equal("Moved to a bigger company", Value("SELECT reasonForLeaving FROM CandidateProExperience WHERE candidateSid = @p0 AND positionName <> 'Clerk'", sid));
             Assert.Equal(3L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CandidateResumeItem i JOIN CandidateProExperience e ON e.candidateProExperienceSid = i.candidateProExpSid WHERE e.candidateSid = @p0", sid)));
         }
             [Fact]

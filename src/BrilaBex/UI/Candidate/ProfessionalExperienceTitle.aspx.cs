@@ -106,6 +106,10 @@ namespace BrilaBex.UI.Candidate
 			{
 				//set Job Title Session Variable
 				BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("CANDIDATE_PROF_EXP_TITLE", Session, txtJobTitle.Text);
+				// The typed title is a new job (as Responsibilites' Add another starts one): the next pages work on it, not on a stored job.
+				BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("CANDIDATE_PROF_EXPERIENCE", Session, new CandidateProExperience());
+				BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.RemoveCandidateItem("PROEXP_GENERIC_POSITION", Session);
+				BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.RemoveCandidateItem("PROEXP_FUNC_SPECIALITES", Session);
 
 				Response.Redirect("~/UI/candidate/resumebuilder/ProfessionalExperience/ProfessionalExperienceDetails.aspx", false);
 			}
