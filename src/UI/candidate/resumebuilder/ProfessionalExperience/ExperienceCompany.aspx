@@ -1,10 +1,11 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.ExperienceCompany" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="BrilaBex.UI.Candidate.ExperienceCompany" %>
 <%@ Register TagPrefix="Gensx" Namespace="Gensx.Web.UI" Assembly="Gensx.Web.UI" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>BrilaBex</title></head>
 <body>
+<script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">Company information</Template:ContentRegion>
@@ -34,7 +35,7 @@ Country: <asp:TextBox ID="txtCountry" runat="server" />
 To: <asp:TextBox ID="txtToMonth" runat="server" /> / <asp:TextBox ID="txtToYear" runat="server" />
 <asp:RangeValidator ID="RangeValidator4" runat="server" ControlToValidate="txtToMonth" Type="Integer" MinimumValue="1" MaximumValue="12" ErrorMessage="Months are 1 to 12" Display="None" />
 <asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtToYear" ValidationExpression="^\d{4}$" ErrorMessage="Years have four digits" Display="None" />
-<asp:CheckBox ID="chkCurrent" runat="server" /><asp:Label ID="lblCurrent" runat="server" Text="Current job" />
+<asp:Label ID="lblCurrent" runat="server" Text="present" /> <asp:CheckBox ID="chkCurrent" runat="server" Text="Current job" />
 <asp:CustomValidator ID="ValidatorFromToYear" runat="server" ErrorMessage="The end year is before the start year" Display="None" />
 <asp:CustomValidator ID="ValidatorFromToDate" runat="server" ErrorMessage="The end is before the start" Display="None" />
 <asp:CustomValidator ID="ValidatorFourDigits" runat="server" ErrorMessage="Years have four digits" Display="None" />
@@ -44,14 +45,15 @@ To: <asp:TextBox ID="txtToMonth" runat="server" /> / <asp:TextBox ID="txtToYear"
 <p>Direct supervisor: <asp:TextBox ID="txtDirectSupervisor" runat="server" /> Other: <asp:TextBox ID="txtDirectSupervisor1" runat="server" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtDirectSupervisor" ErrorMessage="Please enter your direct supervisor" Display="None" />
 <asp:RequiredFieldValidator ID="Requiredfieldvalidator6" runat="server" ControlToValidate="txtDirectSupervisor" Enabled="false" ErrorMessage="*" Display="None" /></p>
-<p>First-line reports: <asp:TextBox ID="txtFirstLineReports1" runat="server" /><asp:TextBox ID="txtFirstLineReports2" runat="server" /><asp:TextBox ID="txtFirstLineReports3" runat="server" /><asp:TextBox ID="txtFirstLineReports4" runat="server" /><asp:TextBox ID="txtFirstLineReports5" runat="server" />
-<asp:TextBox ID="txtFirstLineReports6" runat="server" /><asp:TextBox ID="txtFirstLineReports7" runat="server" /><asp:TextBox ID="txtFirstLineReports8" runat="server" /><asp:TextBox ID="txtFirstLineReports9" runat="server" /><asp:TextBox ID="txtFirstLineReports10" runat="server" />
-<asp:ListBox ID="lstSelectedFirstLineReports" runat="server" /><input type="hidden" id="hiddenFirstLineReports" runat="server" /></p>
+<p>First-line reports: <input type="text" id="txtFirstLine" /> <input type="button" value="Add first-line report" onclick="addText('txtFirstLine','lstSelectedFirstLineReports','')" />
+<asp:ListBox ID="lstSelectedFirstLineReports" runat="server" ClientIDMode="Static" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedFirstLineReports')" /><input type="hidden" id="hiddenFirstLineReports" runat="server" ClientIDMode="Static" />
+<asp:TextBox ID="txtFirstLineReports1" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports2" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports3" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports4" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports5" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports6" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports7" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports8" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports9" runat="server" Visible="false" /><asp:TextBox ID="txtFirstLineReports10" runat="server" Visible="false" /></p>
 <p>Total number of reports: <asp:TextBox ID="txtTotalNoOfReports" runat="server" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtTotalNoOfReports" ValidationExpression="^\d*$" ErrorMessage="Please enter a number" Display="None" /></p>
-<p>Other key relationships: <asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" /><input type="hidden" id="hiddenOtherKeyRelationships" runat="server" /><input type="hidden" id="hiddenTemp" runat="server" /></p>
+<p>Other key relationships: <input type="text" id="txtKeyRelationship" /> <input type="button" value="Add key relationship" onclick="addText('txtKeyRelationship','lstSelectedOtherKeyRelationships','')" />
+<asp:ListBox ID="lstSelectedOtherKeyRelationships" runat="server" ClientIDMode="Static" /> <input type="button" value="Remove" onclick="removeSelected('lstSelectedOtherKeyRelationships')" /><input type="hidden" id="hiddenOtherKeyRelationships" runat="server" ClientIDMode="Static" /><input type="hidden" id="hiddenTemp" runat="server" /></p>
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnNext" runat="server" Text="Next" OnClientClick="joinList('lstSelectedFirstLineReports','hiddenFirstLineReports','*');joinList('lstSelectedOtherKeyRelationships','hiddenOtherKeyRelationships','*');" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

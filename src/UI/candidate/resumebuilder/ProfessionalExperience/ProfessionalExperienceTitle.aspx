@@ -10,7 +10,7 @@
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:TextBox ID="txtJobTitle" runat="server" />
+Your job title: <asp:TextBox ID="txtJobTitle" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <table id="Table1" runat="server"><tr><td></td></tr></table>
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtJobTitle" ErrorMessage="*" />
