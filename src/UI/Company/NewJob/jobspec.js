@@ -37,3 +37,17 @@ function addText(text, list, value) {
   if (text.value.replace(/\s/g, '') != '') { list.add(new Option(text.value, value)); text.value = ''; }
   return false;
 }
+// Moves the list's selected option one place up (step -1) or down (step 1), for ranked lists.
+function moveOption(list, step) {
+  list = byId(list);
+  var i = list.selectedIndex, j = i + step;
+  if (i < 0 || j < 0 || j >= list.options.length) return false;
+  var o = list.options[i]; list.remove(i); list.add(o, j);
+  return false;
+}
+// Compensation: when the currency is USD, the upper base salary is its own US equivalent.
+function copyUSEquivalent() {
+  function f(id) { return document.querySelector('[id$="' + id + '"]'); }
+  var currency = f('cmbCurrency'), us = f('txtUSEquivalent');
+  if (currency.selectedIndex >= 0 && currency.options[currency.selectedIndex].text == 'USD') us.value = f('txtBaseSalaryTo2').value;
+}
