@@ -74,7 +74,6 @@
 <asp:Panel ID="pnlLanguage" runat="server" />
 <asp:Panel ID="pnlAcademic" runat="server" />
 <asp:Panel ID="pnlPositionDetails" runat="server" />
-<asp:CheckBox ID="chkUsEquivalent" runat="server" />
 <asp:CheckBox ID="chkLanguage" runat="server" />
 <asp:Repeater ID="rptLanguage" runat="server" EnableViewState="false"><ItemTemplate><asp:CheckBox ID="chkLanguage" runat="server" /> <%# Eval("Language") %><asp:CheckBox ID="chkDialect" runat="server" Visible="false" /><br /></ItemTemplate></asp:Repeater>
 <asp:CheckBox ID="chkPrefMajor" runat="server" />
@@ -86,5 +85,7 @@
 <asp:Image ID="imgCompany" runat="server" />
 <asp:Label ID="lblPositionID" runat="server" />
 <asp:Label ID="lblPositionType" runat="server" />
-<asp:Panel ID="pnlOrgDetails" runat="server"><asp:PlaceHolder ID="phdOrganizationDetail" runat="server"><asp:CheckBox ID="chkPositionLocation" runat="server" /></asp:PlaceHolder></asp:Panel>
+<asp:Panel ID="pnlOrgDetails" runat="server"><asp:PlaceHolder ID="phdOrganizationDetail" runat="server" /></asp:Panel>
 <asp:Label ID="lblMessage" runat="server" />
+<asp:CheckBox ID="chkPositionLocation" runat="server" />
+<asp:CheckBox ID="chkUsEquivalent" runat="server" />
