@@ -1,7 +1,7 @@
 // List helpers of the job specification wizard pages: choices move between list boxes in the
 // browser and are posted in hidden fields.
 // A bare name in an inline handler finds the form's inputs of that name and id together: the first is taken.
-function byId(id) { return typeof id === 'string' ? document.getElementById(id) : id instanceof RadioNodeList ? id[0] : id; }
+function byId(id) { return typeof id === 'string' ? document.getElementById(id) : id && !id.tagName && id[0] ? id[0] : id; }
 // hidden = "value#text***" for every option of the list (also into inputs named like the hidden id).
 function buildHiddenString(list, hidden) {
   list = byId(list); hidden = byId(hidden);
