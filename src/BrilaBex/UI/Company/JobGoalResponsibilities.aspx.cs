@@ -268,7 +268,7 @@ namespace BrilaBex.UI.Company
     public void save()
     {
 			string lingo = GetGlobalResourceObject("Resources", "Lingo").ToString();
-			int positionId = GetPositionSidFromSession();
+			int positionId = Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("POSITION_SID", Session)); // the job the page shows, not an open job's dashboard
 
 			BrilaBex.DBUtils.CompanyDBUtil.InsertPositionResponsibilities_New(positionResponsibilities.Value, positionId, lingo);
 
