@@ -154,6 +154,20 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void GoalsAreSavedForTheJobBeingWrittenWhileAnOpenJobWasViewed()
+        {
+            var (b, company, user) = site.Employer();
+            int open = site.SpecJob(company, user);
+            StartJob(b, "Buyer");
+            int pos = Convert.ToInt32(Pos("positionSid", company));
+            b.Get("/en/UI/Company/OpenJob/JobApplicants.aspx?positionSid=" + open); // sets the dashboard's job
+            var page = b.Post(b.Get("/en/UI/Company/NewJob/JobGoalResponsibilities.aspx"), F("positionResponsibilities", "1R#Buy well***"), P + "btnNext");
+            Assert.Contains("Buy well", page.Html);
+            Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM PositionResponsibilities WHERE JobPositionSid = @p0", pos));
+            Assert.Equal(2, site.Scalar("SELECT COUNT(*) FROM PositionResponsibilities WHERE JobPositionSid = @p0", open));
+        }
+
+        [Fact]
         public void RequiredChoicesAreRefusedAndAStartedJobCanBeDiscarded()
         {
             var (b, company) = Employer(0);
