@@ -168,6 +168,17 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void SummaryOfAJobWithALocationOnlyGoesOnToTheKeyCriteria()
+        {
+            var (b, _) = Employer(0);
+            StartJob(b, "Buyer");
+            var page = b.Get("/en/UI/Company/NewJob/CompanySummary.aspx");
+            page = b.Post(page, new Dictionary<string, string> { [S + "chkPositionLocation"] = "on", [P + "btnNext"] = "Next" });
+            Assert.EndsWith("/OpenJob/KeySelectionCriteriaConfirmation.aspx", page.PathAndQuery);
+            Assert.Contains("Location: Beijing", page.Html);
+        }
+
+        [Fact]
         public void RequiredChoicesAreRefusedAndAStartedJobCanBeDiscarded()
         {
             var (b, company) = Employer(0);
