@@ -26,56 +26,17 @@ Confirm these key selection criteria: <asp:RadioButton ID="radYes" runat="server
 <asp:Label ID="lblLanguage1" runat="server" />
 <asp:Label ID="lblLanguage2" runat="server" />
 <asp:Label ID="lblSalaryRange" runat="server" />
-<asp:Panel ID="pnlWinningAttributes" runat="server" />
-<asp:Panel ID="pnlWinningAttributes1" runat="server" />
-<asp:Panel ID="pnlWinningAttributes2" runat="server" />
-<asp:Panel ID="pnlWinningAttributes3" runat="server" />
-<asp:Panel ID="pnlWinningAttributes4" runat="server" />
-<asp:Panel ID="pnlWinningAttributes5" runat="server" />
-<asp:Panel ID="pnlWinningAttributes6" runat="server" />
-<asp:Panel ID="pnlWinningAttributes7" runat="server" />
-<asp:Panel ID="pnlWinningAttributes8" runat="server" />
-<asp:Panel ID="pnlYears1" runat="server" />
-<asp:Panel ID="pnlYears2" runat="server" />
-<asp:Panel ID="pnlYears3" runat="server" />
-<asp:Panel ID="pnlYears4" runat="server" />
-<asp:Panel ID="pnlYears5" runat="server" />
-<asp:Panel ID="pnlYears6" runat="server" />
-<asp:Panel ID="pnlYears7" runat="server" />
-<asp:Panel ID="pnlYears8" runat="server" />
-<asp:Label ID="lblWiningAttributes1" runat="server" />
-<asp:Label ID="lblWiningAttributes2" runat="server" />
-<asp:Label ID="lblWiningAttributes3" runat="server" />
-<asp:Label ID="lblWiningAttributes4" runat="server" />
-<asp:Label ID="lblWiningAttributes5" runat="server" />
-<asp:Label ID="lblWiningAttributes6" runat="server" />
-<asp:Label ID="lblWiningAttributes7" runat="server" />
-<asp:Label ID="lblWiningAttributes8" runat="server" />
-Years of experience for attribute 1: <asp:TextBox ID="txtYear1" runat="server" />
-Years of experience for attribute 2: <asp:TextBox ID="txtYear2" runat="server" />
-Years of experience for attribute 3: <asp:TextBox ID="txtYear3" runat="server" />
-Years of experience for attribute 4: <asp:TextBox ID="txtYear4" runat="server" />
-Years of experience for attribute 5: <asp:TextBox ID="txtYear5" runat="server" />
-Years of experience for attribute 6: <asp:TextBox ID="txtYear6" runat="server" />
-Years of experience for attribute 7: <asp:TextBox ID="txtYear7" runat="server" />
-Years of experience for attribute 8: <asp:TextBox ID="txtYear8" runat="server" />
-<asp:Label ID="lblYears1" runat="server" />
-<asp:Label ID="lblYears2" runat="server" />
-<asp:Label ID="lblYears3" runat="server" />
-<asp:Label ID="lblYears4" runat="server" />
-<asp:Label ID="lblYears5" runat="server" />
-<asp:Label ID="lblYears6" runat="server" />
-<asp:Label ID="lblYears7" runat="server" />
-<asp:Label ID="lblYears8" runat="server" />
+<asp:Panel ID="pnlWinningAttributes" runat="server">Winning attributes (years of experience where the attribute is a key criterion):
+<asp:Panel ID="pnlWinningAttributes1" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes1" runat="server" /> <asp:Panel ID="pnlYears1" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear1" runat="server" /> <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears1" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes2" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes2" runat="server" /> <asp:Panel ID="pnlYears2" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear2" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtYear2" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears2" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes3" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes3" runat="server" /> <asp:Panel ID="pnlYears3" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear3" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtYear3" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears3" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes4" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes4" runat="server" /> <asp:Panel ID="pnlYears4" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear4" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator4" runat="server" ControlToValidate="txtYear4" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears4" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes5" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes5" runat="server" /> <asp:Panel ID="pnlYears5" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear5" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtYear5" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears5" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes6" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes6" runat="server" /> <asp:Panel ID="pnlYears6" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear6" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator6" runat="server" ControlToValidate="txtYear6" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears6" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes7" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes7" runat="server" /> <asp:Panel ID="pnlYears7" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear7" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator7" runat="server" ControlToValidate="txtYear7" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears7" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+<asp:Panel ID="pnlWinningAttributes8" runat="server" Visible="false"><asp:Label ID="lblWiningAttributes8" runat="server" /> <asp:Panel ID="pnlYears8" runat="server" Visible="false">Years of experience: <asp:TextBox ID="txtYear8" runat="server" /> <asp:RegularExpressionValidator ID="Regularexpressionvalidator8" runat="server" ControlToValidate="txtYear8" ErrorMessage="*" ValidationExpression="\d*" /></asp:Panel><asp:Label ID="lblYears8" runat="server" Visible="false" Text="(not a key criterion)" /></asp:Panel>
+</asp:Panel>
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
-<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtYear1" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtYear2" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtYear3" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator4" runat="server" ControlToValidate="txtYear4" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator5" runat="server" ControlToValidate="txtYear5" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator6" runat="server" ControlToValidate="txtYear6" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator7" runat="server" ControlToValidate="txtYear7" ErrorMessage="*" ValidationExpression="\d*" />
-<asp:RegularExpressionValidator ID="Regularexpressionvalidator8" runat="server" ControlToValidate="txtYear8" ErrorMessage="*" ValidationExpression="\d*" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
