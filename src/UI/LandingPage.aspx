@@ -17,7 +17,7 @@
   <li><a href="/en/UI/candidate/CandidateLoginForm.aspx"><asp:Localize runat="server" Text="<%$ Resources:CandidateLogin %>" /></a></li>
   <li><a id="A1" runat="server" href="/en/UI/Company/EmployersLogin.aspx"><asp:Localize runat="server" Text="<%$ Resources:EmployerLogin %>" /></a></li>
 </ul>
-<asp:DropDownList ID="DropDownList1" runat="server" />
+<asp:DropDownList ID="DropDownList1" runat="server" Visible="false" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

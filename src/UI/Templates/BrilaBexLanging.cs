@@ -26,7 +26,7 @@ namespace UI.Templates
 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            strJavaScriptFile = this.ResolveUrl("~/UI/JavaScript/<asp:Localize ID='lingo' runat='server' Text='<%$ Resources:Resources, Lingo %>' />/selectboxes.js");
+            strJavaScriptFile = this.ResolveUrl("~/UI/JavaScript/" + GetGlobalResourceObject("Resources", "Lingo") + "/selectboxes.js");
             strStyleSheetFile = this.ResolveUrl("~/UI/Images/main.css");
 
             ltlJavaScript.Text =GeneralUtil.ReturnScriptFilePath(strJavaScriptFile);
