@@ -15,9 +15,9 @@
 <div><asp:Localize runat="server" Text="<%$ Resources:Password %>" />
 <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
 <asp:RequiredFieldValidator ID="requiredPasswordValidator" runat="server" ControlToValidate="txtPassword" ErrorMessage="*" /></div>
-<asp:Button ID="btnEmployerLogin" runat="server" Text="Employer Login" />
-<asp:CustomValidator ID="customLoginValidator" runat="server" ErrorMessage="Wrong e-mail or password." />
-<asp:LinkButton ID="lnkPswRecovery" runat="server" Text="Forgot your password?" CausesValidation="false" PostBackUrl="~/UI/Company/RetrieveCompanyPassword.aspx" />
+<asp:Button ID="btnEmployerLogin" runat="server" Text="<%$ Resources:Login %>" />
+<asp:CustomValidator ID="customLoginValidator" runat="server" ErrorMessage="<%$ Resources:Wrong %>" />
+<asp:LinkButton ID="lnkPswRecovery" runat="server" Text="<%$ Resources:Forgot %>" CausesValidation="false" PostBackUrl="~/UI/Company/RetrieveCompanyPassword.aspx" />
 <p><asp:Localize runat="server" Text="<%$ Resources:NewEmployer %>" /> <a href="/en/UI/Company/NewCompanyRegister.aspx"><asp:Localize runat="server" Text="<%$ Resources:Register %>" /></a></p>
 <asp:Literal ID="ltlStyleSheetLink" runat="server" />
 </form>
