@@ -29,8 +29,8 @@ namespace BrilaBex.Tests
             Assert.DoesNotContain(closed, page.Html);
             var row = Regex.Match(page.Html, "<tr>(?:(?!</tr>).)*Open Chemist(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
             string view = Regex.Match(row, "__doPostBack\\(&#39;([^&]+)&#39;|__doPostBack\\('([^']+)'").Groups[1].Value;
-            Assert.Equal("http://127.0.0.1/en/UI/Company/Buffer/JobSummary.aspx?positionsid=" + open, Redirect(page, view));
-            Assert.Equal("http://127.0.0.1/en/UI/candidate/CandidateRegistration.aspx?positionSid=" + open, Redirect(page, view.Replace("lnkView", "lnkApply")));
+            Assert.Equal(site.Url("/en/UI/Company/Buffer/JobSummary.aspx?positionsid=" + open), Redirect(page, view));
+            Assert.Equal(site.Url("/en/UI/candidate/CandidateRegistration.aspx?positionSid=" + open), Redirect(page, view.Replace("lnkView", "lnkApply")));
         }
 
         [Fact]
@@ -55,8 +55,7 @@ namespace BrilaBex.Tests
             Assert.DoesNotContain("Buffer Co", html);
         }
 
-        /// <summary>Posts the page back with the event target and gives the redirect's address (not followed:
-        /// the control's links drop the port).</summary>
+        /// <summary>Posts the page back with the event target and gives the redirect's address (not followed).</summary>
         string Redirect(Page page, string target)
         {
             var form = page.FormFields();

@@ -74,9 +74,9 @@ namespace WebServiceTest1.Controls
 		private void DataGrid1_ItemCommand(object sender, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			string posSid = (string)e.CommandArgument;
-			// The host of the current request is reused, so links stay on the same host but always
-			// use http and drop any port.
-			string webPath = "http://" + Request.Url.Host.ToString() ;
+			// The host and port of the current request are reused, so links stay on the same site but
+			// always use http.
+			string webPath = "http://" + Request.Url.Authority ;
 			// Commands that carry no position id are ignored.
 			if (null != posSid && posSid.Length > 0)
 			{
