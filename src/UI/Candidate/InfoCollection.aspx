@@ -8,28 +8,28 @@
 <form id="form1" runat="server">
 <uc:Template_Top ID="Template_Top1" runat="server" />
 <h2>Request a sample CV</h2> <a href="<%= englishURL %>">English</a> <a href="<%= chineseURL %>">中文</a>
-<asp:Localize ID="resources1" runat="server" />
+<asp:Localize ID="resources1" runat="server" Text="Tell us who you are and what you do, and we e-mail you a sample CV of your field." />
 <asp:ValidationSummary ID="ValidationSummary2" runat="server" />
 <asp:Label ID="lblException" runat="server" />
-Name: <asp:TextBox ID="txtFirstName" runat="server" />
-<asp:TextBox ID="txtMiddleName" runat="server" />
-<asp:TextBox ID="txtLastName" runat="server" />
+<br />First name: <asp:TextBox ID="txtFirstName" runat="server" />
+Middle name: <asp:TextBox ID="txtMiddleName" runat="server" />
+Last name: <asp:TextBox ID="txtLastName" runat="server" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtFirstName" ErrorMessage="*" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtLastName" ErrorMessage="*" />
 <asp:CustomValidator ID="CustomValidatorName" runat="server" ErrorMessage="*" />
 <asp:RegularExpressionValidator ID="revCheckFirstName" runat="server" ControlToValidate="txtFirstName" ValidationExpression="[^<>]*" ErrorMessage="*" />
 <asp:RegularExpressionValidator ID="revCheckMiddleName" runat="server" ControlToValidate="txtMiddleName" ValidationExpression="[^<>]*" ErrorMessage="*" />
 <asp:RegularExpressionValidator ID="rgvCheckLastName" runat="server" ControlToValidate="txtLastName" ValidationExpression="[^<>]*" ErrorMessage="*" />
-E-mail: <asp:TextBox ID="txtContactEmail" runat="server" />
+<br />E-mail: <asp:TextBox ID="txtContactEmail" runat="server" />
 <asp:RequiredFieldValidator ID="vldContactEmail" runat="server" ControlToValidate="txtContactEmail" ErrorMessage="Enter your e-mail address." EnableClientScript="false" />
 <asp:CustomValidator ID="CustomValidatorEmail" runat="server" ControlToValidate="txtContactEmail" OnServerValidate="CheckEmail" ErrorMessage="This e-mail address belongs to an employer." />
 <asp:CustomValidator ID="CustomValidatorFormat" runat="server" ControlToValidate="txtContactEmail" OnServerValidate="CheckEmailFormat" ErrorMessage="Enter a valid e-mail address." />
 <asp:RegularExpressionValidator ID="vldCheckEmail" runat="server" ControlToValidate="txtContactEmail" ValidationExpression="\S+@\S+\.\S+" ErrorMessage="*" />
-<asp:DropDownList ID="ddnInd" runat="server" />
+<br />Industry: <asp:DropDownList ID="ddnInd" runat="server" />
 <asp:CustomValidator ID="Customvalidator2" runat="server" ErrorMessage="*" />
-<asp:DropDownList ID="ddnMgm" runat="server" />
+Job function: <asp:DropDownList ID="ddnMgm" runat="server" />
 <asp:CustomValidator ID="Customvalidator1" runat="server" ErrorMessage="*" />
-<asp:Button ID="btnSave" runat="server" Text="Send me a sample CV" OnClick="btnSave_Click" />
+<br /><asp:Button ID="btnSave" runat="server" Text="Send me a sample CV" OnClick="btnSave_Click" />
 <uc:Template_Bottom ID="Template_Bottom1" runat="server" />
 </form>
 </body>
