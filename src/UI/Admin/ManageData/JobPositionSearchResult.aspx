@@ -15,7 +15,7 @@
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="rbtSearchresult" ErrorMessage="Select a job position" /></asp:Panel>
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <asp:Panel ID="pnlButton" runat="server"><asp:Button ID="btnSelect" runat="server" Text="Select" /></asp:Panel>
-<asp:Panel ID="pnlNorecords" runat="server" Visible="false"><p>No job position found.</p><asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl="~/UI/admin/ManageData/ManageDataSearch.aspx" Text="Back" /></asp:Panel>
+<asp:Panel ID="pnlNorecords" runat="server" Visible="false"><p>No job position found.</p><asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl="javascript:history.back()" Text="Back" /></asp:Panel>
 <asp:Label ID="lblException" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>
