@@ -61,8 +61,8 @@
 <asp:CustomValidator ID="CustomValidatorAgree" runat="server" ErrorMessage="Accept the agreement." OnServerValidate="CheckAgreement" /></div>
 </asp:Panel>
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
-<div><asp:Button ID="btnCancel" runat="server" Text="Cancel" CausesValidation="false" OnClick="Cancel_Click" Visible="false" />
-<asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="Submit_Click" /></div>
+<div><asp:Button ID="btnCancel" runat="server" Text="<%$ Resources:btnCancel.Text %>" CausesValidation="false" OnClick="Cancel_Click" Visible="false" />
+<asp:Button ID="btnSubmit" runat="server" Text="<%$ Resources:btnSubmit.Text %>" OnClick="Submit_Click" /></div>
 </asp:Panel>
 <asp:Panel ID="palConfirm" runat="server" Visible="false">
 <h3><asp:Localize ID="Localize35" runat="server" Text="<%$ Resources:Localize35 %>" /></h3>
@@ -75,6 +75,6 @@
 <div><asp:Localize ID="Localize39" runat="server" Text="<%$ Resources:Localize39 %>" /> <asp:Label ID="lblContactEmail" runat="server" /></div>
 <div><asp:Localize ID="Localize40" runat="server" Text="<%$ Resources:Localize40 %>" /> <asp:Label ID="lblPhoneNumber" runat="server" /></div>
 <asp:Label ID="lblPassword" runat="server" Visible="false" />
-<div><asp:Button ID="btnEdit" runat="server" Text="Edit" CausesValidation="false" OnClick="btnEdit_Click" />
-<asp:Button ID="btnAccept" runat="server" Text="Accept" CausesValidation="false" OnClick="btnAccept_Click" /></div>
+<div><asp:Button ID="btnEdit" runat="server" Text="<%$ Resources:btnEdit.Text %>" CausesValidation="false" OnClick="btnEdit_Click" />
+<asp:Button ID="btnAccept" runat="server" Text="<%$ Resources:btnAccept.Text %>" CausesValidation="false" OnClick="btnAccept_Click" /></div>
 </asp:Panel>
