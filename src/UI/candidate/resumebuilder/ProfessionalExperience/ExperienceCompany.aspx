@@ -35,7 +35,9 @@ Country: <asp:TextBox ID="txtCountry" runat="server" />
 To: <asp:TextBox ID="txtToMonth" runat="server" /> / <asp:TextBox ID="txtToYear" runat="server" />
 <asp:RangeValidator ID="RangeValidator4" runat="server" ControlToValidate="txtToMonth" Type="Integer" MinimumValue="1" MaximumValue="12" ErrorMessage="Months are 1 to 12" Display="None" />
 <asp:RegularExpressionValidator ID="Regularexpressionvalidator3" runat="server" ControlToValidate="txtToYear" ValidationExpression="^\d{4}$" ErrorMessage="Years have four digits" Display="None" />
-<asp:Label ID="lblCurrent" runat="server" Text="present" /> <asp:CheckBox ID="chkCurrent" runat="server" Text="Current job" />
+<asp:Label ID="lblCurrent" runat="server" Text="present" /> <asp:CheckBox ID="chkCurrent" runat="server" Text="Current job" onclick="currentJob((this.tagName == 'INPUT' ? this : this.getElementsByTagName('input')[0]).checked)" />
+<script type="text/javascript">// a current job's To is hidden and holds 01/0001, as the code fills it for a stored current job
+function currentJob(c) { var m = document.getElementById('MPContainer_Template_body_txtToMonth'), y = document.getElementById('MPContainer_Template_body_txtToYear'); m.value = c ? '01' : ''; y.value = c ? '0001' : ''; m.style.display = y.style.display = c ? 'none' : ''; }</script>
 <asp:CustomValidator ID="ValidatorFromToYear" runat="server" ErrorMessage="The end year is before the start year" Display="None" />
 <asp:CustomValidator ID="ValidatorFromToDate" runat="server" ErrorMessage="The end is before the start" Display="None" />
 <asp:CustomValidator ID="ValidatorFourDigits" runat="server" ErrorMessage="Years have four digits" Display="None" />

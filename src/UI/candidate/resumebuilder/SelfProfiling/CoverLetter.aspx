@@ -12,12 +12,12 @@ Cover Letter
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:TextBox ID="txtCoverLetter" runat="server" TextMode="MultiLine" />
+<asp:Localize runat="server" Text="<%$ Resources:Letter %>" /><br /><asp:TextBox ID="txtCoverLetter" runat="server" TextMode="MultiLine" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" ControlToValidate="txtCoverLetter" OnServerValidate="TextValidate" />
 <asp:Label ID="lblOutput" runat="server" />
-<input type="file" id="coverletterEngPath" runat="server" />
-<input type="file" id="coverletterChinPath" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:Other %>" />: <input type="file" id="coverletterEngPath" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:Own %>" />: <input type="file" id="coverletterChinPath" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="CustomValidator3" runat="server" ErrorMessage="*" />
 <asp:Button ID="btnUpdateEng" runat="server" Text="<%$ Resources:UploadOther %>" />
