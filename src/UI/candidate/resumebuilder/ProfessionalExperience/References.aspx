@@ -11,19 +11,19 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <asp:Image ID="imgQuestion" runat="server" />
-<asp:TextBox ID="txtName" runat="server" />
-<asp:TextBox ID="txtPosition" runat="server" />
-<asp:TextBox ID="txtCompany" runat="server" />
-<asp:TextBox ID="txtAddressline1" runat="server" />
-<asp:TextBox ID="txtAddressline2" runat="server" />
-<asp:TextBox ID="txtCity" runat="server" />
-<sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" />
-<sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
-<asp:TextBox ID="txtZip" runat="server" />
-<asp:TextBox ID="txtPhone" runat="server" />
-<asp:TextBox ID="txtEmail" runat="server" />
+Name: <asp:TextBox ID="txtName" runat="server" />
+<br />Position: <asp:TextBox ID="txtPosition" runat="server" />
+<br />Company: <asp:TextBox ID="txtCompany" runat="server" />
+<br />Address: <asp:TextBox ID="txtAddressline1" runat="server" />
+<br />Address line 2: <asp:TextBox ID="txtAddressline2" runat="server" />
+<br />City: <asp:TextBox ID="txtCity" runat="server" />
+<br />Country: <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" />
+<br />Province/State: <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
+<br />Zip code: <asp:TextBox ID="txtZip" runat="server" />
+<br />Phone: <asp:TextBox ID="txtPhone" runat="server" />
+<br />E-mail: <asp:TextBox ID="txtEmail" runat="server" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ValidationExpression="^[\w.+-]+@[\w-]+(\.[\w-]+)+$" ErrorMessage="*" />
-<asp:TextBox ID="txtRelationship" runat="server" />
+<br />Relationship to you: <asp:TextBox ID="txtRelationship" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
 <asp:Button ID="btnAddanother" runat="server" Text="Addanother" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />

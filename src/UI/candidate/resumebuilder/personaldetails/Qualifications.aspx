@@ -11,26 +11,26 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <asp:Image ID="imgQuestion" runat="server" />
-<sdl:WebDropDownList_DegreeMaster ID="cmbDegree" runat="server" />
-<asp:CheckBox ID="chkAuthenticate" runat="server" />
-<asp:TextBox ID="txtMajor" runat="server" />
-<asp:TextBox ID="txtSchoolprogram" runat="server" />
-<asp:TextBox ID="txtCity" runat="server" />
-<sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" OnSelectedIndexChanged="cmbCountry_SelectedIndexChanged" AutoPostBack="true" />
-<sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
-<asp:TextBox ID="txtDescirption" runat="server" />
+Degree: <sdl:WebDropDownList_DegreeMaster ID="cmbDegree" runat="server" />
+<br />Degree authenticated: <asp:CheckBox ID="chkAuthenticate" runat="server" />
+<br />Major: <asp:TextBox ID="txtMajor" runat="server" />
+<br />School or program: <asp:TextBox ID="txtSchoolprogram" runat="server" />
+<br />City: <asp:TextBox ID="txtCity" runat="server" />
+<br />Country: <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" OnSelectedIndexChanged="cmbCountry_SelectedIndexChanged" AutoPostBack="true" />
+<br />Province/State: <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
+<br />Special honours: <asp:TextBox ID="txtDescirption" runat="server" />
 <asp:Button ID="btnAddanother" runat="server" Text="Addanother" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:DropDownList ID="cmbGraduationYear" runat="server" />
+<asp:DropDownList ID="cmbGraduationYear" runat="server" Visible="false" />
 <asp:CustomValidator ID="specialHonoursValidator" runat="server" ErrorMessage="*" OnServerValidate="specialHonoursValidator_ServerValidate" />
-<asp:TextBox ID="txtGradYear" runat="server" />
-<asp:TextBox ID="txtCertYear" runat="server" />
+<br />Graduation year (yyyy): <asp:TextBox ID="txtGradYear" runat="server" />
+<br />Year of certification (yyyy): <asp:TextBox ID="txtCertYear" runat="server" />
 <asp:RegularExpressionValidator ID="regValGradYr" runat="server" ControlToValidate="txtGradYear" ValidationExpression="^\d{4}$" ErrorMessage="*" />
 <asp:RangeValidator ID="rngValGradYr" runat="server" ControlToValidate="txtGradYear" ErrorMessage="*" MinimumValue="1900" MaximumValue="2100" Type="Integer" />
 <asp:RegularExpressionValidator ID="regValCertYr" runat="server" ControlToValidate="txtCertYear" ValidationExpression="^\d{4}$" ErrorMessage="*" />
 <asp:RangeValidator ID="rngValCertYr" runat="server" ControlToValidate="txtCertYear" ErrorMessage="*" MinimumValue="1900" MaximumValue="2100" Type="Integer" />
-<asp:TextBox ID="txtProfessionalCertification" runat="server" />
+<br />Professional certification: <asp:TextBox ID="txtProfessionalCertification" runat="server" />
 <asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="RequiredFieldValidator1" runat="server" ErrorMessage="*" />
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
