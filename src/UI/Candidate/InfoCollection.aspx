@@ -11,7 +11,7 @@
 <asp:Localize ID="resources1" runat="server" />
 <asp:ValidationSummary ID="ValidationSummary2" runat="server" />
 <asp:Label ID="lblException" runat="server" />
-Name: <asp:TextBox ID="txtFirstName" runat="server" />
+Name (first, middle, last): <asp:TextBox ID="txtFirstName" runat="server" />
 <asp:TextBox ID="txtMiddleName" runat="server" />
 <asp:TextBox ID="txtLastName" runat="server" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtFirstName" ErrorMessage="*" />
@@ -25,9 +25,9 @@ E-mail: <asp:TextBox ID="txtContactEmail" runat="server" />
 <asp:CustomValidator ID="CustomValidatorEmail" runat="server" ControlToValidate="txtContactEmail" OnServerValidate="CheckEmail" ErrorMessage="This e-mail address belongs to an employer." />
 <asp:CustomValidator ID="CustomValidatorFormat" runat="server" ControlToValidate="txtContactEmail" OnServerValidate="CheckEmailFormat" ErrorMessage="Enter a valid e-mail address." />
 <asp:RegularExpressionValidator ID="vldCheckEmail" runat="server" ControlToValidate="txtContactEmail" ValidationExpression="\S+@\S+\.\S+" ErrorMessage="*" />
-<asp:DropDownList ID="ddnInd" runat="server" />
+Industry: <asp:DropDownList ID="ddnInd" runat="server" />
 <asp:CustomValidator ID="Customvalidator2" runat="server" ErrorMessage="*" />
-<asp:DropDownList ID="ddnMgm" runat="server" />
+Function: <asp:DropDownList ID="ddnMgm" runat="server" />
 <asp:CustomValidator ID="Customvalidator1" runat="server" ErrorMessage="*" />
 <asp:Button ID="btnSave" runat="server" Text="Send me a sample CV" OnClick="btnSave_Click" />
 <uc:Template_Bottom ID="Template_Bottom1" runat="server" />
