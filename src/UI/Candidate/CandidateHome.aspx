@@ -7,11 +7,11 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Candidate home</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <ul>
-  <li><a href="/en/UI/Candidate/SearchJob/CandidateJobSearch.aspx">Search jobs</a></li>
-  <li><a href="/en/UI/Candidate/CandidateMailLanguage.aspx">Mail language</a></li>
+  <li><a href="/en/UI/Candidate/SearchJob/CandidateJobSearch.aspx"><asp:Localize runat="server" Text="<%$ Resources:SearchJobs %>" /></a></li>
+  <li><a href="/en/UI/Candidate/CandidateMailLanguage.aspx"><asp:Localize runat="server" Text="<%$ Resources:MailLanguage %>" /></a></li>
 </ul>
 <uc:AdvancedResumeSummary ID="AdvancedResumeSummary1" runat="server" />
 </Template:ContentRegion>
