@@ -174,6 +174,7 @@ namespace BrilaBex.Tests
             Assert.EndsWith("AfterPersonalInfoSaved.aspx", page.Url.AbsolutePath);
             Assert.Equal("上海", Value("SELECT cityZhCn FROM Candidate WHERE candidateSid = @p0", sid));
             Assert.Contains("value=\"上海\"", b.Get(R + "personaldetails/PersonalInfoZhCn.aspx").Html);
+            Assert.Contains("<option selected=\"selected\" value=\"1\">英语</option>", b.Get(R + "personaldetails/PersonalInfoZhCn.aspx?lingo=zh-CN").Html); // the language read back in Chinese
         }
 
         [Fact]
