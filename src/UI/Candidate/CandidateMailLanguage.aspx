@@ -9,14 +9,14 @@
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
-Mail language
+<asp:Localize runat="server" Text="<%$ Resources:Title %>" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server">
 <uc:ResumeBuilder_LeftPanel ID="ResumeBuilder_LeftPanel1" runat="server" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Localize ID="resources1z" runat="server" Text="Mail language" />
-<asp:Localize ID="Localize001" runat="server" Text="Choose the language of the mails BrilaBex sends you." />
+<asp:Localize ID="resources1z" runat="server" Text="<%$ Resources:Heading %>" />
+<asp:Localize ID="Localize001" runat="server" Text="<%$ Resources:Choose %>" />
 <uc:CandidateMailLanguage ID="CandidateMailLanguage1" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

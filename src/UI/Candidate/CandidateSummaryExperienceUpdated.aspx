@@ -22,7 +22,7 @@ function PrepareGRWCString() {
 </script></head>
 <body>
 <form id="Form1" runat="server">
-<h1>Your profile</h1>
+<h1><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></h1>
 <asp:ValidationSummary ID="ValidationSummary2" runat="server" />
 <asp:Label ID="lblException" runat="server" ForeColor="Red" />
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
@@ -30,12 +30,12 @@ function PrepareGRWCString() {
 <input type="hidden" id="canWinningAttributes" runat="server" />
 <input type="hidden" id="canResponsibilities" runat="server" />
 <input type="hidden" id="hdRank" runat="server" />
-<p>Select the items that describe you (Ctrl-click to select several); the right-hand lists hold those chosen before.</p>
+<p><asp:Localize runat="server" Text="<%$ Resources:Help %>" /></p>
 <table>
-<tr><th>Achievements</th><td><asp:ListBox ID="lstAchievement" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedAchievement" runat="server" Rows="6" /></td></tr>
-<tr><th>Responsibilities</th><td><asp:ListBox ID="lstResponsibilities" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedResponsibilities" runat="server" Rows="6" /></td></tr>
-<tr><th>Winning attributes</th><td><asp:ListBox ID="lstWinning" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedWinning" runat="server" Rows="6" /></td></tr>
-<tr><th>Character (in rank order)</th><td><asp:ListBox ID="lstCharacter" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedCharacter" runat="server" Rows="6" /></td></tr>
+<tr><th><asp:Localize runat="server" Text="<%$ Resources:Ach %>" /></th><td><asp:ListBox ID="lstAchievement" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedAchievement" runat="server" Rows="6" /></td></tr>
+<tr><th><asp:Localize runat="server" Text="<%$ Resources:Resp %>" /></th><td><asp:ListBox ID="lstResponsibilities" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedResponsibilities" runat="server" Rows="6" /></td></tr>
+<tr><th><asp:Localize runat="server" Text="<%$ Resources:Win %>" /></th><td><asp:ListBox ID="lstWinning" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedWinning" runat="server" Rows="6" /></td></tr>
+<tr><th><asp:Localize runat="server" Text="<%$ Resources:Char %>" /></th><td><asp:ListBox ID="lstCharacter" runat="server" SelectionMode="Multiple" Rows="6" /></td><td><asp:ListBox ID="lstSelectedCharacter" runat="server" Rows="6" /></td></tr>
 </table>
 <asp:CustomValidator ID="Customvalidator3" runat="server" ErrorMessage="Please choose achievements" Display="None" />
 <asp:CustomValidator ID="Customvalidator4" runat="server" ErrorMessage="Please choose responsibilities" Display="None" />
@@ -45,8 +45,8 @@ function PrepareGRWCString() {
 <asp:PlaceHolder ID="plhQuestionnaireHeader" runat="server" />
 <asp:PlaceHolder ID="plhQuestionnaireTD1" runat="server" />
 <uc:QualificationQuestionnaire ID="QualificationQuestionnaire1" runat="server" />
-<p><asp:Button ID="btnSubmit" runat="server" Text="Submit" /></p>
-<p><a href="/en/UI/Candidate/CandidateHome.aspx">Go to your home page</a></p>
+<p><asp:Button ID="btnSubmit" runat="server" Text="<%$ Resources:Submit %>" /></p>
+<p><a href="/en/UI/Candidate/CandidateHome.aspx"><asp:Localize runat="server" Text="<%$ Resources:Home %>" /></a></p>
 </form>
 </body>
 </html>

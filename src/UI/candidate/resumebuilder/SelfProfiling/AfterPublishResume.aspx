@@ -6,10 +6,10 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Publish your resume</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<p>Your changes have been saved.</p>
-<p><a href="CandidateSummary.aspx">See your resume</a> | <a href="CoverLetter.aspx">Write a cover letter</a></p>
+<p><asp:Localize runat="server" Text="<%$ Resources:Saved %>" /></p>
+<p><a href="CandidateSummary.aspx"><asp:Localize runat="server" Text="<%$ Resources:See %>" /></a> | <a href="CoverLetter.aspx"><asp:Localize runat="server" Text="<%$ Resources:Cover %>" /></a></p>
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

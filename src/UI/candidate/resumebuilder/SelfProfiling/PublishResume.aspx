@@ -7,22 +7,22 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Publish your resume</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
 <uc:HideCandidateResume ID="HideCandidateResume1" runat="server" />
-<p>Publish my resume now: <asp:RadioButton ID="rdoYes" runat="server" GroupName="publish" Text="Yes" /> <asp:RadioButton ID="rdoNo" runat="server" GroupName="publish" Text="No" /></p>
-<p>Hide my resume from these employers:<br />
-<asp:CheckBox ID="chkHideResumeCurrentEmployer" runat="server" Text="Hide from my current employer" /> <asp:TextBox ID="txtHideCompanyName" runat="server" /> <asp:Button ID="btnCurrentEmployerSearch" runat="server" Text="Search" /> <asp:CustomValidator ID="validateCurrentemployeer" runat="server" ErrorMessage="*" /><br />
-<asp:CheckBox ID="chkHideResumeOtherEmployerI" runat="server" Text="Hide from another employer:" /> <asp:TextBox ID="txtHideOtherEmployerI" runat="server" /> <asp:Button ID="btnOtherEmployerISearch" runat="server" Text="Search" /><br />
-<asp:CheckBox ID="chkHideResumeOtherEmployerII" runat="server" Text="Hide from another employer:" /> <asp:TextBox ID="txtHideOtherEmployerII" runat="server" /> <asp:Button ID="btnOtherEmployerIISearch" runat="server" Text="Search" /><br />
-<asp:CheckBox ID="chkHideResumeOtherEmployerIII" runat="server" Text="Hide from another employer:" /> <asp:TextBox ID="txtHideOtherEmployerIII" runat="server" /> <asp:Button ID="btnOtherEmployerIIISearch" runat="server" Text="Search" /><br />
-<asp:CheckBox ID="chkHideResumeOtherEmployerIV" runat="server" Text="Hide from another employer:" /> <asp:TextBox ID="txtHideOtherEmployerIV" runat="server" /> <asp:Button ID="btnOtherEmployerIVSearch" runat="server" Text="Search" /><br />
-<asp:CheckBox ID="chkHideResumeOtherEmployerV" runat="server" Text="Hide from another employer:" /> <asp:TextBox ID="txtHideOtherEmployerV" runat="server" /> <asp:Button ID="btnOtherEmployerVSearch" runat="server" Text="Search" /><br />
+<p><asp:Localize runat="server" Text="<%$ Resources:PublishNow %>" /> <asp:RadioButton ID="rdoYes" runat="server" GroupName="publish" Text="<%$ Resources:Yes %>" /> <asp:RadioButton ID="rdoNo" runat="server" GroupName="publish" Text="<%$ Resources:No %>" /></p>
+<p><asp:Localize runat="server" Text="<%$ Resources:HideFrom %>" /><br />
+<asp:CheckBox ID="chkHideResumeCurrentEmployer" runat="server" Text="<%$ Resources:Current %>" /> <asp:TextBox ID="txtHideCompanyName" runat="server" /> <asp:Button ID="btnCurrentEmployerSearch" runat="server" Text="<%$ Resources:Search %>" /> <asp:CustomValidator ID="validateCurrentemployeer" runat="server" ErrorMessage="*" /><br />
+<asp:CheckBox ID="chkHideResumeOtherEmployerI" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerI" runat="server" /> <asp:Button ID="btnOtherEmployerISearch" runat="server" Text="<%$ Resources:Search %>" /><br />
+<asp:CheckBox ID="chkHideResumeOtherEmployerII" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerII" runat="server" /> <asp:Button ID="btnOtherEmployerIISearch" runat="server" Text="<%$ Resources:Search %>" /><br />
+<asp:CheckBox ID="chkHideResumeOtherEmployerIII" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerIII" runat="server" /> <asp:Button ID="btnOtherEmployerIIISearch" runat="server" Text="<%$ Resources:Search %>" /><br />
+<asp:CheckBox ID="chkHideResumeOtherEmployerIV" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerIV" runat="server" /> <asp:Button ID="btnOtherEmployerIVSearch" runat="server" Text="<%$ Resources:Search %>" /><br />
+<asp:CheckBox ID="chkHideResumeOtherEmployerV" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerV" runat="server" /> <asp:Button ID="btnOtherEmployerVSearch" runat="server" Text="<%$ Resources:Search %>" /><br />
 </p>
-<asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

@@ -6,10 +6,11 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Personal information</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<p>Your personal information has been saved.</p>
-<asp:Button ID="btnNext" runat="server" Text="Next" Visible="false" />
+<p><asp:Localize runat="server" Text="<%$ Resources:Saved %>" /></p>
+<p><a href="/en/UI/Candidate/CandidateHome.aspx"><asp:Localize runat="server" Text="<%$ Resources:Home %>" /></a></p>
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" Visible="false" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

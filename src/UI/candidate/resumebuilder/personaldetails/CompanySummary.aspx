@@ -5,9 +5,9 @@
 <body>
 <form id="Form1" runat="server">
 <asp:Literal ID="ltllink" runat="server" />
-<asp:RadioButton ID="rdoCompanyList" runat="server" GroupName="pick" Checked="true" Text="Pick the company from the list:" /><br />
+<asp:RadioButton ID="rdoCompanyList" runat="server" GroupName="pick" Checked="true" Text="<%$ Resources:Pick %>" /><br />
 <asp:ListBox ID="lstCompanySummary" runat="server" /><br />
-<asp:RadioButton ID="rdoNewCompany" runat="server" GroupName="pick" Text="or type its name:" /> <asp:TextBox ID="txtCompanyName" runat="server" /><br />
+<asp:RadioButton ID="rdoNewCompany" runat="server" GroupName="pick" Text="<%$ Resources:Type %>" /> <asp:TextBox ID="txtCompanyName" runat="server" /><br />
 <input type="button" id="btnsubmit" runat="server" value="OK" />
 <script type="text/javascript">
 function RetrieveValue(control) { // hands the chosen or typed company name back to the page that opened this pop-up
