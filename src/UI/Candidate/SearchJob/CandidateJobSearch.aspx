@@ -27,12 +27,12 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Search Job Pool</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-Job title: <asp:TextBox ID="txtSearch" runat="server" />
-Provinces: <lb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" SelectionMode="Multiple" />
-<asp:Button ID="btnSearch" runat="server" Text="Search" OnClick="btnSearch_Click" />
+<asp:Localize runat="server" Text="<%$ Resources:JobTitle %>" /> <asp:TextBox ID="txtSearch" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:Provinces %>" /> <lb:WebListBox_ProvinceMaster ID="lstProvince" runat="server" SelectionMode="Multiple" />
+<asp:Button ID="btnSearch" runat="server" Text="<%$ Resources:Search %>" OnClick="btnSearch_Click" />
 <uc:AdCopyFooter ID="AdCopyFooter1" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

@@ -11,23 +11,23 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <asp:Image ID="imgQuestion" runat="server" />
-Name: <asp:TextBox ID="txtName" runat="server" />
-<br />Position: <asp:TextBox ID="txtPosition" runat="server" />
-<br />Company: <asp:TextBox ID="txtCompany" runat="server" />
-<br />Address: <asp:TextBox ID="txtAddressline1" runat="server" />
-<br />Address line 2: <asp:TextBox ID="txtAddressline2" runat="server" />
-<br />City: <asp:TextBox ID="txtCity" runat="server" />
-<br />Country: <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" />
-<br />Province/State: <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
-<br />Zip code: <asp:TextBox ID="txtZip" runat="server" />
-<br />Phone: <asp:TextBox ID="txtPhone" runat="server" />
-<br />E-mail: <asp:TextBox ID="txtEmail" runat="server" />
+<asp:Localize runat="server" Text="<%$ Resources:R0 %>" /> <asp:TextBox ID="txtName" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R1 %>" /> <asp:TextBox ID="txtPosition" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R2 %>" /> <asp:TextBox ID="txtCompany" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R3 %>" /> <asp:TextBox ID="txtAddressline1" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R4 %>" /> <asp:TextBox ID="txtAddressline2" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R5 %>" /> <asp:TextBox ID="txtCity" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R6 %>" /> <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" AutoPostBack="true" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R7 %>" /> <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R8 %>" /> <asp:TextBox ID="txtZip" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R9 %>" /> <asp:TextBox ID="txtPhone" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R10 %>" /> <asp:TextBox ID="txtEmail" runat="server" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" ValidationExpression="^[\w.+-]+@[\w-]+(\.[\w-]+)+$" ErrorMessage="*" />
-<br />Relationship to you: <asp:TextBox ID="txtRelationship" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:R11 %>" /> <asp:TextBox ID="txtRelationship" runat="server" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="*" />
-<asp:Button ID="btnAddanother" runat="server" Text="Addanother" />
-<asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnAddanother" runat="server" Text="<%$ Resources:Add %>" />
+<asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 <asp:DataGrid ID="dgReferences" runat="server" AutoGenerateColumns="false">
 <Columns>
 <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="Edit" /></ItemTemplate></asp:TemplateColumn>
@@ -44,7 +44,7 @@ Name: <asp:TextBox ID="txtName" runat="server" />
 <asp:CustomValidator ID="nameValidator" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" />
 <asp:RegularExpressionValidator ID="Regularexpressionvalidator2" runat="server" ControlToValidate="txtPhone" ValidationExpression="^[\d ()+-]*$" ErrorMessage="*" />
-<asp:Button ID="btnSkip" runat="server" Text="Skip" />
+<asp:Button ID="btnSkip" runat="server" Text="<%$ Resources:Skip %>" />
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
 </Template:ContentRegion>
 </Template:MasterPage>

@@ -11,26 +11,26 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
 <asp:Image ID="imgQuestion" runat="server" />
-Degree: <sdl:WebDropDownList_DegreeMaster ID="cmbDegree" runat="server" />
-<br />Degree authenticated: <asp:CheckBox ID="chkAuthenticate" runat="server" />
-<br />Major: <asp:TextBox ID="txtMajor" runat="server" />
-<br />School or program: <asp:TextBox ID="txtSchoolprogram" runat="server" />
-<br />City: <asp:TextBox ID="txtCity" runat="server" />
-<br />Country: <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" OnSelectedIndexChanged="cmbCountry_SelectedIndexChanged" AutoPostBack="true" />
-<br />Province/State: <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
-<br />Special honours: <asp:TextBox ID="txtDescirption" runat="server" />
-<asp:Button ID="btnAddanother" runat="server" Text="Addanother" />
-<asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Localize runat="server" Text="<%$ Resources:Q0 %>" /> <sdl:WebDropDownList_DegreeMaster ID="cmbDegree" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q1 %>" /> <asp:CheckBox ID="chkAuthenticate" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q2 %>" /> <asp:TextBox ID="txtMajor" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q3 %>" /> <asp:TextBox ID="txtSchoolprogram" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q4 %>" /> <asp:TextBox ID="txtCity" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q5 %>" /> <sdl:WebDropDownList_CountryMaster ID="cmbCountry" runat="server" OnSelectedIndexChanged="cmbCountry_SelectedIndexChanged" AutoPostBack="true" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q6 %>" /> <sdl:WebDropDownList_ProvinceMaster ID="cmbState" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q7 %>" /> <asp:TextBox ID="txtDescirption" runat="server" />
+<asp:Button ID="btnAddanother" runat="server" Text="<%$ Resources:Add %>" />
+<asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 <asp:DropDownList ID="cmbGraduationYear" runat="server" Visible="false" />
 <asp:CustomValidator ID="specialHonoursValidator" runat="server" ErrorMessage="*" OnServerValidate="specialHonoursValidator_ServerValidate" />
-<br />Graduation year (yyyy): <asp:TextBox ID="txtGradYear" runat="server" />
-<br />Year of certification (yyyy): <asp:TextBox ID="txtCertYear" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q8 %>" /> <asp:TextBox ID="txtGradYear" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q9 %>" /> <asp:TextBox ID="txtCertYear" runat="server" />
 <asp:RegularExpressionValidator ID="regValGradYr" runat="server" ControlToValidate="txtGradYear" ValidationExpression="^\d{4}$" ErrorMessage="*" />
 <asp:RangeValidator ID="rngValGradYr" runat="server" ControlToValidate="txtGradYear" ErrorMessage="*" MinimumValue="1900" MaximumValue="2100" Type="Integer" />
 <asp:RegularExpressionValidator ID="regValCertYr" runat="server" ControlToValidate="txtCertYear" ValidationExpression="^\d{4}$" ErrorMessage="*" />
 <asp:RangeValidator ID="rngValCertYr" runat="server" ControlToValidate="txtCertYear" ErrorMessage="*" MinimumValue="1900" MaximumValue="2100" Type="Integer" />
-<br />Professional certification: <asp:TextBox ID="txtProfessionalCertification" runat="server" />
+<br /><asp:Localize runat="server" Text="<%$ Resources:Q10 %>" /> <asp:TextBox ID="txtProfessionalCertification" runat="server" />
 <asp:CustomValidator ID="provinceListValidator" runat="server" ErrorMessage="*" />
 <asp:CustomValidator ID="RequiredFieldValidator1" runat="server" ErrorMessage="*" />
 <asp:PlaceHolder ID="plhRewardTxt" runat="server" />
