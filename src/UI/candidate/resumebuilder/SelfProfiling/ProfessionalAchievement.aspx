@@ -7,15 +7,15 @@
 <script type="text/javascript" src="/en/UI/Company/NewJob/jobspec.js"></script>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Your achievements</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:Button ID="btnBack" runat="server" Text="Back" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:ListBox ID="lstAchievements" runat="server" ClientIDMode="Static" />
+<asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
+<asp:Localize runat="server" Text="<%$ Resources:Offered %>" /> <asp:ListBox ID="lstAchievements" runat="server" ClientIDMode="Static" />
 <input type="button" value="Add" onclick="moveSelected('lstAchievements','listSelectedAchievements')" />
 <input type="button" value="Remove" onclick="moveSelected('listSelectedAchievements','lstAchievements')" />
-<asp:ListBox ID="listSelectedAchievements" runat="server" ClientIDMode="Static" />
+<asp:Localize runat="server" Text="<%$ Resources:Chosen %>" /> <asp:ListBox ID="listSelectedAchievements" runat="server" ClientIDMode="Static" />
 <asp:Image ID="imgQuestion" runat="server" />
 <input type="hidden" id="candidateIDValue" runat="server" />
 <img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
