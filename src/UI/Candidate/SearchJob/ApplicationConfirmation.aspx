@@ -7,12 +7,12 @@
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
-Application confirmation
+<asp:Localize runat="server" Text="<%$ Resources:Title %>" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<p>Thank you for your application.</p>
-<asp:Button ID="btnBack" runat="server" Text="Back" />
+<p><asp:Localize runat="server" Text="<%$ Resources:Thanks %>" /></p>
+<asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

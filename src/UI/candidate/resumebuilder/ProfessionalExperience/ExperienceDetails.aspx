@@ -6,10 +6,10 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Job details</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<p>Your job has been saved.</p>
-<p><a href="ExperienceSummary.aspx">See the job</a> | <a href="ExperienceTitle.aspx?AddNew=1">Add another job</a></p>
+<p><asp:Localize runat="server" Text="<%$ Resources:Saved %>" /></p>
+<p><a href="ExperienceSummary.aspx"><asp:Localize runat="server" Text="<%$ Resources:See %>" /></a> | <a href="ExperienceTitle.aspx?AddNew=1"><asp:Localize runat="server" Text="<%$ Resources:Add %>" /></a></p>
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
