@@ -8,15 +8,15 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Employment history</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <Gensx:TabStrip ID="ExpJobs" runat="server" />
 <Gensx:TabStrip ID="ExpTabs" runat="server" />
 <asp:Image ID="imgQuestion" runat="server" />
 <uc:ProExperienceSummary ID="ExperienceSummary1" runat="server" />
-<asp:Button ID="btnDelete" runat="server" Text="Delete" />
-<p><a href="ExperienceTitle.aspx?AddNew=1">Add another job</a> | <a href="/en/UI/candidate/resumebuilder/SelfProfiling/ProfessionalAchievement.aspx">Next</a></p>
+<asp:Button ID="btnDelete" runat="server" Text="<%$ Resources:Delete %>" />
+<p><a href="ExperienceTitle.aspx?AddNew=1"><asp:Localize runat="server" Text="<%$ Resources:Add %>" /></a> | <a href="/en/UI/candidate/resumebuilder/SelfProfiling/ProfessionalAchievement.aspx"><asp:Localize runat="server" Text="<%$ Resources:Next %>" /></a></p>
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>

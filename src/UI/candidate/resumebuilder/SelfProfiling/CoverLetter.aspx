@@ -7,13 +7,13 @@
 <form id="Form1" runat="server" enctype="multipart/form-data">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
-Cover Letter
+<asp:Localize runat="server" Text="<%$ Resources:Title %>" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Localize runat="server" Text="<%$ Resources:Letter %>" /><br /><asp:TextBox ID="txtCoverLetter" runat="server" TextMode="MultiLine" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 <asp:CustomValidator ID="coverletterValidator" runat="server" ErrorMessage="*" ControlToValidate="txtCoverLetter" OnServerValidate="TextValidate" />
 <asp:Label ID="lblOutput" runat="server" />
 <asp:Localize runat="server" Text="<%$ Resources:Other %>" />: <input type="file" id="coverletterEngPath" runat="server" />
