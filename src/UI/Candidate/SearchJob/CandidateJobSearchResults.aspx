@@ -7,7 +7,7 @@
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
 <Template:ContentRegion ID="title" runat="server">
-Candidate Job Search Results
+<asp:Localize runat="server" Text="<%$ Resources:Title %>" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
@@ -20,10 +20,10 @@ Candidate Job Search Results
 <asp:Label ID="lblTotalJob" runat="server" />
 <asp:DataGrid ID="dgSearchJob" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10">
 <Columns>
-<asp:TemplateColumn HeaderText="Job Title"><ItemTemplate><asp:LinkButton ID="lbJobTitle" runat="server" CommandName="GoToSelectedJob" CommandArgument='<%# Eval("Sid") %>' Text='<%# Eval("JobTitle") %>' /></ItemTemplate></asp:TemplateColumn>
-<asp:BoundColumn DataField="Company" HeaderText="Company" />
-<asp:BoundColumn DataField="JobLocation" HeaderText="Location" />
-<asp:BoundColumn DataField="JobDate" HeaderText="Date" />
+<asp:TemplateColumn HeaderText="<%$ Resources:JobTitle %>"><ItemTemplate><asp:LinkButton ID="lbJobTitle" runat="server" CommandName="GoToSelectedJob" CommandArgument='<%# Eval("Sid") %>' Text='<%# Eval("JobTitle") %>' /></ItemTemplate></asp:TemplateColumn>
+<asp:BoundColumn DataField="Company" HeaderText="<%$ Resources:Company %>" />
+<asp:BoundColumn DataField="JobLocation" HeaderText="<%$ Resources:Location %>" />
+<asp:BoundColumn DataField="JobDate" HeaderText="<%$ Resources:Date %>" />
 </Columns>
 </asp:DataGrid>
 </Template:ContentRegion>
