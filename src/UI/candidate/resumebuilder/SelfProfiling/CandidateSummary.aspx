@@ -7,11 +7,11 @@
 <body>
 <form id="Form1" runat="server">
 <Template:MasterPage ID="MPContainer" runat="server" TemplateFile="~/UI/Templates/BrilaBex.ascx">
-<Template:ContentRegion ID="title" runat="server">Your resume</Template:ContentRegion>
+<Template:ContentRegion ID="title" runat="server"><asp:Localize runat="server" Text="<%$ Resources:Title %>" /></Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
 <uc:SummaryTest ID="resumeSummary" runat="server" />
-<asp:Button ID="btnNext" runat="server" Text="Next" />
+<asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
