@@ -12,8 +12,8 @@
 <Template:ContentRegion ID="body" runat="server">
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Localize runat="server" Text="<%$ Resources:Offered %>" /> <asp:ListBox ID="lstResponsibilities" runat="server" ClientIDMode="Static" />
-<input type="button" value="Add" onclick="moveSelected('lstResponsibilities','lstSelectedResponsibilities')" />
-<input type="button" value="Remove" onclick="moveSelected('lstSelectedResponsibilities','lstResponsibilities')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnAdd") %>" onclick="moveSelected('lstResponsibilities','lstSelectedResponsibilities')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnRemove") %>" onclick="moveSelected('lstSelectedResponsibilities','lstResponsibilities')" />
 <asp:Localize runat="server" Text="<%$ Resources:Chosen %>" /> <asp:ListBox ID="lstSelectedResponsibilities" runat="server" ClientIDMode="Static" />
 <asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
 <asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />

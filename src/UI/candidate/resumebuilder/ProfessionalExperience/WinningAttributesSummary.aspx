@@ -15,11 +15,11 @@
 <asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
 <asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 <asp:Localize runat="server" Text="<%$ Resources:Offered %>" /> <asp:ListBox ID="lstWinningAttrib" runat="server" ClientIDMode="Static" />
-<input type="button" value="Add" onclick="moveSelected('lstWinningAttrib','lstPrioritize')" />
-<input type="button" value="Remove" onclick="moveSelected('lstPrioritize','lstWinningAttrib')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnAdd") %>" onclick="moveSelected('lstWinningAttrib','lstPrioritize')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnRemove") %>" onclick="moveSelected('lstPrioritize','lstWinningAttrib')" />
 <asp:Localize runat="server" Text="<%$ Resources:Chosen %>" /> <asp:ListBox ID="lstPrioritize" runat="server" ClientIDMode="Static" />
-<input type="button" value="Up" onclick="moveOption('lstPrioritize',-1)" />
-<input type="button" value="Down" onclick="moveOption('lstPrioritize',1)" />
+<input type="button" value="<%= GetLocalResourceObject("BtnUp") %>" onclick="moveOption('lstPrioritize',-1)" />
+<input type="button" value="<%= GetLocalResourceObject("BtnDown") %>" onclick="moveOption('lstPrioritize',1)" />
 <input type="hidden" id="WinningAttributes" runat="server" ClientIDMode="Static" />
 <img id="Img1" runat="server" src="~/UI/Images/question14x14.gif" alt="" />
 <img id="Img2" runat="server" src="~/UI/Images/question14x14.gif" alt="" />

@@ -14,11 +14,11 @@
 <asp:Localize runat="server" Text="<%$ Resources:Offered %>" /> <asp:ListBox ID="lstPersonalityStrengths" runat="server" ClientIDMode="Static" />
 <asp:ListBox ID="lstPersonalityStrengths2" runat="server" ClientIDMode="Static" />
 <asp:ListBox ID="lstPersonalityStrengths3" runat="server" ClientIDMode="Static" />
-<input type="button" value="Add" onclick="moveSelected('lstPersonalityStrengths','lstRankStrengths');moveSelected('lstPersonalityStrengths2','lstRankStrengths');moveSelected('lstPersonalityStrengths3','lstRankStrengths')" />
-<input type="button" value="Remove" onclick="removeSelected('lstRankStrengths')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnAdd") %>" onclick="moveSelected('lstPersonalityStrengths','lstRankStrengths');moveSelected('lstPersonalityStrengths2','lstRankStrengths');moveSelected('lstPersonalityStrengths3','lstRankStrengths')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnRemove") %>" onclick="removeSelected('lstRankStrengths')" />
 <asp:Localize runat="server" Text="<%$ Resources:Chosen %>" /> <asp:ListBox ID="lstRankStrengths" runat="server" ClientIDMode="Static" />
-<input type="button" value="Up" onclick="moveOption('lstRankStrengths',-1)" />
-<input type="button" value="Down" onclick="moveOption('lstRankStrengths',1)" />
+<input type="button" value="<%= GetLocalResourceObject("BtnUp") %>" onclick="moveOption('lstRankStrengths',-1)" />
+<input type="button" value="<%= GetLocalResourceObject("BtnDown") %>" onclick="moveOption('lstRankStrengths',1)" />
 <asp:TextBox ID="txtOther" runat="server" Visible="false" />
 <asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
 <asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />

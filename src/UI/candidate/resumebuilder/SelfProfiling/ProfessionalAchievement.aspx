@@ -13,8 +13,8 @@
 <asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
 <asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 <asp:Localize runat="server" Text="<%$ Resources:Offered %>" /> <asp:ListBox ID="lstAchievements" runat="server" ClientIDMode="Static" />
-<input type="button" value="Add" onclick="moveSelected('lstAchievements','listSelectedAchievements')" />
-<input type="button" value="Remove" onclick="moveSelected('listSelectedAchievements','lstAchievements')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnAdd") %>" onclick="moveSelected('lstAchievements','listSelectedAchievements')" />
+<input type="button" value="<%= GetLocalResourceObject("BtnRemove") %>" onclick="moveSelected('listSelectedAchievements','lstAchievements')" />
 <asp:Localize runat="server" Text="<%$ Resources:Chosen %>" /> <asp:ListBox ID="listSelectedAchievements" runat="server" ClientIDMode="Static" />
 <asp:Image ID="imgQuestion" runat="server" />
 <input type="hidden" id="candidateIDValue" runat="server" />
