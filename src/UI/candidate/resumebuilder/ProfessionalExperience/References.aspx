@@ -30,14 +30,14 @@
 <asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
 <asp:DataGrid ID="dgReferences" runat="server" AutoGenerateColumns="false">
 <Columns>
-<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="Edit" /></ItemTemplate></asp:TemplateColumn>
-<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="false" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="<%$ Resources:Edit %>" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="false" Text="<%$ Resources:Delete %>" /></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="Sid" HeaderText="#" />
-<asp:BoundColumn DataField="referenceName" HeaderText="Name" />
-<asp:BoundColumn DataField="relationship" HeaderText="Relationship" />
-<asp:BoundColumn DataField="company" HeaderText="Company" />
-<asp:BoundColumn DataField="phone" HeaderText="Phone" />
-<asp:BoundColumn DataField="email" HeaderText="E-mail" />
+<asp:BoundColumn DataField="referenceName" HeaderText="<%$ Resources:HName %>" />
+<asp:BoundColumn DataField="relationship" HeaderText="<%$ Resources:HRel %>" />
+<asp:BoundColumn DataField="company" HeaderText="<%$ Resources:HCompany %>" />
+<asp:BoundColumn DataField="phone" HeaderText="<%$ Resources:HPhone %>" />
+<asp:BoundColumn DataField="email" HeaderText="<%$ Resources:HEmail %>" />
 </Columns>
 </asp:DataGrid>
 <asp:Panel ID="pnlReference" runat="server" />

@@ -38,15 +38,15 @@
 <asp:PlaceHolder ID="tblQualifications" runat="server">
 <asp:DataGrid ID="dgQualifications" runat="server" AutoGenerateColumns="false">
 <Columns>
-<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="Edit" /></ItemTemplate></asp:TemplateColumn>
-<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="false" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="false" Text="<%$ Resources:Edit %>" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="false" Text="<%$ Resources:Delete %>" /></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="Sid" HeaderText="#" />
-<asp:BoundColumn DataField="degreeName" HeaderText="Degree" />
-<asp:BoundColumn DataField="schoolProgName" HeaderText="School" />
-<asp:BoundColumn DataField="major" HeaderText="Major" />
-<asp:BoundColumn DataField="gradYear" HeaderText="Year" />
-<asp:BoundColumn DataField="profCertName" HeaderText="Certification" />
-<asp:BoundColumn DataField="attainedYearCert" HeaderText="Certification year" />
+<asp:BoundColumn DataField="degreeName" HeaderText="<%$ Resources:HDegree %>" />
+<asp:BoundColumn DataField="schoolProgName" HeaderText="<%$ Resources:HSchool %>" />
+<asp:BoundColumn DataField="major" HeaderText="<%$ Resources:HMajor %>" />
+<asp:BoundColumn DataField="gradYear" HeaderText="<%$ Resources:HYear %>" />
+<asp:BoundColumn DataField="profCertName" HeaderText="<%$ Resources:HCert %>" />
+<asp:BoundColumn DataField="attainedYearCert" HeaderText="<%$ Resources:HCertYear %>" />
 </Columns>
 </asp:DataGrid>
 </asp:PlaceHolder>
