@@ -1,6 +1,7 @@
 // List helpers of the job specification wizard pages: choices move between list boxes in the
 // browser and are posted in hidden fields.
-function byId(id) { return typeof id === 'string' ? document.getElementById(id) : id; }
+// An inline handler's bare name can resolve to the form's collection of the elements with that id or name: its first one.
+function byId(id) { return typeof id === 'string' ? document.getElementById(id) : id && !id.tagName && id[0] ? id[0] : id; }
 // hidden = "value#text***" for every option of the list (also into inputs named like the hidden id).
 function buildHiddenString(list, hidden) {
   list = byId(list); hidden = byId(hidden);
