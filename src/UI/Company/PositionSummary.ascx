@@ -76,11 +76,11 @@
 <asp:Panel ID="pnlPositionDetails" runat="server" />
 <asp:CheckBox ID="chkPositionLocation" runat="server" />
 <asp:CheckBox ID="chkUsEquivalent" runat="server" />
-<asp:CheckBox ID="chkLanguage" runat="server" />
+<asp:CheckBox ID="chkLanguage" runat="server" Visible="false" />
 <asp:Repeater ID="rptLanguage" runat="server" EnableViewState="false"><ItemTemplate><asp:CheckBox ID="chkLanguage" runat="server" /> <%# Eval("Language") %><asp:CheckBox ID="chkDialect" runat="server" Visible="false" /><br /></ItemTemplate></asp:Repeater>
-<asp:CheckBox ID="chkPrefMajor" runat="server" />
-<asp:CheckBox ID="chkDegree" runat="server" />
-<asp:CheckBox ID="chkCertification" runat="server" />
+<asp:CheckBox ID="chkPrefMajor" runat="server" Visible="false" />
+<asp:CheckBox ID="chkDegree" runat="server" Visible="false" />
+<asp:CheckBox ID="chkCertification" runat="server" Visible="false" />
 <asp:Repeater ID="rptQualificationFormal" runat="server" EnableViewState="false"><ItemTemplate><asp:CheckBox ID="chkDegree" runat="server" /> Degree: <%# Eval("DegreeName") %><br /><asp:CheckBox ID="chkPrefMajor" runat="server" /> Preferred major: <%# Eval("PrefMajor") %><br /><asp:CheckBox ID="chkCertification" runat="server" /> Professional certificate: <%# Eval("ProfessionalCertificate") %><br /></ItemTemplate></asp:Repeater>
 <asp:Panel ID="pnlQualificaton" runat="server" />
 <asp:Label ID="lblCompanyName" runat="server" />

@@ -12,7 +12,7 @@ Progression Prospects
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:TextBox ID="txtNextJob" runat="server" />
+Next position this job leads to: <asp:TextBox ID="txtNextJob" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
