@@ -154,6 +154,15 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void CopyAnEarlierJobLeadsToTheClosedJobs()
+        {
+            var (b, _) = Employer(0);
+            StartJob(b, "Sales Manager");
+            var page = b.Get("/en/UI/Company/NewJob/CompanyPositionTitle.aspx?AddNew=1");
+            Assert.EndsWith("/ClosedPositions.aspx", b.Post(page, F("buttonCopy", "Copy")).PathAndQuery);
+        }
+
+        [Fact]
         public void RequiredChoicesAreRefusedAndAStartedJobCanBeDiscarded()
         {
             var (b, company) = Employer(0);

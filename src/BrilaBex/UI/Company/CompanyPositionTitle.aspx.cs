@@ -83,7 +83,7 @@ namespace BrilaBex.UI.Company
             }
 			else
 			{
-                if (Request.Form[buttonCopy.ID] != null)
+                if (Request.Form[buttonCopy.UniqueID] != null) // the template prefixes the button's name
                 {
                     this.Context.Items.Add("jobPositionSid", jobLibrary.Value);
                     Response.Redirect("~/ui/company/closedjob/ClosedPositions.aspx", false);
