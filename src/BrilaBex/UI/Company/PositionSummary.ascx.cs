@@ -264,7 +264,7 @@ namespace BrilaBex.UI.Company
                         RetrievePositionQualificationFilters(objPositionFiltersRetrieve);
                     }
                     System.Collections.ArrayList arrLanguageDialectInfo = BrilaBex.DBUtils.CompanyDBUtil.RetrievePositionFilters(jobPositionSid, Lingo);
-                    BindSelectUSEquivalentCheckBox(arrLanguageDialectInfo);
+                    if (!IsPostBack) BindSelectUSEquivalentCheckBox(arrLanguageDialectInfo); // on a post-back the two boxes keep what was posted
 
                     System.Collections.ArrayList arrlanguageAndDialectDropDown = BrilaBex.DBUtils.PositionFiltersDBUtil.SelectPositionFiltersLanguageAndDialectInfo(jobPositionSid, Lingo);
                     BindSelectLanguageDialectCheckBox(arrlanguageAndDialectDropDown);

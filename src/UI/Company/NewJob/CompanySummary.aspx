@@ -15,7 +15,7 @@ Company Summary
 <Template:ContentRegion ID="body" runat="server">
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<uc:positionSummary ID="positionSummary" runat="server" />
+<uc:positionSummary ID="positionSummary" runat="server" EnableViewState="false" />
 </Template:ContentRegion>
 </Template:MasterPage>
 </form>
