@@ -47,7 +47,7 @@ Province: <sdl:WebDropDownList_ProvinceMaster ID="cmbStates" runat="server" />
 <asp:Label ID="lblmessages" runat="server" />
 <asp:Panel ID="pnlNext" runat="server" />
 <asp:Button ID="btnUpdate" runat="server" Text="Update" />
-<asp:Button ID="btnUpdate2" runat="server" Text="Update2" OnClick="btnUpdate2_Click" />
+<asp:Button ID="btnUpdate2" runat="server" Text="Save mail language" OnClick="btnUpdate2_Click" CausesValidation="false" />
 <asp:Panel ID="pnlUpdate" runat="server" />
 Company description: <asp:TextBox ID="txtCompanyDescription" runat="server" />
 <asp:Button ID="btnBrowse" runat="server" Text="Browse" />

@@ -15,7 +15,7 @@ Summarize Short Job Spec
 <asp:Image ID="imgeQuestion" runat="server" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
-<asp:HyperLink ID="hplnkOpenPos" runat="server" Text="hplnk Open Pos" />
+<asp:HyperLink ID="hplnkOpenPos" runat="server" Text="Open jobs" />
 <asp:Button ID="btnOpenWin" runat="server" Text="Open Win" />
 <asp:Button ID="btnCopyHTML" runat="server" Text="Copy HTML" />
 <asp:Label ID="lblCurrentPosition" runat="server" />
