@@ -12,8 +12,8 @@ Publish Position
 </Template:ContentRegion>
 <Template:ContentRegion ID="leftpanel" runat="server"><uc:CompanyNav ID="CompanyNav1" runat="server" /></Template:ContentRegion>
 <Template:ContentRegion ID="body" runat="server">
-<asp:RadioButton ID="radYes" runat="server" GroupName="publish" Text="Yes, publish the job now" />
-<asp:RadioButton ID="radNo" runat="server" GroupName="publish" Text="No, not yet" />
+<asp:RadioButton ID="radYes" runat="server" GroupName="publish" Text="<%$ Resources:radYes %>" />
+<asp:RadioButton ID="radNo" runat="server" GroupName="publish" Text="<%$ Resources:radNo %>" />
 <asp:Image ID="imgQuestion" runat="server" />
 <asp:Button ID="btnNext" runat="server" Text="Next" />
 <asp:Button ID="btnBack" runat="server" Text="Back" />
