@@ -35,11 +35,11 @@ namespace BrilaBex.DBUtils
 			return DbAccess.List<Company>("SELECT * FROM Company WHERE ISNULL(IsDeleted, 0) = 0 ORDER BY Name");
 		}
 
-		/// <summary>The company; a description not yet given is "" (the job pages read its length).</summary>
+		/// <summary>The company; a description or blind-ad name not yet given is "" (the job pages read their length).</summary>
 		public static ArrayList RetrieveCompany(int companySid, string lingo)
 		{
-			// the table's own Description follows as "Description1"
-			return DbAccess.List<Company>("SELECT ISNULL(Description, '') AS Description, * FROM Company WHERE companySid = @p0", companySid);
+			// the table's own Description and BlindAdName follow as "Description1", "BlindAdName1"
+			return DbAccess.List<Company>("SELECT ISNULL(Description, '') AS Description, ISNULL(BlindAdName, '') AS BlindAdName, * FROM Company WHERE companySid = @p0", companySid);
 		}
 	}
 }
