@@ -62,7 +62,7 @@ namespace BrilaBex.DBUtils
 				DbAccess.Execute("INSERT INTO LanguageProficiency (CandidateSid, CompanySid, JobPositionSid, PlaceInList, LanguageDialectSid, WrittenCompetencySid, SpokenCompetencySid) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
 					candidateSid, companySid, positionSid, slot, dialectSid, written, spoken);
 			ArrayList list = new ArrayList();
-			foreach (DataRow r in DbAccess.Table("SELECT l.*, d." + Text(lingo) + " AS Language FROM LanguageProficiency l LEFT JOIN LanguageDialectMaster d ON d.languageDialectSid = l.LanguageDialectSid WHERE "
+			foreach (DataRow r in DbAccess.Table("SELECT l.*, " + Text(lingo).Replace("description", "d.description") + " AS Language FROM LanguageProficiency l LEFT JOIN LanguageDialectMaster d ON d.languageDialectSid = l.LanguageDialectSid WHERE "
 				+ owner.Replace("CandidateSid", "l.CandidateSid").Replace("CompanySid", "l.CompanySid").Replace("JobPositionSid", "l.JobPositionSid") + " ORDER BY l.PlaceInList", candidateSid, companySid, positionSid).Rows)
 				list.Add(new LanguageEntity { Sid = Convert.ToInt32(r["languageProficiencySid"]), LanguageDialectSid = Convert.ToInt32(r["LanguageDialectSid"]), Language = Convert.ToString(r["Language"]),
 					WrittenCompetencySid = Convert.ToInt32(r["WrittenCompetencySid"]), SpokenCompetencySid = Convert.ToInt32(r["SpokenCompetencySid"]) });
