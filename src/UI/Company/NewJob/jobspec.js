@@ -45,11 +45,11 @@ function moveOption(list, step) {
   var o = list.options[i]; list.remove(i); list.add(o, j);
   return false;
 }
-// Compensation: when the currency is USD, the upper base salary is its own US equivalent.
+// Compensation: when the currency is USD (in Chinese \u7f8e\u5143), the upper base salary is its own US equivalent.
 function copyUSEquivalent() {
   function f(id) { return document.querySelector('[id$="' + id + '"]'); }
   var currency = f('cmbCurrency'), us = f('txtUSEquivalent');
-  if (currency.selectedIndex >= 0 && currency.options[currency.selectedIndex].text == 'USD') us.value = f('txtBaseSalaryTo2').value;
+  if (currency.selectedIndex >= 0 && /^(USD|\u7f8e\u5143)$/.test(currency.options[currency.selectedIndex].text)) us.value = f('txtBaseSalaryTo2').value;
 }
 // The list shows the parts of hidden's value split by sep (as joinNamed writes them); the named inputs get the value too.
 function showJoined(list, hidden, sep) {
