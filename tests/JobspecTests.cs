@@ -176,6 +176,7 @@ namespace BrilaBex.Tests
             page = b.Post(page, new Dictionary<string, string> { [S + "chkPositionLocation"] = "on", [P + "btnNext"] = "Next" });
             Assert.EndsWith("/OpenJob/KeySelectionCriteriaConfirmation.aspx", page.PathAndQuery);
             Assert.Contains("Location: Beijing", page.Html);
+            Assert.Contains("工作地点：", b.Get("/en/UI/Company/OpenJob/KeySelectionCriteriaConfirmation.aspx?lingo=zh-CN").Html);
         }
 
         [Fact]

@@ -48,7 +48,9 @@ namespace BrilaBex.Tests
             page = b.Post(page, new Dictionary<string, string> { [P + "searchCandidateSubmitId"] = "saveAllChangesAndConductSearch", [P + "ctrlLongListCriterias$weightValues"] = "responsibilities=100@responsibility1child1=80@responsibility1child2=20", [P + "cmbKSCFilters"] = "Off" });
             Assert.Equal(80, site.Scalar("SELECT RespWeightage FROM PositionSearchRating WHERE JobPositionSid = @p0 AND OrderInList = 1", pos));
             Assert.Matches("Half Lee[\\s\\S]*>80<", page.Html);
-            Assert.DoesNotContain("None Lee", page.Html.Split(new[] { "Half Lee" }, 2, StringSplitOptions.None)[0]);
+            Assert.DoesNotContain("None Lee", page.Html);   // the box's 70 % still filters after Go
+            var go = new Dictionary<string, string> { [P + "searchCandidateSubmitId"] = "saveAllChangesAndConductSearch", [P + "ctrlLongListCriterias$jobSpecScore"] = "95" };
+            Assert.DoesNotContain("Half Lee", b.Post(page, go).Html);
             b.Post(page, new Dictionary<string, string> { [P + "btnDefault"] = "Reset to default" });
             Assert.Matches("Both Lee[\\s\\S]*>100<", b.Get("/en/UI/Company/OpenJob/SearchCandidate.aspx").Html);
             Assert.Equal(50, site.Scalar("SELECT RespWeightage FROM PositionSearchRating WHERE JobPositionSid = @p0 AND OrderInList = 1", pos));
@@ -75,6 +77,7 @@ namespace BrilaBex.Tests
             Assert.Contains("CandidateLongList.aspx?positionSid=" + pos, b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
             var list = b.Get("/en/UI/Company/OpenJob/CandidateLongList.aspx?positionSid=" + pos);
             Assert.Contains("Both Lee", list.Html);
+            Assert.DoesNotContain("Both Lee", b.Post(list, new Dictionary<string, string> { [P + "candidateLongListSubmitId"] = "saveAllChangesAndConductSearch", [P + "ctrlLongListCriterias$jobSpecScore"] = "101" }).Html);
             string remove = Regex.Match(list.Html, "name=\"([^\"]+RemoveSingle)\"").Groups[1].Value;
             Assert.EndsWith("/OpenPositions.aspx", b.Post(list, new Dictionary<string, string> { [remove] = "on", [P + "btnRemove"] = "Remove" }).PathAndQuery);
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM OpenJobDetails WHERE JobPositionSid = @p0", pos));

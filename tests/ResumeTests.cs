@@ -200,6 +200,7 @@ namespace BrilaBex.Tests
             Assert.Equal("Acme Ltd", Value("SELECT companyName FROM CandidateHiddenCompany WHERE candidateSid = @p0", sid));
             page = b.Get(R + "SelfProfiling/PublishResume.aspx");
             Assert.Contains("value=\"Acme Ltd\"", page.Html);
+            Assert.DoesNotContain("txtHideOtherEmployerIV", page.Html);   // IV and V are never stored
             page = b.Get(R + "SelfProfiling/CandidateSummary.aspx");
             Assert.Contains("Fudan University", page.Html);
             Assert.Contains("Bob Smith", page.Html);

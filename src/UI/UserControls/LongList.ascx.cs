@@ -63,12 +63,9 @@ namespace UI.UserControls
         {
             if (null != arrCandidates)
             {
-                if (arrCandidates.Count > 0)
-                {
-                    dgLongList.DataSource = arrCandidates;
-                    dgLongList.DataBind();
-                    BrilaBexCommonSession.BrilaBexSession.SetCompanyItem("DASHBOARD_LONG_LIST", this.Session, arrCandidates);
-                }
+                dgLongList.DataSource = arrCandidates;
+                dgLongList.DataBind();
+                BrilaBexCommonSession.BrilaBexSession.SetCompanyItem("DASHBOARD_LONG_LIST", this.Session, arrCandidates);
             }
         }
         #region Event Handlers

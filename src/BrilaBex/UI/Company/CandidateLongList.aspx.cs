@@ -36,7 +36,7 @@ namespace BrilaBex.UI.Company {
             Page.ClientScript.RegisterHiddenField(postEventSourceID, "btnNext");
 
             if (IsPostBack) {
-               var jobSpecPer = Request.Params["ctrlLongListCriterias:jobSpecScore"];
+               var jobSpecPer = Request.Params[ctrlLongListCriterias.jobSpecScore.UniqueID];
 
                jobSpecPercent = int.Parse(jobSpecPer == null ? "-1" : jobSpecPer.ToString());
 

@@ -99,7 +99,7 @@ namespace BrilaBex.UI.Company
 
                 if (IsPostBack)
                 {
-                    object jsonString = Request.Params["ctrlLongListCriterias$jobSpecScore"];
+                    object jsonString = Request.Params[ctrlLongListCriterias.jobSpecScore.UniqueID];
                     jobSpecPercent = Int32.Parse(jsonString == null ? "-1" : jsonString.ToString());
 
                     /* Since we have handled the event sink of these buttons on the server side myself,

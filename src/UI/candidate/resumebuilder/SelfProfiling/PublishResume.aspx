@@ -18,8 +18,10 @@
 <asp:CheckBox ID="chkHideResumeOtherEmployerI" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerI" runat="server" /> <asp:Button ID="btnOtherEmployerISearch" runat="server" Text="<%$ Resources:Search %>" /><br />
 <asp:CheckBox ID="chkHideResumeOtherEmployerII" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerII" runat="server" /> <asp:Button ID="btnOtherEmployerIISearch" runat="server" Text="<%$ Resources:Search %>" /><br />
 <asp:CheckBox ID="chkHideResumeOtherEmployerIII" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerIII" runat="server" /> <asp:Button ID="btnOtherEmployerIIISearch" runat="server" Text="<%$ Resources:Search %>" /><br />
+<asp:PlaceHolder runat="server" Visible="false">
 <asp:CheckBox ID="chkHideResumeOtherEmployerIV" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerIV" runat="server" /> <asp:Button ID="btnOtherEmployerIVSearch" runat="server" Text="<%$ Resources:Search %>" /><br />
 <asp:CheckBox ID="chkHideResumeOtherEmployerV" runat="server" Text="<%$ Resources:Other %>" /> <asp:TextBox ID="txtHideOtherEmployerV" runat="server" /> <asp:Button ID="btnOtherEmployerVSearch" runat="server" Text="<%$ Resources:Search %>" /><br />
+</asp:PlaceHolder>
 </p>
 <asp:Button ID="btnBack" runat="server" Text="<%$ Resources:Back %>" />
 <asp:Button ID="btnNext" runat="server" Text="<%$ Resources:Next %>" />
