@@ -154,6 +154,23 @@ namespace BrilaBex.Tests
         }
 
         [Fact]
+        public void WinningAttributesAreStoredInTheirOrderAndShownAgain()
+        {
+            var (b, company) = Employer(0);
+            StartJob(b, "Sales Manager");
+            var page = b.Get("/en/UI/Company/NewJob/WinningAttributes.aspx");
+            Assert.Contains(">Proven record of meeting sales targets</option>", page.Html);
+            page = b.Post(page, F("hdWinningAttributes", "2#Proven record of meeting sales targets***1#Strong network of customers in the industry***"), P + "btnNext");
+            Assert.EndsWith("/NewJob/PersonalCharacters.aspx", page.PathAndQuery);
+            Assert.Equal(1, site.Scalar("SELECT WinningAttributesSid FROM PositionWinningAttributes WHERE JobPositionSid = @p0 AND OrderInList = 2", Pos("positionSid", company)));
+            string html = b.Get("/en/UI/Company/NewJob/WinningAttributes.aspx").Html;
+            Assert.Matches("id=\"lstSelectedWinningAttributes\"[^>]*>\\s*<option value=\"2\">Proven record of meeting sales targets</option>\\s*<option value=\"1\">Strong network", html);
+            html = b.Get("/en/UI/Company/NewJob/JobSpecification.aspx").Html;
+            Assert.Contains("Proven record of meeting sales targets", html);
+            Assert.Contains("Strong network of customers in the industry", html);
+        }
+
+        [Fact]
         public void GoalsAreSavedForTheJobBeingWrittenWhileAnOpenJobWasViewed()
         {
             var (b, company, user) = site.Employer();

@@ -332,6 +332,17 @@ namespace BrilaBex.DBUtils
 				WHERE w.JobPositionSid = @p0 ORDER BY w.OrderInList", positionSid, WINS));
 		}
 
+		/// <summary>Replaces the position's winning attributes ("sid#text***" in their order); weights are shared equally. Returns them.</summary>
+		public static ArrayList InsertPositionWinningAttributes(string hidden, int positionSid, string lingo)
+		{
+			string[][] items = HiddenItems(hidden);
+			DbAccess.Execute("DELETE FROM PositionWinningAttributes WHERE JobPositionSid = @p0", positionSid);
+			for (int i = 0; i < items.Length; i++)
+				DbAccess.Execute("INSERT INTO PositionWinningAttributes (JobPositionSid, WinningAttributesSid, WinningAttributesSidDescription, OrderInList, Percentage) VALUES (@p0, @p1, @p2, @p3, @p4)",
+					positionSid, Convert.ToInt32(items[i][0]), items[i].Length > 1 ? items[i][1] : "", i + 1, 100.0m / items.Length);
+			return RetrievePositionWinningAttributes(positionSid, lingo);
+		}
+
 		/// <summary>Whether the job ad shows the company's blind name instead of its name.</summary>
 		public static bool UpdatePosition_isBlindAdName(int positionSid, bool isBlindAdName)
 		{

@@ -24,7 +24,7 @@ Goals and responsibilities: <asp:TextBox ID="txtGoalsAndRequirements" runat="ser
 <asp:CustomValidator ID="cusValGoalsAndResponsibilities" runat="server" ErrorMessage="*" />
 <asp:Repeater ID="ObjectivesResponsibilitiesRepeater" runat="server" />
 <asp:Repeater ID="ObjectivesCharactersRepeater" runat="server" />
-<asp:Repeater ID="ObjectivesWinningAttributesRepeater" runat="server" />
+<asp:Repeater ID="ObjectivesWinningAttributesRepeater" runat="server"><HeaderTemplate><asp:Localize runat="server" Text="<%$ Resources:WinningAttributes %>" /></HeaderTemplate><ItemTemplate> <%# Eval("WinningAttributesSidDescription") %><br /></ItemTemplate></asp:Repeater>
 <asp:TextBox ID="otherInfo" runat="server" Visible="false" />
 </Template:ContentRegion>
 <Template:ContentRegion ID="title" runat="server">
