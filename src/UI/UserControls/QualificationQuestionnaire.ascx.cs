@@ -251,7 +251,7 @@ namespace UI.UserControls
 
             if(keyCriteriaItems.IsSalaryRange)
             {
-                lblSalary.Text = keyCriteriaItems.SalaryRangeId.ToString();
+                lblSalary.Text = keyCriteriaItems.SalaryRange;
                 pnlSalary.Visible = true;
             }
             else
@@ -487,7 +487,7 @@ namespace UI.UserControls
             }
 
             // Unlike the other criteria, salary is recorded when No is checked. The value saved is
-            // the range id taken from the label text.
+            // the job's salary taken from the label text.
             if(rdSalaryNo.Checked)
             {
                 keyCriteriaQuestionAnswer.SalaryRangeId = Convert.ToDouble(lblSalary.Text.Trim().ToString());
