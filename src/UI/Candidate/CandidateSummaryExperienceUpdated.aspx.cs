@@ -600,6 +600,7 @@ namespace UI.Candidate
                     // Runs only after the validators pass. Sections are saved before the applicant
                     // record and status change, so both of those follow the save attempt.
                     InsertGRWCList(lingoID);
+                    QualificationQuestionnaire1.Save();
 
                     if( candidateSid > 0 && positionSid > 0)
                     {
