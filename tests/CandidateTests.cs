@@ -116,6 +116,37 @@ namespace BrilaBex.Tests
             Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1", sid, position));
         }
 
+        /// <summary>A job with location, degree, salary and a winning attribute as key criteria; three candidates answer its
+        /// questionnaire on page 2 all yes, the degree no, the salary no: the ranking's key-criteria filter keeps the first.</summary>
+        [Fact]
+        public void Page2QuestionnaireAnswersFilterTheRanking()
+        {
+            var (e, company, user) = site.Employer();
+            int pos = site.SpecJob(company, user);
+            site.Scalar(@"INSERT INTO PositionCompany (JobPositionSid) VALUES (@p0); INSERT INTO PositionCompanyGeographies (PositionCompanySid, GeogCoverageSid, Province) VALUES (SCOPE_IDENTITY(), 1, 'Beijing');
+                INSERT INTO PositionQualifications (JobPositionSid, DegreeSid, DegreeName) VALUES (@p0, 1, 'Bachelor'); INSERT INTO PositionBenefits (JobPositionSid, usEquivalent) VALUES (@p0, 50000);
+                INSERT INTO PositionWinningAttributes (JobPositionSid, WinningAttributesSid, WinningAttributesSidDescription, OrderInList) VALUES (@p0, 1, 'Team player', 1);
+                INSERT INTO PositionWinningAttributesFilters (JobPositionSid, WinningAttributesSid) VALUES (@p0, 1);
+                INSERT INTO PositionFilters (JobPositionSid, IsGeographicalCoverage1, IsSalaryRange) VALUES (@p0, 1, 1); INSERT INTO PositionQualificationFilters (PositionFiltersSid, IsDegree) VALUES (SCOPE_IDENTITY(), 1)", pos);
+            foreach (var no in new[] { "", "rdDegree", "rdSalary" })
+            {
+                var b = new Browser(site);
+                Register(b, no + pos + "@c.example", "?positionSid=" + pos);
+                var page = b.Get("/en/UI/candidate/CandidateSummaryExperienceUpdated.aspx");
+                Assert.Contains(">50000</span>", page.Html);
+                var fields = Choices();
+                fields["canResponsibilities"] = "1#a***2#b";
+                foreach (var q in new[] { "rdLocation", "rdDegree", "rdSalary", "rdWinningAttributes1", "rdContinue" })
+                    fields["QualificationQuestionnaire1$" + q] = System.Text.RegularExpressions.Regex.Match(page.Html, "<input[^>]*_" + q + (q == no ? "No" : "Yes") + "\"[^>]*?value=\"([^\"]*)\"").Groups[1].Value;
+                b.Post(page, fields);
+            }
+            Assert.Equal(50000.0, site.Scalar("SELECT SalaryRangeId FROM KeyCriteriaQuestionAnswer WHERE PositionSid = @p0 AND DegreeSid = 1 AND GeographicalCoverageId1 = 1 AND SalaryRangeId > 0", pos));
+            var search = Employers.Search(e);
+            foreach (var (ksc, found) in new[] { ("Off", 3), ("On", 1) })
+                Assert.Contains("Candidates found: <span id=\"MPContainer_Template_body_lblNoOfCandidates\">" + found + "<",
+                    e.Post(search, Fields("cmbCandidateFilters", "Applicants", "cmbKSCFilters", ksc, "btnGo", "Go")).Html);
+        }
+
         [Fact]
         public void LogInToOpenPositionAppliesThroughQuestionnaire()
         {
