@@ -136,7 +136,7 @@ namespace BrilaBex.Tests
                 Assert.Contains(">50000</span>", page.Html);
                 var fields = Choices();
                 fields["canResponsibilities"] = "1#a***2#b";
-                foreach (var q in new[] { "rdLocation", "rdDegree", "rdSalary", "rdWinningAttributes1", "rdContinue" })
+                foreach (var q in new[] { "rdLocation", "rdDegree", "rdSalary", "rdWinningAttributes1" })   // "Continue" left unanswered
                     fields["QualificationQuestionnaire1$" + q] = System.Text.RegularExpressions.Regex.Match(page.Html, "<input[^>]*_" + q + (q == no ? "No" : "Yes") + "\"[^>]*?value=\"([^\"]*)\"").Groups[1].Value;
                 b.Post(page, fields);
             }

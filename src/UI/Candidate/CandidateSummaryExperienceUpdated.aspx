@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.CandidateSummaryExperienceUpdated" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.CandidateSummaryExperienceUpdated" %>
 <%@ Register TagPrefix="uc" TagName="QualificationQuestionnaire" Src="~/UI/UserControls/QualificationQuestionnaire.ascx" %>
 <!DOCTYPE html>
 <html>

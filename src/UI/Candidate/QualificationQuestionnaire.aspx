@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.QualificationQuestionnaire" %>
+<%@ Page EnableEventValidation="false" Language="C#" AutoEventWireup="false" Inherits="UI.Candidate.QualificationQuestionnaire" %>
 <%@ Register TagPrefix="Template" Namespace="com.brilabex.template" Assembly="BrilaBex" %>
 <%@ Register TagPrefix="uc" TagName="Language" Src="~/UI/UserControls/Language.ascx" %>
 <%@ Register TagPrefix="uc" TagName="QualificationQuestionnaire" Src="~/UI/UserControls/QualificationQuestionnaire.ascx" %>
