@@ -22,8 +22,8 @@ Other information: <asp:TextBox ID="txtOtherInfo" runat="server" />
 <asp:Label ID="lblJobTitle" runat="server" />
 Goals and responsibilities: <asp:TextBox ID="txtGoalsAndRequirements" runat="server" />
 <asp:CustomValidator ID="cusValGoalsAndResponsibilities" runat="server" ErrorMessage="*" />
-<asp:Repeater ID="ObjectivesResponsibilitiesRepeater" runat="server" />
-<asp:Repeater ID="ObjectivesCharactersRepeater" runat="server" />
+<asp:Repeater ID="ObjectivesResponsibilitiesRepeater" runat="server"><ItemTemplate><%# Eval("ObjectiveSidAchievement") %><asp:Repeater runat="server" DataSource='<%# Eval("ObjectiveResp") %>'><ItemTemplate> - <%# Eval("ResponsibilitySidDescription") %><br /></ItemTemplate></asp:Repeater></ItemTemplate></asp:Repeater>
+<asp:Repeater ID="ObjectivesCharactersRepeater" runat="server"><HeaderTemplate><asp:Localize runat="server" Text="<%$ Resources:Characters %>" /></HeaderTemplate><ItemTemplate> <%# Eval("strength") %><br /></ItemTemplate></asp:Repeater>
 <asp:Repeater ID="ObjectivesWinningAttributesRepeater" runat="server"><HeaderTemplate><asp:Localize runat="server" Text="<%$ Resources:WinningAttributes %>" /></HeaderTemplate><ItemTemplate> <%# Eval("WinningAttributesSidDescription") %><br /></ItemTemplate></asp:Repeater>
 <asp:TextBox ID="otherInfo" runat="server" Visible="false" />
 </Template:ContentRegion>
