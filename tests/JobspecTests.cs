@@ -130,6 +130,7 @@ namespace BrilaBex.Tests
 
             page = b.Post(page, F("txtBaseSalaryFrom", "300000", "txtBaseSalaryTo2", "400000", "cmbCurrency", "2", "txtUSEquivalent", "55000", "btnNext", "Next"));
             Assert.EndsWith("/NewJob/JobSpecification.aspx", page.PathAndQuery);
+            Assert.Matches("Grow revenue[^<]*- Manage the sales team[\\s\\S]*Leads by example", page.Html);
             Assert.Equal("USD", site.Scalar("SELECT CurrencyName FROM PositionBenefits WHERE JobPositionSid = @p0", pos));
             Assert.Contains("300000", b.Get("/en/UI/Company/Newjob/Compensation.aspx").Html);
 
