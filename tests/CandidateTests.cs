@@ -126,7 +126,7 @@ namespace BrilaBex.Tests
             site.Scalar(@"INSERT INTO PositionCompany (JobPositionSid) VALUES (@p0); INSERT INTO PositionCompanyGeographies (PositionCompanySid, GeogCoverageSid, Province) VALUES (SCOPE_IDENTITY(), 1, 'Beijing');
                 INSERT INTO PositionQualifications (JobPositionSid, DegreeSid, DegreeName) VALUES (@p0, 1, 'Bachelor'); INSERT INTO PositionBenefits (JobPositionSid, usEquivalent) VALUES (@p0, 50000);
                 INSERT INTO PositionWinningAttributes (JobPositionSid, WinningAttributesSid, WinningAttributesSidDescription, OrderInList) VALUES (@p0, 1, 'Team player', 1);
-                INSERT INTO PositionWinningAttributesFilters (JobPositionSid, WinningAttributesSid) VALUES (@p0, 1);
+                INSERT INTO PositionWinningAttributesFilters (JobPositionSid, WinningAttributesSid, YearsOfExperience) VALUES (@p0, 1, 3);
                 INSERT INTO PositionFilters (JobPositionSid, IsGeographicalCoverage1, IsSalaryRange) VALUES (@p0, 1, 1); INSERT INTO PositionQualificationFilters (PositionFiltersSid, IsDegree) VALUES (SCOPE_IDENTITY(), 1)", pos);
             foreach (var no in new[] { "", "rdDegree", "rdSalary" })
             {
@@ -134,6 +134,7 @@ namespace BrilaBex.Tests
                 Register(b, no + pos + "@c.example", "?positionSid=" + pos);
                 var page = b.Get("/en/UI/candidate/CandidateSummaryExperienceUpdated.aspx");
                 Assert.Contains(">50000</span>", page.Html);
+                Assert.Contains("Team player?</b> with at least 3 years of experience", page.Html);
                 var fields = Choices();
                 fields["canResponsibilities"] = "1#a***2#b";
                 foreach (var q in new[] { "rdLocation", "rdDegree", "rdSalary", "rdWinningAttributes1" })   // "Continue" left unanswered
