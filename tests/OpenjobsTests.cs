@@ -31,6 +31,9 @@ namespace BrilaBex.Tests
             var print = b.Get("/en/UI/Company/OpenJob/OpenPositionsPrint.aspx");
             Assert.Contains("Sales Manager", print.Html);
             Assert.Contains("Posted", print.Html);
+            int active = Job(company, user, "Buyer", "Active");
+            site.Scalar("INSERT INTO Applicants (CandidateSid, JobPositionSid, DateApplied) VALUES (@p0, @p1, GETDATE())", site.Candidate("Both", 1), active);
+            Assert.Contains("JobApplicants.aspx?positionSid=" + active + "\">查看</a>", b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx?lingo=zh-CN").Html);
         }
     
 
