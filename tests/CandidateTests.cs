@@ -116,7 +116,7 @@ namespace BrilaBex.Tests
             Assert.Equal(1, site.Scalar("SELECT COUNT(*) FROM Applicants WHERE CandidateSid = @p0 AND JobPositionSid = @p1", sid, position));
         }
 
-        /// <summary>A job with location, degree, salary and a winning attribute as key criteria; three candidates answer its
+        /// <summary>A job with location, degree, salary and a winning attribute as key criteria (certificate and major ticked, none named); three candidates answer its
         /// questionnaire on page 2 all yes, the degree no, the salary no: the ranking's key-criteria filter keeps the first.</summary>
         [Fact]
         public void Page2QuestionnaireAnswersFilterTheRanking()
@@ -127,7 +127,7 @@ namespace BrilaBex.Tests
                 INSERT INTO PositionQualifications (JobPositionSid, DegreeSid, DegreeName) VALUES (@p0, 1, 'Bachelor'); INSERT INTO PositionBenefits (JobPositionSid, usEquivalent) VALUES (@p0, 50000);
                 INSERT INTO PositionWinningAttributes (JobPositionSid, WinningAttributesSid, WinningAttributesSidDescription, OrderInList) VALUES (@p0, 1, 'Team player', 1);
                 INSERT INTO PositionWinningAttributesFilters (JobPositionSid, WinningAttributesSid, YearsOfExperience) VALUES (@p0, 1, 3);
-                INSERT INTO PositionFilters (JobPositionSid, IsGeographicalCoverage1, IsSalaryRange) VALUES (@p0, 1, 1); INSERT INTO PositionQualificationFilters (PositionFiltersSid, IsDegree) VALUES (SCOPE_IDENTITY(), 1)", pos);
+                INSERT INTO PositionFilters (JobPositionSid, IsGeographicalCoverage1, IsSalaryRange) VALUES (@p0, 1, 1); INSERT INTO PositionQualificationFilters (PositionFiltersSid, IsDegree, IsProfCert, ProfCertId, IsPrefMajor, PrefMajor) VALUES (SCOPE_IDENTITY(), 1, 1, 0, 1, '')", pos);   // certificate and major ticked, none named
             foreach (var no in new[] { "", "rdDegree", "rdSalary" })
             {
                 var b = new Browser(site);
@@ -137,7 +137,7 @@ namespace BrilaBex.Tests
                 Assert.Contains("Team player?</b> with at least 3 years of experience", page.Html);
                 var fields = Choices();
                 fields["canResponsibilities"] = "1#a***2#b";
-                foreach (var q in new[] { "rdLocation", "rdDegree", "rdSalary", "rdWinningAttributes1" })   // "Continue" left unanswered
+                foreach (var q in new[] { "rdLocation", "rdDegree", "rdCertification", "rdSalary", "rdWinningAttributes1" })   // "Continue" left unanswered
                     fields["QualificationQuestionnaire1$" + q] = System.Text.RegularExpressions.Regex.Match(page.Html, "<input[^>]*_" + q + (q == no ? "No" : "Yes") + "\"[^>]*?value=\"([^\"]*)\"").Groups[1].Value;
                 b.Post(page, fields);
             }

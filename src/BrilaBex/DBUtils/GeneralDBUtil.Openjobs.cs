@@ -15,7 +15,7 @@ namespace BrilaBex.DBUtils
 		/// of the group's spec items the candidate's resume holds; groups without spec items give their share to the others.
 		/// mode "OpenJobDetails": the position's long list; "Applicants": its applicants; else all candidates. ksc "On" drops
 		/// candidates who answered a winning attribute of the position with no, or its questionnaire without a yes to a criterion
-		/// it ticked (yes languages fill the answer's slots in order) or with a no to its salary. jobSpecPct: the lowest score kept (-1 all).
+		/// it ticked and named (yes languages fill the answer's slots in order) or with a no to its salary. jobSpecPct: the lowest score kept (-1 all).
 		/// </summary>
 		public static ArrayList RetrieveFilterAndRankedCandidates(int positionSid, string mode, string ksc, int jobSpecPct, string lingo)
 		{
@@ -31,7 +31,7 @@ namespace BrilaBex.DBUtils
 					WHERE ISNULL(k.SalaryRangeId, 0) <> 0 OR (f.IsGeographicalCoverage1 = 1 AND ISNULL(k.GeographicalCoverageId1, 0) = 0)
 					OR CAST(f.IsLanguageSid0 AS int) + CAST(f.IsLanguageSid1 AS int) + CAST(f.IsLanguageSid2 AS int) > CASE WHEN ISNULL(k.LanguageSid2, 0) > 0 THEN 3 WHEN ISNULL(k.LanguageSid1, 0) > 0 THEN 2 WHEN ISNULL(k.LanguageSid0, 0) > 0 THEN 1 ELSE 0 END
 					OR EXISTS (SELECT 1 FROM PositionQualificationFilters q WHERE q.PositionFiltersSid = f.positionFiltersSid
-						AND (q.IsDegree = 1 AND ISNULL(k.DegreeSid, 0) = 0 OR q.IsProfCert = 1 AND ISNULL(k.ProfCertId, 0) = 0 OR q.IsPrefMajor = 1 AND ISNULL(k.PrefMajor, '') = '')))";
+						AND (q.IsDegree = 1 AND ISNULL(k.DegreeSid, 0) = 0 OR q.IsProfCert = 1 AND ISNULL(q.ProfCertId, 0) <> 0 AND ISNULL(k.ProfCertId, 0) = 0 OR q.IsPrefMajor = 1 AND ISNULL(q.PrefMajor, '') <> '' AND ISNULL(k.PrefMajor, '') = '')))";
 			var result = new List<OpenJobDetails>();
 			foreach (DataRow c in DbAccess.Table("SELECT candidateSid, firstName, lastName, firstNameZhCn, lastNameZhCn, emailAddress FROM Candidate WHERE " + where, positionSid).Rows)
 			{
