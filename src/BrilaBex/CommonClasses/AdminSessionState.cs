@@ -65,7 +65,7 @@ namespace BrilaBex.CommonClasses
                 }
                 else
                 {
-                    dg.CurrentPageIndex = dg.PageCount;
+                    dg.CurrentPageIndex = System.Math.Max( dg.PageCount - 1, 0 );
                 }
 
                 try
@@ -77,7 +77,7 @@ namespace BrilaBex.CommonClasses
                 {
                     if( dg.CurrentPageIndex < 0 || dg.CurrentPageIndex >= dg.PageCount )
                     {
-                        dg.CurrentPageIndex = dg.CurrentPageIndex - 1;
+                        dg.CurrentPageIndex = System.Math.Max( dg.PageCount - 1, 0 );
                     }
                     dg.DataBind();
                 }
