@@ -272,7 +272,7 @@ namespace BrilaBex.CommonClasses
                 }
                 if (coverletterPath != null && coverletterPath.PostedFile.InputStream.Length >= 0)
                 {
-                    string fileExt = fun.GetFileExtension(coverLetterExtFileName);
+                    string fileExt = fun.GetFileExtension(coverletterPath.PostedFile.FileName);
                     if (fun.CalcResumeUploadName(candidateSid, coverletterPath.PostedFile.FileName, out coverLetterNoExtFileName, out coverLetterExtFileName, resumeLanguage))
                     {
                         hasCoverLetter = true;
