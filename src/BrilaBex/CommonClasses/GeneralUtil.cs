@@ -249,7 +249,7 @@ namespace BrilaBex.CommonClasses
 				setFocusJavaScript = new System.Text.StringBuilder();
 
 				setFocusJavaScript.Append("<script language=javascript>");
-				setFocusJavaScript.Append("function setFocus(var controlId){");
+				setFocusJavaScript.Append("function setFocus(controlId){");
 				setFocusJavaScript.Append("document.getElementById(controlId).focus(); }");
 				setFocusJavaScript.Append("</script>");
 
@@ -606,6 +606,8 @@ namespace BrilaBex.CommonClasses
 				else
 				{
 					closeCharge  =  0;
+					placementFeeCharged = 0;
+					activationCharge = 0;
 					currencyName =  string.Empty;
 				}
 				
@@ -671,6 +673,9 @@ namespace BrilaBex.CommonClasses
 				}
 				else
 				{
+					closeCharge  =  0;
+					placementFeeCharged = 0;
+					activationCharge = 0;
 					currencyName =  string.Empty;
 					retentionCharge = 0;
 				}
@@ -697,7 +702,7 @@ namespace BrilaBex.CommonClasses
 				retainedEmail = retainedEmail.Replace(ACTIVATION_CHARGE, activationCharge.ToString());
 				retainedEmail = retainedEmail.Replace(CANDIDATE_START_DATE, objOpenJobDetails.StartDate.ToString());
 				retainedEmail = retainedEmail.Replace(CANDIDATE_SALARY, objOpenJobDetails.Salary.ToString());
-				retainedEmail = retainedEmail.Replace(CLOSE_CHARGE, closeCharge.ToString());
+				retainedEmail = retainedEmail.Replace(CLOSE_CHARGE, chrge);
 				retainedEmail = retainedEmail.Replace(RETENTION_DATE, objOpenJobDetails.RetentionDate.ToString());
 				retainedEmail = retainedEmail.Replace(RETENTION_CHARGE, retentionCharge.ToString());
 				retainedEmail = retainedEmail.Replace(CURRENCY_NAME, currencyName);
