@@ -19,7 +19,7 @@ namespace BrilaBex.CommonClasses
 
 		public static void CreateMessageAlert(System.Web.UI.Page aspxPage, string stringMessage, string stringKey)
 		{
-			string Script = "<script language=JavaScript>alert('"+stringMessage+"')</script>";
+			string Script = "<script language=JavaScript>alert('"+(stringMessage ?? "").Replace("\\","\\\\").Replace("'","\\'").Replace("\"","\\\"").Replace("\r","\\r").Replace("\n","\\n").Replace("<","\\x3c").Replace(">","\\x3e")+"')</script>";
 			if(!(aspxPage.ClientScript.IsStartupScriptRegistered(stringKey)))
 			{
 				aspxPage.ClientScript.RegisterStartupScript(aspxPage.GetType(), stringKey, Script, false);
