@@ -149,7 +149,7 @@ namespace BrilaBex.CommonClasses
             ArrayList qualificationList = null;
             try
             {
-                qualificationList = CandidateDBUtil.RetrieveCandidateAchievementsSummary(Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session)), lingo);
+                qualificationList = CandidateDBUtil.RetrieveCandidateAchievementsSummary(candidateSid, lingo);
                 BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("CANDIDATE_ACHIEVEMENTS_SUMMARY", Session, qualificationList);
             }
             catch (Exception ex)
@@ -184,6 +184,10 @@ namespace BrilaBex.CommonClasses
         /// </summary>
         public void retrieveAllCandidateInfo(int intCandidateSid, string lingo)
         {
+            if (intCandidateSid <= 0)
+            {
+                intCandidateSid = Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session));
+            }
             try
             {
                 retrieveCandidate(intCandidateSid, lingo);
