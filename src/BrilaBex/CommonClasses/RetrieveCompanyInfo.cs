@@ -30,10 +30,9 @@ namespace BrilaBex.CommonClasses
 			Position objPosition = null;
 
 			res = CompanyDBUtil.retrievePosition(jobPositionSid,lingo);
-			if(null != res)
+			if(null != res && res.Count > 0)
 			{
-				// Only the first entry is used, and a non-null but empty list throws here before
-				// any key is written.
+				// Only the first entry is used; an empty list is skipped like a null one.
 				objPosition = (Position)res[0];
 				BrilaBexSession.SetCompanyItem("POSITION", Session, objPosition);
 				// Stored next to the whole Position so pages can read the name sid without casting
@@ -44,10 +43,9 @@ namespace BrilaBex.CommonClasses
 			ArrayList resPosComp;
 			PositionCompany positionCompany = null;
 			resPosComp = CompanyDBUtil.retrievePositionCompany(jobPositionSid,lingo);
-			if(null != resPosComp)
+			if(null != resPosComp && resPosComp.Count > 0)
 			{
-				// As with the position, an empty non-null list throws here, and everything after
-				// this point is then skipped.
+				// As with the position, only the first entry is used and an empty list is skipped.
 				positionCompany = (PositionCompany)resPosComp[0];
 				BrilaBexSession.SetCompanyItem("POSITION_COMPANY", Session, positionCompany);
 			}
