@@ -86,9 +86,13 @@ namespace BrilaBex.UI.Candidate
 				if (Session["CandidateLogined"] == null)
 				{
 					//the candidate hasn't logged in, redirect to the login page
-					Response.Redirect("~/UI/candidate/CandidateLoginForm.aspx", false);
+					Response.Redirect("~/UI/candidate/CandidateLoginForm.aspx", true);
 					return;
 				}
+			}
+			catch (System.Threading.ThreadAbortException)
+			{
+				throw;
 			}
 			catch (System.Exception ex)
 			{				
