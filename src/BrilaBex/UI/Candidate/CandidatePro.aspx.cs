@@ -95,7 +95,7 @@ namespace BrilaBex.UI.Candidate
 					else
 						dispDate = dispDate + " " + HttpUtility.HtmlEncode(objCandidateProExp.toMonth) +"-"+ HttpUtility.HtmlEncode(objCandidateProExp.toYear);				
 				}
-				catch(Exception)
+				catch(System.Exception)
 				{
 					dispDate = dispDate + " " + HttpUtility.HtmlEncode(objCandidateProExp.toMonth) +"-"+ HttpUtility.HtmlEncode(objCandidateProExp.toYear);
 				}				
