@@ -38,6 +38,7 @@ namespace BrilaBex.UI.Candidate
         protected PlaceHolder plhRewardTxt;
         protected HtmlInputHidden selectedList;
         protected Label lblOutput;
+        private bool bRankSaveFailed;
 
 		 private void Page_Load(object sender, EventArgs e)
 		 { 
@@ -191,6 +192,7 @@ namespace BrilaBex.UI.Candidate
 			} 
 			catch (Exception e) 
 			{ 
+				bRankSaveFailed = true;
 				ErrorHandler.HandleError(e); 
 			} 
 		}
@@ -295,8 +297,8 @@ namespace BrilaBex.UI.Candidate
             try             
 			{ 
                 // Step completion is recorded only after the ranking has been saved. Note that
-                // BuildEntityFromGUI handles its own errors, so the step can still be marked
-                // complete if that save fails.
+                // BuildEntityFromGUI handles its own errors, so a failed save is checked here
+                // before the step is marked complete.
                 if (Page.IsValid)
                 {
                     bool bvalidUploadFile = lstRankStrengths_validator();
@@ -306,6 +308,10 @@ namespace BrilaBex.UI.Candidate
 
                         //Build CandidatePersonality Entity
                         BuildEntityFromGUI(objCandidatePersonality, sLingo);
+                        if (bRankSaveFailed)
+                        {
+                            return;
+                        }
 
                         //Set up retrieval object
                         RetrieveCandidateInfo objInfo = new RetrieveCandidateInfo(Session);
