@@ -23,6 +23,7 @@ namespace BrilaBex.UI.Candidate
 		#region Web Form Designer generated code
 
         private Int32 expsubix = 0;
+        private bool saveFailed = false;
         /// <summary>
         /// Returns the tab index captured on the first load when it is non-zero; otherwise falls
         /// back to the numeric value stored in Session["CANDIDATE_EXP_SUB"], and to 0 when that key
@@ -250,8 +251,8 @@ namespace BrilaBex.UI.Candidate
 		/// <summary>
 		/// Loads the entry named by Session["CANDIDATE_EXP_SID"], or starts a new one when that is
 		/// missing or not numeric. It then inserts or updates the entry and marks the "Employment
-		/// History" step as done. Errors go to ErrorHandler and are not rethrown, so btnNext_Click
-		/// still redirects when saving fails.
+		/// History" step as done. Errors go to ErrorHandler and are not rethrown; saveFailed is set
+		/// so btnNext_Click stays on the page when saving fails.
 		/// </summary>
 		private void Save()
 		{
@@ -307,6 +308,7 @@ namespace BrilaBex.UI.Candidate
 			}
 			catch(Exception ex)
 			{
+				saveFailed = true;
 				ErrorHandler.HandleError(ex);
 			}
 		}
@@ -377,7 +379,8 @@ namespace BrilaBex.UI.Candidate
 				Save();
 				// Passing false means the response is not ended with a thread abort, so the rest
 				// of the page lifecycle still runs after the redirect is queued.
-				Response.Redirect("ExperienceCompany.aspx", false);
+				if (!saveFailed)
+					Response.Redirect("ExperienceCompany.aspx", false);
 			}
 		}
 
