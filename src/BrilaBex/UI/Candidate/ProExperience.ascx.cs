@@ -235,7 +235,7 @@ namespace BrilaBex.UI.Candidate
             {
                 phd.Controls.Add(Services.BuildLabelControl("<tr>"));
                 phd.Controls.Add(Services.BuildLabelControl("<TD vAlign='top' align='right' style='WIDTH: 175px'><b class='body_text'>" + title + "</b></td>"));
-                phd.Controls.Add(Services.BuildLabelControl("<td class='body_text'>" + info + "</td>"));
+                phd.Controls.Add(Services.BuildLabelControl("<td class='body_text'>" + HttpUtility.HtmlEncode(info).Replace("&lt;BR&gt;", "<BR>") + "</td>"));
                 phd.Controls.Add(Services.BuildLabelControl("</tr>"));
             }
         }
