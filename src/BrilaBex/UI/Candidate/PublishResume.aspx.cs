@@ -264,6 +264,7 @@ namespace BrilaBex.UI.Candidate
             catch (Exception ex)
             {
                 ErrorHandler.HandleError(ex);
+                throw;
             }
         }
 
