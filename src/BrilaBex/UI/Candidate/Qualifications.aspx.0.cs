@@ -257,6 +257,10 @@ namespace BrilaBex.UI.Candidate
 				{
 					candidateQualification.countrySid=cmbCountry.SelectedRecordID.Value;
 				}	
+				if(cmbState.SelectedRecordID.Value>0)
+				{
+					candidateQualification.provinceSid=cmbState.SelectedRecordID.Value;
+				}
 				candidateQualification.degreeName=cmbDegree.SelectedItem.Text.Trim();
 				if(cmbDegree.SelectedRecordID.Value>0)
 				{
