@@ -41,7 +41,7 @@ namespace BrilaBex.UI.Candidate
         /// <summary>
         /// Result of Save. add means the form had no saved Sid, even when nothing was inserted
         /// because the name was blank. update means an existing row was written. nullop is returned
-        /// only when Save failed before reaching either branch.
+        /// when Save failed, including a failed insert or update.
         /// </summary>
         public enum eAddUpdate
         {
@@ -63,6 +63,11 @@ namespace BrilaBex.UI.Candidate
         /// read it on postback through GetMaxReferences.
         /// </summary>
         const string MAX_REFERENCES = "MAX_REFERENCES";
+
+        /// <summary>
+        /// Set when the insert or update in CreateEntity or UpdateEntity raised an error.
+        /// </summary>
+        private bool entitySaveFailed = false;
         #endregion
 
         #region Event_Handlers
@@ -303,6 +308,7 @@ namespace BrilaBex.UI.Candidate
             }
             catch (Exception ex)
             {
+                entitySaveFailed = true;
                 ErrorHandler.HandleError(ex);
             }
         }
@@ -328,6 +334,7 @@ namespace BrilaBex.UI.Candidate
             }
             catch (Exception ex)
             {
+                entitySaveFailed = true;
                 ErrorHandler.HandleError(ex);
             }
 
@@ -506,9 +513,10 @@ namespace BrilaBex.UI.Candidate
             {
                 if (Page.IsValid)
                 {
-                    // The result is not used. Next always moves on after saving.
+                    // Next moves on after saving, unless the save failed.
                     eAddUpdate result = Save(GetGlobalResourceObject("Resources","Lingo").ToString());
 
+                    if (result != eAddUpdate.nullop)
                         Response.Redirect("~/UI/candidate/resumebuilder/SelfProfiling/PublishResume.aspx", false);
                 }
                
@@ -534,6 +542,8 @@ namespace BrilaBex.UI.Candidate
 
                 BuildEntityFromGUI(candidateReferences,lingo);
 
+                entitySaveFailed = false;
+
                 // A Sid of -1 marks an entity not yet stored. A blank name skips the insert, but
                 // the result is still reported as add.
                 if (-1 == candidateReferences.Sid)
@@ -551,9 +561,12 @@ namespace BrilaBex.UI.Candidate
                         result = eAddUpdate.update;
                 }
 
+                if (entitySaveFailed)
+                    return eAddUpdate.nullop;
+
                 RetrieveCandidateInfo rs = new RetrieveCandidateInfo(Session);
                 int candidateSid = rs.RetrieveCandidateSid();
-                // The step is marked complete on every Save, whether or not a row was written.
+                // The step is marked complete unless the write failed, even when no row was written.
                 AdvancedResumeCompletionDBUtil.InsertAdvancedResumeStepInfo(candidateSid, "References", true, 0, lingo); 
 
             }
