@@ -149,59 +149,59 @@ namespace BrilaBex.UI.Candidate
                 proExperience = (HtmlTableCell)e.Item.FindControl("proExperience");
                 totalNumbers = (HtmlTableCell)e.Item.FindControl("totalNumbers");
 
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.hiringDeptName + ", " + candidateProfessionalExp.hiringDeptProvince + ", " + candidateProfessionalExp.hiringDeptCounrty + "<BR>";
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.fromMonth + "/" + candidateProfessionalExp.fromYear + " to " + candidateProfessionalExp.toMonth + "/" + candidateProfessionalExp.toYear + "<BR>";
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.hiringDeptCity + "<BR>";
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.parentCompanyName + ", " + candidateProfessionalExp.parentCompanyProvince + ", " + candidateProfessionalExp.parentCompanyCountry + "<BR>";
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.parentCompanyCity + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.hiringDeptName) + ", " + HtmlText(candidateProfessionalExp.hiringDeptProvince) + ", " + HtmlText(candidateProfessionalExp.hiringDeptCounrty) + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.fromMonth) + "/" + HtmlText(candidateProfessionalExp.fromYear) + " to " + HtmlText(candidateProfessionalExp.toMonth) + "/" + HtmlText(candidateProfessionalExp.toYear) + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.hiringDeptCity) + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.parentCompanyName) + ", " + HtmlText(candidateProfessionalExp.parentCompanyProvince) + ", " + HtmlText(candidateProfessionalExp.parentCompanyCountry) + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.parentCompanyCity) + "<BR>";
 
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.positionName + "<BR>";
-                proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.directSupervisor + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.positionName) + "<BR>";
+                proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.directSupervisor) + "<BR>";
 
                 if (string.Empty != candidateProfessionalExp.firstLineReports)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReports + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReports) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport2)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport2 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport2) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport3)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport3 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport3) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport4)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport4 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport4) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport5)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport5 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport5) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport6)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport6 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport6) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport7)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport7 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport7) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport8)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport8 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport8) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport9)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport9 + "<BR>";
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport9) + "<BR>";
                 }
                 if (string.Empty != candidateProfessionalExp.firstLineReport10)
                 {
-                    proExperience.InnerHtml = proExperience.InnerHtml + candidateProfessionalExp.firstLineReport10;
+                    proExperience.InnerHtml = proExperience.InnerHtml + HtmlText(candidateProfessionalExp.firstLineReport10);
                 }
 
                 if (string.Empty != candidateProfessionalExp.totalNumberOfReports)
                 {
-                    totalNumbers.InnerHtml = candidateProfessionalExp.totalNumberOfReports;
+                    totalNumbers.InnerHtml = HtmlText(candidateProfessionalExp.totalNumberOfReports);
                 }
 
                 responsibilities = candidateProfessionalExp.responsibilities;
@@ -239,6 +239,10 @@ namespace BrilaBex.UI.Candidate
             {
                 ErrorHandler.HandleError(ex);
             }
+    }
+    private static string HtmlText(object value)
+    {
+        return HttpUtility.HtmlEncode(Convert.ToString(value));
     }
     private void candidateProExpWinningAttributesGUI(ArrayList arrCanProExpWinningAttributes, Repeater rptWinningAttributes)
     {
