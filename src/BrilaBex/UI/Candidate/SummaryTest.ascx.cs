@@ -1510,14 +1510,14 @@ namespace BrilaBex.UI.Candidate
             BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("RESUME_PUBLISHED", Session,1);
             
 
-            Response.Redirect("/en/ui/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceTitle.aspx?AddNew=1&amp;UploadedResume=1",false);
+            Response.Redirect("/en/ui/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceTitle.aspx?AddNew=1&UploadedResume=1",false);
         }
 
         private void imgDelete_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
             deleteCovertedItems();
            
-            Response.Redirect("/en/ui/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceTitle.aspx?AddNew=1&amp;UploadedResume=2",false);
+            Response.Redirect("/en/ui/Candidate/ResumeBuilder/ProfessionalExperience/ExperienceTitle.aspx?AddNew=1&UploadedResume=2",false);
         }
 
         //used to remove the converted items in the convert table
