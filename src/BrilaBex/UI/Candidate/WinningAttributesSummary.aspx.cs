@@ -402,6 +402,7 @@ namespace BrilaBex.UI.Candidate
 			catch(System.Exception ex)
 			{
 				ErrorHandler.HandleError(ex);
+				throw;
 			}
 		}
 		#endregion
