@@ -411,12 +411,12 @@ namespace BrilaBex.UI.Company
 					candidateDetails.Append("&lType=0");
                     if (lingo.ToLower() == "en-us")
                     {
-                        candidateLink.Text = openJobDetails.FirstName + " " + openJobDetails.LastName;
+                        candidateLink.Text = HttpUtility.HtmlEncode(openJobDetails.FirstName + " " + openJobDetails.LastName);
                     }
                     else
                     {
                         // Chinese order puts the family name first, with no space.
-                        candidateLink.Text = openJobDetails.LastNameZhCn + openJobDetails.FirstNameZhCn;
+                        candidateLink.Text = HttpUtility.HtmlEncode(openJobDetails.LastNameZhCn + openJobDetails.FirstNameZhCn);
                     }
 				}
 				else
@@ -424,11 +424,11 @@ namespace BrilaBex.UI.Company
                     candidateDetails.Append("&lType=1");
                     if (lingo.ToLower() == "en-us")
                     {
-                        candidateLink.Text = openJobDetails.FirstName;
+                        candidateLink.Text = HttpUtility.HtmlEncode(openJobDetails.FirstName);
                     }
                     else
                     {
-                        candidateLink.Text = openJobDetails.LastNameZhCn + openJobDetails.FirstNameZhCn;
+                        candidateLink.Text = HttpUtility.HtmlEncode(openJobDetails.LastNameZhCn + openJobDetails.FirstNameZhCn);
                     }
 				}
 				candidateDetails.Append("&wt=");
