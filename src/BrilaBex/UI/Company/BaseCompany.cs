@@ -97,9 +97,13 @@ namespace BrilaBex.UI.Company
             {
 				if (Session["CompanyLogined"] == null)
                 {
-					Response.Redirect("~/UI/Company/EmployersLogin.aspx", false);
+					Response.Redirect("~/UI/Company/EmployersLogin.aspx", true);
                     return;
                 }
+            }
+            catch(System.Threading.ThreadAbortException)
+            {
+                throw;
             }
             catch(Exception e)
             {
