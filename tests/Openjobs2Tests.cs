@@ -107,6 +107,10 @@ namespace BrilaBex.Tests
             Assert.Contains("CandidateResumeAbridgedSummary.aspx?canSid=" + both, page.Html);
             Assert.Contains("Sales Manager", page.Html);
             Assert.Matches("matching the job spec: <span[^>]*>1<", page.Html);   // only "Both" reaches 70%
+            string link = System.Net.WebUtility.HtmlDecode(Regex.Match(page.Html, "href=\"([^\"]*CandidateResumeAbridgedSummary.aspx\\?canSid=" + both + "[^\"]*)\"").Groups[1].Value);
+            var confirm = b.Post(b.Get(link), new Dictionary<string, string> { ["btnAddToLongList"] = "Add to long list" });
+            Assert.Contains("/OpenJob/ConfirmLongList.aspx?", confirm.PathAndQuery);
+            Assert.Contains("isApplicant=1", confirm.PathAndQuery);   // the applicants page's link carries none
         }
 
         [Fact]

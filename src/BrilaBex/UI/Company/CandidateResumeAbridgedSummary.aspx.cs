@@ -63,7 +63,7 @@ namespace BrilaBex.UI.Company
 						{
 							if(isApplicant)
 							{
-								lblCandidateName.Text=oCandidate.firstName;
+								lblCandidateName.Text=HttpUtility.HtmlEncode(oCandidate.firstName);
 							}
 							else
 							{
@@ -74,7 +74,7 @@ namespace BrilaBex.UI.Company
 						{
 							if(isApplicant)
 							{
-								lblCandidateName.Text= oCandidate.lastNameZhCn + oCandidate.firstNameZhCn;
+								lblCandidateName.Text= HttpUtility.HtmlEncode(oCandidate.lastNameZhCn + oCandidate.firstNameZhCn);
 							}
 							else
 							{
@@ -215,7 +215,7 @@ namespace BrilaBex.UI.Company
         {
             
             string screenType = Request.QueryString.Get("wt").ToString();
-            string isApplicantStatus = Request.QueryString["isApplicant"].ToString();
+            string isApplicantStatus = Request.QueryString["isApplicant"] ?? (GeneralUtil.IsApplicant(GetCandidateSidFromQueryString(), GetPositionSidFromSession()) ? "1" : "0");
             string candidateSid = Request.QueryString["canSid"].ToString();
             Response.Redirect(string.Format("{0}?wt={1}&isApplicant={2}&canSid={3}", ResolveUrl("~/UI/Company/OpenJob/ConfirmLongList.aspx"), screenType, isApplicantStatus, candidateSid), false);
         
