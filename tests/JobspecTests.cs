@@ -200,10 +200,14 @@ namespace BrilaBex.Tests
         [Fact]
         public void CopyAnEarlierJobLeadsToTheClosedJobs()
         {
-            var (b, _) = Employer(0);
+            var (b, company) = Employer(0);
             StartJob(b, "Sales Manager");
+            string chosen = Pos("positionSid", company).ToString();
+            StartJob(b, "Analyst");
             var page = b.Get("/en/UI/Company/NewJob/CompanyPositionTitle.aspx?AddNew=1");
-            Assert.EndsWith("/ClosedPositions.aspx", b.Post(page, F("buttonCopy", "Copy")).PathAndQuery);
+            page = b.Post(page, F("jobLibrary", chosen, "buttonCopy", "Copy"));
+            Assert.Contains("Sales Manager", page.Html);
+            Assert.DoesNotContain("Analyst", page.Html);
         }
 
         [Fact]

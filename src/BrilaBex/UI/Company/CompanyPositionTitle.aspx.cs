@@ -85,8 +85,7 @@ namespace BrilaBex.UI.Company
 			{
                 if (Request.Form[buttonCopy.UniqueID] != null) // the template prefixes the button's name
                 {
-                    this.Context.Items.Add("jobPositionSid", jobLibrary.Value);
-                    Response.Redirect("~/ui/company/closedjob/ClosedPositions.aspx", false);
+                    Response.Redirect("~/ui/company/closedjob/ClosedPositions.aspx?jobPositionSid=" + HttpUtility.UrlEncode(jobLibrary.Value), false);
                     return;
                 }                
 			}
@@ -318,6 +317,7 @@ namespace BrilaBex.UI.Company
 			catch(Exception ex)
 			{
 				ErrorHandler.HandleError(ex);
+				throw;
 			}
 		}
 
@@ -404,6 +404,7 @@ namespace BrilaBex.UI.Company
 			catch(Exception ex)
 			{
 				ErrorHandler.HandleError(ex);
+				throw;
 			}            
 		}
 
@@ -434,6 +435,7 @@ namespace BrilaBex.UI.Company
 			catch(Exception ex)
 			{
 				ErrorHandler.HandleError(ex);
+				throw;
 			}            
 		}
 
