@@ -119,7 +119,15 @@ namespace BrilaBex.UI.Company
 				
                 if (position.CurPositionNameSid != -1)
                 {
-                    radPositionNameList.SelectedValue = position.CurPositionNameSid.ToString();
+                    foreach (ListItem item in radPositionNameList.Items)
+                    {
+                        if (SidFromValue(item.Value) == position.CurPositionNameSid)
+                        {
+                            radPositionNameList.ClearSelection();
+                            item.Selected = true;
+                            break;
+                        }
+                    }
                 }
 			}
 			catch(Exception error)
@@ -204,6 +212,7 @@ namespace BrilaBex.UI.Company
             catch (Exception error)
             {
                 ErrorHandler.HandleError(error);
+                throw;
             }
 		}
 
@@ -360,6 +369,7 @@ namespace BrilaBex.UI.Company
             catch (Exception error)
             {
                 ErrorHandler.HandleError(error);
+                throw;
             }
         }
 	}
