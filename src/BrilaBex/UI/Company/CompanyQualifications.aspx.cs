@@ -51,6 +51,7 @@ namespace BrilaBex.UI.Company
 
 		private object positionId = null;
 		private object companySid = null;
+		private bool saveFailed = false;
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -354,6 +355,7 @@ namespace BrilaBex.UI.Company
 			}
 			catch(Exception ex)
 			{
+				saveFailed = true;
 				ErrorHandler.HandleError(ex);
 			}
 		}
@@ -368,7 +370,10 @@ namespace BrilaBex.UI.Company
 				if(Page.IsValid)
 				{
 					save();
-					Response.Redirect(Templates.NavMenu.GetNextMenuUrl(), false);
+					if(!saveFailed)
+					{
+						Response.Redirect(Templates.NavMenu.GetNextMenuUrl(), false);
+					}
 				}
 				
 			}
