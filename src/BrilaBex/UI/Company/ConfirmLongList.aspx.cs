@@ -40,7 +40,7 @@ namespace BrilaBex.UI.Company
                 if (null != _Candidate)
                 {
                     candidateName = _Candidate.firstName;
-                    lblCandidateName.Text = candidateName;
+                    lblCandidateName.Text = HttpUtility.HtmlEncode(candidateName);
                 }
 
             }
@@ -169,6 +169,7 @@ namespace BrilaBex.UI.Company
                     Response.Redirect(this.ResolveUrl("~/UI/Company/OpenJob/DummyClose.aspx"), false);
                     return;
                 }
+                BrilaBex.CommonClasses.ErrorHandler.HandleError(exSql);
             }
             catch (Exception exception)
             {
