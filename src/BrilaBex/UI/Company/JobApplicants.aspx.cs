@@ -45,8 +45,10 @@ namespace BrilaBex.UI.Company
 					string submitId = jobApplicantsSubmitId.Value;
 					if (submitId == idSaveAllChangesAndConductSearch)
 					{
+						custPercentage.Validate();
 						//save and rank candidates
-						saveAllChangesAndConductSearch_Click();
+						if (custPercentage.IsValid)
+							saveAllChangesAndConductSearch_Click();
 					}
 				}
 				else
