@@ -172,6 +172,9 @@ namespace BrilaBex.UI.Company
 		private void InitializeComponent()
 		{    
             this.custValCompDesc.ServerValidate += new System.Web.UI.WebControls.ServerValidateEventHandler(this.custValCompDesc_ServerValidate);
+            this.cusValGoalsAndResponsibilities.ServerValidate += new System.Web.UI.WebControls.ServerValidateEventHandler(this.cusValGoalsAndResponsibilities_ServerValidate);
+            this.cusValQualifAndRequire.ServerValidate += new System.Web.UI.WebControls.ServerValidateEventHandler(this.cusValQualifAndRequire_ServerValidate);
+            this.cusValOtherInfo.ServerValidate += new System.Web.UI.WebControls.ServerValidateEventHandler(this.cusValOtherInfo_ServerValidate);
             this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
             this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             this.Load += new System.EventHandler(this.Page_Load);
@@ -428,6 +431,8 @@ namespace BrilaBex.UI.Company
 
         private void btnNext_Click(object sender, System.EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             string urlParams = "";
             save();
             object posSid = null;
