@@ -106,9 +106,9 @@ namespace BrilaBex.UI.Company
 		{
 			string lingo = GetGlobalResourceObject("Resources", "Lingo").ToString();
 			jobPositionSid = CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("POSITION_SID",Session);
-			// The position name must already be in session. This runs before the null check below,
-			// and ToString on a missing entry throws.
-			lblCurrentPosition.Text = Session["CURRENT_JOB_POSITION_NAME"].ToString();
+			// The position name is normally already in session. This runs before the null check below,
+			// and a missing entry shows as an empty name.
+			lblCurrentPosition.Text = Convert.ToString(Session["CURRENT_JOB_POSITION_NAME"]);
 
 			if (null == jobPositionSid) // no position selected
 			{
