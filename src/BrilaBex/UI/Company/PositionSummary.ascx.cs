@@ -616,7 +616,7 @@ namespace BrilaBex.UI.Company
                             if (obj.ObjectiveSidAchievement.ToString().Length > 0)
                             {
                                 strAchievement = obj.ObjectiveSidAchievement.ToString();
-                                phdResponsibility.Controls.Add(BrilaBex.BusinessRules.Services.BuildLabelControl(strAchievement));
+                                phdResponsibility.Controls.Add(BrilaBex.BusinessRules.Services.BuildLabelControl(HttpUtility.HtmlEncode(strAchievement)));
                             }
                         }
                         else
@@ -736,6 +736,7 @@ namespace BrilaBex.UI.Company
                     {
                         if (objQual.DegreeName.ToString().Length > 0)
                         {
+                            objPositionQualifications = objQual;
                             objPositionQualifications.DegreeName = objQual.DegreeName.ToString();
                             if (objQual.ProfessionalCertificate.Length != 0)
                             {
@@ -1005,6 +1006,7 @@ namespace BrilaBex.UI.Company
 
                     for (int index = 0; index <= count - 1; index++)
                     {
+                        objPositionQualificationFilters = (Brilabex.Admin.Biz.Entity.PositionQualificationFilters)arrPositionQualificationFilters[index];
                         BrilaBex.DBUtils.PositionQualificationFiltersDBUtil.UpdatePositionQualificationFiltersPrefMajorInfo(objPositionQualificationFilters.Sid, objPositionQualificationFilters.IsPrefMajor, objPositionQualificationFilters.PrefMajor);
                     }
                 }
@@ -1019,6 +1021,7 @@ namespace BrilaBex.UI.Company
 
                     for (int index = 0; index <= count - 1; index++)
                     {
+                        objPositionQualificationFilters = (Brilabex.Admin.Biz.Entity.PositionQualificationFilters)arrPositionQualificationFilters[index];
                         BrilaBex.DBUtils.PositionQualificationFiltersDBUtil.UpdatePositionQualificationFiltersPrefMajorInfo(objPositionQualificationFilters.Sid, objPositionQualificationFilters.IsPrefMajor, objPositionQualificationFilters.PrefMajor);
                     }
                 }
@@ -1288,6 +1291,7 @@ namespace BrilaBex.UI.Company
 
                 for (int index = 0; index <= count - 1; index++)
                 {
+                    objPositionQF = new Brilabex.Admin.Biz.Entity.PositionQualificationFilters();
                     chkDegree = ((CheckBox)rptQualificationFormal.Items[index].FindControl("chkDegree"));
                     chkCertification = ((CheckBox)rptQualificationFormal.Items[index].FindControl("chkCertification"));
                     chkPrefMajor = ((CheckBox)rptQualificationFormal.Items[index].FindControl("chkPrefMajor"));
