@@ -258,6 +258,7 @@ namespace BrilaBex.Tests
             Assert.EndsWith("/NewJob/PublishPosition.aspx", page.PathAndQuery);
             Assert.Contains("not have enough job posting credits", page.Html);
             Assert.Equal("Not Posted", Pos("Status", company));
+            Assert.Null(Pos("ActivationTime", company) as DateTime?);
             Assert.Equal(0, site.Scalar("SELECT COUNT(*) FROM PostingStatus WHERE CompanySid = @p0 AND Kind = 0", company));
         }
 

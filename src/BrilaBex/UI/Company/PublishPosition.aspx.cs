@@ -32,7 +32,7 @@ namespace BrilaBex.UI.Company
 		protected com.brilabex.template.MasterPage MPContainer;
 		protected System.Web.UI.WebControls.Label lblCurrentPosition;
 		protected System.Web.UI.WebControls.Label lblMinimumRequirement;
-		private static int gAndRCount = 0;
+		private int gAndRCount = 0;
 		private int jobId;
 		private string companyName;
 		private string positionName;
@@ -49,11 +49,15 @@ namespace BrilaBex.UI.Company
 			//if it's New
 			if(positionNum.Length>0)
 			{
-				BrilaBexCommonSession.BrilaBexSession.SetCompanyItem("POSITION_SID",Session,int.Parse(positionNum)); 
 				int jobSid = Convert.ToInt32(positionNum);
 				Brilabex.Admin.Biz.Entity.Position position = CompanyDBUtil.RetrievePosition(jobSid, "", lingo);
-				BrilaBexCommonSession.BrilaBexSession.SetCompanyItem(
-					Constants.CompanySessionConstants.POSITION, Session, position);
+				Brilabex.Admin.Biz.Entity.CompanyUsers user = GetCompanyUsersFromsession();
+				if (null != position && null != user && Convert.ToInt64(position.CompanySid) == Convert.ToInt64(user.CompanySid))
+				{
+					BrilaBexCommonSession.BrilaBexSession.SetCompanyItem("POSITION_SID",Session,int.Parse(positionNum)); 
+					BrilaBexCommonSession.BrilaBexSession.SetCompanyItem(
+						Constants.CompanySessionConstants.POSITION, Session, position);
+				}
 			}
 
 			lblCurrentPosition.Text = Session["CURRENT_JOB_POSITION_NAME"].ToString();
@@ -228,6 +232,7 @@ namespace BrilaBex.UI.Company
 			catch(Exception exc)
 			{
 				ErrorHandler.HandleError(exc);
+				flag=false;
 			}
 			return flag;
 		}
@@ -252,21 +257,28 @@ namespace BrilaBex.UI.Company
 				if(Page.IsValid)
 				{
 					Brilabex.Admin.Biz.Entity.Position objPosition = GetPositionFromsession();
+					gAndRCount = CompanyDBUtil.GetGAndRInfo(objPosition.Sid);
 					if(radNo.Enabled&&radYes.Enabled)
 					{
-						if(objPosition.ActivationTime==System.DateTime.MinValue)
-						{
-							
-							objPosition.ActivationTime=System.DateTime.Now;
-							CompanyDBUtil.SetDefaultGRWCWeight(objPosition.Sid);
-
-							//  send email template after activation
-							SendNewJobConfirmationEmail(objPosition);
-
-						}
+						bool neverActivated = objPosition.ActivationTime==System.DateTime.MinValue;
 						if(!Save(lingo))
 						{
 							return;
+						}
+						if(neverActivated && radYes.Checked)
+						{
+							Brilabex.Admin.Biz.Entity.Position published = GetPositionFromsession();
+							if(null != published && published.IsReadyToPublish)
+							{
+								published.ActivationTime=System.DateTime.Now;
+								published = CompanyDBUtil.updatePosition(published, lingo);
+								BrilaBexCommonSession.BrilaBexSession.SetCompanyItem(
+									Constants.CompanySessionConstants.POSITION, Session, published);
+								CompanyDBUtil.SetDefaultGRWCWeight(published.Sid);
+
+								//  send email template after activation
+								SendNewJobConfirmationEmail(published);
+							}
 						}
 					}
 
