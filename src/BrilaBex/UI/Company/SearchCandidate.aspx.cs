@@ -328,6 +328,7 @@ namespace BrilaBex.UI.Company
 			try
 			{
 				dgLongList.CurrentPageIndex = 0;
+				custPercentage.Validate();
 				if(custPercentage.IsValid)
 				{
                     ctrlLongListCriterias.updatePositionSearchType();
@@ -367,6 +368,7 @@ namespace BrilaBex.UI.Company
 
 			try
 			{
+                custPercentage.Validate();
                 if (custPercentage.IsValid)
                 {
                     ctrlLongListCriterias.updatePositionSearchType();
@@ -550,6 +552,7 @@ namespace BrilaBex.UI.Company
 				TableCell tableCell = null;
 				tableCell = (TableCell)item.Controls[CANDIDATE_COLUMN];
 				HyperLink newHyperLink = (HyperLink)tableCell.Controls[0];
+				newHyperLink.Text = HttpUtility.HtmlEncode(newHyperLink.Text);
 				StringBuilder strSelectedItemIndex = new StringBuilder();
            
 				strSelectedItemIndex.Append(CANDIDATE_LONG_LIST_SUMMARY);
@@ -706,7 +709,7 @@ namespace BrilaBex.UI.Company
 
                 try
                 {
-                    resumeFilePath = resumeFilePath + "\\" + iCandidateSid.ToString() + (strLingo == "zh-CN" ? "Chin" : "Eng") + "." + originalResumeName.Substring(originalResumeName.LastIndexOf(".") + 1, 3) + "." + strResumeExtraPostfix;
+                    resumeFilePath = resumeFilePath + "\\" + iCandidateSid.ToString() + (strLingo == "zh-CN" ? "Chin" : "Eng") + "." + originalResumeName.Substring(originalResumeName.LastIndexOf(".") + 1) + "." + strResumeExtraPostfix;
                     viewResumePath = viewResumePath + "\\" + this.Session.SessionID;
                     Directory.CreateDirectory(viewResumePath);
                     string viewResumeFilePathWithResumeName = viewResumePath + "\\" + originalResumeName;
