@@ -205,7 +205,7 @@ namespace BrilaBex.UI.UserControls {
                         } else posnsalaryrange = "";
                         // The currency name is appended only when a base salary exists. An
                         // upper-bound-only range never carries a currency.
-                        if(posnBenefits.CurrencyName != null && posnBenefits.CurrencyName.Length > 0 && posnBenefits.AnnualBaseSalary > 1) posnsalaryrange += " " + posnBenefits.CurrencyName;
+                        if(posnBenefits.CurrencyName != null && posnBenefits.CurrencyName.Length > 0 && posnBenefits.AnnualBaseSalary > 1 && posnsalaryrange.Length > 0) posnsalaryrange += " " + posnBenefits.CurrencyName;
                     }
                 }
                 
