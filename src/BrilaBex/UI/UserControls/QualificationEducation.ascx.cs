@@ -232,7 +232,7 @@ namespace BrilaBex.UI.UserControls
                 if (cmbDegree.SelectedRecordID.Value > 0)
                     objCandidateQualification.degreeSid = (int)cmbDegree.SelectedRecordID.Value;
                 // Convert.ToInt16 throws on non-numeric text or values beyond 32767. The catch
-                // below then ends the copy, so the fields after it keep their previous values.
+                // below logs and rethrows it, so Save stores nothing.
                 if (txtGradYear.Text.Trim() != string.Empty)
                     objCandidateQualification.gradYear = Convert.ToInt16(txtGradYear.Text.Trim());
                 if (txtMajor.Text.Length > 0)
@@ -248,6 +248,7 @@ namespace BrilaBex.UI.UserControls
             catch (Exception ex)
             {
                 ErrorHandler.HandleError(ex);
+                throw;
             }
         }
         #endregion
