@@ -109,11 +109,11 @@ namespace Brilabex.UserControls.Common
 					functionSpecilaity.Text		= candidateFunctionSpecilaity.Description;
 					functionSpecilaity.Value	= candidateFunctionSpecilaity.Sid.ToString();
 
-					// Selected is a comma-terminated list of Sids such as "3,7,". A substring
-					// match means "3," is also found inside "13,".
+					// Selected is a comma-terminated list of Sids such as "3,7,". A leading comma is
+					// added to both sides so each Sid matches whole: "3," is not found inside "13,".
 					if(Selected.Length > 0)
 					{
-						if(Selected.IndexOf(candidateFunctionSpecilaity.Sid.ToString() + ",") >= 0)
+						if(("," + Selected).IndexOf("," + candidateFunctionSpecilaity.Sid.ToString() + ",") >= 0)
 						{
 							functionSpecilaity.Selected	= true;
 							bIsIndustrySelected			= true;
@@ -189,7 +189,7 @@ namespace Brilabex.UserControls.Common
 					// Throws if the hidden text box no longer holds an integer; the catch below
 					// then returns the list as it stands.
 					proFunctionalSpec.PositionNameSid = Convert.ToInt32(txtNoneAboveSid.Text);
-					proFunctionalSpec.isNoneOfTheAbove	= false;
+					proFunctionalSpec.isNoneOfTheAbove	= true;
 					alFunctionalSpecialiites.Add(proFunctionalSpec);
 					return alFunctionalSpecialiites;
 
