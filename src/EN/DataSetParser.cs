@@ -560,6 +560,13 @@ namespace EN
 			for(int i=0; i<nTables; i++)
 			{
 				DataTable table = dataSet.Tables[i];
+				// Rows marked deleted have no current values, so they are left out through a
+				// private copy whose deletions are committed.
+				if(table.Select(null, null, DataViewRowState.Deleted).Length > 0)
+				{
+					table = table.Copy();
+					table.AcceptChanges();
+				}
 				//表名称
 				bw.Write(IPAddress.HostToNetworkOrder(table.TableName.Length));
 				bw.Write(encoding.GetBytes(table.TableName));
