@@ -328,7 +328,7 @@ namespace EN
 		/// </summary>
 		public bool ContainEventId(int eventId)
 		{
-			foreach(int id in eventId_)
+			foreach(int id in EventId)
 				if(id == eventId)
 					return true;
 			return false;
@@ -376,7 +376,7 @@ namespace EN
 			try
 			{
 				lock_.WaitOne();
-				int[] newEvent = new int[eventId_.Length + 1];
+				int[] newEvent = new int[EventId.Length + 1];
 				for(int i = 0; i < eventId_.Length; ++i)
 				{
 					if(eventId_[i] == eventId)
@@ -387,7 +387,8 @@ namespace EN
 				eventId_ = newEvent;
 				// Registering again only adds the new id's subscription when connected. The
 				// collection rejects the second Add, so AfterOpened is not raised again.
-				Dispatcher.RegistMeow(this);
+				if(Dispatcher != null)
+					Dispatcher.RegistMeow(this);
 			}
 			finally
 			{
