@@ -665,7 +665,9 @@ namespace EN
 					
 					case MessageType.MT_REFUSE_LOGIN:
 						waiteReplyMessageQueue.Enqueue(confirmCommandMessageBlock);
-						break;
+						// Closes the socket; the failing receive does the full teardown once.
+						Disconnect(true,true);
+						return;	//结束线程
 					
 					case MessageType.MT_CONFIRM_SUBSCRIBE_EVENT:
 					case MessageType.MT_REFUSE_SUBSCRIBE_EVENT:
@@ -757,16 +759,19 @@ namespace EN
 
 		private void NotifyConnected(object arg)
 		{
+			ArrayList snapshot = new ArrayList();
 			try
 			{
 				meowstLock_.WaitOne();
 				foreach(Meow meow in this.meows_)
-					meow.OnDispatcherConnected();
+					snapshot.Add(meow);
 			}
 			finally
 			{
 				this.meowstLock_.ReleaseMutex();
 			}
+			foreach(Meow meow in snapshot)
+				meow.OnDispatcherConnected();
 		}
 
 		private void NotifyDisconnected(object arg)
