@@ -346,7 +346,7 @@ namespace EN
 			{
 				// The header keeps whole seconds only; 10,000,000 ticks make one second, so
 				// sub-second precision is lost on set.
-				long ticks = sec_ * 10000000;
+				long ticks = (long)sec_ * 10000000;
 				return new DateTime(ticks);
 			}
 			set { sec_ = (int)(value.Ticks / 10000000); }
