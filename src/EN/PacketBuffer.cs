@@ -192,11 +192,12 @@ namespace EN
 			int sp = (int)_bufferStream.Position;
 
 			// 找0
-			while (_bufferStream.ReadByte() != 0)
+			int c;
+			while ((c = _bufferStream.ReadByte()) != 0 && c != -1)
 			{}
 
 			// 取长度
-			string s = Encoding.Default.GetString(_bufferStream.GetBuffer(), sp, ((int)_bufferStream.Position - sp - 1));
+			string s = Encoding.Default.GetString(_bufferStream.GetBuffer(), sp, ((int)_bufferStream.Position - sp - (c == 0 ? 1 : 0)));
 
 			return s;
 		}
