@@ -120,6 +120,8 @@ namespace EN
 
 			_nReconnectInterval = 5 * 1000;
 
+			_nRemotePort = 8080;
+
 			_bWaitingForClose = false;
 
 			_nCallbackInterval = new TimeSpan(0, 0, 0, 0, 5 * 1000);
@@ -212,7 +214,11 @@ namespace EN
 		public int PulseInterval
 		{
 			get { return _nPulseInterval; }
-			set { _nPulseInterval = value; }
+			set
+			{
+				_nPulseInterval = value;
+				timerPulse.Interval = value;
+			}
 		}
 
 		/// <summary>
@@ -225,7 +231,11 @@ namespace EN
 		public int ReconnectInterval
 		{
 			get { return _nReconnectInterval; }
-			set { _nReconnectInterval = value; }
+			set
+			{
+				_nReconnectInterval = value;
+				timerReconnect.Interval = value;
+			}
 		}
 
 		/// <summary>
@@ -563,6 +573,9 @@ namespace EN
 			catch (Exception e)
 			{
 				Console.WriteLine(e.ToString());
+				// A stale callback of a socket that a reconnect has replaced leaves the new one open.
+				if (((StateObject)ar.AsyncState)._clientSocket == _clientSocket)
+					Disconnect();
 			}
 		}
 
@@ -688,7 +701,8 @@ namespace EN
 			case FormStatus.Unsubscribed:
 				if (_bWaitingForClose)
 					Close();
-				timerReconnect.Enabled = true;
+				else
+					timerReconnect.Enabled = true;
 				Text = orgTitle + "-  已经向远程回调服务器注消了当前了客户";
 				break;
 			}
