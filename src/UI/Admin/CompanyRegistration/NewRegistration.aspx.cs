@@ -147,7 +147,7 @@ namespace UI.Admin.CompanyRegistration
 				if(companyLogo.Value !="")
 				{
 					imgCompanyLogo.ImageUrl = companyLogo.Value;
-					divImagePath.InnerHtml = companyLogo.Value;
+					divImagePath.InnerHtml = HttpUtility.HtmlEncode(companyLogo.Value);
 					Session["COMPANY_LOGO"] = FileUploadUtil.GetByteArrayFromFileField(companyLogo);
 				}
 				else
