@@ -190,6 +190,7 @@ namespace UI.Admin.NewData
 		}
 		private SqlInt32 getSubCategoryid (string tableName,string subCategoryName)
 		{	
+			i = SqlInt32.Null;
 			scirecdotnet.DataClasses.Admin.Parameters.getSubCategoryId param = new scirecdotnet.DataClasses.Admin.Parameters.getSubCategoryId(true);
 			scirecdotnet.DataClasses.Admin.StoredProcedures.getSubCategoryId  sproc =  new scirecdotnet.DataClasses.Admin.StoredProcedures.getSubCategoryId(true);
 
