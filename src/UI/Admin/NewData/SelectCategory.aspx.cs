@@ -110,6 +110,10 @@ namespace UI.Admin.NewData
 
 				
 				}
+				catch(System.Threading.ThreadAbortException)
+				{
+					throw;
+				}
 				catch(Exception ex)
 				{
 					ErrorHandler.HandleError(ex);
