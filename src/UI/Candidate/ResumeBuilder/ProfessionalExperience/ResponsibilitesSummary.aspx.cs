@@ -25,6 +25,7 @@ namespace UI.Candidate.ResumeBuilder.ProfessionalExperience
     public class ResponsibilitesSummary : BrilaBex.UI.Candidate.BaseCandidate, ICandidate
     {
         private const string COMMON_FREE_FORM = "~/UI/Common/PopupCommonFreeForm.aspx?";
+        private bool saveFailed;
 
         protected com.brilabex.template.ContentRegion title;
         protected com.brilabex.template.ContentRegion leftpanel;
@@ -268,6 +269,7 @@ namespace UI.Candidate.ResumeBuilder.ProfessionalExperience
             }
             catch (Exception ex)
             {
+                saveFailed = true;
                 ErrorHandler.HandleError(ex);
             }
         }
@@ -286,6 +288,7 @@ namespace UI.Candidate.ResumeBuilder.ProfessionalExperience
             }
             catch (Exception ex)
             {
+                saveFailed = true;
                 ErrorHandler.HandleError(ex);
             }
         }
@@ -361,8 +364,9 @@ namespace UI.Candidate.ResumeBuilder.ProfessionalExperience
             if (Page.IsValid)
             {
                 Save(this.GetGlobalResourceObject("Resources", "Lingo").ToString());
-                // Save handles its own errors, so this redirect happens even if saving failed.
-                Response.Redirect("~/UI/candidate/resumebuilder/ProfessionalExperience/WinningAttributesSummary.aspx", false);
+                // Save handles its own errors, so this redirect happens only if saving succeeded.
+                if (!saveFailed)
+                    Response.Redirect("~/UI/candidate/resumebuilder/ProfessionalExperience/WinningAttributesSummary.aspx", false);
             }
         }
 
@@ -393,10 +397,13 @@ namespace UI.Candidate.ResumeBuilder.ProfessionalExperience
 
                 RetrieveCandidateInfo retrieveCandidateInfo = new RetrieveCandidateInfo(Session);
                 int CandidateSid = retrieveCandidateInfo.RetrieveCandidateSid();
+                if (saveFailed)
+                    return;
                 AdvancedResumeCompletionDBUtil.InsertAdvancedResumeStepInfo(CandidateSid, "Responsibility Summary", true, 0, lingo);
             }
             catch (Exception ex)
             {
+                saveFailed = true;
                 ErrorHandler.HandleError(ex);
             }
         }
