@@ -35,6 +35,7 @@ namespace BrilaBex.Tests
         public void TypedCoverLetterIsSavedAndShownAgain()
         {
             var (b, sid) = LoggedIn();
+            Assert.EndsWith("AfterCoverLetter.aspx", b.Post(b.Get(R + "SelfProfiling/CoverLetter.aspx"), F("txtCoverLetter", "", "btnNext", "Next")).Url.AbsolutePath);
             var page = b.Post(b.Get(R + "SelfProfiling/CoverLetter.aspx"), F("txtCoverLetter", "I am a great fit.", "btnNext", "Next"));
             Assert.EndsWith("AfterCoverLetter.aspx", page.Url.AbsolutePath);
             Assert.Equal("I am a great fit.", Value("SELECT CoverLetter FROM Candidate WHERE candidateSid = @p0", sid));

@@ -99,7 +99,7 @@ namespace UI.Candidate.ResumeBuilder.SelfProfiling
 
 		private void SetupPage(string fileName)
 		{
-			this.candidateSid = (int)BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session);
+			this.candidateSid = Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session));
 			
 			if(this.candidateSid == 0)
 			{
@@ -187,11 +187,11 @@ namespace UI.Candidate.ResumeBuilder.SelfProfiling
 
 		private void SaveAndUpdate()
 		{
-			if (this.txtCoverLetter.Text.Trim() == String.Empty)
-				throw new ArgumentNullException("cover letter content should not be null");
-			
 			try
 			{
+				if (this.txtCoverLetter.Text.Trim() == String.Empty)
+					throw new ArgumentNullException("cover letter content should not be null");
+
 				string languageUse;
 				if(lingo == lingoEng)
 				{
@@ -320,7 +320,7 @@ namespace UI.Candidate.ResumeBuilder.SelfProfiling
 			if (coverletterPath.PostedFile.InputStream.Length > 0)
 			{
 				//checking candidate sid
-				int candidateSid = (int)BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session);		
+				int candidateSid = Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session));		
 				if(candidateSid == 0)
 				{
 					return;
@@ -427,14 +427,14 @@ namespace UI.Candidate.ResumeBuilder.SelfProfiling
 
 		public string GetFileExtension(string fileName)
 		{
-			return fileName.Substring(fileName.LastIndexOf('.') + 1, 3);
+			return fileName.Substring(fileName.LastIndexOf('.') + 1);
 		}
 		#endregion
 
 		#region common variables
 		private BrilaBex.BusinessRules.CandidateResumeParser resumeParser = null;
 		int candidateSid = 0;
-		static string lingo = string.Empty;
+		string lingo = string.Empty;
 		#endregion
 
 	}
