@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Brilabex.Admin.Biz.Entity;
     
@@ -70,11 +71,11 @@ namespace UI.Common
                 rowClass = (isEvenRow ? "tableDataCelsEven" : "tableDataCels");
 
                 str.Append("<tr>");
-                str.Append("<td class='" + rowClass + "'>" + company.Name + "</td>");
-                str.Append("<td class='" + rowClass + "'>" + company.ContactName + "</td>");
+                str.Append("<td class='" + rowClass + "'>" + WebUtility.HtmlEncode(company.Name) + "</td>");
+                str.Append("<td class='" + rowClass + "'>" + WebUtility.HtmlEncode(company.ContactName) + "</td>");
                 str.Append("<td class='" + rowClass + "'></td>");
                 str.Append("<td class='" + rowClass + "'></td>");
-                str.Append("<td class='" + rowClass + "'>" + company.Phone3Phone + "</td>");
+                str.Append("<td class='" + rowClass + "'>" + WebUtility.HtmlEncode(System.Convert.ToString(company.Phone3Phone)) + "</td>");
                 str.Append("</tr>");
 
                 isEvenRow =!isEvenRow;
