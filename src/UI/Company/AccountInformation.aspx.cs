@@ -302,8 +302,8 @@ namespace UI.Company
                     
                     DbResComp.Execute(ref DBReqComp);
                     //Converting the byte to bitmap
-                    LogoFromDB((SqlBinary)(byte[])Session["companyLogo"]);
-                    MiniLogoFromDB((SqlBinary)(byte[])Session["companyMiniLogo"]);
+                    LogoFromDB((SqlBinary)(Session["companyLogo"] as byte[]));
+                    MiniLogoFromDB((SqlBinary)(Session["companyMiniLogo"] as byte[]));
                     EditUser();
                 }
             }
@@ -782,8 +782,8 @@ namespace UI.Company
 				//Populate the States corresponding to the selected country only
 				this.cmbStates.Initialize("",(SqlInt32)this.cmbCountry.SelectedRecordID);
 				this.cmbStates.RefreshData(GetGlobalResourceObject("Resources","Lingo").ToString());
-                LogoFromDB((SqlBinary)(byte[])Session["companyLogo"]);
-                MiniLogoFromDB((SqlBinary)(byte[])Session["companyMiniLogo"]);
+                LogoFromDB((SqlBinary)(Session["companyLogo"] as byte[]));
+                MiniLogoFromDB((SqlBinary)(Session["companyMiniLogo"] as byte[]));
                 lblMessage.Text = "";
 			}
 			catch(Exception exception)
