@@ -49,7 +49,7 @@ namespace UI.Company.ClosedJob
 			}
 			else
 			{
-				sSortExpression=Session["CLOSED_JOB_SORTEXP"].ToString();
+				sSortExpression=Convert.ToString(Session["CLOSED_JOB_SORTEXP"]);
 			}
 		}
 		#endregion
@@ -107,15 +107,16 @@ namespace UI.Company.ClosedJob
 				ArrayList positionList=null;
 				if(null!=companyUsers)
 				{
-					// When the calling context passes jobPositionSid, history is narrowed to that
-					// position; otherwise -1 is passed for the whole history.
-					if(this.Context.Items["jobPositionSid"]==null)
+					// When the calling context or the query passes jobPositionSid, history is narrowed
+					// to that position; otherwise -1 is passed for the whole history.
+					object jobPositionSid = this.Context.Items["jobPositionSid"] ?? Request.QueryString["jobPositionSid"];
+					if(jobPositionSid==null)
 					{
 						positionList=BrilaBex.DBUtils.JobSpecHistoryDBUtils.GetJobSpecHistory(companyUsers.EmailAddress,-1);
 					}
 					else
 					{
-						int pSid=Convert.ToInt32(this.Context.Items["jobPositionSid"]);
+						int pSid=Convert.ToInt32(jobPositionSid);
 						positionList=BrilaBex.DBUtils.JobSpecHistoryDBUtils.GetJobSpecHistory(companyUsers.EmailAddress,pSid);
 					}
 					// If the list is empty, the grid is not bound and the cached session view
@@ -222,9 +223,8 @@ namespace UI.Company.ClosedJob
 					closedPositionTable.Columns.Add(closedPositionColumn);
 
 					// Column names keep the "Postion" spelling because the grid markup and sort
-					// expressions refer to them; PostionSid is Int16, so values above 32767 fail
-					// when assigned.
-					closedPositionColumn=new DataColumn("PostionSid",Type.GetType("System.Int16"));
+					// expressions refer to them; PostionSid is Int32.
+					closedPositionColumn=new DataColumn("PostionSid",Type.GetType("System.Int32"));
 					closedPositionTable.Columns.Add(closedPositionColumn);
 
 					closedPositionColumn=new DataColumn("PostionTitle",Type.GetType("System.String"));
