@@ -50,7 +50,7 @@ namespace UI.Company.NewJob
             hplnkOpenPos.NavigateUrl = "~/UI/Company/OpenJob/OpenPositions.aspx";
 
 
-			lblCurrentPosition.Text = Session["CURRENT_JOB_POSITION_NAME"].ToString();
+			lblCurrentPosition.Text = Convert.ToString(Session["CURRENT_JOB_POSITION_NAME"]);
 			int PosSid = this.GetPositionSidFromSession();
 			
 			if (!IsPostBack)
@@ -151,7 +151,7 @@ namespace UI.Company.NewJob
 						if ((company != null) && (company.Count > 0))
 						{
 							Brilabex.Admin.Biz.Entity.Company objCompany = (Brilabex.Admin.Biz.Entity.Company) company[0];
-							if (objCompany.Description.Length > 0) Session[SSJS_COMPANYNAME] = objCompany.Name;
+							if (!string.IsNullOrEmpty(objCompany.Name)) Session[SSJS_COMPANYNAME] = objCompany.Name;
 							if (objCompany.BlindAdName.Length > 0) Session[SSJS_BLINDADNAME] = objCompany.BlindAdName;
 						}
 					}				
