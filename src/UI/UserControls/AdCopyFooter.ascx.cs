@@ -157,6 +157,7 @@ namespace UI.UserControls
         {
             dgOpenPositions.CurrentPageIndex = e.NewPageIndex;
             Session["CurrentPageIndex"] = e.NewPageIndex;
+            if (ViewState["SearchParams"] != null) paramArray = (string[])ViewState["SearchParams"];
             BindDataToGrid();
         }
 
@@ -450,6 +451,8 @@ namespace UI.UserControls
                 strSalary = SalaryStatement(strSalary);
                 if (!String.IsNullOrEmpty(strSalary)) paramArray[4] = strSalary;
             }
+            ViewState["SearchParams"] = paramArray;
+            Session["CurrentPageIndex"] = 0;
             try
             {
                 BindDataToGrid();
