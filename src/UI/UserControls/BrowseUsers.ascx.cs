@@ -343,6 +343,11 @@ namespace UI.UserControls
 			}
 			
 			BrowseUserDataGrid.DataSource = CreateDataSource();
+			DataView dvAfterDelete = (DataView)BrowseUserDataGrid.DataSource;
+			if (dvAfterDelete != null && BrowseUserDataGrid.CurrentPageIndex > 0 && BrowseUserDataGrid.CurrentPageIndex * BrowseUserDataGrid.PageSize >= dvAfterDelete.Count)
+			{
+				BrowseUserDataGrid.CurrentPageIndex = Math.Max(0, (dvAfterDelete.Count - 1) / BrowseUserDataGrid.PageSize);
+			}
 			BrowseUserDataGrid.DataBind();
 			
 			
