@@ -91,8 +91,8 @@ namespace UI.UserControls
 			else
 			{
 				// This relies on first-load code having stored the key; if the session is new or
-				// has expired, it is null and ToString throws.
-				this.sSortExpression	= this.Session["CANDIDATEAPPLIEDJOB"].ToString();
+				// has expired, it is null and reads as an empty expression.
+				this.sSortExpression	= Convert.ToString(this.Session["CANDIDATEAPPLIEDJOB"]);
 			}
 
 			// Columns 6 and 7 are hidden on every request but stay in the data, since
@@ -332,8 +332,8 @@ namespace UI.UserControls
 						return;
 				}
 
-				// Convert.ToInt16 fails for position ids above 32767.
-				int jobPositionID			= Convert.ToInt16(e.Item.Cells[JOB_POSITION_ID].Text);
+				// The position id is parsed as a 32-bit integer.
+				int jobPositionID			= Convert.ToInt32(e.Item.Cells[JOB_POSITION_ID].Text);
 
 				this.SetItemsToGrid(jobPositionID, (DataGridItem) e.Item);
 
@@ -357,6 +357,7 @@ namespace UI.UserControls
 
 				tc										= ((TableCell)item.Controls[2]);
 				HyperLink hl							= (HyperLink) tc.Controls[0];
+				hl.Text									= HttpUtility.HtmlEncode(hl.Text);
 
 				string sURL								= "~/UI/Company/NewJob/SummarizeShortJobPopup.aspx";
 				// option=candidate and showURL=0 are query values that the popup page reads.
