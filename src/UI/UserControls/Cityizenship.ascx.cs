@@ -19,7 +19,7 @@ namespace UI.UserControls
         private void Page_Load(object sender, System.EventArgs e)
         {
 
-            if (countryID > 0)
+            if (!IsPostBack && countryID > 0)
             {
                 System.Data.DataSet countries = GeneralDBUtil.GetCityList(countryID, this.GetGlobalResourceObject("Resources", "Lingo").ToString());
 
