@@ -429,8 +429,12 @@ namespace UI.UserControls
 
 		public void btnUpdate_Click(object sender, System.EventArgs e)
 		{
-			int OldPostingNo = int.Parse(Session["OldPostingNo"].ToString());
-			int NewPostingNo = int.Parse(txtPostingNo.Text);
+			int OldPostingNo;
+			int NewPostingNo;
+			if (Session["OldPostingNo"] == null || !int.TryParse(Session["OldPostingNo"].ToString(), out OldPostingNo) || !int.TryParse(txtPostingNo.Text, out NewPostingNo))
+			{
+				return;
+			}
 
 			if (OldPostingNo != NewPostingNo && !chkPlanAddition.Checked)
 			{
@@ -554,7 +558,10 @@ namespace UI.UserControls
 					company.Address2 = txtAddress1.Text;
 					company.Address3 = txtAddress2.Text;
 					company.City = txtCity.Text;
+					company.ZipCode = txtZip.Text;
 					company.CountrySid = Convert.ToInt32(cmbCountry.SelectedValue);
+					if (GeneralUtil.IsNumeric(cmbStates.SelectedValue))
+						company.ProvinceSid = Convert.ToInt32(cmbStates.SelectedValue);
 					company.Description = txtCompanyDescription.Text;
 
 					byte[] companyLogo;
@@ -606,6 +613,8 @@ namespace UI.UserControls
 						company.Size = Convert.ToByte(rdoListComSize.SelectedItem.Value);
 						company.Stage = Convert.ToByte(rdoListOrganizStage.SelectedItem.Value);
 						company.Style = Convert.ToByte(rdoListOrganizStyle.SelectedItem.Value);
+						company.Coverage = Convert.ToByte(rdoListCoverage.SelectedItem.Value);
+						company.TypeOfIndustry = Convert.ToByte(rdoListIndustryType.SelectedItem.Value);
 						company.MobilePhone = txtMob.Text;
 						company.RegNo = txtRegNo.Text;
 						company.PostingNo = int.Parse(txtPostingNo.Text);
@@ -631,6 +640,8 @@ namespace UI.UserControls
 			catch (Exception ex)
 			{
 				BrilaBex.CommonClasses.ErrorHandler.HandleError( ex );
+				lblException.Text = ex.Message;
+				return ERROR;
 			}
 			return OK;	
 		}
@@ -639,7 +650,7 @@ namespace UI.UserControls
 		{
 			HttpPostedFile miniFileInfo = Request.Files.Get(1);
 			Int32 maxFileLength = 1024 * 5;
-			if (miniFileInfo.ContentType != "image/pjpeg")
+			if (miniFileInfo.ContentType != "image/pjpeg" && miniFileInfo.ContentType != "image/jpeg")
 			{
 				lblException.Text = this.GetLocalResourceObject("Pleaseupload.Text").ToString();
 				return null;						
@@ -653,7 +664,7 @@ namespace UI.UserControls
 			{
 				if ( (miniFileInfo.FileName.Length > 0 ) && 
 					 (miniFileInfo.ContentLength <= maxFileLength)  &&
-					 (miniFileInfo.ContentType == "image/pjpeg")	)
+					 (miniFileInfo.ContentType == "image/pjpeg" || miniFileInfo.ContentType == "image/jpeg")	)
 				{				
 					try 
 					{
@@ -694,7 +705,7 @@ namespace UI.UserControls
 		{		
 			HttpPostedFile fileInfo = Request.Files.Get(0);
 			Int32 maxFileLength = 1024*10;
-			if (fileInfo.ContentType != "image/pjpeg")
+			if (fileInfo.ContentType != "image/pjpeg" && fileInfo.ContentType != "image/jpeg")
 			{  
 				lblException.Text = this.GetLocalResourceObject("Pleaseupload.Text").ToString();
 				return null;						
@@ -708,7 +719,7 @@ namespace UI.UserControls
 			{
 				if ( (fileInfo.FileName.Length > 0 ) && 
 					 (fileInfo.ContentLength <= maxFileLength)  &&
-					 (fileInfo.ContentType == "image/pjpeg")	)
+					 (fileInfo.ContentType == "image/pjpeg" || fileInfo.ContentType == "image/jpeg")	)
 				{				
 					try 
 					{
