@@ -555,8 +555,12 @@ namespace UI.UserControls
 
 		public void btnUpdate_Click(Object sender, EventArgs e)
 		{
-			int OldPostingNo = int.Parse(Session["OldPostingNo"].ToString());
-			int NewPostingNo = int.Parse(txtPostingNo.Text);
+			int OldPostingNo;
+			int NewPostingNo;
+			if (Session["OldPostingNo"] == null || !int.TryParse(Session["OldPostingNo"].ToString(), out OldPostingNo) || !int.TryParse(txtPostingNo.Text, out NewPostingNo))
+			{
+				return;
+			}
 			if (OldPostingNo != NewPostingNo  && !chkPlanAddition.Checked)
 			{
 				CustomValidatePlanAddition1.IsValid = false;
@@ -748,6 +752,8 @@ namespace UI.UserControls
                         company.Address2 = this.txtAddress1.Text;
                         company.Address3 = this.txtAddress2.Text;
                         company.City = this.txtCity.Text;
+                        company.ZipCode = this.txtZip.Text;
+                        company.ProvinceSid = (Convert.ToInt32(this.cmbStates.SelectedValue));
 
                         company.CountrySid = (Convert.ToInt32(this.cmbCountry.SelectedValue));
                         company.Description = this.txtCompanyDescription.Text ;
@@ -826,6 +832,8 @@ namespace UI.UserControls
                             company.Size = Convert.ToByte(this.rdoListComSize.SelectedItem.Value)  ;
                             company.Stage = Convert.ToByte(this.rdoListOrganizStage.SelectedItem.Value)  ;
                             company.Style = Convert.ToByte(this.rdoListOrganizStyle.SelectedItem.Value)  ;
+                            company.Coverage = Convert.ToByte(this.rdoListCoverage.SelectedItem.Value)  ;
+                            company.TypeOfIndustry = Convert.ToByte(this.rdoListIndustryType.SelectedItem.Value)  ;
 
                             company.MobilePhone = this.txtMob.Text ;
                             company.RegNo = this.txtRegNo.Text ;
@@ -870,6 +878,7 @@ namespace UI.UserControls
                 catch (System.Exception e)
                 {
                     BrilaBex.CommonClasses.ErrorHandler.HandleError(e);
+                    return ERROR;
                 } // End Catch Block
             }
             else
@@ -886,7 +895,7 @@ namespace UI.UserControls
         {
             System.Web.HttpPostedFile myFile = Request.Files.Get(1);
             int fileSize = 5*1024;
-            if (myFile.ContentType !="image/pjpeg")
+            if (myFile.ContentType !="image/pjpeg" && myFile.ContentType !="image/jpeg")
             {
                 this.lblException.Text = this.GetLocalResourceObject("Pleaseupload.Text").ToString();
                 return null ;
@@ -898,7 +907,7 @@ namespace UI.UserControls
             }
             else
             {
-                if ( myFile.FileName.Length > 0  &&  myFile.ContentLength <= fileSize && (myFile.ContentType =="image/pjpeg"))
+                if ( myFile.FileName.Length > 0  &&  myFile.ContentLength <= fileSize && (myFile.ContentType =="image/pjpeg" || myFile.ContentType =="image/jpeg"))
                 {
                     try
                     {
@@ -953,7 +962,7 @@ namespace UI.UserControls
         {
             System.Web.HttpPostedFile myFile = Request.Files.Get(0);
             int fileSize = 10*1024;
-            if (myFile.ContentType !="image/pjpeg")
+            if (myFile.ContentType !="image/pjpeg" && myFile.ContentType !="image/jpeg")
             {
                 this.lblException.Text = this.GetLocalResourceObject("Pleaseupload.Text").ToString();
                 return null ;
@@ -968,7 +977,7 @@ namespace UI.UserControls
 
 
 
-                if ( myFile.FileName.Length > 0  &&  myFile.ContentLength <= fileSize && (myFile.ContentType =="image/pjpeg"))
+                if ( myFile.FileName.Length > 0  &&  myFile.ContentLength <= fileSize && (myFile.ContentType =="image/pjpeg" || myFile.ContentType =="image/jpeg"))
                 {
                     try
                     {
