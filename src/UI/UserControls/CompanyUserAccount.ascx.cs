@@ -115,6 +115,7 @@ namespace UI.UserControls {
         protected Button btnAccept;
         protected RequiredFieldValidator RequiredFieldValidator2;
         private DateTime updateTime;
+        private string regPassword = string.Empty;
 
         private string companySid = string.Empty;
         private string companyName = string.Empty;
@@ -315,7 +316,7 @@ namespace UI.UserControls {
 
 
             lblPhoneNumber.Text = HttpUtility.HtmlEncode(phoneNumber);
-            lblPassword.Text = txtPassword.Text;
+            Session["regPassword"] = txtPassword.Text;
             palConfirm.Visible = true;
             palMain.Visible = false;
 
@@ -362,7 +363,7 @@ namespace UI.UserControls {
             emailNew = emailNew.Replace("${regNo}", HttpUtility.HtmlEncode(txtBussnessRegistration.Text.Trim())); ;
             emailNew = emailNew.Replace("${contactName}", HttpUtility.HtmlEncode(new Person(this.txtFirstName.Text, txtMiddleName.Text, txtLastName.Text).GetEmailName()));
             emailNew = emailNew.Replace("${contactEmail}", HttpUtility.HtmlEncode(this.txtContactEmail.Text.Trim())); ;
-            emailNew = emailNew.Replace("${passWord}", HttpUtility.HtmlEncode(this.lblPassword.Text)); ;
+            emailNew = emailNew.Replace("${passWord}", HttpUtility.HtmlEncode(regPassword)); ;
             emailNew = emailNew.Replace("${phoneNumber}", HttpUtility.HtmlEncode(new Telephone(this.txtCountryCode.Text, this.txtAreaCode.Text, txtPhoneNumber.Text, txtExt.Text).ToString())); ;
             emailNew = emailNew.Replace("${registrationDate}", HttpUtility.HtmlEncode(new BrilaBexDate(updateTime).ToString())); ;
             return emailNew;
@@ -405,6 +406,12 @@ namespace UI.UserControls {
              else
             {
             lblException.Text = "";
+            regPassword = System.Convert.ToString(Session["regPassword"]);
+            if (regPassword.Length == 0) {
+                palMain.Visible = true;
+                palConfirm.Visible = false;
+                return;
+            }
             Brilabex.Admin.Biz.Entity.Company l_company = new Brilabex.Admin.Biz.Entity.Company();
             l_company.Status = Brilabex.Admin.Biz.Entity.Company.STATUS_NEW;
             l_company.Name = txtCompanyName.Text;
@@ -435,7 +442,8 @@ namespace UI.UserControls {
             l_user.FirstName = txtFirstName.Text;
             l_user.MiddleName = txtMiddleName.Text;
             l_user.LastName = txtLastName.Text;
-            l_user.Password = BrilaBex.DES.EncryptService.Encrypt(this.lblPassword.Text.Trim());
+            l_user.Password = BrilaBex.DES.EncryptService.Encrypt(regPassword.Trim());
+            Session.Remove("regPassword");
             l_user.UserType = "3";
             l_user.IsAdmin = false;
             l_user.MailLanguage = ddnMailLanguagelist.SelectedValue;
