@@ -110,7 +110,7 @@ namespace UI.UserControls
 						string updownBuildControl= GetUPDownDontrol(cntr);			
 						if(!IsPostBack)
 						{
-							strb.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+rankingDisCharObj.Description+"</font></td>") ;
+							strb.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+HttpUtility.HtmlEncode(rankingDisCharObj.Description)+"</font></td>") ;
 							// On first load the box shows the stored percentage. On postback the
 							// box instead echoes what the user typed, HTML-attribute-encoded, so
 							// rejected input is not lost.
@@ -119,7 +119,7 @@ namespace UI.UserControls
 						else
 						{
 							string formRating="txtSearchRating"+cntr;
-							strb.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+rankingDisCharObj.Description+"</font></td>") ;
+							strb.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+HttpUtility.HtmlEncode(rankingDisCharObj.Description)+"</font></td>") ;
 							strb.Append("<td bgcolor=#99ccff width=83><input type=text name=txtSearchRating"+cntr+"  size=2 value=\""+HttpUtility.HtmlAttributeEncode(Request[formRating])+"\">" + updownBuildControl + "<td bgcolor=#99ccff><font face=verdana size=1 color=black>%</font></td>");
 						}
 						// The list stays null when the session has no characteristics, and null is
@@ -288,12 +288,11 @@ namespace UI.UserControls
 			}
 			catch(Exception exp)
 			{
-				// Unparseable input, such as non-numeric text, lands here. It fails validation and
-				// hides the save button.
+				// Unparseable input, such as non-numeric text, lands here. It fails validation; the
+				// save button stays so the input can be corrected.
 				args.IsValid = false;
 				valCustPercentage.IsValid=false;
 				valCustPercentage.ErrorMessage=exp.Message;
-				btnSaveNClose.Visible=false;
 			}
 		}
 		
