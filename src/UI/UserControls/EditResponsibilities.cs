@@ -684,6 +684,8 @@ namespace UI.UserControls
 		private void ReCalculate()
 		{
 			ArrayList arrGoalList  = (ArrayList)BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("GOAL",Session);
+			if(null == arrGoalList)
+				return;
 			for(int i=0;i<arrGoalList.Count;i++)
 			{
 				PositionObjectives posTemp = (PositionObjectives)arrGoalList[i];
@@ -712,7 +714,15 @@ namespace UI.UserControls
 					{
 						PositionResponsibilities posRep =(PositionResponsibilities)arrTemp[j];
 						str2 = "goal" + (i+1)+"Res"+(j+1); 
-						posRep.Percentage=Convert.ToDouble(this.Request[str2]); 
+						try
+						{
+							posRep.Percentage=Convert.ToDouble(this.Request[str2]); 
+						}
+						catch(Exception ex)
+						{
+							goalsTotalValidator.IsValid=false;
+							goalsTotalValidator.ErrorMessage=ex.Message;
+						}
 
 					}
 				}
@@ -750,13 +760,13 @@ namespace UI.UserControls
 			ArrayList arrGoalList  = (ArrayList)BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("GOAL",Session);
 			try
 			{
-				int nTotal=0;
+				double nTotal=0;
 				for(int i=1;i<=arrGoalList.Count;i++)
 				{
 					string str= "goal" + i; 
 					string strGoal= string.Empty ; 
 					strGoal = this.Request[str];
-					nTotal = nTotal + Convert.ToInt32(strGoal);
+					nTotal = nTotal + Convert.ToDouble(strGoal);
 				}
 				if(nTotal>100)
 				{
@@ -767,6 +777,7 @@ namespace UI.UserControls
 			catch(Exception ex)
 			{
 				ErrorHandler.HandleError(ex);
+				return false;
 			}
 			return true;
 		}
@@ -782,11 +793,13 @@ namespace UI.UserControls
 					posTemp = (PositionObjectives)arrGoalList[i];
 					ArrayList arrayTemp = null; 
 					arrayTemp = posTemp.ObjectiveResp;
-					int nTotal=0;
+					if(null == arrayTemp)
+						continue;
+					double nTotal=0;
 					
 					for(int j=0;j < arrayTemp.Count ; j++)
 					{
-						string strResp= string.Empty ; 
+						string strResp= null ; 
 
 						if(0 == i )
 						{
@@ -807,7 +820,7 @@ namespace UI.UserControls
 							strResp= this.Request[strRespTemp];
 						}
 
-						int n= Convert.ToInt32(strResp);
+						double n= Convert.ToDouble(strResp);
 						nTotal= n + nTotal;
 					}
 					if(nTotal > 100)
@@ -820,6 +833,7 @@ namespace UI.UserControls
 			catch(Exception ex)
 			{
 				ErrorHandler.HandleError(ex);
+				return false;
 			}
 			return true ; 
 		}
