@@ -135,7 +135,11 @@ namespace UI.UserControls
 			}
 			else
 			{
-				RequiredMethodsToBuildGUI();
+				companyInfoObj=new BrilaBex.CommonClasses.RetrieveCompanyInfo(Session);
+				companyInfoObj.RetrieveEntirePosition(jobPositionSid, defaultLingo);
+				BindPositionObject();
+				objPositionCompany=(Brilabex.Admin.Biz.Entity.PositionCompany)BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("POSITION_COMPANY", Session);
+				BindCompensation();
 			}
 		}
 		#endregion
@@ -385,43 +389,43 @@ namespace UI.UserControls
 				tdDirectFirstLine = (HtmlTableCell)FindControl("tdDirectFirstLineReport");
 				if(string.Empty!=objPosition.FirstLineReports1)
 				{
-					tdDirectFirstLine.InnerHtml = objPosition.FirstLineReports1+"<BR>";				
+					tdDirectFirstLine.InnerHtml = Server.HtmlEncode(objPosition.FirstLineReports1)+"<BR>";				
 				}
 				if(string.Empty!=objPosition.FirstLineReports2)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports2+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports2)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports3)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports3+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports3)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports4)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports4+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports4)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports5)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports5+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports5)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports6)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports6+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports6)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports7)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports7+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports7)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports8)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports8+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports8)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports9)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports9+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports9)+"<BR>";
 				}
 				if(string.Empty!=objPosition.FirstLineReports10)
 				{
-					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + objPosition.FirstLineReports10+"<BR>";
+					tdDirectFirstLine.InnerHtml= tdDirectFirstLine.InnerHtml + Server.HtmlEncode(objPosition.FirstLineReports10)+"<BR>";
 				}
 
 				// Product progression prospects
@@ -903,6 +907,10 @@ namespace UI.UserControls
 				if(objPositionFilters.IsHiringCompanySize)
 				{
 					chkHiringComopanySize.Checked=true;
+				}
+				if(objPositionFilters.IsHiringDepartment)
+				{
+					chkHiringDeptSize.Checked=true;
 				}
 				if(objPositionFilters.IsOrganizationEnvironment)
 				{
