@@ -275,7 +275,8 @@ namespace UI.UserControls
                             // The dropdowns were just bound to this same ArrayList in the same
                             // order, so a position in it is also the dropdown's SelectedIndex.
                             langIndex = LanguageDialect_SidToSelectedIndex(languagData.LanguageDialectSid, LanguageDialect);
-                            arrLanguageList[j].SelectedIndex = langIndex;
+                            if (langIndex < LanguageDialect.Count)
+                                arrLanguageList[j].SelectedIndex = langIndex;
                             // The stored sid is used directly as the list position, which only
                             // holds because index equals value in the rating table. A sid above 2
                             // points past the three rows.
