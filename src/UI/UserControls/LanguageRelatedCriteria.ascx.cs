@@ -199,8 +199,8 @@ namespace UI.UserControls
 					{
 						//Update and Insert
 						GeneralDBUtil.LanguageRelatedCriteria(j, candidateSid,companySid,jobPositionSid,
-							writeDDLArray[j].SelectedIndex,
-							makeDDLArray[j].SelectedIndex,0,false,true,false,
+							writeReport,
+							makePresent,0,false,true,false,
 							languageSid,lingo);
 					}
 				}
