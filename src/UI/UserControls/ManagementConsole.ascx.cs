@@ -39,7 +39,7 @@ namespace UI.UserControls
                     {
 
                         sbCompanyTitle.Append("[");
-                        sbCompanyTitle.Append(onePosition.positionName);
+                        sbCompanyTitle.Append(HttpUtility.HtmlEncode(onePosition.positionName));
                         sbCompanyTitle.Append("]");
                         sbCompanyTitle.Append("<BR>");
                         sbCompanyTitle.Append("[");
