@@ -69,14 +69,14 @@ namespace UI.UserControls
 						
 						if(!IsPostBack)
 						{
-							strToAppend.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+displayObj.Description+"</font></td>");
+							strToAppend.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+HttpUtility.HtmlEncode(displayObj.Description)+"</font></td>");
 							strToAppend.Append("<td width=55 bgcolor=#99ccff><input type=text name=txtSearchRating"+i+"  size=2 value="+displayObj.Percentage+"><font face=verdana size=1 color=black>%</font></td>");
 						}
 						else
 						{
 							string strTextboxname="txtSearchRating"+i;
 							
-							strToAppend.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+displayObj.Description+"</font></td>");
+							strToAppend.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+HttpUtility.HtmlEncode(displayObj.Description)+"</font></td>");
 							strToAppend.Append("<td width=55 bgcolor=#99ccff><input type=text name=txtSearchRating"+i+"  size=2 value=\""+HttpUtility.HtmlAttributeEncode(Request[strTextboxname])+"\"><font face=verdana size=1 color=black>%</font></td>");
 						
 						}
@@ -167,6 +167,7 @@ namespace UI.UserControls
 			  {
 			    //Handling general errors
 			    ErrorHandler.HandleError(generalSaveEx);
+			    throw;
 			   }
      }
      private void SaveNClose_Click(object sender, System.EventArgs e)
@@ -223,7 +224,6 @@ namespace UI.UserControls
 				args.IsValid = false;
 						valCustPercentage.IsValid = false;
 						valCustPercentage.ErrorMessage = Percentageex.Message;
-						btnSaveNClose.Visible=false;
 			}
      }
        
