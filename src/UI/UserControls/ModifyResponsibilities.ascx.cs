@@ -446,7 +446,7 @@ namespace UI.UserControls
                 {
                     objPositionObjectives = (PositionObjectives)arrListGoal[0];
                     strBuildResponse.Append("<table border=1 cellspacing=0 cellpadding=0 width=267 bgcolor=#ffff99 bordercolor=#ffffff>");
-                    strBuildResponse.Append("<TR><TD bgcolor=#ffcc00 width=267 colspan=3><font face=verdana size=1>&nbsp;<b>Goal 1</b>&nbsp;<input type=text name=goal1 size=2 value=" + objPositionObjectives.Percentage + ">%<br>&nbsp;" + objPositionObjectives.ObjectiveSidAchievement + "</font></TD></TR>");
+                    strBuildResponse.Append("<TR><TD bgcolor=#ffcc00 width=267 colspan=3><font face=verdana size=1>&nbsp;<b>Goal 1</b>&nbsp;<input type=text name=goal1 size=2 value=" + objPositionObjectives.Percentage + ">%<br>&nbsp;" + HttpUtility.HtmlEncode(objPositionObjectives.ObjectiveSidAchievement) + "</font></TD></TR>");
                     strBuildResponse.Append("<tr height=22><td bgcolor=#6699ff><font face=verdana size=1 color=black><b>Responsibilities</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>%</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>Score</b></font></td></tr>");
                     arrListPositionResponsibilities = null;
                     arrListPositionResponsibilities = objPositionObjectives.ObjectiveResp;
@@ -455,7 +455,7 @@ namespace UI.UserControls
                         for (int intInnerCounter = 0; intInnerCounter < arrListPositionResponsibilities.Count; intInnerCounter++)
                         {
                             objPositionResponsibilities = (PositionResponsibilities)arrListPositionResponsibilities[intInnerCounter];
-                            strBuildResponse.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + objPositionResponsibilities.ResponsibilitySidDescription + "</font></td>");
+                            strBuildResponse.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPositionResponsibilities.ResponsibilitySidDescription) + "</font></td>");
                             strBuildResponse.Append("<td width=55 bgcolor=#99ccff><input type=text name=goal1Res" + (intInnerCounter + 1) + " size=2 value=" + objPositionResponsibilities.Percentage + "><font face=verdana size=1 color=black>%</font></td>");
                             // A responsibility's score is its own percentage scaled by its goal's
                             // percentage, rounded to 2 places. Example: 40% of a goal weighted 50%
@@ -499,7 +499,7 @@ namespace UI.UserControls
                             objPositionResponsibilities = (PositionResponsibilities)arrListPositionResponsibilities[intInnerCounter];
                             strTextBoxName= string.Empty;
                             strTextBoxName = "goal1Res" + (intInnerCounter + 1);
-                            strBuildResponse.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + objPositionResponsibilities.ResponsibilitySidDescription + "</font></td>");
+                            strBuildResponse.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPositionResponsibilities.ResponsibilitySidDescription) + "</font></td>");
                             strBuildResponse.Append("<td width=55 bgcolor=#99ccff><input type=text name=goal1Res" + (intInnerCounter + 1) + " size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request[strTextBoxName]) + "\"><font face=verdana size=1 color=black>%</font></td>");
                             strBuildResponse.Append("<td width=47 bgcolor=#99ccff><font face=verdana size=1 color=black>" + Math.Round((objPositionResponsibilities.Percentage * objPositionObjectives.Percentage) / 100, 2) + "</font></td></tr>");
                             if (null == arrListTotalResponsibilitySummary)
@@ -531,7 +531,7 @@ namespace UI.UserControls
                 {
                     objPositionObjectives = (PositionObjectives)arrListGoal[1];
                     strBuildResponse1.Append("<table border=1 cellspacing=0 cellpadding=0 width=267 bgcolor=#ffff99 bordercolor=#ffffff>");
-                    strBuildResponse1.Append("<tr><TD bgcolor=#ffcc00 width=267 colspan=3><font face=verdana size=1>&nbsp;<b>Goal 2</b>&nbsp;<input type=text name=goal2 size=2 value=" + objPositionObjectives.Percentage + ">%<br>&nbsp; " + objPositionObjectives.ObjectiveSidAchievement + "</font></TD></tr>");
+                    strBuildResponse1.Append("<tr><TD bgcolor=#ffcc00 width=267 colspan=3><font face=verdana size=1>&nbsp;<b>Goal 2</b>&nbsp;<input type=text name=goal2 size=2 value=" + objPositionObjectives.Percentage + ">%<br>&nbsp; " + HttpUtility.HtmlEncode(objPositionObjectives.ObjectiveSidAchievement) + "</font></TD></tr>");
                     strBuildResponse1.Append("<tr height=22><td bgcolor=#6699ff><font face=verdana size=1 color=black><b>Responsibilities</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>%</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>Score</b></font></td></tr>");
                     arrListPositionObjectives = null;
                     arrListPositionObjectives = objPositionObjectives.ObjectiveResp;
@@ -540,7 +540,7 @@ namespace UI.UserControls
                         for (int intInnerCounter = 0; intInnerCounter < arrListPositionObjectives.Count; intInnerCounter++)
                         {
                             objPositionResponsibilities = (PositionResponsibilities)arrListPositionObjectives[intInnerCounter];
-                            strBuildResponse1.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + objPositionResponsibilities.ResponsibilitySidDescription + "</font></td>");
+                            strBuildResponse1.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPositionResponsibilities.ResponsibilitySidDescription) + "</font></td>");
                             strBuildResponse1.Append("<td width=55 bgcolor=#99ccff><input type=text name=goal2Res" + (intInnerCounter + 1) + " size=2 value=" + objPositionResponsibilities.Percentage + "><font face=verdana size=1 color=black>%</font></td>");
                             strBuildResponse1.Append("<td width=47 bgcolor=#99ccff><font face=verdana size=1 color=black>" + Math.Round((objPositionResponsibilities.Percentage * objPositionObjectives.Percentage) / 100, 2) + "</font></td></tr>");
                             if (null == arrListTotalResponsibilitySummary)
@@ -564,7 +564,7 @@ namespace UI.UserControls
                 {
                     objPositionObjectives = (PositionObjectives)arrListGoal[1];
                     strBuildResponse1.Append("<table border=1 cellspacing=0 cellpadding=0 width=267 bgcolor=#ffff99 bordercolor=#ffffff>");
-                    strBuildResponse1.Append("<tr><TD bgcolor=#ffcc00 width=267 colspan=3><font face=verdana size=1>&nbsp;<b>Goal 2</b>&nbsp;<input type=text name=goal2 size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request["goal2"]) + "\">%<br>&nbsp; "+ objPositionObjectives.ObjectiveSidAchievement +"</font></TD></tr>");
+                    strBuildResponse1.Append("<tr><TD bgcolor=#ffcc00 width=267 colspan=3><font face=verdana size=1>&nbsp;<b>Goal 2</b>&nbsp;<input type=text name=goal2 size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request["goal2"]) + "\">%<br>&nbsp; "+ HttpUtility.HtmlEncode(objPositionObjectives.ObjectiveSidAchievement) +"</font></TD></tr>");
                     strBuildResponse1.Append("<tr height=22><td bgcolor=#6699ff><font face=verdana size=1 coflor=black><b>Responsibilities</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>%</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>Score</b></font></td></tr>");
                     arrListPositionObjectives = null;
                     arrListPositionObjectives = objPositionObjectives.ObjectiveResp;
@@ -576,7 +576,7 @@ namespace UI.UserControls
                             objPositionResponsibilities = (PositionResponsibilities)arrListPositionObjectives[intInnerCounter];
                             strTextBoxName1 = string.Empty;
                             strTextBoxName1 = "goal2Res" + (intInnerCounter + 1);
-                            strBuildResponse1.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + objPositionResponsibilities.ResponsibilitySidDescription + "</font></td>");
+                            strBuildResponse1.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPositionResponsibilities.ResponsibilitySidDescription) + "</font></td>");
                             strBuildResponse1.Append("<td width=55 bgcolor=#99ccff><input type=text name=goal2Res" + (intInnerCounter + 1) + " size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request[strTextBoxName1]) + "\"><font face=verdana size=1 color=black>%</font></td>");
                             strBuildResponse1.Append("<td width=47 bgcolor=#99ccff><font face=verdana size=1 color=black>" + Math.Round((objPositionResponsibilities.Percentage * objPositionObjectives.Percentage) / 100, 2) + "</font></td></tr>");
                             if (null == arrListTotalResponsibilitySummary)
@@ -615,7 +615,7 @@ namespace UI.UserControls
                 {
                     objPositionObjectives = (PositionObjectives)arrListGoal[2];
                     strBuildResponse2.Append("<table border=1 cellspacing=0 cellpadding=0 width=267 bgcolor=#ffff99 bordercolor=#ffffff>");
-                    strBuildResponse2.Append("<tr><TD bgcolor=#ffcc00 colspan=3 width=267><font face=verdana size=1>&nbsp;<b>Goal 3</b>&nbsp;<input type=text name=goal3 size=2 value=" + objPositionObjectives.Percentage + ">%<br>&nbsp;" + objPositionObjectives.ObjectiveSidAchievement + "</font></TD></tr>");
+                    strBuildResponse2.Append("<tr><TD bgcolor=#ffcc00 colspan=3 width=267><font face=verdana size=1>&nbsp;<b>Goal 3</b>&nbsp;<input type=text name=goal3 size=2 value=" + objPositionObjectives.Percentage + ">%<br>&nbsp;" + HttpUtility.HtmlEncode(objPositionObjectives.ObjectiveSidAchievement) + "</font></TD></tr>");
                     strBuildResponse2.Append("<tr height=22><td bgcolor=#6699ff><font face=verdana size=1 color=black><b>Responsibilities</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>%</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>Score</b></font></td></tr>");
                     arrListPositionObjectives = null;
                     arrListPositionObjectives = objPositionObjectives.ObjectiveResp;
@@ -625,7 +625,7 @@ namespace UI.UserControls
                         for (int intInnerCounter = 0; intInnerCounter < arrListPositionObjectives.Count; intInnerCounter++)
                         {
                             objPositionResponsibilities = (PositionResponsibilities)arrListPositionObjectives[intInnerCounter];
-                            strBuildResponse2.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + objPositionResponsibilities.ResponsibilitySidDescription + "</font></td>");
+                            strBuildResponse2.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPositionResponsibilities.ResponsibilitySidDescription) + "</font></td>");
                             strBuildResponse2.Append("<td width=55 bgcolor=#99ccff><input type=text name=goal3Res" + (intInnerCounter + 1) + " size=2 value=" + objPositionResponsibilities.Percentage + "><font face=verdana size=1 color=black>%</font></td>");
                             strBuildResponse2.Append("<td width=47 bgcolor=#99ccff><font face=verdana size=1 color=black>" + Math.Round((objPositionResponsibilities.Percentage * objPositionObjectives.Percentage) / 100, 2) + "</font></td></tr>");
                             if (null == arrListTotalResponsibilitySummary)
@@ -649,7 +649,7 @@ namespace UI.UserControls
                 {
                     objPositionObjectives = (PositionObjectives)arrListGoal[2];
                     strBuildResponse2.Append("<table border=1 cellspacing=0 cellpadding=0 width=267 bgcolor=#ffff99 bordercolor=#ffffff>");
-                    strBuildResponse2.Append("<tr><TD bgcolor=#ffcc00 colspan=3 width=267><font face=verdana size=1>&nbsp;<b>Goal 3</b>&nbsp;<input type=text name=goal3 size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request["goal3"]) + "\">%<br>&nbsp;"+ objPositionObjectives.ObjectiveSidAchievement +"</font></TD></tr>");
+                    strBuildResponse2.Append("<tr><TD bgcolor=#ffcc00 colspan=3 width=267><font face=verdana size=1>&nbsp;<b>Goal 3</b>&nbsp;<input type=text name=goal3 size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request["goal3"]) + "\">%<br>&nbsp;"+ HttpUtility.HtmlEncode(objPositionObjectives.ObjectiveSidAchievement) +"</font></TD></tr>");
                     strBuildResponse2.Append("<tr height=22><td bgcolor=#6699ff><font face=verdana size=1 color=black><b>Responsibilities</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>%</b></font></td><td bgcolor=#6699ff><font face=verdana size=1 color=black><B>Score</b></font></td></tr>");
                     arrListPositionObjectives = null;
                     arrListPositionObjectives = objPositionObjectives.ObjectiveResp;
@@ -661,7 +661,7 @@ namespace UI.UserControls
                             objPositionResponsibilities = (PositionResponsibilities)arrListPositionObjectives[intInnerCounter];
                             strTextBoxName2 = string.Empty;
                             strTextBoxName2 = "goal3Res" + (intInnerCounter + 1);
-                            strBuildResponse2.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + objPositionResponsibilities.ResponsibilitySidDescription + "</font></td>");
+                            strBuildResponse2.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPositionResponsibilities.ResponsibilitySidDescription) + "</font></td>");
                             strBuildResponse2.Append("<td width=55 bgcolor=#99ccff><input type=text name=goal3Res" + (intInnerCounter + 1) + " size=2 value=\"" + HttpUtility.HtmlAttributeEncode(Request[strTextBoxName2]) + "\"><font face=verdana size=1 color=black>%</font></td>");
                             strBuildResponse2.Append("<td width=47 bgcolor=#99ccff><font face=verdana size=1 color=black>" + Math.Round((objPositionResponsibilities.Percentage * objPositionObjectives.Percentage) / 100, 2) + "</font></td></tr>");
                             if (null == arrListTotalResponsibilitySummary)
@@ -738,7 +738,7 @@ namespace UI.UserControls
 
                     // Forming a string with the responsibility sid and description
 
-                    strBuildResponse3.Append("<tr height=30 bgcolor=#eeeeee><td width=20><font face=verdana size=1 color=black><B>" + intSerialNumber + ".</b></font></td><td width=600 bgcolor=#eeeeee><font face=verdana size=1 color=black>" + objPrioResult.Responsibility + "</font></td>");
+                    strBuildResponse3.Append("<tr height=30 bgcolor=#eeeeee><td width=20><font face=verdana size=1 color=black><B>" + intSerialNumber + ".</b></font></td><td width=600 bgcolor=#eeeeee><font face=verdana size=1 color=black>" + HttpUtility.HtmlEncode(objPrioResult.Responsibility) + "</font></td>");
                     strBuildResponse3.Append("<td width=140><font face=verdana size=1 color=black>" + objPrioResult.Score + "</font></td>");
                     strBuildResponse3.Append("<td width=140><font face=verdana size=1 color=black>" + Math.Round(objPrioResult.Relativeweight, 2) + " %</font></td></tr>");
                     if (null == arrListPriorTotresposibilityScore)
@@ -792,6 +792,10 @@ namespace UI.UserControls
                 // are read back and saved.
                 ReCalculate();
                 RenderGoalsAndResponsibilities();
+                if (!this.goalsTotalValidator.IsValid)
+                {
+                    return;
+                }
 
                 ArrayList arrListGoal = null;
                 arrListGoal = (ArrayList)BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("GOAL", Session);
@@ -926,7 +930,7 @@ namespace UI.UserControls
             
             try
             {
-                int intSum = 0;
+                double intSum = 0;
 
 
                 for (int intcounter = 1; intcounter <= objGoalArrayList.Count; intcounter++)
@@ -938,10 +942,10 @@ namespace UI.UserControls
 
                     txtPercentage = Request[goal];
 
-                    // Convert.ToInt32 gives 0 for a missing field (null). A value that is not a
-                    // whole number, such as "12.5" or "abc", throws; the catch below passes it to
-                    // ErrorHandler and the method still returns true.
-                    intSum = intSum + Convert.ToInt32(txtPercentage);
+                    // Convert.ToDouble gives 0 for a missing field (null). A value that is not a
+                    // number, such as "abc", throws; the catch below passes it to ErrorHandler and
+                    // rethrows it, so the validator fails.
+                    intSum = intSum + Convert.ToDouble(txtPercentage);
                 }
                 // A total of exactly 100 is accepted; only totals above 100 fail. Example: 40 + 35
                 // + 25 = 100 passes, while 50 + 30 + 25 = 105 fails.
@@ -954,6 +958,7 @@ namespace UI.UserControls
             catch (Exception ex)
             {
                 ErrorHandler.HandleError(ex);
+                throw;
             }
             return true;
         }
@@ -972,8 +977,7 @@ namespace UI.UserControls
                            
                 ArrayList arrListGoal = (ArrayList)BrilaBexCommonSession.BrilaBexSession.GetCompanyItem("GOAL", Session);
                 // Only goals at index 0, 1 and 2 have field names below. For a fourth goal
-                // txtPercentage stays empty, and Convert.ToInt32 of an empty string throws, which
-                // the catch below logs before the method returns true.
+                // txtPercentage stays null, which Convert.ToDouble turns into 0.
                 for (int intGoalCount = 0; intGoalCount < arrListGoal.Count; intGoalCount++)
                 {
                     PositionObjectives objPositionObjectives = null;
@@ -982,12 +986,15 @@ namespace UI.UserControls
                     arrListOreResponsibilities = objPositionObjectives.ObjectiveResp;
                    
                  
-                    int intSum = 0;
-                    // This throws when a goal has a null ObjectiveResp. The catch below then logs
-                    // it and the method returns true.
+                    double intSum = 0;
+                    // A goal with a null ObjectiveResp has no boxes to sum and is skipped.
+                    if (null == arrListOreResponsibilities)
+                    {
+                        continue;
+                    }
                     for (int intResCounter = 0; intResCounter < arrListOreResponsibilities.Count; intResCounter++)
                     {
-                        string txtPercentage = string.Empty;
+                        string txtPercentage = null;
                         #region Goal1
                         if (0 == intGoalCount)
                         {
@@ -1020,8 +1027,8 @@ namespace UI.UserControls
 
 
                         // This converts the same way as checkGoalPercentage: null becomes 0, and
-                        // anything that is not a whole number throws.
-                        int textbox = Convert.ToInt32(txtPercentage);
+                        // anything that is not a number throws.
+                        double textbox = Convert.ToDouble(txtPercentage);
                         intSum = textbox + intSum;
                     }
 
@@ -1035,6 +1042,7 @@ namespace UI.UserControls
             catch (Exception ex)
             {
                 ErrorHandler.HandleError(ex);
+                throw;
             }
             return true;
         }
