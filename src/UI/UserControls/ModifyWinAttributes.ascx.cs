@@ -73,14 +73,14 @@ namespace UI.UserControls
 
 						if(!IsPostBack)
 						{
-							strHTML.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+rankingDisplayWinnAttributes.Description+"</font></td>");
+							strHTML.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+HttpUtility.HtmlEncode(rankingDisplayWinnAttributes.Description)+"</font></td>");
 							strHTML.Append("<td width=55 bgcolor=#99ccff><input type=text name=txtSearchRating"+i+"  size=2 value="+rankingDisplayWinnAttributes.Percentage+"><font face=verdana size=1 color=black>%</font></td>");
 						}
 						else
 						{
 							string strKey = "txtSearchRating"+i;
 							string strData = (string)Request[strKey];
-							strHTML.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+rankingDisplayWinnAttributes.Description+"</font></td>");
+							strHTML.Append("<tr height=30><td width=138 bgcolor=#99ccff><font face=verdana size=1 color=black>"+HttpUtility.HtmlEncode(rankingDisplayWinnAttributes.Description)+"</font></td>");
 							strHTML.Append("<td width=55 bgcolor=#99ccff><input type=text name=txtSearchRating"+i+"  size=2 value=\""+HttpUtility.HtmlAttributeEncode(strData)+"\"><font face=verdana size=1 color=black>%</font></td>");
 						}
 						
@@ -213,7 +213,6 @@ namespace UI.UserControls
 				args.IsValid = false;		
 				valCustWinAttrib.IsValid=false;
 				valCustWinAttrib.ErrorMessage = ex.Message;
-				SaveNClose.Visible = false;																				
 			}
 		}
 			#endregion
