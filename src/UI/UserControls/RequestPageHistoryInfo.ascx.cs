@@ -81,9 +81,8 @@ namespace UI.UserControls
             }
             else
             {
-                // On postback this throws if the session key is missing, so the first load must
-                // have set it to an empty string.
-                this.sSortExpression = Session["CANDIDATEAPPLIEDJOB"].ToString();
+                // On postback a missing session key is read as an empty string.
+                this.sSortExpression = Convert.ToString(Session["CANDIDATEAPPLIEDJOB"]);
 
             }
            
@@ -335,9 +334,9 @@ namespace UI.UserControls
                         return;
                 }
 
-                // Cell 1 must hold the position ID as text. Convert.ToInt16 limits it to 32767,
-                // and any parse error is passed to ErrorHandler.
-                int positionID = Convert.ToInt16(e.Item.Cells[JOB_POSITION_ID].Text);
+                // Cell 1 must hold the position ID as text, and any parse error is passed to
+                // ErrorHandler.
+                int positionID = Convert.ToInt32(e.Item.Cells[JOB_POSITION_ID].Text);
                 this.SetItemsToGrid(positionID, e.Item);
 
                 // Cell 4 is coloured with sBorderColor, which stays empty unless a reward partner
