@@ -261,6 +261,7 @@ namespace UI.UserControls
 
                 cell =(TableCell)item.Controls[ShortList.CANDIDATE_COLUMN];
                 HyperLink link = (HyperLink)cell.Controls[0];
+                link.Text = HttpUtility.HtmlEncode(link.Text);
 
                 StringBuilder linkBuffer = new StringBuilder();
 
@@ -338,14 +339,14 @@ namespace UI.UserControls
                     openJobDetails .InvitationStatus =="Retained")
                 {
                     linkBuffer.Append("&lType=0");
-                    link.Text = openJobDetails.FirstName+' '+openJobDetails.LastName;
+                    link.Text = HttpUtility.HtmlEncode(openJobDetails.FirstName+' '+openJobDetails.LastName);
                     
                     }
                     
                 else
                 {
                     linkBuffer.Append("&lType=1");
-                     link.Text = openJobDetails.FirstName;
+                     link.Text = HttpUtility.HtmlEncode(openJobDetails.FirstName);
 
                     }
                 linkBuffer.Append("&wt=");
