@@ -176,6 +176,7 @@ namespace UI.UserControls
                 //Candidate
                 cell = (TableCell)item.Controls[CANDIDATE_COLUMN];
                 HyperLink canLink = (HyperLink)cell.Controls[0];
+                canLink.Text = HttpUtility.HtmlEncode(canLink.Text);
 
                 System.Text.StringBuilder url;
                 url = new System.Text.StringBuilder();
@@ -250,13 +251,13 @@ namespace UI.UserControls
                 {
                     url.Append("&lType=");
                     url.Append("0");
-                    canLink.Text = openJobDetails.FirstName + " " + openJobDetails.LastName;
+                    canLink.Text = HttpUtility.HtmlEncode(openJobDetails.FirstName + " " + openJobDetails.LastName);
                 }
                 else
                 {
                     url.Append("&lType=");
                     url.Append("1");
-                    canLink.Text = openJobDetails.FirstName;
+                    canLink.Text = HttpUtility.HtmlEncode(openJobDetails.FirstName);
                 }
                 url.Append("&wt=");
                 url.Append(openJobDetails.Weighting);
