@@ -140,6 +140,7 @@ namespace BrilaBex.Tests
             Assert.Contains("bob@acme.com", page.Html);
             var link = Regex.Matches(page.Html, "__doPostBack\\(&#39;([^&]*lnkUpdate)&#39;").Cast<Match>().Last().Groups[1].Value;
             var edit = b.Post(page, new Dictionary<string, string>(), link.Replace('_', '$'));
+            Assert.DoesNotContain("bobpass", edit.Html);
             b.Submit(edit, "btnUpdate", "txtFName", "Robert", "txtPassword", "bobpass2", "txtConfirmpass", "bobpass2");
             Assert.Equal("Robert", site.Scalar("SELECT FirstName FROM CompanyUsers WHERE EmailAddress = 'bob@acme.com'"));
             Assert.EndsWith("/CompanyHome.aspx", Login(new Browser(site), "bob@acme.com", "bobpass2").Url.AbsolutePath);

@@ -148,9 +148,9 @@ namespace UI.UserControls
                 }
                 if (!objCompanyUsers.Col_password.IsNull)
                 {
-                    string decryptedPwd = BrilaBex.DES.EncryptService.Decrypt(objCompanyUsers.Col_password.Value);
-                    txtPassword.Attributes.Add("value", decryptedPwd);
-                    txtConfirmpass.Attributes.Add("value", decryptedPwd);
+                    // A blank password on edit keeps the stored one
+                    RequiredFieldValidator5.Enabled = false;
+                    RequiredFieldValidator6.Enabled = false;
                 }
                 if (!objCompanyUsers.Col_userType.IsNull)
                 {
@@ -194,7 +194,12 @@ namespace UI.UserControls
                  objUCompanyUsers.Param_companyUserSid = new SqlInt32(int.Parse(hdCompanyUserSid.Value));
                 objUCompanyUsers.SetUpConnection("");
 
-                string EncryptedPwd = BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text);
+                if (txtPassword.Text != txtConfirmpass.Text)
+                {
+                    CompareValidator1.IsValid = false;
+                    return;
+                }
+                string EncryptedPwd = txtPassword.Text.Length == 0 ? GetStoredPassword() : BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text);
 
                 objUCompanyUsers.Param_firstName = new SqlString(txtFName.Text );
                 objUCompanyUsers.Param_middleName = new SqlString(txtMname.Text );
@@ -217,6 +222,14 @@ namespace UI.UserControls
                 lblException.Text = exc.Message;
             }
          }
+
+        private string GetStoredPassword()
+        {
+            Abstract_CompanyUsers objCompanyUsers = new Abstract_CompanyUsers("");
+            objCompanyUsers.Reset();
+            objCompanyUsers.Refresh(new SqlInt32(int.Parse(hdCompanyUserSid.Value)));
+            return objCompanyUsers.Col_password.Value;
+        }
 
         private void AddUser()
         {
