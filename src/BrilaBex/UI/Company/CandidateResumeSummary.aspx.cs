@@ -174,7 +174,7 @@ namespace BrilaBex.UI.Company
 		private void btnAddToLongList_Click(object sender, System.EventArgs e)
 		{
 			string wt							= Request.QueryString.Get("wt").ToString();
-			string isApplicant					= Request.QueryString["isApplicant"].ToString();
+			string isApplicant					= Request.QueryString["isApplicant"] ?? (GeneralUtil.IsApplicant(GetCandidateSidFromQueryString(), GetPositionSidFromSession()) ? "1" : "0");
 			string canSid						= Request.QueryString["canSid"].ToString();
 			Response.Redirect(string.Format("{0}?wt={1}&isApplicant={2}&canSid={3}", 
 				this.ResolveUrl("~/UI/Company/OpenJob/ConfirmLongList.aspx"), wt , isApplicant, canSid), false);			
@@ -249,7 +249,7 @@ namespace BrilaBex.UI.Company
 				try
 				{
 					rawResumePath								= rawResumePath + "\\" + candidateSid.ToString() + resumeLanguage + "." 
-						+ originalFileName.Substring(originalFileName.LastIndexOf(".") + 1, 3) + "." + postfixPath;
+						+ originalFileName.Substring(originalFileName.LastIndexOf(".") + 1) + "." + postfixPath;
 					dirPath										= dirPath + "\\" + Session.SessionID;
 					Directory.CreateDirectory(dirPath);
 					string filePath								= dirPath + "\\" + originalFileName;
