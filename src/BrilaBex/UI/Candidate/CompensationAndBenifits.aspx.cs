@@ -371,6 +371,7 @@ namespace BrilaBex.UI.Candidate
 			catch(Exception exc)
 			{
 				BrilaBex.CommonClasses.ErrorHandler.HandleError(exc);
+				throw;
 			}
 		}
 		#endregion
@@ -393,6 +394,7 @@ namespace BrilaBex.UI.Candidate
 			catch(Exception exc)
 			{
 				BrilaBex.CommonClasses.ErrorHandler.HandleError(exc);
+				throw;
 			}
 
 		}
@@ -570,6 +572,7 @@ namespace BrilaBex.UI.Candidate
 			catch(Exception exc)
 			{
 				BrilaBex.CommonClasses.ErrorHandler.HandleError(exc);
+				throw;
 			}
 		}
 

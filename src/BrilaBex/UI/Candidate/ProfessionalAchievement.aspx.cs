@@ -268,6 +268,7 @@ namespace BrilaBex.UI.Candidate
             catch (Exception error)
             {
                 ErrorHandler.HandleError(error);
+                throw;
             }
         }
 
