@@ -177,9 +177,9 @@ namespace WebServiceTest1.Controls
 					// that property at its default.
 					if (ParseValue(jobNd, POSITION_ID_TAG).Length > 0)
 					{
-						// Convert.ToInt16 throws on non-numeric text or on values outside
-						// -32768..32767, so one bad PositionID aborts the whole parse.
-						job.Sid = Convert.ToInt16(ParseValue(jobNd, POSITION_ID_TAG));
+						// Convert.ToInt32 throws on non-numeric text, so one bad PositionID aborts
+						// the whole parse.
+						job.Sid = Convert.ToInt32(ParseValue(jobNd, POSITION_ID_TAG));
 					}
 
 					if (ParseValue(jobNd, CREATTION_DATE_TAG).Length > 0)
