@@ -124,6 +124,7 @@ namespace UI.UserControls
                 TableCell tableCell = null;
                 tableCell = (TableCell)item.Controls[CANDIDATE_COLUMN];
                 HyperLink newHyperLink = (HyperLink)tableCell.Controls[0];
+                newHyperLink.Text = HttpUtility.HtmlEncode(newHyperLink.Text);
 
                 StringBuilder strSelectedItemIndex = new StringBuilder();
 

@@ -218,6 +218,7 @@ namespace UI.UserControls
                 TableCell tableCell = null;
                 tableCell = (TableCell)item.Controls[CANDIDATE_COLUMN];
                 HyperLink candidateName = (HyperLink)tableCell.Controls[0];
+                candidateName.Text = HttpUtility.HtmlEncode(candidateName.Text);
                 // added for new window
                 System.Text.StringBuilder candidateSummLink = new System.Text.StringBuilder();
                 candidateSummLink.Append(CANDIDATE_Abridged_SUMMARY);

@@ -204,11 +204,11 @@ namespace BrilaBex.UI.Candidate
                                     // Current job: "3/2015 - " followed by the localized
                                     // "present.text". Otherwise both ends are shown, for example
                                     // "3/2015 - 6/2018".
-                                    label.Text = exp.fromMonth + "/" + exp.fromYear + " - " + this.GetLocalResourceObject("present.text").ToString() + "";
+                                    label.Text = HttpUtility.HtmlEncode(exp.fromMonth) + "/" + HttpUtility.HtmlEncode(exp.fromYear) + " - " + this.GetLocalResourceObject("present.text").ToString() + "";
                               }
                               else
                               {
-                                    label.Text = exp.fromMonth + "/" + exp.fromYear + " - " + exp.toMonth + "/" + exp.toYear + "";
+                                    label.Text = HttpUtility.HtmlEncode(exp.fromMonth) + "/" + HttpUtility.HtmlEncode(exp.fromYear) + " - " + HttpUtility.HtmlEncode(exp.toMonth) + "/" + HttpUtility.HtmlEncode(exp.toYear) + "";
                               }
                         }
                   }

@@ -91,7 +91,7 @@ namespace BrilaBex.UI.Company
 							openJobDetails  = (OpenJobDetails)dashBoardShortList[itemIndex];
 							if(null!=openJobDetails)
 							{
-								lblCandidateName.Text = openJobDetails.CandidateFullName;
+								lblCandidateName.Text = HttpUtility.HtmlEncode(openJobDetails.CandidateFullName);
 							}
 							// Stored even when the row is null, so a submit then does nothing
 							// beyond the redirect.

@@ -78,7 +78,7 @@ namespace BrilaBex.UI.Company
 							dbOpenJobDetails = (OpenJobDetails)arListDashBoard[gridItemIndex];
 							if (null != dbOpenJobDetails)
 							{
-								lblCandidateName.Text = dbOpenJobDetails.CandidateFullName;
+								lblCandidateName.Text = HttpUtility.HtmlEncode(dbOpenJobDetails.CandidateFullName);
 								lblSalary.Text = dbOpenJobDetails.Salary.ToString();
 								lblStartDate.Text = dbOpenJobDetails.StartDate.ToString("d");
 							}

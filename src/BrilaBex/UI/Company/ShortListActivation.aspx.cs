@@ -580,6 +580,7 @@ namespace BrilaBex.UI.Company
                 cell = (TableCell)item.Controls[CANDIDATE_COLUMN];
 
                 HyperLink lnkCandidateName = (HyperLink)cell.Controls[0];
+                lnkCandidateName.Text = System.Web.HttpUtility.HtmlEncode(lnkCandidateName.Text);
                 System.Text.StringBuilder link = new System.Text.StringBuilder();
                 link.Append("~/UI/candidate/resumebuilder/SelfProfiling/CandidateSummary.aspx");
                 link.Append("?canSid=");

@@ -72,7 +72,7 @@ namespace BrilaBex.UI.Company
 
                             if (null != openJobDetails)
                             {
-                                lblCandidateName.Text = openJobDetails.CandidateFullName;
+                                lblCandidateName.Text = HttpUtility.HtmlEncode(openJobDetails.CandidateFullName);
                                 lblSalary.Text = openJobDetails.Salary.ToString();
                                 lblStartDate.Text = openJobDetails.StartDate.ToString("d");
 
