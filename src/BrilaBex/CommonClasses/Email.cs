@@ -131,14 +131,14 @@ namespace BrilaBex.CommonClasses
             string strFrom = "info@jobsite.example"; //From
             string strHost = System.Configuration.ConfigurationManager.AppSettings["smtpServerName"]; //Host
             string strUserName = "info@jobsite.example"; //user name
-            string strPassword = System.Web.Configuration.WebConfigurationManager.AppSettings["SmtpPassword"]; //password
+            string strPassword = System.Configuration.ConfigurationManager.AppSettings["SmtpPassword"]; //password
 
             if (mailServerType == SMTP_PELBERO_ORG)
             {
                 strFrom = "info@jobsite-org.example"; //From
                 strHost = System.Configuration.ConfigurationManager.AppSettings["smtpServerName"]; //Host
                 strUserName = "info@jobsite-org.example"; //user name
-                strPassword = System.Web.Configuration.WebConfigurationManager.AppSettings["OrgSmtpPassword"]; //password
+                strPassword = System.Configuration.ConfigurationManager.AppSettings["OrgSmtpPassword"]; //password
             }
 
 
