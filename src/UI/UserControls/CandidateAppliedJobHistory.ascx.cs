@@ -27,7 +27,7 @@ namespace UI.UserControls
 		/// Index of the reward column, used both to hide it and to colour its cells; it must match
 		/// the grid's column order in the markup.
 		/// </summary>
-		const int REWARD_COLUMN = 4; 			// bug-2823
+		const int REWARD_COLUMN = 4;
 
 		protected System.Web.UI.WebControls.Label lblSortBy;
 		protected System.Web.UI.WebControls.DataGrid browseCandidateDataGrid;
@@ -49,8 +49,7 @@ namespace UI.UserControls
 
 			this.browseCandidateDataGrid.PageSize = 10;  
 
-			//bug-2823-start
-			//bug 2823 - hide the reward for non-nrp partner
+			//hide the reward for non-nrp partner
 			string rtpName		= "NoRTP";
 
 			//initialize colors
@@ -69,7 +68,6 @@ namespace UI.UserControls
 			}
 			else     
 				this.browseCandidateDataGrid.Columns[REWARD_COLUMN].Visible = false;
-			//bug-2823-end
 
 			if(!this.IsPostBack)
 			{
@@ -337,10 +335,8 @@ namespace UI.UserControls
 
 				this.SetItemsToGrid(jobPositionID, (DataGridItem) e.Item);
 
-				//bug-2823-start
 				TableCell tcBorder			= ((TableCell)e.Item.Controls[REWARD_COLUMN]);
 				tcBorder.Style.Add("Color", sBorderColor);
-				//bug-2823-end
 			}
 			catch (Exception oex)
 			{
