@@ -178,8 +178,11 @@ namespace BrilaBex.Tests
             string email = Active("logo@acme.com");
             Login(b, email, "secret1");
             string[] fields = { "txtDivision", "Sales", "txtCity", "Suzhou", "txtPh1", "86", "txtPh3", "555", "cmbCountry", "1" };
-            string html = PostFiles(b, b.Get("/en/UI/Company/AccountInformation.aspx"), "btnUpdate", new Dictionary<string, byte[]> { { "txtLogo", Gif }, { "txtMiniLogo", Gif } }, fields);
+            var form = b.Get("/en/UI/Company/AccountInformation.aspx");
+            Assert.DoesNotContain("secret1", form.Html);
+            string html = PostFiles(b, form, "btnUpdate", new Dictionary<string, byte[]> { { "txtLogo", Gif }, { "txtMiniLogo", Gif } }, fields);
             Assert.Contains("data:image/gif;base64,", html);
+            Assert.Equal(EncryptService.Encrypt("secret1"), site.Scalar("SELECT Password FROM CompanyUsers WHERE EmailAddress = @p0", email)); // left blank: kept
             Assert.Equal("Sales", site.Scalar("SELECT Division FROM Company WHERE ContactEmail = @p0", email));
             Assert.Equal(1L, Convert.ToInt64(site.Scalar("SELECT CASE WHEN Logo IS NULL OR MiniLogo IS NULL THEN 0 ELSE 1 END FROM Company WHERE ContactEmail = @p0", email)));
             var sid = site.Scalar("SELECT companySid FROM Company WHERE ContactEmail = @p0", email);

@@ -226,14 +226,14 @@ namespace UI.Company
 				dbReqUser.Param_middleName= new SqlString(txtMname.Text); 
 				dbReqUser.Param_lastName= new SqlString(txtLname.Text) ;
 				dbReqUser.Param_emailAddress = new SqlString(txtEmail.Text);
-				dbReqUser.Param_password= new SqlString(BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text)); 
+				dbReqUser.Param_password= new SqlString(txtPassword.Text.Length == 0 ? CompanyDBUtil.RetrieveCompanySid(companyUser.Sid).Password : BrilaBex.DES.EncryptService.Encrypt(txtPassword.Text)); 
 				DBLoader.Execute(ref dbReqUser);
                 //Updating session with the current values
                 companyUser.FirstName = txtFName.Text;
                 companyUser.MiddleName = txtMname.Text;
                 companyUser.LastName = txtLname.Text;
                 companyUser.EmailAddress = txtEmail.Text ;
-                companyUser.Password =   txtPassword.Text;
+                companyUser.Password =   txtPassword.Text.Length == 0 ? companyUser.Password : txtPassword.Text;
                 BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCompanyItem("COMPANY", Session, companyUser);
                 Session["LOGIN_USERNAME"] = companyUser.FirstName + " " + companyUser.LastName;                
                 lblMessage.Text = "<font face='Verdana' color='maroon'  size='2'>Information successfully updated.</font>";
@@ -736,8 +736,9 @@ namespace UI.Company
             }
             if (companyUsr.Password != "")                
             {
-                txtPassword.Attributes.Add("value", companyUsr.Password);
-                txtConfirmpass.Attributes.Add("value", companyUsr.Password);
+                // A blank password on update keeps the stored one
+                Requiredfieldvalidator10.Enabled = false;
+                Requiredfieldvalidator11.Enabled = false;
             }
             
             if (companyUsr.UserType == "CompanyAdminUser")
