@@ -219,7 +219,7 @@ public class Global : System.Web.HttpApplication
 			return false;
 		} else if (currentPage.ToLower().EndsWith("partner/orredemption.aspx")) {
 			return false;
-		} else if (currentPage.ToLower().EndsWith("job.aspx")) {
+		} else if (currentPage.ToLower().EndsWith("/webservicetest1/openjob.aspx")) {
 			return false;
 		} else if (currentPage.ToLower().EndsWith("rtpselection.aspx")) {
 			return false;
@@ -241,7 +241,7 @@ public class Global : System.Web.HttpApplication
 			return false;
 		} else if (currentPage.ToLower().EndsWith("registerfinish.aspx")) {
 			return false;
-		} else if (currentPage.ToLower().EndsWith("user.aspx")) {
+		} else if (currentPage.ToLower().EndsWith("/companyregistration/createcompanyuser.aspx")) {
 			return false;
 		} else if (currentPage.ToLower().EndsWith("democandidate.aspx")) {
 			return false;

@@ -102,6 +102,8 @@ namespace BrilaBex.Tests
         [Theory]
         [InlineData("/en/UI/Candidate/DemoCandidateChn.aspx?sid=d1", "/en/ui/candidate/candidateloginform.aspx?destination=/en/UI/Candidate/DemoCandidateChn.aspx")]
         [InlineData("/en/UI/Company/UpdateFinish.aspx", "/en/ui/company/employerslogin.aspx?destination=/en/UI/Company/UpdateFinish.aspx")]
+        [InlineData("/en/UI/Company/ManageCompanyUser.aspx", "/en/ui/company/employerslogin.aspx?destination=/en/UI/Company/ManageCompanyUser.aspx")]
+        [InlineData("/en/UI/Company/OpenJob/CloseJob.aspx", "/en/ui/company/employerslogin.aspx?destination=/en/UI/Company/OpenJob/CloseJob.aspx")]
         [InlineData("/en/MessageDemo.aspx?sid=d1", "/en/UI/LandingPage.aspx")]
         public void LoginGateSendsVisitorToTheLoginPageOfTheArea(string page, string expected)
         {
