@@ -123,6 +123,7 @@ namespace BrilaBex.CommonClasses
                 memStream.Write(byteObject, 0, byteObject.Length);
                 memStream.Seek(0, SeekOrigin.Begin);
                 BinaryFormatter binFormatter = new BinaryFormatter();
+                binFormatter.Binder = new global::UI.UserControls.SerializationHelper.BitmapBinder();
                 object obj = binFormatter.Deserialize(memStream);
                 return obj;
             }

@@ -17,6 +17,20 @@ namespace UI.UserControls
 		}
 
 		/// <summary>
+		/// Lets the formatter build only the pictures that the site stores (company logos) and
+		/// refuses any other type that the bytes name.
+		/// </summary>
+		internal sealed class BitmapBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if (typeName != typeof(System.Drawing.Bitmap).FullName)
+					throw new SerializationException("Type not allowed: " + typeName);
+				return typeof(System.Drawing.Bitmap);
+			}
+		}
+
+		/// <summary>
 		/// The object graph must be marked serializable, or Serialize throws a
 		/// SerializationException, which is passed up to the caller.
 		/// </summary>
@@ -51,8 +65,8 @@ namespace UI.UserControls
 		}
 
 		/// <summary>
-		/// Null input gives null; empty or broken bytes make Deserialize throw, and the exception
-		/// goes to the caller.
+		/// Null input gives null; empty or broken bytes, or bytes of any type but a Bitmap, make
+		/// Deserialize throw, and the exception goes to the caller.
 		/// </summary>
 		public static object ByteArrayToObject(Byte[] sqlBinary) 
 		{
@@ -74,6 +88,7 @@ namespace UI.UserControls
 
 			// Retrieve the object from the byte stream
 			BinaryFormatter objBinFormatter = new BinaryFormatter();
+			objBinFormatter.Binder = new BitmapBinder();
 			Object objDecodedObject = objBinFormatter.Deserialize(objStream);            
 			return objDecodedObject;
 			}
@@ -115,6 +130,7 @@ namespace UI.UserControls
 
 			// Retrieve the object from the byte stream
 			BinaryFormatter objBinFormatter = new BinaryFormatter();
+			objBinFormatter.Binder = new BitmapBinder();
 			Object objDecodedObject = objBinFormatter.Deserialize(objStream);            
 			return objDecodedObject;
 			}
