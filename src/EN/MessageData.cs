@@ -344,12 +344,12 @@ namespace EN
 		{
 			get
 			{
-				// The header keeps whole seconds only; 10,000,000 ticks make one second, so
-				// sub-second precision is lost on set.
-				long ticks = (long)sec_ * 10000000;
+				// The header keeps whole seconds since 1970-01-01 (its usec part beside them);
+				// 10,000,000 ticks make one second, so sub-second precision is lost on set.
+				long ticks = new DateTime(1970, 1, 1).Ticks + (long)sec_ * 10000000;
 				return new DateTime(ticks);
 			}
-			set { sec_ = (int)(value.Ticks / 10000000); }
+			set { sec_ = (int)((value.Ticks - new DateTime(1970, 1, 1).Ticks) / 10000000); }
 		}
 
 		public MessageHeader()

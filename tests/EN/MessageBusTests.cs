@@ -89,6 +89,17 @@ namespace BrilaBex.Tests
 		}
 
 		[Fact]
+		public void HeaderCarriesItsTimeStamp()
+		{
+			var sent = new MessageHeader { TimeStamp = new DateTime(2026, 12, 17, 9, 30, 15) };
+			sent.Encode();
+			var got = new MessageHeader();
+			sent.HeaderBuffer.CopyTo(got.HeaderBuffer, 0);
+			got.Decode();
+			Assert.Equal(new DateTime(2026, 12, 17, 9, 30, 15), got.TimeStamp);
+		}
+
+		[Fact]
 		public void FormReceivesRemoteCallThroughCallbackServer()
 		{
 			using (StandIn server = new StandIn("RemoteCallback"))
