@@ -101,9 +101,12 @@ namespace BrilaBex.Tests
         {
             var (b, company, user) = site.Employer();
             var (pos, cand) = LongListed(company, user);
+            int invitee = site.Candidate("Both", 1, 2);   // long-listed from the search, not an applicant
+            site.Scalar("INSERT INTO OpenJobDetails (JobPositionSid, CandidateSid, IsApplicant, Weighting) VALUES (@p0, @p1, 0, 100)", pos, invitee);
             var list = b.Get("/en/UI/Company/OpenJob/CandidateLongList.aspx?positionSid=" + pos + "&itemIndex=0");
-            string check = Regex.Match(list.Html, "name=\"([^\"]+CheckSingle)\"").Groups[1].Value;
-            var act = b.Post(list, new Dictionary<string, string> { [check] = "on", [P + "btnNext"] = "Next: short list" });
+            var fields = new Dictionary<string, string> { [P + "btnNext"] = "Next: short list" };
+            foreach (Match check in Regex.Matches(list.Html, "name=\"([^\"]+CheckSingle)\"")) fields[check.Groups[1].Value] = "on";
+            var act = b.Post(list, fields);
             Assert.Contains("/OpenJob/ShortListActivation.aspx", act.PathAndQuery);
             Assert.Contains("Both Lee", act.Html);
             Assert.EndsWith("/OpenJob/LongListThankYou.aspx", b.Post(act, new Dictionary<string, string> { [P + "btnConfirmActivation"] = "Activate short list" }).PathAndQuery);
@@ -113,6 +116,9 @@ namespace BrilaBex.Tests
             string email = (string)site.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", cand);
             for (int i = 0; i < 50 && !site.Mails().Any(m => m.Contains(email)); i++) System.Threading.Thread.Sleep(100);
             Assert.Contains(site.Mails(), m => m.Contains(email) && m.Contains("short list"));
+            string inviteeEmail = (string)site.Scalar("SELECT emailAddress FROM Candidate WHERE candidateSid = @p0", invitee);
+            for (int i = 0; i < 50 && !site.Mails().Any(m => m.Contains(inviteeEmail)); i++) System.Threading.Thread.Sleep(100);
+            Assert.Contains(site.Mails(), m => m.Contains(inviteeEmail) && m.Contains("Buffer/JobSummary.aspx?positionSid=" + pos));
             Assert.Contains("CandidateShortList.aspx?positionSid=" + pos, b.Get("/en/UI/Company/OpenJob/OpenPositions.aspx").Html);
         }
 

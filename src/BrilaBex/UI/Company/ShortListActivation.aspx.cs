@@ -225,8 +225,8 @@ namespace BrilaBex.UI.Company
                 //get the email address of the sender
                 configObject = null;
                 string fromEmailAddress = string.Empty;
-                // If the setting is missing, fromEmailAddress stays empty. It is not passed to any
-                // of the sends below.
+                // If the setting is missing, fromEmailAddress stays empty. The invitation below is
+                // sent to it, with the candidates in Bcc.
                 configObject = Global.Configuration["fromEmailAddress"];
                 if (null != configObject)
                 {
@@ -245,7 +245,7 @@ namespace BrilaBex.UI.Company
                         {
                             // First pass: every short-listed candidate is recorded against the
                             // position. Candidates who are not applicants are also collected into
-                            // a semicolon-separated list.
+                            // a comma-separated list.
                             for (int index = 0; index < shortListCandidate.Count; index++)
                             {
                                 OpenJobDetails shortListCanidateDetails = (OpenJobDetails)shortListCandidate[index];
@@ -254,13 +254,13 @@ namespace BrilaBex.UI.Company
 
                                 if (!shortListCanidateDetails.IsApplicant)
                                 {
-                                    emailRecepients += shortListCanidateDetails.EmailId + ";";
+                                    emailRecepients += shortListCanidateDetails.EmailId + ",";
                                 }
                             }
 
                             if (emailRecepients.Length > 0)
                             {
-                                // Drops the trailing separator, e.g. "a@x;b@y;" becomes "a@x;b@y".
+                                // Drops the trailing separator, e.g. "a@x,b@y," becomes "a@x,b@y".
                                 // An empty list is left unchanged.
                                 emailRecepients = emailRecepients.Substring(0, emailRecepients.Length - 1);
                             }
@@ -320,6 +320,14 @@ namespace BrilaBex.UI.Company
                                     }
 
                                     DateTime openJobInvitationExpiryDate = positionDetails.ActivationTime.AddHours(adHocJobInvitationExpiryHours);
+
+                                    if (null != openJobInvitationMessage && emailRecepients.Length > 0)
+                                    {
+                                        // The candidates who are not applicants get one invitation, in Bcc so
+                                        // that none sees the others' addresses.
+                                        string openJobInvitationLink = System.Configuration.ConfigurationManager.AppSettings["SiteURL"].ToString() + this.ResolveUrl("~/UI/Company/Buffer/JobSummary.aspx?positionSid=" + positionDetails.Sid + "&&Lingo=en-US");
+                                        Email.SendHtmlMail(fromEmailAddress, GeneralUtil.CreateSubjectString(openJobInvitationMessage.MailSubject, positionDetails), GeneralUtil.CreateInvitationEmail(openJobInvitationMessage.MailMessage, positionDetails.CompanyName, positionDetails.positionName, openJobInvitationLink, adHocJobInvitationExpiryHours.ToString()), emailRecepients);
+                                    }
 
                                     if (null != openJobNotificationMessage || null != openJobNotificationMessage_zh_CN)
                                     {
