@@ -75,6 +75,11 @@ namespace BrilaBex.Tests
             string hires = Page("HireList", other);
             Assert.Contains("Other Lee", hires);
             Assert.DoesNotContain("Both Lee", hires);
+            // An active candidate of a billed job links to the full resume in Chinese as in English.
+            site.Scalar("UPDATE Applicants SET InvitationStatus = 'Active' WHERE JobPositionSid = @p0; UPDATE Position SET IsFirstBillSent = 1 WHERE positionSid = @p0", pos);
+            object both = site.Scalar("SELECT CandidateSid FROM Applicants WHERE JobPositionSid = @p0", pos);
+            Assert.Contains("canSid=" + both + "&amp;lType=0", Page("ShortListing", pos));
+            Assert.Contains("canSid=" + both + "&amp;lType=0", b.Get("/en/UI/Company/ClosedJob/ShortListing.aspx?positionSid=" + pos + "&lingo=zh-CN").Html);
         }
 
         [Fact]

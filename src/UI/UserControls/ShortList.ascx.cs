@@ -224,7 +224,7 @@ namespace UI.UserControls
 
                 if (null != (object)openJobDetails)
                 {
-                    if (this.GetGlobalResourceObject("Resources", "statusActive").ToString() ==
+                    if ("Active" ==
                         openJobDetails.InvitationStatus && position.IsFirstBillSent) 
                     {
                         SetActivatedItemsToGrid(openJobDetails, e.Item);
@@ -298,11 +298,11 @@ namespace UI.UserControls
 
 
                 cell = (TableCell)item.Controls[INVITATION_STATUS_COLUMN];
-                if (openJobDetails.InvitationStatus == GetGlobalResourceObject("Resources", "statusActive").ToString())
+                if (openJobDetails.InvitationStatus == "Active")
                 {
                     cell.BackColor = System.Drawing.Color.FromName("#ccff99");
                 }
-                else if (openJobDetails.InvitationStatus == GetGlobalResourceObject("Resources", "Pending").ToString()){
+                else if (openJobDetails.InvitationStatus == "Pending"){
                      cell.BackColor = System.Drawing.Color.Gainsboro;
 
                  }
@@ -335,7 +335,7 @@ namespace UI.UserControls
                 linkBuffer.Append(ShortList.CANDIDATE_Abridged_LINK_SUMMARY);
                 linkBuffer.Append("?canSid=");
                 linkBuffer.Append(openJobDetails.CandidateSid);
-                if (openJobDetails.InvitationStatus == GetGlobalResourceObject("Resources", "statusActive").ToString() || openJobDetails.InvitationStatus == "Hired" || 
+                if (openJobDetails.InvitationStatus == "Active" || openJobDetails.InvitationStatus == "Hired" || 
                     openJobDetails .InvitationStatus =="Retained")
                 {
                     linkBuffer.Append("&lType=0");
@@ -362,7 +362,7 @@ namespace UI.UserControls
                 linkBuffer.Append("?canSid=");
                 linkBuffer.Append(openJobDetails.CandidateSid);
 
-                if (openJobDetails.InvitationStatus == GetGlobalResourceObject("Resources", "statusActive").ToString())
+                if (openJobDetails.InvitationStatus == "Active")
 
                 {
                     linkBuffer.Append("&lType=0");
