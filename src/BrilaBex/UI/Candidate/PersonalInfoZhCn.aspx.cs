@@ -259,8 +259,8 @@ namespace BrilaBex.UI.Candidate
 
                     Candidate candidate = null;
                     // The candidate is always null at this point, so it is always read from the
-                    // database. When no record exists, candidate stays null: BuildGUIFromEntity
-                    // returns early, and candidate.Sid further down throws into the outer catch.
+                    // database. When no record exists, candidate stays null and BuildGUIFromEntity
+                    // returns early; the languages further down are read by the session Sid.
                     if (null == candidate)
                     {
                         ArrayList candidateList = RetriveEntityByCandidateId(Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session)), lingo);
@@ -307,7 +307,7 @@ namespace BrilaBex.UI.Candidate
 
                     //Verification for Language
 
-                    language.BindLanguage(candidate.Sid, lingo);
+                    language.BindLanguage(Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session)), lingo);
 
                 }
                 else

@@ -242,7 +242,7 @@ namespace BrilaBex.UI.Candidate
                     lstCountrytowork.SelectedIndex = 0;
                     BindCity(lstCountrytowork.SelectedRecordID.Value);
 
-                    language.BindLanguage(objCandidate.Sid, lingo);
+                    language.BindLanguage(Convert.ToInt32(BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE_SID, Session)), lingo);
                 
                 }
                 else
