@@ -608,7 +608,7 @@ namespace BrilaBex.UI.Candidate
                 candidate.birthProvince = cmbBirthState.Text.Trim();
 
                 candidate.ethnicityDescription = cmbEthnicity.SelectedItem.Text.Trim();
-                CandidateDBUtil.InsertCandidateJobFunction(candidate.Sid, Convert.ToInt32(ddnJobFunction.SelectedValue), Convert.ToInt32(ddnIndustryList.SelectedValue));
+                CandidateDBUtil.InsertCandidateJobFunction(Convert.ToInt32(BrilaBexCommonSession.BrilaBexSession.GetCandidateItem("CANDIDATE_SID", Session)), Convert.ToInt32(ddnJobFunction.SelectedValue), Convert.ToInt32(ddnIndustryList.SelectedValue));
 
             }
             catch (Exception ex)
@@ -905,7 +905,8 @@ namespace BrilaBex.UI.Candidate
                         }
 
                         // BuildEntityFromGUI also writes the industry and job function pair to the
-                        // database straight away, before the candidate row is created or updated.
+                        // database straight away, under the session Sid, before the candidate row
+                        // is created or updated.
                         BuildEntityFromGUI(candidate, lingo);
                         // A Sid of -1 marks a candidate that has no row yet. That holds for a new
                         // Candidate made just above, and it sends the save to the insert path.

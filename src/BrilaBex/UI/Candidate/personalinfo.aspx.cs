@@ -536,9 +536,9 @@ namespace BrilaBex.UI.Candidate
                 // the placeholder text.
                 objCandidate.ethnicityDescription = cmbEthnicity.SelectedItem.Text.Trim();
                 // Writes the job function and industry to the database at once, before the
-                // candidate row is created or updated. Non-numeric list values throw and are
-                // logged.
-                BrilaBex.DBUtils.CandidateDBUtil.InsertCandidateJobFunction(objCandidate.Sid, Convert.ToInt32(ddnJobFunction.SelectedValue), Convert.ToInt32(ddnIndustryList.SelectedValue));
+                // candidate row is created or updated, so under the session Sid as those do.
+                // Non-numeric list values throw and are logged.
+                BrilaBex.DBUtils.CandidateDBUtil.InsertCandidateJobFunction(Convert.ToInt32(BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.GetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.CANDIDATE_SID, Session)), Convert.ToInt32(ddnJobFunction.SelectedValue), Convert.ToInt32(ddnIndustryList.SelectedValue));
             }
             catch (Exception ex)
             {
