@@ -645,6 +645,7 @@ namespace BrilaBex.UI.Candidate
             {
                 //Log and Handle Error
                 ErrorHandler.HandleError(ex);
+                throw;
             }
         }
 
@@ -672,6 +673,7 @@ namespace BrilaBex.UI.Candidate
             {
                 //Log and Handle Error
                 ErrorHandler.HandleError(ex);
+                throw;
             }
         }
 
@@ -924,8 +926,9 @@ namespace BrilaBex.UI.Candidate
                         BrilaBexCommonSession.BrilaBexSession.SetCandidateItem("PERSONAL_INFO_CANDIDATE_DIALECT", Session, candidateDialectList);
 
                         // This uses candidate.Sid after the create or update. SaveGeogMarkets
-                        // throws again after logging, and the catch in this method then skips the
-                        // language and completion steps that follow.
+                        // throws again after logging, which skips the language and completion
+                        // steps that follow; the catch in this method logs it and throws it on,
+                        // so the button stays on this page.
                         SaveGeogMarkets(candidate.Sid, lingo);
 
                         //Update Language
@@ -944,6 +947,7 @@ namespace BrilaBex.UI.Candidate
             {
                 //	Log and Handle the Database error.
                 ErrorHandler.HandleError(ex);
+                throw;
             }
         }
 

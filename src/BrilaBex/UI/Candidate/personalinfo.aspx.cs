@@ -570,6 +570,7 @@ namespace BrilaBex.UI.Candidate
             catch (Exception ex)
             {
                 BrilaBex.CommonClasses.ErrorHandler.HandleError(ex);
+                throw;
             }
         }
 
@@ -594,6 +595,7 @@ namespace BrilaBex.UI.Candidate
             catch (Exception ex)
             {
                 BrilaBex.CommonClasses.ErrorHandler.HandleError(ex);
+                throw;
             }
         }
 
@@ -836,7 +838,8 @@ namespace BrilaBex.UI.Candidate
                         BrilaBex.CommonClasses.BrilaBexCommonSession.BrilaBexSession.SetCandidateItem(BrilaBex.CommonClasses.BrilaBexConstants.PERSONAL_INFO_CANDIDATE_DIALECT, Session, arrCandidateDialectList);
 
                         // SaveGeogMarkets rethrows, so a failure here skips the language and
-                        // step-completion steps; the catch below logs it.
+                        // step-completion steps; the catch below logs it and throws it on, so the
+                        // button stays on this page.
                         SaveGeogMarkets(objCandidate.Sid, lingo);
                         language.UpdateLanguage(objCandidate.Sid, lingo);                    
 
@@ -850,6 +853,7 @@ namespace BrilaBex.UI.Candidate
             catch (Exception ex)
             {
                 BrilaBex.CommonClasses.ErrorHandler.HandleError(ex);
+                throw;
             }
         }
         #endregion
