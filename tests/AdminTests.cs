@@ -68,6 +68,12 @@ namespace BrilaBex.Tests
             Assert.Contains("The entry has been stored", page.Html);
             Assert.Equal("Leadership", site.Scalar("SELECT s.subCategoryName FROM PersonalityStrengthsMaster p JOIN subCategoryPersonalityStrengthsMaster s " +
                 "ON s.subCategorySid = p.subCategorySid WHERE p.Strength = 'Keeps calm in a crisis' AND p.isActive = 1"));
+            string sid = site.Scalar("SELECT personalityStrengthSid FROM PersonalityStrengthsMaster WHERE Strength = 'Keeps calm in a crisis'").ToString();
+            string log = System.IO.Path.Combine(site.Data, "mono.log");
+            int errors = Regex.Matches(System.IO.File.ReadAllText(log), "ThreadAbortException").Count;
+            page = b.Submit(b.Get("/en/UI/admin/ManageData/EditItem.aspx?option=personality&sid=" + sid), "btnProcess2", "txtEntry2", "Keeps calm in any crisis");
+            Assert.Contains("Entry updated", page.Html);
+            Assert.Equal(errors, Regex.Matches(System.IO.File.ReadAllText(log), "ThreadAbortException").Count);
         }
 
         [Fact]

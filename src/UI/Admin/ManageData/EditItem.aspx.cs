@@ -122,8 +122,8 @@ namespace UI.Admin.ManageData
 		#region button_click
 		private void btnProcess_Click(object sender, System.EventArgs e)
 		{
-			// Errors inside the update are handled there and not rethrown, so the transfer below
-			// still runs and shows the confirmation page after a failed save.
+			// Errors inside the update are logged there and rethrown, so a failed save does not
+			// reach the transfer to the confirmation page below.
 			fnUpdateRecord(Request.QueryString["option"],Request.QueryString["sid"]);
 			Context.Items.Add("entry",txtEntry.Text);
 			Context.Items.Add("jobposition",cmbJobposition.SelectedItem.Text);
@@ -145,6 +145,10 @@ namespace UI.Admin.ManageData
 				Context.Items.Add("isdisplayed",chkDisplay2.Checked);
 				Context.Items.Add("category",Request.QueryString["option"]);
 				Server.Transfer("~/UI/admin/ManageData/EditedItem.aspx");
+			}
+			catch(System.Threading.ThreadAbortException)
+			{
+				throw;
 			}
 			catch(SqlException sqlException)
 			{
@@ -259,7 +263,8 @@ namespace UI.Admin.ManageData
 
 		/// <summary>
 		/// Saves the edited entry through the update procedure for its category. Sid is parsed with
-		/// int.Parse, so a missing or non-numeric id throws and is passed to the error handler.
+		/// int.Parse, so a missing or non-numeric id throws; errors are passed to the error handler
+		/// and rethrown.
 		/// </summary>
 		private void fnUpdateRecord(string strCategory,string sid)
 		{
@@ -334,10 +339,12 @@ namespace UI.Admin.ManageData
 			catch(SqlException sqlException)
 			{
 				BrilaBex.CommonClasses.ErrorHandler.HandleError(sqlException);
+				throw;
 			}
 			catch(Exception ex)
 			{
 				BrilaBex.CommonClasses.ErrorHandler.HandleError(ex);
+				throw;
 			}
 
 			finally
