@@ -94,10 +94,23 @@ namespace BrilaBex.Tests
             var b = Admin();
             var page = b.Submit(b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=achivement"), "btnKeysearch", "txtKeysearch", "largest customer");
             Assert.Contains("Won the largest customer of the company", page.Html);
-            var fields = new Dictionary<string, string> { ["MPContainer$Template$body$dgAchievement$ctl01$ctl00"] = null,
-                ["MPContainer$Template$body$dgAchievement$ctl01$ctl01"] = "Suspended", ["MPContainer$Template$body$dgAchievement$ctl01$ctl04"] = "Process" };
+            var fields = new Dictionary<string, string> { ["MPContainer$Template$body$dgAchievement$ctl02$ctl00"] = null,
+                ["MPContainer$Template$body$dgAchievement$ctl02$ctl01"] = "Suspended", ["MPContainer$Template$body$dgAchievement$ctl02$ctl04"] = "Process" };
             b.Post(page, fields);
             Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT isActive + isDisplayed FROM PositionAchievementsMaster WHERE Achievement LIKE 'Won the largest%'")));
+            for (int i = 1; i <= 11; i++)
+                site.Scalar("INSERT INTO PositionAchievementsMaster (positionNameSid, Achievement, isActive) VALUES (1, @p0, @p1)", "Paged achievement " + i, i < 11);
+            page = b.Submit(b.Get("/en/UI/admin/ManageData/ManageDataSearch.aspx?option=achivement"), "btnKeysearch", "txtKeysearch", "Paged achievement");
+            Assert.Contains("Paged achievement 11", NextPage(b, page, "dgAchievement").Html);
+        }
+
+        /// <summary>The second page of a result grid: its rows show their own status (the last entry of 11 is suspended).</summary>
+        Page NextPage(Browser b, Page page, string grid)
+        {
+            page = b.Post(page, new Dictionary<string, string>(), Regex.Match(page.Html, "__doPostBack\\(&#39;(MPContainer\\$Template\\$body\\$" + grid + "[^&]*)&#39;").Groups[1].Value);
+            Assert.Contains("selected=\"selected\" value=\"Suspended\"", page.Html);
+            Assert.DoesNotContain("selected=\"selected\" value=\"Active\"", page.Html);
+            return page;
         }
 
         [Fact]
@@ -115,6 +128,11 @@ namespace BrilaBex.Tests
                 "cmbJobposition", "Software Engineer");
             Assert.Contains("Entry updated", page.Html);
             Assert.Equal("Review all code of the team", site.Scalar("SELECT Description FROM PositionResponsibilitiesMaster WHERE positionResponsibilitySid = " + sid));
+            site.Scalar("INSERT INTO PositionNameMaster (positionName) VALUES ('Paging Clerk')");
+            for (int i = 1; i <= 11; i++)
+                site.Scalar("INSERT INTO PositionResponsibilitiesMaster (positionNameSid, Description, isActive) SELECT positionNameSid, @p0, @p1 FROM PositionNameMaster WHERE positionName = 'Paging Clerk'", "File record " + i, i < 11);
+            page = b.Submit(b.Get("/en/UI/admin/ManageData/JobPositionEdit.aspx?option=Respose"), "btnKeysearch", "txtJobposition", "Paging Clerk");
+            Assert.Contains("File record 11", NextPage(b, page, "dgResponsibility").Html);
         }
 
         [Fact]

@@ -14,10 +14,10 @@
 <p>Job position: <asp:TextBox ID="txtJobposition" runat="server" /> <asp:Button ID="btnKeysearch" runat="server" Text="Search" /></p>
 <p>Entries of: <asp:Label ID="lblJobposition" runat="server" /></p>
 <asp:Panel ID="pnlNorecords" runat="server" Visible="false"><p>No records found.</p></asp:Panel>
-<asp:DataGrid ID="dgAchievement" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:DataGrid ID="dgAchievement" runat="server" AutoGenerateColumns="false" AllowPaging="true"><Columns>
 <asp:BoundColumn DataField="Achievement" HeaderText="Entry" /><asp:BoundColumn DataField="positionName" HeaderText="Job position" /><asp:BoundColumn DataField="Sid" HeaderText="Sid" />
 </Columns></asp:DataGrid>
-<asp:DataGrid ID="dgResponsibility" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:DataGrid ID="dgResponsibility" runat="server" AutoGenerateColumns="false" AllowPaging="true"><Columns>
 <asp:BoundColumn DataField="Description" HeaderText="Entry" /><asp:BoundColumn DataField="positionName" HeaderText="Job position" /><asp:BoundColumn DataField="Sid" HeaderText="Sid" />
 </Columns></asp:DataGrid>
 <asp:HyperLink ID="lnkAddmore" runat="server" NavigateUrl="~/UI/admin/newdata/SelectCategory.aspx" Text="Add more" />

@@ -329,11 +329,11 @@ namespace UI.Admin.ManageData
 		private void dgAchievement_ItemDataBound(object sender,DataGridItemEventArgs e)
 		{
 			
-			if(e.Item.ItemIndex+1 <= resultDS.Tables[0].Rows.Count - 1)
+			if(e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize <= resultDS.Tables[0].Rows.Count - 1)
 			{
-				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[4])
+				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[4])
 				{
-					if(bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[4].ToString())==true)
+					if(bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[4].ToString())==true)
 					{
 						isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -346,7 +346,7 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[3].ToString()));
+				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[3].ToString()));
 			}
 		
 		}
@@ -355,11 +355,11 @@ namespace UI.Admin.ManageData
 		{
 		
 		
-			if(e.Item.ItemIndex+1 <= resultDS.Tables[0].Rows.Count - 1)
+			if(e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize <= resultDS.Tables[0].Rows.Count - 1)
 			{
-				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[3])
+				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[3])
 				{
-					if(resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[3].ToString()== "True")
+					if(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[3].ToString()== "True")
 					{
 						isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -372,7 +372,7 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1].ItemArray[4].ToString()));
+				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[4].ToString()));
 			}
 		
 		}

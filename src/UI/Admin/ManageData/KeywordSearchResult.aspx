@@ -15,13 +15,13 @@
 <p>Keyword: <asp:TextBox ID="txtKeyword" runat="server" /> <asp:Button ID="btnKeysearch" runat="server" Text="Search" /></p>
 <asp:Panel ID="pnlSearchResultfor" runat="server"><p>Search result for: <asp:Label ID="lblKeyword" runat="server" /></p></asp:Panel>
 <asp:Panel ID="pnlNorecords" runat="server" Visible="false"><p>No records found.</p></asp:Panel>
-<asp:DataGrid ID="dgAchievement" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:DataGrid ID="dgAchievement" runat="server" AutoGenerateColumns="false" AllowPaging="true"><Columns>
 <asp:BoundColumn DataField="Achievement" HeaderText="Entry" /><asp:BoundColumn DataField="positionName" HeaderText="Job position" /><asp:BoundColumn DataField="Sid" HeaderText="Sid" />
 </Columns></asp:DataGrid>
-<asp:DataGrid ID="dgResponsibility" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:DataGrid ID="dgResponsibility" runat="server" AutoGenerateColumns="false" AllowPaging="true"><Columns>
 <asp:BoundColumn DataField="Description" HeaderText="Entry" /><asp:BoundColumn DataField="positionName" HeaderText="Job position" /><asp:BoundColumn DataField="Sid" HeaderText="Sid" />
 </Columns></asp:DataGrid>
-<asp:DataGrid ID="dgPersonality" runat="server" AutoGenerateColumns="false"><Columns>
+<asp:DataGrid ID="dgPersonality" runat="server" AutoGenerateColumns="false" AllowPaging="true"><Columns>
 <asp:BoundColumn DataField="Strength" HeaderText="Entry" /><asp:BoundColumn DataField="Sid" HeaderText="Sid" />
 </Columns></asp:DataGrid>
 <asp:HyperLink ID="lnkAddmore" runat="server" NavigateUrl="~/UI/admin/newdata/SelectCategory.aspx" Text="Add more" />
