@@ -328,12 +328,15 @@ namespace UI.Admin.ManageData
 
 		private void dgAchievement_ItemDataBound(object sender,DataGridItemEventArgs e)
 		{
+			// The templates set here build the next item, so they come from the row after this
+			// one, counted over the whole result and not only this page.
+			int intRow = e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize;
 			
-			if(e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize <= resultDS.Tables[0].Rows.Count - 1)
+			if(intRow <= resultDS.Tables[0].Rows.Count - 1)
 			{
-				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[4])
+				if(DBNull.Value != resultDS.Tables[0].Rows[intRow].ItemArray[4])
 				{
-					if(bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[4].ToString())==true)
+					if(bool.Parse(resultDS.Tables[0].Rows[intRow].ItemArray[4].ToString())==true)
 					{
 						isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -346,20 +349,21 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[3].ToString()));
+				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[intRow].ItemArray[3].ToString()));
 			}
 		
 		}
 
 		private void dgResponsibility_ItemDataBound(object sender,DataGridItemEventArgs e)
 		{
+			int intRow = e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize;
 		
 		
-			if(e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize <= resultDS.Tables[0].Rows.Count - 1)
+			if(intRow <= resultDS.Tables[0].Rows.Count - 1)
 			{
-				if(DBNull.Value != resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[3])
+				if(DBNull.Value != resultDS.Tables[0].Rows[intRow].ItemArray[3])
 				{
-					if(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[3].ToString()== "True")
+					if(resultDS.Tables[0].Rows[intRow].ItemArray[3].ToString()== "True")
 					{
 						isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -372,7 +376,7 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[4].ToString()));
+				isDisplayedCol.ItemTemplate = new IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(resultDS.Tables[0].Rows[intRow].ItemArray[4].ToString()));
 			}
 		
 		}

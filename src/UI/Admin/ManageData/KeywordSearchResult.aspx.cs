@@ -136,11 +136,14 @@ namespace UI.Admin.ManageData
 
 		private void dgAchievement_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			if (e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize <= (dsSearchResult.Tables[0].Rows.Count-1))
+			// The templates set here build the next item, so they come from the row after this
+			// one, counted over the whole result and not only this page.
+			int intRow = e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize;
+			if (intRow <= (dsSearchResult.Tables[0].Rows.Count-1))
 			{
-				if (!(System.DBNull.Value==dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[4]))
+				if (!(System.DBNull.Value==dsSearchResult.Tables[0].Rows[intRow].ItemArray[4]))
 				{
-					if(bool.Parse(dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[4].ToString()))
+					if(bool.Parse(dsSearchResult.Tables[0].Rows[intRow].ItemArray[4].ToString()))
 					{
 						isActiveCol.ItemTemplate = new KeywordSearchResult.StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -153,7 +156,7 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new KeywordSearchResult.StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate=new  IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgAchievement.CurrentPageIndex*dgAchievement.PageSize].ItemArray[3].ToString()));
+				isDisplayedCol.ItemTemplate=new  IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(dsSearchResult.Tables[0].Rows[intRow].ItemArray[3].ToString()));
 			}
 		}
 
@@ -258,12 +261,13 @@ namespace UI.Admin.ManageData
 
 		private void dgResponsibility_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			if(e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize <= (dsSearchResult.Tables[0].Rows.Count-1))
+			int intRow = e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize;
+			if(intRow <= (dsSearchResult.Tables[0].Rows.Count-1))
 			{
-				if( System.DBNull.Value!= dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[3])
+				if( System.DBNull.Value!= dsSearchResult.Tables[0].Rows[intRow].ItemArray[3])
 				{
 									
-					if(dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[3].ToString()=="True")
+					if(dsSearchResult.Tables[0].Rows[intRow].ItemArray[3].ToString()=="True")
 					{
 						isActiveCol.ItemTemplate = new KeywordSearchResult.StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -276,7 +280,7 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new KeywordSearchResult.StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate=new  IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgResponsibility.CurrentPageIndex*dgResponsibility.PageSize].ItemArray[4].ToString()));
+				isDisplayedCol.ItemTemplate=new  IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(dsSearchResult.Tables[0].Rows[intRow].ItemArray[4].ToString()));
 			}
 		}
 		private void dgResponsibility_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
@@ -327,12 +331,13 @@ namespace UI.Admin.ManageData
 		}
 		private void dgPersonality_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
-			if(e.Item.ItemIndex+1+dgPersonality.CurrentPageIndex*dgPersonality.PageSize <=(dsSearchResult.Tables[0].Rows.Count-1))
+			int intRow = e.Item.ItemIndex+1+dgPersonality.CurrentPageIndex*dgPersonality.PageSize;
+			if(intRow <=(dsSearchResult.Tables[0].Rows.Count-1))
 			{
-				if( System.DBNull.Value!= dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgPersonality.CurrentPageIndex*dgPersonality.PageSize].ItemArray[2])
+				if( System.DBNull.Value!= dsSearchResult.Tables[0].Rows[intRow].ItemArray[2])
 				{
 									
-					if(dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgPersonality.CurrentPageIndex*dgPersonality.PageSize].ItemArray[2].ToString()=="True")
+					if(dsSearchResult.Tables[0].Rows[intRow].ItemArray[2].ToString()=="True")
 					{
 						isActiveCol.ItemTemplate = new KeywordSearchResult.StatusTemplateCol(ListItemType.Item,"Coloumn1",1);
 					}
@@ -345,7 +350,7 @@ namespace UI.Admin.ManageData
 				{
 					isActiveCol.ItemTemplate = new KeywordSearchResult.StatusTemplateCol(ListItemType.Item,"Coloumn1",0);
 				}
-				isDisplayedCol.ItemTemplate=new  IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(dsSearchResult.Tables[0].Rows[e.Item.ItemIndex+1+dgPersonality.CurrentPageIndex*dgPersonality.PageSize].ItemArray[3].ToString()));
+				isDisplayedCol.ItemTemplate=new  IdDisplayedTemplateCol(ListItemType.Item,"Coloumn2",bool.Parse(dsSearchResult.Tables[0].Rows[intRow].ItemArray[3].ToString()));
 			}
 		}
 		private void dgPersonality_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
